@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using DataLib;
 using TemplateEditor;
 using UtilityLib;
-using CatRecordDll;
-using Tql;
 
 namespace CatRecordLib
 {

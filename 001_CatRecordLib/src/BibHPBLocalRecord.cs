@@ -4,7 +4,6 @@ namespace CatRecordLib
     using DataLib;
     using MacroEventLib;
     using System;
-    using TemplateEditorLib;
     using UtilityLib;
 
     /// <summary>

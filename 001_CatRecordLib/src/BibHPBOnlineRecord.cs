@@ -3,7 +3,6 @@ namespace CatRecordLib
     using UtilityLib;
     using DataLib;
     using MacroEventLib;
-    using TemplateEditorLib;
     using ConnexionUISchema;
 
     /// <summary>

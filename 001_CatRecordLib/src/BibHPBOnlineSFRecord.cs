@@ -9,7 +9,6 @@ namespace CatRecordLib
     using UtilityLib;
 
     using ConnexionUISchema;
-    using CatRecordResources;
 
 //========================================================
 // Bibliographic HPB Online SaveFIle Record

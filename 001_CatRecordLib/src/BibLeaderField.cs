@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using TemplateEditor;
-using CatRecordDll;
 using UtilityLib;
 
 namespace CatRecordLib

@@ -5,7 +5,7 @@ namespace CatRecordLib
     /// <summary>
     /// Holds only static members; it keeps no state between calls.
     /// </summary>
-    public class CatRecordScriptUtil
+    public partial class CatRecordScriptUtil
 	{
 		/// <summary>
 		/// Returns true only when sName exactly matches one of the case labels below; every other

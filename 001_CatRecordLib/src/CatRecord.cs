@@ -147,6 +147,11 @@ namespace CatRecordLib
         protected string m_sSubmittedInsts = "";
         #endregion common data
         #endregion data
+		public enum MCSMasterStatus
+		{
+		}
+
+		public abstract long GetOCLCNumber();
 		public abstract void CreateFieldList(); //Database field list
 		public abstract void Dispose();
 		public abstract void CreateFieldList(CDFRecType cdfrec);

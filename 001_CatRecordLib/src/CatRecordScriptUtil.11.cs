@@ -1,6 +1,5 @@
 using System;
 using ConnexionUISchema;
-using Utility;
 
 namespace CatRecordLib
 {
@@ -8,7 +7,7 @@ namespace CatRecordLib
 	/// The member shown is static and reads or writes no fields. It needs no instance, and
 	/// concurrent callers share no state through it.
 	/// </summary>
-	public class CatRecordScriptUtil
+	public partial class CatRecordScriptUtil
 	{
 		#region filter tuner
 

@@ -5,7 +5,7 @@ using ConnexionUISchema;
 
 namespace CatRecordLib
 {
-	public class CatRecordScriptUtil
+	public partial class CatRecordScriptUtil
 	{
 		/// <summary>
 		/// Maps a script command name to the Items1ChoiceType4 member with the same name, ignoring

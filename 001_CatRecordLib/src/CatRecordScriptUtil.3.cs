@@ -5,7 +5,7 @@ using OptionsLib;
 
 namespace CatRecordLib
 {
-    public class CatRecordScriptUtil
+    public partial class CatRecordScriptUtil
     {
         /// <summary>
         /// Returns true only when sName exactly matches one of the case labels below; every other

@@ -1,6 +1,5 @@
 using ConnexionUISchema;
 using System;
-using Utility;
 
 namespace CatRecordLib {
     public partial class CatRecordScriptUtil {

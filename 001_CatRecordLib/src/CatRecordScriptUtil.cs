@@ -3,7 +3,7 @@ namespace CatRecordLib
 	/// <summary>
 	/// Summary description for CatRecordScriptUtil.
 	/// </summary>
-	public class CatRecordScriptUtil
+	public partial class CatRecordScriptUtil
 	{
 		public CatRecordScriptUtil()
 		{

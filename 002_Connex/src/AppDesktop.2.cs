@@ -15,7 +15,6 @@ using MacroEventLib;
 using KeymapsLib;
 using CatRecordLib;
 using Remoting;
-using Z3950SearchLib;
 using LabelEditorLib;
 using System.Threading.Tasks;
 

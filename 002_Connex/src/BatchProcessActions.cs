@@ -12,7 +12,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Configuration;
 using DataLib;
-using DataLib.Db;
+using static DataLib.Db;
 using CatRecordLib;
 using ConnexionUISchema;
 using UtilityLib;

@@ -14,9 +14,7 @@ using CatRecordLib;
 using ListLib;
 using Connex;
 using ConnexionUISchema;
-using LabelEditor;
 using TemplateEditor;
-using WindowManager;
 using static DataLib.HitList;
 
 namespace Connex

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using DataLib;
 using CatRecordLib;
-using Interop.ALAPickCtrlLib;
 using ConnexionUISchema;
 using MacroEventLib;
 using ListLib;
@@ -345,25 +344,6 @@ namespace Connex
 			return bSuccess;
 		}
 
-		/// <summary>
-		/// Gets the number of records and status by these statuses of records for the file manager.
-		/// </summary>
-		/// 
-		/// <param name="filePath">The file name to get the info from.</param>
-		/// <param name="bySingle">An array of single statuses.</param>
-		/// <param name="byDouble">Doubly paired statuses.</param>
-		/// <param name="nRecordCount">The number of records returned.</param>
-		/// 
-		/// <returns>A bool indicating whether it is successful.</returns>
-		internal override bool GetStatistics(string filePath, out byStatusSingle[] bySingle, out byStatusDouble byDouble, out int nRecordCount)
-		{
-			bySingle = null;
-			byDouble = null;
-			nRecordCount = 0;
-
-			return false;
-		}
-	
 		/// <summary>
 		/// Gets the number of records and status by these statuses of records for the file manager.
 		/// </summary>

@@ -9,7 +9,7 @@ using ListLib;
 using DataLib;
 using TemplateEditor;
 
-namespace Tallarix
+namespace Connex
 {
 	/////////////////////////////////////////////////////////////////////
 	// class ListManager

@@ -1,0 +1,79 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using DataLib;
+using CatRecordLib;
+using ConnexionUISchema;
+using MacroEventLib;
+
+namespace Connex
+{
+	/// <summary>
+	/// Base of the local save-file databases (bibliographic, authority and their constant data).
+	/// </summary>
+	internal class LocalDB
+	{
+		protected AppDesktop m_App;
+		protected LocalFileBase m_LocalFile;
+
+		public LocalDB(AppDesktop app)
+		{
+			m_App = app;
+		}
+
+		internal virtual bool Initialize(string sDefaultFile)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual bool SwitchCDDefault()
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out int nSaveFileNum)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual CatRecord CreateCatRecord(LocalRecord localRec)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual void SaveNewDefaultToDialogSettings(string sNewDefault)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual bool GetStatistics(string filePath, out byStatusSingle[] bySingle, out Db.byStatusDouble[] byDouble, out int nRecordCount)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual void CloseListsAndRecords(bool bCloseRecords)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual void AssembleSearchMacroCookie(ref MacroCookie cookie, LocalQuery query)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual bool SetBatchSearchInfo(string sFilePath, Db.BatchSearchInfo info)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual bool GetBatchSearchInfo(string sFilePath, out Db.BatchSearchInfo info)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal virtual Db.Status SaveExportData(CatRecord record)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

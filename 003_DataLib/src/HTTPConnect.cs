@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace DataLib
+{
+	public class HTTPConnect
+	{
+		public class ErrorWebResponse
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace MacroEventLib
+{
+	public class ActivationEventArgs : EventArgs
+	{
+	}
+}

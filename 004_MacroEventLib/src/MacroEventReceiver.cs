@@ -1,0 +1,7 @@
+using System;
+using System.Windows.Forms;
+
+namespace MacroEventLib
+{
+	public delegate void MacroEventReceiver(object sender, EventArgs e);
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace KeymapsLib
+{
+	public class Keymaps
+	{
+		public enum Type
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace Remoting
+{
+	public class RemotingMgr
+	{
+		public enum Service
+		{
+		}
+	}
+}
