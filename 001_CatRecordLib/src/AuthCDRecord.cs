@@ -21,6 +21,15 @@ namespace CatRecordLib
 			m_Type = DataLib.LocalFileBase.Type.AUTH_CD;
 		}
 		/// <summary>
+		/// Fills the replaced date (005) and the date entered on file (008) of a new constant data
+		/// record.
+		/// </summary>
+		public void FillReplacedDateAndEnteredDate()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		/// <summary>
 		/// A template with an empty name counts as a workform; a null name does not.
 		/// </summary>
 		public override bool IsWorkform()

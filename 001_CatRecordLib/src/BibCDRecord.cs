@@ -50,6 +50,15 @@ namespace CatRecordLib
 		}
 
 		/// <summary>
+		/// Fills the replaced date (005) and the date entered on file (008) of a new constant data
+		/// record.
+		/// </summary>
+		public void FillReplacedDateAndEnteredDate()
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
 		/// If the record is a workform
 		/// </summary>
 		public override bool IsWorkform() 

@@ -1,12 +1,87 @@
 using System;
+using System.Collections;
 using System.Xml;
 using ConnexionUISchema;
+using DataLib;
 using UtilityLib;
 
 namespace CatRecordLib
 {
 	public abstract class BibRecord : MarcRecord
 	{
+		/// <summary>
+		/// Local file types of the save files of the HPB and MCS records.
+		/// </summary>
+		protected static class SharedData
+		{
+			public const LocalFileBase.Type HPB_ONLINE_SF = LocalFileBase.Type.HPB_ONLINE_SF;
+			public const LocalFileBase.Type LOCAL_MCS_SF = LocalFileBase.Type.LOCAL_MCS_SF;
+			public const LocalFileBase.Type MCS_ONLINE_SF = LocalFileBase.Type.MCS_ONLINE_SF;
+		}
+
+		#region Constructors
+		public BibRecord(System.Windows.Forms.Form mainWnd) : base(mainWnd)
+		{
+		}
+
+		public BibRecord(System.Windows.Forms.Form mainWnd, Utility.RecordMediaType type)
+			: base(mainWnd, type)
+		{
+		}
+
+		public BibRecord(System.Windows.Forms.Form mainWnd, RecordManager recManager, Utility.RecordMediaType type)
+			: base(mainWnd, recManager, type)
+		{
+		}
+		#endregion Constructors
+
+		/// <summary>
+		/// Applies the bibliographic constant data record to this record. Returns true on success.
+		/// </summary>
+		public bool ApplyBibCD(BibCDRecord cdRec, Utility.ApplyConstantDataFields applyMethod)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Gives the title for a brief list and sets sISBNOrISSN to the record's ISBN or ISSN, or
+		/// leaves it as it is when there is none.
+		/// </summary>
+		public string GetBriefListTitle(ref string sISBNOrISSN)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Code of the library that contributed (holds) the record.
+		/// </summary>
+		protected string GetContributingLibaryCode()
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Text of an action status as stored in the local data of the schema record; bComp
+		/// selects the form stored in CompActionStatus. sKey is the resource key of the action.
+		/// </summary>
+		protected string ActionStatusToEnhancedString(Utility.ActionsStatus eStatus, string sKey, bool bComp)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Converts the admin data of a save file schema record to the AdminType of the record.
+		/// </summary>
+		protected AdminType ConvertAdminType(AdminType1 admin)
+		{
+			throw new NotImplementedException();
+		}
+
+		internal override string GetSubfieldsNoDelimsAndCodes(VarField vfField, ArrayList alExclude)
+		{
+			throw new NotImplementedException();
+		}
+
 		public override void ConvertImportWorkform()
 		{
 			throw new NotImplementedException();
@@ -24,17 +99,17 @@ namespace CatRecordLib
 
 		public override long GetVELTARIXNumber()
 		{
-			throw new NotImplementedException();
+			return GetOCLCNumber();
 		}
 
 		public override bool IsAuthRecord()
 		{
-			throw new NotImplementedException();
+			return false;
 		}
 
 		public override bool IsBibRecord()
 		{
-			throw new NotImplementedException();
+			return true;
 		}
 
 		public override void SetTitle()
@@ -47,9 +122,12 @@ namespace CatRecordLib
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Creates an empty 001 of the bibliographic kind.
+		/// </summary>
 		protected override Field001 CreateNewField001()
 		{
-			throw new NotImplementedException();
+			return new Field001Bib("");
 		}
 
 		public override FixedField CreateNewFixedField(XmlNode field)
@@ -107,9 +185,12 @@ namespace CatRecordLib
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Only the HPB records override this.
+		/// </summary>
 		public virtual bool IsHPBRecord()
 		{
-			throw new NotImplementedException();
+			return false;
 		}
 	}
 }

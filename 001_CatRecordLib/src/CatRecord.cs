@@ -52,6 +52,7 @@ namespace CatRecordLib
         protected Utility.ActionsStatus m_ReplaceStatus = Utility.ActionsStatus.None;
         protected Utility.ActionsStatus m_ReportErrorStatus = Utility.ActionsStatus.None;
         protected Utility.ActionsStatus m_ValidateStatus = Utility.ActionsStatus.None;
+        protected Utility.ActionsStatus m_AddToHPBStatus = Utility.ActionsStatus.None;
         protected RecordManager m_RecordManager;
         protected CatRecord m_BackupRec; 
         protected DateTime m_dtMasterLockExpirationDate;
@@ -150,6 +151,7 @@ namespace CatRecordLib
 		public enum MCSMasterStatus
 		{
 		}
+		protected MCSMasterStatus m_eMCSMasterStatus;
 
 		public abstract long GetOCLCNumber();
 		public abstract void CreateFieldList(); //Database field list
@@ -271,6 +273,14 @@ namespace CatRecordLib
 		{ // default is for derived class to avoid implementing.
 			// used for dedup
 			return (null);
+		}
+
+		/// <summary>
+		/// The 1XX heading, used as the title in batch reports.
+		/// </summary>
+		public string GetSubstringOf1XX()
+		{
+			throw new NotImplementedException();
 		}
 
 		public virtual string GetSubstringOf7XX(int nNumChars)
@@ -3084,6 +3094,20 @@ namespace CatRecordLib
         {
             get { return m_AddToAFStatus; }
             set { m_AddToAFStatus = value; }
+        }
+
+
+        public Utility.ActionsStatus AddToHPBStatus
+        {
+            get { return m_AddToHPBStatus; }
+            set { m_AddToHPBStatus = value; }
+        }
+
+
+        public MCSMasterStatus MasterStatus
+        {
+            get { return m_eMCSMasterStatus; }
+            set { m_eMCSMasterStatus = value; }
         }
 
 

@@ -43,6 +43,12 @@ namespace CatRecordLib
         internal const string FIELD_MODIFIED_STR = "1";
         internal const string FIELD_UNMODIFIED_STR = "0";
         /// <summary>
+        /// The same codes as the first character of a field's editor text.
+        /// </summary>
+        internal const string MARKER_ADDED = FIELD_CREATED_STR;
+        internal const string MARKER_MODIFIED = FIELD_MODIFIED_STR;
+        internal const string MARKER_UNCHANGED = FIELD_UNMODIFIED_STR;
+        /// <summary>
         /// Directory entries use a 4-digit length and a 5-digit start position after the tag, e.g.
         /// tag "245", length 37, position 120 give "245" + "0037" + "00120".
         /// </summary>

@@ -108,6 +108,14 @@ namespace CatRecordLib
 
         // all derived 001s should be able to give the veltarix number
         public abstract string GetVELTARIXNumber();
+
+        /// <summary>
+        /// Older name of GetVELTARIXNumber.
+        /// </summary>
+        public string GetOCLCNumber()
+        {
+            return GetVELTARIXNumber();
+        }
     }
 
     public class Field001Auth : Field001

@@ -10,6 +10,15 @@ namespace CatRecordLib
 	/// </summary>
 	public abstract class FixedField : Field
 	{
+		/// <summary>
+		/// Tag of the leader.
+		/// </summary>
+		internal const string LEADER_TAG = "000";
+		/// <summary>
+		/// Stands in the editor text for the two indicators a control field does not have.
+		/// </summary>
+		internal const string FLD_TXT_SEPARATOR = "  ";
+
 		public FixedField(string tag, string data) : base (tag, data)
 		{
 		}

@@ -50,6 +50,16 @@ namespace CatRecordLib
 		public const char MARC21_RECTYPE_UNICODE_VALUE = 'a';
 
 		/// <summary>
+		/// Length of the full leader of an imported record, and positions in it.
+		/// </summary>
+		internal const int LEADER_LENGTH = LEADER_SIZE;
+		internal const int RECORD_LEN_POS = START_RECORD_LENGTH;
+		internal const int RECORD_STATUS_POS = MARC21_RECSTAT_OFFSET;
+		internal const int TYPE_POS = MARC21_TYPE_OFFSET;
+		internal const int BASE_DATA_ADDR_POS = START_BASE_ADDRESS;
+		internal const int ENCODING_LVL_POS = MARC21_ENCLVL_OFFSET;
+
+		/// <summary>
 		/// Filled by subclasses; only exposed here through the accessors.
 		/// </summary>
 		internal int m_nRecordLength;

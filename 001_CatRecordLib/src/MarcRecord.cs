@@ -70,6 +70,14 @@ namespace CatRecordLib
         protected MarcDirectory m_MarcDirectory = new MarcDirectory();
         internal const string m_sOCoLCPrefix = "(OCoLC)";
 
+        /// <summary>
+        /// Older name of m_sMasterVELTARIXNumber.
+        /// </summary>
+        protected string m_sMasterOCLCNumber
+        {
+            get { return m_sMasterVELTARIXNumber; }
+        }
+
         protected ArrayList m_exportFieldList;
 
         /// <summary>

@@ -2098,6 +2098,14 @@ namespace CatRecordLib
 			set { m_VELTARIXLogonTime = value; }
 		}
 
+		/// <summary>
+		/// Older name of VELTARIXLogonTime.
+		/// </summary>
+		public DateTime OCLCLogonTime
+		{
+			get { return m_VELTARIXLogonTime; }
+		}
+
 		public bool ApplyBibCD( BibRecord rec, BibCDRecord cdRec, Utility.ApplyConstantDataFields applyMethod )
 		{
 			bool ret = false;
@@ -2341,14 +2349,14 @@ namespace CatRecordLib
 					// UTF-8 setting switches on Unicode export.
 					if( m_Options.BibExportEncoding == Options.m_sEncodingUTF8 )
 						rec.ExportInUnicode = true;
-					if( this.m_Options.BibImportEncoding == Options.m_sEncodingUTF8 )
+					if( RecordManager.m_Options.BibImportEncoding == Options.m_sEncodingUTF8 )
 						this.m_bImportInUnicode = true;
 				}
 				else
 				{
-					if( this.m_Options.AuthExportEncoding == Options.m_sEncodingUTF8 )
+					if( RecordManager.m_Options.AuthExportEncoding == Options.m_sEncodingUTF8 )
 						rec.ExportInUnicode = true;
-					if( this.m_Options.AuthImportEncoding == Options.m_sEncodingUTF8 )
+					if( RecordManager.m_Options.AuthImportEncoding == Options.m_sEncodingUTF8 )
 						this.m_bImportInUnicode = true;
 				}
 			}

@@ -3,7 +3,21 @@ using System.Windows.Forms;
 
 namespace Connex
 {
-	public class Client
+	/// <summary>
+	/// The program's start and the running main window.
+	/// </summary>
+	internal static class Client
 	{
+		/// <summary>
+		/// The running main window.
+		/// </summary>
+		internal static AppDesktop app = null;
+
+		[STAThread]
+		static void Main(string[] args)
+		{
+			app = new AppDesktop();
+			Application.Run(app);
+		}
 	}
 }

@@ -1,9 +1,18 @@
 using System;
-using System.Windows.Forms;
 
 namespace Connex
 {
-	public class CommandLineParser
+	/// <summary>
+	/// Parses the text of search and browse commands.
+	/// </summary>
+	internal class CommandLineParser
 	{
+		/// <summary>
+		/// Converts a browse index label to its index code, or the reverse.
+		/// </summary>
+		public static string ConvertBrowseIndex(string sIndex, bool bToLabel)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

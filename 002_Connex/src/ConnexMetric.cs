@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
 
 namespace Connex
 {
-	public class ConnexMetric
+	/// <summary>
+	/// Values of a client metric about the program's options.
+	/// </summary>
+	internal class ConnexMetric
 	{
+		/// <summary>
+		/// The interface language chosen.
+		/// </summary>
+		public string InterfaceLanguage { get; set; }
 	}
 }

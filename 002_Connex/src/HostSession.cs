@@ -1332,9 +1332,9 @@ ConnexionUISchema.statusCode rescode =
 					sExpandedIndex,
 					false,
 					ConnexionUISchema.direction.next,
-					ref nBrowseStatus,
-					ref hitList,
-					ref scErrList);
+					out nBrowseStatus,
+					out hitList,
+					out scErrList);
 
 
 				AppDesktop.m_nInactivityTimerTicks = 0;

@@ -2945,5 +2945,19 @@ namespace Connex
 			}
 			return sFieldText;
 		}
+
+		/// <summary>
+		/// Opens documents in the applications the system associates with them.
+		/// </summary>
+		private static class LaunchAssociatedApplication
+		{
+			/// <summary>
+			/// Opens 'sURL' in the default web browser.
+			/// </summary>
+			public static void LaunchBrowser(string sURL)
+			{
+				throw new NotImplementedException();
+			}
+		}
 	}
 }

@@ -1042,7 +1042,7 @@ namespace Connex
 						try
 						{
 							m_ParentWnd.Cursor = Cursors.WaitCursor;				
-                            m_HostSession.BrowseNext(hitListData, false);
+                            m_HostSession.BrowseNext(hitListData, false, true);
 						}
 						catch
 						{
@@ -1074,7 +1074,7 @@ namespace Connex
 						try
 						{
 							m_ParentWnd.Cursor = Cursors.WaitCursor;	
-                            m_HostSession.BrowseNext(hitListData, true);
+                            m_HostSession.BrowseNext(hitListData, true, true);
 						}
 						catch
 						{
@@ -1228,7 +1228,7 @@ namespace Connex
 					int nIndex = list.GetSearchIndex(list.CurrentRow);
 					if(eType == DataLib.HitList.ListType.AUTHLISTEXPANDED)
 					{
-						string [] sRow =((System.Collections.Specialized.StringCollection)hitListData.Data[list.CurrentRow]).ToArray();
+						string [] sRow = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>((System.Collections.Specialized.StringCollection)hitListData.Data[list.CurrentRow]));
                         // full term count is greater than 1 show expanded scan
                         if (int.Parse(sRow[2]) > 1)
 						{

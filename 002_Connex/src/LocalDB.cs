@@ -14,11 +14,43 @@ namespace Connex
 	internal class LocalDB
 	{
 		protected AppDesktop m_App;
-		protected LocalFileBase m_LocalFile;
+		/// <summary>
+		/// The open local file.
+		/// </summary>
+		internal LocalFile m_LocalFile;
+		/// <summary>
+		/// Path of the default local file.
+		/// </summary>
+		internal string m_sCurrentDefault;
 
 		public LocalDB(AppDesktop app)
 		{
 			m_App = app;
+		}
+
+		/// <summary>
+		/// Path of the default local file.
+		/// </summary>
+		internal string CurrentDefault
+		{
+			get { return m_sCurrentDefault; }
+		}
+
+		/// <summary>
+		/// Searches the open local file.
+		/// </summary>
+		internal void Search(string[] saIndexList, string[] saTermList, string[] saOperatorList, string sOrder,
+			bool bDisplayMessages, out HitList hits)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Gets the export data of the open local file, one row per exported record.
+		/// </summary>
+		internal void GetExportData(out string[,] sExportData)
+		{
+			throw new NotImplementedException();
 		}
 
 		internal virtual bool Initialize(string sDefaultFile)

@@ -1,9 +1,14 @@
 using System;
-using System.Windows.Forms;
 
 namespace Connex
 {
+	/// <summary>
+	/// The local database for authority records.
+	/// </summary>
 	internal class LocalDBAuth : LocalDB
 	{
+		public LocalDBAuth(AppDesktop app) : base (app)
+		{
+		}
 	}
 }

@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
 
 namespace Connex
 {
-	public class MenuProperties
+	/// <summary>
+	/// Where a menu item is shown.
+	/// </summary>
+	internal class MenuProperties
 	{
+		public bool m_bShowButton;
+		public bool m_bShowInKeymapEditor;
+		public bool m_bShowInToolbarEditor;
+		public bool m_bShowMenu;
 	}
 }

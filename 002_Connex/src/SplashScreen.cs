@@ -3,7 +3,10 @@ using System.Windows.Forms;
 
 namespace Connex
 {
-	public class SplashScreen : Form
+	/// <summary>
+	/// Shown while the program starts.
+	/// </summary>
+	internal class SplashScreen : Form
 	{
 	}
 }

@@ -1,9 +1,18 @@
 using System;
-using System.Windows.Forms;
 
 namespace DataLib
 {
+	/// <summary>
+	/// Local save file of authority records.
+	/// </summary>
 	public class AuthLocalFile : LocalFile
 	{
+		/// <summary>
+		/// Search indexes of the file.
+		/// </summary>
+		public enum m_SearchIndexList
+		{
+			ActionFlags
+		}
 	}
 }

@@ -350,7 +350,7 @@ namespace DataLib
 				}
 			return setExportStatReq;
 		}
-		public static statusCode Logoff(string sSessionID, out DateTime dtLogoffTime, out TimeSpan tsConnectTime, out string sDiagnosticMessage)
+		public static statusCode Logoff(string sSessionID, ref DateTime dtLogoffTime, ref TimeSpan tsConnectTime, ref string sDiagnosticMessage)
 		{
 			statusCode statCode = statusCode.UNKNOWNRESPONSESTATUS;
 

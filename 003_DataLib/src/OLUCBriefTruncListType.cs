@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
 
 namespace DataLib
 {
+	/// <summary>
+	/// Kinds of WorldCat truncated list.
+	/// </summary>
 	public enum OLUCBriefTruncListType
 	{
+		TYPEUNKNOWN,
+		NAME,
+		NAMEORTITLE,
+		SUBJECT,
+		SUBJECTHEADING,
+		TITLEBOOK
 	}
 }

@@ -1,9 +1,16 @@
 using System;
-using System.Windows.Forms;
+using ConnexionUISchema;
 
 namespace DataLib
 {
+	/// <summary>
+	/// Online authority review file hit list.
+	/// </summary>
 	public class OnlineAuthReviewFileList : HitList
 	{
+		public OnlineAuthReviewFileList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

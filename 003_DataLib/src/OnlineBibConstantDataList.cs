@@ -1,9 +1,16 @@
 using System;
-using System.Windows.Forms;
+using ConnexionUISchema;
 
 namespace DataLib
 {
+	/// <summary>
+	/// Online bibliographic constant data hit list.
+	/// </summary>
 	public class OnlineBibConstantDataList : HitList
 	{
+		public OnlineBibConstantDataList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

@@ -3,7 +3,34 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
+	/// <summary>
+	/// Arguments of a window activation event.
+	/// </summary>
 	public class ActivationEventArgs : EventArgs
 	{
+		private bool m_bActivated;
+		private bool m_bListWindow;
+
+		public ActivationEventArgs(bool bActivated, bool bListWindow)
+		{
+			m_bActivated = bActivated;
+			m_bListWindow = bListWindow;
+		}
+
+		/// <summary>
+		/// True when the window was activated, false when it was deactivated.
+		/// </summary>
+		public bool Activated
+		{
+			get { return m_bActivated; }
+		}
+
+		/// <summary>
+		/// True when the event comes from a list window.
+		/// </summary>
+		public bool ListWindow
+		{
+			get { return m_bListWindow; }
+		}
 	}
 }

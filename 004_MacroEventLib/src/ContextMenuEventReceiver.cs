@@ -3,5 +3,5 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public delegate void ContextMenuEventReceiver(object sender, EventArgs e);
+	public delegate void ContextMenuEventReceiver(object sender, ContextMenuArgs e);
 }

@@ -3,5 +3,5 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public delegate void ListEventReceiver(object sender, EventArgs e);
+	public delegate void ListEventReceiver(object sender, ListEventArgs e);
 }

@@ -3,5 +3,5 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public delegate void MacroEventReceiver(object sender, EventArgs e);
+	public delegate void MacroEventReceiver(object sender, MacroEventArgs e);
 }

@@ -3,7 +3,18 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public class MacroLogger
+	/// <summary>
+	/// Logs errors raised while a macro runs.
+	/// </summary>
+	public class MacroLogger : IMacroLogger
 	{
+		public MacroLogger()
+		{
+		}
+
+		public void LogError(string sMessage, Exception ex)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

@@ -3,7 +3,11 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
+	/// <summary>
+	/// States of the macro recorder (compared with its integer Recording value).
+	/// </summary>
 	public enum MacroRecordStates
 	{
+		Recording = 1
 	}
 }

@@ -3,5 +3,5 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public delegate void RecordTypeChangeEventReceiver(object sender, EventArgs e);
+	public delegate void RecordTypeChangeEventReceiver(object sender, RecordTypeChangeEventArgs e);
 }

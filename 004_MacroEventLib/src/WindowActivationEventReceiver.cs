@@ -3,5 +3,5 @@ using System.Windows.Forms;
 
 namespace MacroEventLib
 {
-	public delegate void WindowActivationEventReceiver(object sender, EventArgs e);
+	public delegate void WindowActivationEventReceiver(object sender, ActivationEventArgs e);
 }

@@ -1,9 +1,21 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Admin data of an authority record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class AdminType3
 	{
+		/// <remarks/>
+		[XmlElement("AuthHistTimeStampKey")]
+		public string AuthHistTimeStampKey;
+
+		/// <remarks/>
+		[XmlElement("Vernacular")]
+		public string Vernacular;
 	}
 }

@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A heading to control.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class AuthControlRecType
 	{
 	}

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// The authority link of a subfield.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class AuthorityType1
 	{
+		/// <remarks/>
+		[XmlElement("Link")]
+		public LinkFieldType1 Link;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Response to a request the host could not process.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class BadResponse
 	{
+		/// <remarks/>
+		[XmlElement("diagnosticMessage")]
+		public string diagnosticMessage;
 	}
 }

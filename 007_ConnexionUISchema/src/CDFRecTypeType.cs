@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Record type attribute of a bibliographic record (B).
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum CDFRecTypeType
 	{
+		B
 	}
 }

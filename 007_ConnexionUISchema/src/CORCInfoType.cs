@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Status data of a WorldCat bibliographic record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class CORCInfoType
 	{
+		/// <remarks/>
+		[XmlElement("StatusData")]
+		public StatusDataType StatusData;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Key of a bibliographic constant data record (institution:name).
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class ConstantDataType
 	{
+		/// <remarks/>
+		[XmlElement("Key")]
+		public string Key;
 	}
 }

@@ -1,9 +1,50 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Subfield codes s0-s9 and sa-sz.
+	/// </summary>
+	[Serializable]
+	[XmlType(IncludeInSchema = false)]
 	public enum ItemsChoiceType
 	{
+		s0,
+		s1,
+		s2,
+		s3,
+		s4,
+		s5,
+		s6,
+		s7,
+		s8,
+		s9,
+		sa,
+		sb,
+		sc,
+		sd,
+		se,
+		sf,
+		sg,
+		sh,
+		si,
+		sj,
+		sk,
+		sl,
+		sm,
+		sn,
+		so,
+		sp,
+		sq,
+		sr,
+		ss,
+		st,
+		su,
+		sv,
+		sw,
+		sx,
+		sy,
+		sz
 	}
 }

@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// An active lock.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class LocksInfo
 	{
 	}

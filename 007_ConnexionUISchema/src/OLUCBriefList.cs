@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A brief list entry of a WorldCat search.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class OLUCBriefList
 	{
 	}

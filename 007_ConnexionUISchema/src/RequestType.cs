@@ -1,9 +1,18 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Kind of request carried by a connexionRequest.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum RequestType
 	{
+		logonRequest,
+		logoffRequest,
+		searchRequest,
+		browseRequest
 	}
 }

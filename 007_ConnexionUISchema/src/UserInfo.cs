@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// An user found by an user search.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class UserInfo
 	{
 	}

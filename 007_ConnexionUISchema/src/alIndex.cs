@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Indexes of the active lock search.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum alIndex
 	{
+
 	}
 }

@@ -1,9 +1,29 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Browse response.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class browseResponse
 	{
+		/// <remarks/>
+		[XmlElement("statusCode")]
+		public statusCode statusCode;
+
+		/// <remarks/>
+		[XmlArrayItem("error", IsNullable = false)]
+		public string[] ErrorsList;
+
+		/// <remarks/>
+		[XmlArrayItem("term", IsNullable = false)]
+		public string[] browseTermList;
+
+		/// <remarks/>
+		[XmlElement("closestMatchId")]
+		public string closestMatchId;
 	}
 }

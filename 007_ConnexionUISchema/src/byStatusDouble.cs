@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Save file count for a pair of statuses.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class byStatusDouble
 	{
 	}

@@ -1,9 +1,21 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Postings count of one term of a search.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class componentPostings
 	{
+		/// <remarks/>
+		[XmlElement("term")]
+		public string term;
+
+		/// <remarks/>
+		[XmlElement("postingsCount")]
+		public string postingsCount;
 	}
 }

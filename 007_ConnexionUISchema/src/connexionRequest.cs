@@ -1,9 +1,41 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Envelope of every request sent to the host.
+	/// </summary>
+	[Serializable]
+	[XmlType]
+	[XmlRoot(IsNullable = false)]
 	public class connexionRequest
 	{
+		/// <remarks/>
+		[XmlElement("logonRequest", typeof(logonRequest))]
+		[XmlElement("logoffRequest", typeof(logoffRequest))]
+		[XmlElement("searchRequest", typeof(searchRequest))]
+		[XmlElement("browseRequest", typeof(browseRequest))]
+		public object Item;
+
+		/// <remarks/>
+		[XmlAttribute]
+		public RequestType RequestType;
+
+		/// <remarks/>
+		[XmlAttribute]
+		public bool useGenericResponse;
+
+		/// <remarks/>
+		[XmlIgnore]
+		public bool useGenericResponseSpecified;
+
+		/// <remarks/>
+		[XmlAttribute]
+		public bool isBatch;
+
+		/// <remarks/>
+		[XmlIgnore]
+		public bool isBatchSpecified;
 	}
 }

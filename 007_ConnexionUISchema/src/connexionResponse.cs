@@ -1,9 +1,22 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Envelope of every response from the host.
+	/// </summary>
+	[Serializable]
+	[XmlType]
+	[XmlRoot(IsNullable = false)]
 	public class connexionResponse
 	{
+		/// <remarks/>
+		[XmlElement("logonResponse", typeof(logonResponse))]
+		[XmlElement("logoffResponse", typeof(logoffResponse))]
+		[XmlElement("searchResponse", typeof(searchResponse))]
+		[XmlElement("browseResponse", typeof(browseResponse))]
+		[XmlElement("BadResponse", typeof(BadResponse))]
+		public object Item;
 	}
 }

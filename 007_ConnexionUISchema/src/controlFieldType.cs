@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A control field of a WorldCat bibliographic record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class controlFieldType
 	{
+		/// <remarks/>
+		[XmlText]
+		public string Value;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A control field of a bibliographic save file record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class controlFieldType1
 	{
+		/// <remarks/>
+		[XmlText]
+		public string Value;
 	}
 }

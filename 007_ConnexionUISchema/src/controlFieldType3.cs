@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A control field of an authority record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class controlFieldType3
 	{
+		/// <remarks/>
+		[XmlText]
+		public string Value;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A control field of an authority constant data record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class controlFieldType5
 	{
+		/// <remarks/>
+		[XmlText]
+		public string Value;
 	}
 }

@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Browse direction.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum direction
 	{
+		next
 	}
 }

@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Holdings of one institution.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class displayHoldingsResponseHoldingsInfo
 	{
 	}

@@ -1,8 +1,13 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Kind of holdings to display.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class holdingsType
 	{
 	}

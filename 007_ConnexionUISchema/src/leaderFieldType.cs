@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// The leader of a WorldCat bibliographic record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class leaderFieldType
 	{
+		/// <remarks/>
+		[XmlText]
+		public string Value;
 	}
 }

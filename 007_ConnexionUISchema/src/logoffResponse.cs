@@ -1,9 +1,21 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Logoff response.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class logoffResponse
 	{
+		/// <remarks/>
+		[XmlElement("statusCode")]
+		public statusCode statusCode;
+
+		/// <remarks/>
+		[XmlElement("diagnosticMessage")]
+		public string diagnosticMessage;
 	}
 }

@@ -1,9 +1,25 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Logon response.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class logonResponse
 	{
+		/// <remarks/>
+		[XmlElement("statusCode")]
+		public statusCode statusCode;
+
+		/// <remarks/>
+		[XmlArrayItem("error", IsNullable = false)]
+		public string[] ErrorsList;
+
+		/// <remarks/>
+		[XmlElement("successfulLogonData")]
+		public logonResponseSuccessfulLogonData successfulLogonData;
 	}
 }

@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Query language of a search request.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum queryType
 	{
+		scipioQuery
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// The query of a search request.
+	/// </summary>
+	[Serializable]
+	[XmlType(AnonymousType = true)]
 	public class searchRequestQuery
 	{
+		/// <remarks/>
+		[XmlElement("Item")]
+		public object Item;
 	}
 }

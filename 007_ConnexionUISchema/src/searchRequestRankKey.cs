@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// The rank key of a search request.
+	/// </summary>
+	[Serializable]
+	[XmlType(AnonymousType = true)]
 	public class searchRequestRankKey
 	{
+		/// <remarks/>
+		[XmlElement("OLUCRankKey", typeof(OLUCRankKey))]
+		public object Item;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// The sort key of a search request.
+	/// </summary>
+	[Serializable]
+	[XmlType(AnonymousType = true)]
 	public class searchRequestSortKey
 	{
+		/// <remarks/>
+		[XmlElement("OLUCSortKey", typeof(OLUCSortKey))]
+		public object Item;
 	}
 }

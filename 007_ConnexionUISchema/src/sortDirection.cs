@@ -1,9 +1,15 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// Sort direction (a: ascending).
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public enum sortDirection
 	{
+		a
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A subfield of an authority record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class subfieldFieldType3
 	{
+		/// <remarks/>
+		[XmlElement("d")]
+		public string d;
 	}
 }

@@ -1,9 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
+	/// <summary>
+	/// A subfield of an authority constant data record.
+	/// </summary>
+	[Serializable]
+	[XmlType]
 	public class subfieldFieldType5
 	{
+		/// <remarks/>
+		[XmlElement("d")]
+		public string d;
 	}
 }

@@ -1,9 +1,14 @@
 using System;
-using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace ConnexionUISchema
 {
-	public class v1100FieldType
+	/// <summary>
+	/// The 1100 field of a WorldCat bibliographic record, kept apart from the editable fields.
+	/// </summary>
+	[Serializable]
+	[XmlType]
+	public class v1100FieldType : variableFieldType
 	{
 	}
 }

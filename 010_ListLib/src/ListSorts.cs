@@ -3,7 +3,11 @@ using System.Windows.Forms;
 
 namespace ListLib
 {
+	/// <summary>
+	/// Sort orders of a list.
+	/// </summary>
 	public enum ListSorts
 	{
+		None
 	}
 }

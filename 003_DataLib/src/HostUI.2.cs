@@ -1,0 +1,818 @@
+using System;
+using System.Collections.Specialized;
+using System.Xml.Serialization;
+
+using UtilityLib;
+using ConnexionUISchema;
+
+namespace DataLib
+{
+	/// <summary>
+	/// Second part of HostUI: the transport settings, the state shared by the transactions, and
+	/// the host transactions besides logon, logoff, search and browse.
+	/// </summary>
+	public partial class HostUI
+	{
+		// application path
+		private static string m_sAppPath;
+		// URL of the validation service
+		private static string m_sValidationUrl;
+		// true while a batch runs; sent with every request
+		private static bool m_bBatchMode;
+		// general access URL, and the URL that replaces it in batch mode
+		private static string m_sURLGeneral;
+		private static string m_sBatchURLGeneral;
+		// base URI of the host, set at logon
+		private static string m_sBaseURI;
+		// path of the host service; the session ID (or "0" before logon) is appended to it
+		private static string m_sConnexionURI;
+		// serializers of the request and response envelopes
+		private static XmlSerializer m_reqSerializer;
+		private static XmlSerializer m_respSerializer;
+		// encrypts the credentials sent at logon
+		private static Encrypt encrypter = new Encrypt();
+		private static bool m_bLoggedOn;
+		// ID of the last WorldCat group list
+		private static string m_sGroupListID;
+		// last HTTP error the host returned
+		private static HTTPConnect.ErrorWebResponse m_ErrorWebResponse;
+
+		// transport settings
+		private static bool m_bCompress;
+		private static bool m_bKeepAlive;
+		private static string m_sUserAgent;
+		private static int m_nThinkTime;
+		private static string m_sWebServiceProtocol;
+		private static bool m_bDevWidgets;
+
+		// logging settings
+		private static bool m_bLogLocalFileErrors;
+		private static bool m_bLogOnlineResponseStats;
+		private static int m_nLogOnlineResponseStatsThreshold;
+		private static bool m_bLogOnlineTransactions;
+
+		// proxy settings
+		private static bool m_bProxy;
+		private static string m_sProxyAddress;
+		private static int m_nProxyPort;
+		private static bool m_bProxyAuth;
+		private static string m_sProxyUserId;
+		private static string m_sProxyPassword;
+		private static string m_sProxyDomain;
+		private static bool m_bProxyDisableDefault;
+
+		/// <summary>
+		/// True while a batch runs.
+		/// </summary>
+		public static bool BatchMode
+		{
+			get { return m_bBatchMode; }
+			set { m_bBatchMode = value; }
+		}
+
+		public static string URLGeneral
+		{
+			get { return m_sURLGeneral; }
+			set { m_sURLGeneral = value; }
+		}
+
+		/// <summary>
+		/// URL used instead of URLGeneral in batch mode.
+		/// </summary>
+		public static string BatchURLGeneral
+		{
+			get { return m_sBatchURLGeneral; }
+			set { m_sBatchURLGeneral = value; }
+		}
+
+		public static bool Compress
+		{
+			get { return m_bCompress; }
+			set { m_bCompress = value; }
+		}
+
+		public static bool KeepAlive
+		{
+			get { return m_bKeepAlive; }
+			set { m_bKeepAlive = value; }
+		}
+
+		public static string UserAgent
+		{
+			get { return m_sUserAgent; }
+			set { m_sUserAgent = value; }
+		}
+
+		public static int ThinkTime
+		{
+			get { return m_nThinkTime; }
+			set { m_nThinkTime = value; }
+		}
+
+		public static string WebServiceProtocol
+		{
+			get { return m_sWebServiceProtocol; }
+			set { m_sWebServiceProtocol = value; }
+		}
+
+		public static bool DevWidgets
+		{
+			get { return m_bDevWidgets; }
+			set { m_bDevWidgets = value; }
+		}
+
+		public static bool LogLocalFileErrors
+		{
+			get { return m_bLogLocalFileErrors; }
+			set { m_bLogLocalFileErrors = value; }
+		}
+
+		public static bool LogOnlineResponseStats
+		{
+			get { return m_bLogOnlineResponseStats; }
+			set { m_bLogOnlineResponseStats = value; }
+		}
+
+		public static int LogOnlineResponseStatsThreshold
+		{
+			get { return m_nLogOnlineResponseStatsThreshold; }
+			set { m_nLogOnlineResponseStatsThreshold = value; }
+		}
+
+		public static bool LogOnlineTransactions
+		{
+			get { return m_bLogOnlineTransactions; }
+			set { m_bLogOnlineTransactions = value; }
+		}
+
+		/// <summary>
+		/// The last HTTP error the host returned, or null.
+		/// </summary>
+		public static HTTPConnect.ErrorWebResponse ErrorWebResponse
+		{
+			get { return m_ErrorWebResponse; }
+			set { m_ErrorWebResponse = value; }
+		}
+
+		/// <summary>
+		/// Stores the proxy settings used for the host connection.
+		/// </summary>
+		public static void SetProxyInfo(
+			bool bProxy,
+			string sProxyAddress,
+			int nProxyPort,
+			bool bProxyAuth,
+			string sProxyUserId,
+			string sProxyPassword,
+			string sProxyDomain,
+			bool bProxyDisableDefault)
+		{
+			m_bProxy = bProxy;
+			m_sProxyAddress = sProxyAddress;
+			m_nProxyPort = nProxyPort;
+			m_bProxyAuth = bProxyAuth;
+			m_sProxyUserId = sProxyUserId;
+			m_sProxyPassword = sProxyPassword;
+			m_sProxyDomain = sProxyDomain;
+			m_bProxyDisableDefault = bProxyDisableDefault;
+		}
+
+		/// <summary>
+		/// Logs a request when LogOnlineTransactions is on.
+		/// </summary>
+		private static void LogTransactionRequest(connexionRequest request, string sSessionID)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Logs a response when LogOnlineTransactions is on.
+		/// </summary>
+		private static void LogTransactionResponse(object response, Type responseType)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Adds the messages of a response's error list to scErrList.
+		/// </summary>
+		private static void GetErrorList(ref StringCollection scErrList, string[] saErrorsList, bool bClear)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Validates a record on the host.
+		/// </summary>
+		public static statusCode Validate(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Sets the institution's holdings on a record; a new record is added to WorldCat.
+		/// </summary>
+		public static statusCode UpdateHoldings(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bAddIR,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Produces cards for a record and sets the institution's holdings on it.
+		/// </summary>
+		public static statusCode ProduceAndUpdateHoldings(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bAdFlag,
+			bool bAllFlag,
+			int nExtraCards,
+			bool bAddIR,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Deletes the institution's holdings from a record.
+		/// </summary>
+		public static statusCode DeleteHoldings(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bDeleteLBDsSpecified,
+			bool bDeleteLBDs,
+			bool bDeleteLDRsSpecified,
+			bool bDeleteLDRs,
+			bool bUCL,
+			bool bLCL,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Locks a master record for editing.
+		/// </summary>
+		public static statusCode Lock(
+			bool bReturnRecord,
+			string sSessionID,
+			databaseId nDatabaseId,
+			long lRecordNumber,
+			ref object record,
+			string sDateReplaced,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			out long lProxyID,
+			ref int nHoldings,
+			ref bool bHeld,
+			ref bool bLocalHoldings,
+			ref bool bLocked,
+			out bool bLocalLocked,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Releases the lock on a master record.
+		/// </summary>
+		public static statusCode Release(
+			bool bReturnRecord,
+			string sSessionID,
+			databaseId nDatabaseId,
+			long lRecordNumber,
+			ref object record,
+			string sDateReplaced,
+			bool bLongTermLock,
+			bool bResetMasterRecordLock,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			ref int nHoldings,
+			ref bool bHeld,
+			ref bool bLocalHoldings,
+			ref bool bLocked,
+			ref bool bLocalLocked,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Replaces a locked master record, setting holdings when asked.
+		/// </summary>
+		public static statusCode ReplaceAndUpdateHoldings(
+			bool bUpdateHoldings,
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bLongTermLock,
+			bool bMasterRecordLocked,
+			bool bAddIR,
+			out long lRecordNumber,
+			out bool bUpdateHoldingsResponse,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Saves a bibliographic record or constant data record to the online save file.
+		/// </summary>
+		public static statusCode SaveOnline(
+			string sSessionID,
+			ref databaseId nDatabaseId,
+			long lRequestRecordNumber,
+			ref object record,
+			string sDateReplaced,
+			bool bLongTermLock,
+			bool bMasterRecordLocked,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			ref long lHoldings,
+			ref int nHoldingCount,
+			ref bool bHeld,
+			ref bool bLocalHoldings,
+			ref bool bLocked,
+			bool bWorkformRecord,
+			Utility.SourceStatus eSourceStatus,
+			Utility.WorkflowStatus eWorkflowStatus,
+			string sMyStatus,
+			string sImportValue,
+			bool bSetAsDefaultCD,
+			CDRule eCDRule,
+			out long lRecordNumber,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Saves an authority record or constant data record to the online save file.
+		/// </summary>
+		public static statusCode SaveOnlineAuthCD(
+			string sSessionID,
+			ref databaseId nDatabaseId,
+			long lRequestRecordNumber,
+			ref object record,
+			string sDateReplaced,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			ref long lHoldings,
+			ref int nHoldingCount,
+			ref bool bHeld,
+			ref bool bLocked,
+			bool bWorkformRecord,
+			Utility.SourceStatus eSourceStatus,
+			Utility.WorkflowStatus eWorkflowStatus,
+			string sMyStatus,
+			bool bSetAsDefaultCD,
+			AuthCDRule eAuthCDRule,
+			ref long lRecordNumber,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Deletes a record from the online save file.
+		/// </summary>
+		public static statusCode Delete(
+			string sSessionID,
+			databaseId nDatabaseId,
+			long lRecordNumber,
+			bool bReleaseMasterLock,
+			ref object record,
+			string sDateReplaced,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			ref int nHoldings,
+			ref bool bHeld,
+			ref bool bLocalHoldings,
+			ref bool bLocked,
+			ref bool bLocalLocked,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Sets or deletes holdings on a batch of records.
+		/// </summary>
+		public static statusCode BatchHoldings(
+			string sSessionID,
+			string[] saRecordNumbers,
+			Utility.FinalActions eAction,
+			bool bDeleteLBDs,
+			bool bDeleteLDRs,
+			bool bUCL,
+			bool bSetHoldsIfHeld,
+			out batchHoldings[] batchHoldingResults,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Counts the institution's save file records by status.
+		/// </summary>
+		public static statusCode ShowByStatus(
+			string sSessionID,
+			databaseId nDatabaseId,
+			ref byStatusSingle[] bySingle,
+			ref byStatusDouble byDouble,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Gets the MARC 21 export data of a record.
+		/// </summary>
+		public static statusCode Export(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			out byte[] abMarcRecord,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Cancels the edit session of a record on the host.
+		/// </summary>
+		public static statusCode CancelRequest(
+			string sSessionID,
+			databaseId nDatabaseId,
+			string sEditSessionID,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Controls all headings of a record against the authority file.
+		/// </summary>
+		public static statusCode ControlAllHeading(
+			string sSessionID,
+			databaseId nDatabaseId,
+			long lRecordNumber,
+			ref object record,
+			string sDateReplaced,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			ref int nHoldings,
+			ref bool bHeld,
+			ref bool bLocalHoldings,
+			ref bool bLocked,
+			ref bool bLocalLocked,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Controls one heading against the authority file.
+		/// </summary>
+		public static statusCode ControlSingleHeading(
+			string sSessionID,
+			databaseId nDatabaseId,
+			ref AuthControlRecType controlRecType,
+			ref AuthControlRowType[] controlRowType,
+			ref string sBaseURL,
+			ref string sURL,
+			ref bool bExactMatch,
+			ref bool bUnqualifiedName,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Finalizes a heading chosen from the authority file.
+		/// </summary>
+		public static statusCode FinalizeControlledHeading(
+			string sSessionID,
+			databaseId nDatabaseId,
+			ref AuthControlRecType controlRecType,
+			ref AuthControlFinalizeType controlFinalizeType,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Gets the holdings of a record.
+		/// </summary>
+		public static statusCode GetHoldingsInfo(
+			string sSessionID,
+			databaseId nDatabaseId,
+			holdingsType eHoldingsType,
+			long lRecordNumber,
+			ref string sBibText,
+			ref int nHoldings,
+			ref bool bHeld,
+			ref displayHoldingsResponseHoldingsInfo[] holdingsInfo,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Makes a bibliographic constant data record the default.
+		/// </summary>
+		public static statusCode SetDefaultBibCDName(
+			string sSessionID,
+			databaseId nDatabaseId,
+			object record,
+			string sMyStatus,
+			string sDateReplaced,
+			ref string sCheckSum,
+			ref string sEditSessionID,
+			CDRule eCDRule,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Makes an authority constant data record the default.
+		/// </summary>
+		public static statusCode SetDefaultAuthCDName(
+			string sSessionID,
+			databaseId nDatabaseId,
+			object record,
+			ref string sEditSessionID,
+			AuthCDRule eAuthCDRule,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Reports the export of a record.
+		/// </summary>
+		public static statusCode ReportExportBilling(
+			string sSessionID,
+			databaseId nDatabaseId,
+			string sRecordNumber,
+			string sImportValue,
+			string sInstSymbol,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Reports the exports kept in the local files (rows of 4 bibliographic and 3 authority columns).
+		/// </summary>
+		public static statusCode ReportLocalExports(
+			string sSessionID,
+			string[,] asExportBibData,
+			string[,] asExportAuthData,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Keeps the session alive.
+		/// </summary>
+		public static statusCode ResetSessionTimer(
+			string sSessionID,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Imports a file of records to the online save files.
+		/// </summary>
+		public static statusCode ImportAFile(
+			string sSessionID,
+			string sFileName,
+			bool bApplyAuthCD,
+			bool bApplyBibCD,
+			string sMyStatus,
+			ref int nAuthCount,
+			ref int nBibCount,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Sends a message to the host's staff.
+		/// </summary>
+		public static statusCode ContactVELTARIX(
+			string sSessionID,
+			string sMessage,
+			string sContactEmail,
+			string sContactName,
+			string sContactPhone,
+			bool bCopyMe,
+			bool bAnyEmail,
+			bool bPhoneMe,
+			string sTypeOfMessage,
+			string sRecipient,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Reports an error in a master record.
+		/// </summary>
+		public static statusCode ReportError(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bLongTermLock,
+			bool bResetMasterRecordLock,
+			string sVELTARIXSymbol,
+			string sUserName,
+			string sUserEmail,
+			bool bCopyMe,
+			string sMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Adds a record to the authority file.
+		/// </summary>
+		public static statusCode AddToAuthorityFile(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			ref bool bStatusMessage,
+			ref StringCollection scValidationErrList,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Submits a record for review.
+		/// </summary>
+		public static statusCode SubmitForReview(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			bool bLongTermLock,
+			bool bResetMasterRecordLock,
+			Utility.WorkflowStatus eWorkflowStatus,
+			string sMyStatus,
+			Utility.SourceStatus eSourceStatus,
+			string sInstCodes,
+			out long lRecordNumber,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Recalls a record submitted for review.
+		/// </summary>
+		public static statusCode RecallSubmitted(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Locks a master record for a long term.
+		/// </summary>
+		public static statusCode RequestLongTermLock(
+			string sSessionID,
+			databaseId nDatabaseId,
+			long lRecordNumber,
+			ref string sEditSessionID,
+			ref bool bLocked,
+			ref DateTime dtMasterLockExpireDate,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Links bibliographic records for a merge and lists them.
+		/// </summary>
+		public static statusCode VELTARIXLinkBibs(
+			string sSessionID,
+			databaseId nDatabaseId,
+			string[] saRecordNumbers,
+			ref HitList hitList,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Merges the linked records into one.
+		/// </summary>
+		public static statusCode MergeRecords(
+			string sSessionID,
+			databaseId nDatabaseId,
+			object[] aMergeRecords,
+			out object record,
+			out int nHoldings,
+			out bool bHeld,
+			out string sMergeStatus,
+			out string sCheckSum,
+			out bool bLocked,
+			out string sEditSessionID,
+			out StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Searches the host's user information (staff).
+		/// </summary>
+		public static statusCode SearchUserInfo(
+			string sSessionID,
+			string sQuery,
+			string sIndex,
+			string sSortOrder,
+			ref long lHits,
+			ref UserInfo[] userInfoList,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Searches the active locks (staff).
+		/// </summary>
+		public static statusCode SearchActiveLockInfo(
+			string sSessionID,
+			databaseId nDatabaseId,
+			string sQuery,
+			alIndex eIndex,
+			ref long lHits,
+			ref LocksInfo[] activeLocksInfoList,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Releases active locks (staff).
+		/// </summary>
+		public static statusCode VELTARIXUnlockRecords(
+			string sSessionID,
+			databaseId nDatabaseId,
+			string[] saLocks,
+			string[] saUsers,
+			alIndex eIndex,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Gets the field to insert from a cited record.
+		/// </summary>
+		public static statusCode GetCitedRecordData(
+			string sSessionID,
+			ref string sTag,
+			ref string sIndicators,
+			string sData,
+			string sCatL,
+			ref string sFieldText,
+			ref StringCollection scErrList)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}
