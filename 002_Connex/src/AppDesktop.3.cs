@@ -697,10 +697,6 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
-		private void LoadQTTextStringsSplitButton()
-		{
-			throw new NotImplementedException();
-		}
 
 		private void LoadQTUserToolsSplitButton()
 		{
@@ -922,10 +918,6 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
-		private void QTTextStringsManageClick(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
 		private void QTUserToolsManageClick(object sender, System.EventArgs e)
 		{
@@ -1682,10 +1674,6 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
-		private void ViewAssignedKeysMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
 		private void ViewVELTARIXFixedFieldMenu_Select(object sender, System.EventArgs e)
 		{
@@ -1777,15 +1765,7 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
-		private void ToolsTextStringsMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
-		private void ToolsKeymapsMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
 		private void ToolsMacrosManageMenu_Click(object sender, System.EventArgs e)
 		{
@@ -1817,20 +1797,8 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
-		private void ToolsOptionsMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
-		private void ToolsProfilesMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
-		private void ToolsToolbarEditorMenu_Click(object sender, System.EventArgs e)
-		{
-			throw new NotImplementedException();
-		}
 
 		private void ToolsZ3950ConnectMenu_Click(object sender, System.EventArgs e)
 		{
