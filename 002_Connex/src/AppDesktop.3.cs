@@ -2,6 +2,10 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using CatRecordLib;
 using DataLib;
@@ -548,17 +552,59 @@ namespace Connex
 		/// </summary>
 		internal bool LoggedOn
 		{
-			get { throw new NotImplementedException(); }
+			get { return (m_UserInfo != null) && m_UserInfo.LoggedOn; }
 		}
 		#endregion
 
 		#region Constructor and Dispose
 		/// <summary>
-		/// Builds the main window (InitializeComponent) and starts the profile load timer.
+		/// Sets the statics and paths, builds the main window (InitializeComponent) and creates the
+		/// profile load timer, which AppDesktop_Load starts.
 		/// </summary>
 		public AppDesktop()
 		{
-			throw new NotImplementedException();
+			// The statics are set before InitializeComponent, so everything the designer's
+			// handlers read is there.
+			Assembly assembly = Assembly.GetExecutingAssembly();
+			m_ci = CultureInfo.CurrentUICulture;
+			m_SystemResourceMgr = new ResourceManager("Connex.SystemStrings", assembly);
+			m_MessageResourceMgr = new ResourceManager("Connex.MessageStrings", assembly);
+			// The name is the program's own product name, taken from its assembly.
+			object[] aoProduct = assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+			m_sAppName = (aoProduct.Length > 0) ? ((AssemblyProductAttribute)aoProduct[0]).Product : assembly.GetName().Name;
+			m_sClientVersion = assembly.GetName().Version.ToString();
+			m_sOSVersion = Environment.OSVersion.ToString();
+
+			// Paths: the exe folder holds the shipped defaults; the user's data and profiles
+			// are kept under the application data folder.
+			m_sAppExePath = Path.GetDirectoryName(Path.GetFullPath(assembly.Location));
+			if (!m_sAppExePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+			{
+				m_sAppExePath += Path.DirectorySeparatorChar;
+			}
+			m_sAppDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), m_sAppName);
+			m_sAppProfilesPath = Path.Combine(m_sAppDataPath, "Profiles");
+			Directory.CreateDirectory(m_sAppProfilesPath);
+			// The profiles file (default profile, prompt for a profile) starts from the shipped one.
+			string sProfilesFile = m_SystemResourceMgr.GetString("ProfileXMLFileName", m_ci);
+			if (!File.Exists(Path.Combine(m_sAppProfilesPath, sProfilesFile))
+				&& File.Exists(Path.Combine(m_sAppExePath, sProfilesFile)))
+			{
+				File.Copy(Path.Combine(m_sAppExePath, sProfilesFile), Path.Combine(m_sAppProfilesPath, sProfilesFile));
+			}
+			m_sAppCurrentProfileName = m_MessageResourceMgr.GetString("AppDefaultProfile", m_ci);
+			m_sAppCurrentProfilePath = Path.Combine(m_sAppProfilesPath, m_sAppCurrentProfileName);
+
+			InitializeComponent();
+
+			m_WindowActivationHandler = new WindowActivationEventReceiver(OnWindowActivation);
+
+			// The profile is loaded by a one-shot timer that AppDesktop_Load starts, so the
+			// main window is shown before the (long) load runs.
+			m_LoadProfileTimer = new System.Windows.Forms.Timer(components);
+			m_LoadProfileTimer.Interval = 100;
+			m_LoadProfileTimer.Enabled = false;
+			m_LoadProfileTimer.Tick += new System.EventHandler(LoadProfileTick);
 		}
 
 		/// <summary>
@@ -570,6 +616,11 @@ namespace Connex
 			{
 				components.Dispose();
 			}
+			if (disposing && (m_ToolbarDefaultImage != null))
+			{
+				m_ToolbarDefaultImage.Dispose();
+				m_ToolbarDefaultImage = null;
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
@@ -580,12 +631,17 @@ namespace Connex
 		/// </summary>
 		private void SetupProfilePath(String sProfileName)
 		{
-			throw new NotImplementedException();
+			m_sAppCurrentProfileName = sProfileName;
+			m_sAppCurrentProfilePath = Path.Combine(m_sAppProfilesPath, sProfileName);
+			if (!Directory.Exists(m_sAppCurrentProfilePath))
+			{
+				Directory.CreateDirectory(m_sAppCurrentProfilePath);
+			}
 		}
 
 		private void SetupWebLinksFile()
 		{
-			throw new NotImplementedException();
+			SetupDownloadableFile(WEBLINKS_FILE);
 		}
 
 		/// <summary>
@@ -593,7 +649,9 @@ namespace Connex
 		/// </summary>
 		private void SetupOptionsFile()
 		{
-			throw new NotImplementedException();
+			// A new profile starts from the options file shipped beside the program.
+			CopyFileToCurrentProfilePath(OPTIONS_FILE);
+			m_sUserSettingsFile = Path.Combine(m_sAppCurrentProfilePath, OPTIONS_FILE);
 		}
 
 		/// <summary>
@@ -601,12 +659,38 @@ namespace Connex
 		/// </summary>
 		private void SetupMainFormState(String sMainSection)
 		{
-			throw new NotImplementedException();
+			string sSize = m_ProfileSettings.GetSetting(sMainSection, "MainWindowSize");
+			string sPoint = m_ProfileSettings.GetSetting(sMainSection, "MainWindowPoint");
+			string sState = m_ProfileSettings.GetSetting(sMainSection, "MainWindowState");
+
+			// Size and position are restored only when both are stored and readable; a window
+			// that would be too small is left as it is.
+			int nWidth, nHeight, nX, nY;
+			if (ParseIntPair(sSize, out nWidth, out nHeight) && ParseIntPair(sPoint, out nX, out nY)
+				&& nWidth >= 200 && nHeight >= 150)
+			{
+				WindowState = FormWindowState.Normal;
+				Bounds = new Rectangle(nX, nY, nWidth, nHeight);
+			}
+			// The window is never restored minimized.
+			if (sState == "Normal")
+			{
+				WindowState = FormWindowState.Normal;
+			}
+			else if (sState == "Maximized")
+			{
+				WindowState = FormWindowState.Maximized;
+			}
 		}
 
 		private void SetupStatusBarViewState(String sMainSection)
 		{
-			throw new NotImplementedException();
+			bool bShow = true;
+			if (m_ProfileSettings.DoesElementExist(sMainSection, "ViewStatusBar"))
+			{
+				m_ProfileSettings.GetSetting(sMainSection, "ViewStatusBar", ref bShow);
+			}
+			ShowStatusBars(bShow);
 		}
 
 		/// <summary>
@@ -614,32 +698,99 @@ namespace Connex
 		/// </summary>
 		private void SetupDownloadableFile(String sFileName)
 		{
-			throw new NotImplementedException();
+			// The copy in the data folder is the one an update replaces; it is refreshed from
+			// the shipped file when that is newer.
+			string sShipped = Path.Combine(m_sAppExePath, sFileName);
+			string sCopy = Path.Combine(m_sAppDataPath, sFileName);
+			if (!File.Exists(sShipped))
+			{
+				return;
+			}
+			if (!File.Exists(sCopy) || File.GetLastWriteTimeUtc(sShipped) > File.GetLastWriteTimeUtc(sCopy))
+			{
+				Directory.CreateDirectory(m_sAppDataPath);
+				File.Copy(sShipped, sCopy, true);
+			}
 		}
 
 		private void CopyFileToCurrentProfilePath(String sFileName)
 		{
-			throw new NotImplementedException();
+			// The profile's own copy, once there, is never overwritten: it holds the user's changes.
+			string sProfileFile = Path.Combine(m_sAppCurrentProfilePath, sFileName);
+			string sShipped = Path.Combine(m_sAppExePath, sFileName);
+			if (!File.Exists(sProfileFile) && File.Exists(sShipped))
+			{
+				Directory.CreateDirectory(m_sAppCurrentProfilePath);
+				File.Copy(sShipped, sProfileFile, false);
+			}
 		}
 
 		private void SetupWorldCatSearchingOptions()
 		{
-			throw new NotImplementedException();
+			m_DialogSettings.GetSetting(WCSEARCH_DIALOG, "SCIPIOOnly", ref m_bWCSearchSCIPIOOnly);
+			m_DialogSettings.GetSetting(WCSEARCH_DIALOG, "IncludeIRIndexes", ref m_bWCSearchIncludeIRIndexes);
+			int nListType = (int)m_eWCSearchResultsListChoice;
+			if (m_DialogSettings.GetSetting(WCSEARCH_DIALOG, "ResultsListType", ref nListType)
+				&& Enum.IsDefined(typeof(WCSearchResultListType), nListType))
+			{
+				m_eWCSearchResultsListChoice = (WCSearchResultListType)nListType;
+			}
+			// A profile with SCIPIO turned off never limits the search to it.
+			if (m_Options.DisableSCIPIO)
+			{
+				m_bWCSearchSCIPIOOnly = false;
+			}
 		}
 
 		private void SetInterfaceLanguage(String sLanguage)
 		{
-			throw new NotImplementedException();
+			if (String.IsNullOrEmpty(sLanguage))
+			{
+				return;
+			}
+			CultureInfo ci = null;
+			try
+			{
+				ci = new CultureInfo(sLanguage);
+			}
+			catch (ArgumentException)
+			{
+				// An unknown language name keeps the current one.
+				return;
+			}
+			if (m_ci != null && m_ci.Name == ci.Name)
+			{
+				return;
+			}
+			m_ci = ci;
+			System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.Culture = ci;
+				m_RecordManager.ApplyCultureChange(ci);
+			}
+			if (m_ListManager != null)
+			{
+				m_ListManager.ApplyCultureChange(ci);
+			}
 		}
 
 		private void LoadProfileHelper()
 		{
-			throw new NotImplementedException();
+			// The Window menu lists the open windows; the caption names the profile in use.
+			ConnexionMainMenuStrip.MdiWindowListItem = WindowMenu;
+			Text = AppName + " - " + m_sAppCurrentProfileName;
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.keymaps = m_Keymaps;
+			}
+			m_nInactivityTimerTicks = 0;
+			InactivityTimer.Enabled = true;
 		}
 
 		private void InitializeRemotingManager()
 		{
-			throw new NotImplementedException();
+			m_RemotingMgr = new RemotingMgr();
 		}
 
 		private void ResetRemotingServiceDirectory()
@@ -649,29 +800,104 @@ namespace Connex
 
 		private void InitInstHT()
 		{
-			throw new NotImplementedException();
+			// The symbols of the user's institution, by the names the status bar shows them under.
+			m_htInst.Clear();
+			if (m_UserInfo != null)
+			{
+				m_htInst["InstCode"] = m_UserInfo.InstCode;
+				m_htInst["HoldLibCode"] = m_UserInfo.HoldLibCode;
+				m_htInst["NUCSymbol"] = m_UserInfo.NUCSymbol;
+				m_htInst["DefClassScheme"] = m_UserInfo.DefClassScheme;
+				StatusInstCode.Text = m_UserInfo.InstCode;
+			}
 		}
 
 		internal void InitRecordManager()
 		{
-			throw new NotImplementedException();
+			if (m_RecordManager == null)
+			{
+				return;
+			}
+			m_RecordManager.AppExePath = m_sAppExePath;
+			m_RecordManager.MainAppName = AppName;
+			m_RecordManager.Culture = m_ci;
+			m_RecordManager.keymaps = m_Keymaps;
+			m_RecordManager.MacroEvent = m_MacroEvent;
+			m_RecordManager.WindowActivateEvent = m_WindowActivationHandler;
+			m_RecordManager.ForwardKey = m_ForwardKeyHandler;
+			m_RecordManager.ContextMenuEvent = new ContextMenuEventReceiver(OnContextMenuHandler);
+			m_RecordManager.SetFixedEditorViewTypes(m_nViewVELTARIXFixedFieldState);
+			// The logon state and the user's symbols follow the session (this runs again after
+			// every logon and logoff).
+			m_RecordManager.LoggedOn = LoggedOn;
+			if (m_UserInfo != null)
+			{
+				m_RecordManager.HoldingLibrary = m_UserInfo.HoldLibCode;
+				m_RecordManager.InstSymbol = m_UserInfo.InstCode;
+				m_RecordManager.NUCSymbol = m_UserInfo.NUCSymbol;
+				m_RecordManager.DefClassScheme = m_UserInfo.DefClassScheme;
+				m_RecordManager.LogonAuthoLevel = m_UserInfo.AuthoLevel;
+				m_RecordManager.VELTARIXLogonTime = m_UserInfo.VELTARIXLogonTime;
+			}
+			UpdateRecordManagerOptions();
 		}
 
 		private void UpdateRecordManagerOptions()
 		{
-			throw new NotImplementedException();
+			if (m_RecordManager == null || m_Options == null)
+			{
+				return;
+			}
+			if (!String.IsNullOrEmpty(m_Options.RecFontName))
+			{
+				m_RecordManager.FontName = m_Options.RecFontName;
+			}
+			if (m_Options.RecFontSize > 0)
+			{
+				m_RecordManager.FontSize = (int)Math.Round(m_Options.RecFontSize);
+			}
+			m_RecordManager.DefaultBibMyStatus = m_Options.DefaultBibMyStatus;
+			m_RecordManager.UseDefaultBibMyStatus = m_Options.DefaultBibMyStatusChecked;
+			m_RecordManager.DefaultAuthMyStatus = m_Options.DefaultAuthMyStatus;
+			m_RecordManager.UseDefaultAuthMyStatus = m_Options.DefaultAuthMyStatusChecked;
+			m_RecordManager.BibExcludedExportFields = m_Options.ExportBibFieldsDelete;
+			m_RecordManager.AuthExcludedExportFields = m_Options.ExportAuthFieldsDelete;
 		}
 
 		private void SetBackColor()
 		{
-			throw new NotImplementedException();
+			// The workspace behind the child windows takes the profile's colour (an HTML colour
+			// or a known colour name), or the system's workspace colour.
+			Color color = SystemColors.AppWorkspace;
+			if (m_ProfileSettings != null)
+			{
+				string sColor = m_ProfileSettings.GetSetting(m_SystemResourceMgr.GetString("Options", m_ci), "BackColor");
+				if (!String.IsNullOrEmpty(sColor))
+				{
+					try
+					{
+						color = ColorTranslator.FromHtml(sColor);
+					}
+					catch (Exception)
+					{
+						color = SystemColors.AppWorkspace;
+					}
+				}
+			}
+			foreach (Control control in Controls)
+			{
+				if (control is MdiClient)
+				{
+					control.BackColor = color;
+				}
+			}
 		}
 		#endregion
 
 		#region Toolbars
 		private void SetPathToToolbarBitmaps()
 		{
-			throw new NotImplementedException();
+			m_sBitmapDir = Path.Combine(m_sAppExePath, "Bitmaps") + Path.DirectorySeparatorChar;
 		}
 
 		/// <summary>
@@ -679,28 +905,145 @@ namespace Connex
 		/// </summary>
 		private String UpgradeButtonNames(String sToolbarSetting)
 		{
-			throw new NotImplementedException();
+			if (sToolbarSetting == null)
+			{
+				return null;
+			}
+			string[] asNames = sToolbarSetting.Split(new char[] { TOOLBAR_SETTING_SEPARATOR });
+			for (int i = 0; i < asNames.Length; i++)
+			{
+				string sName = asNames[i].Trim();
+				if (sName != "" && sName != m_sEnglishSeparator)
+				{
+					sName = GetUpgradedMenuName(sName);
+				}
+				asNames[i] = sName;
+			}
+			return String.Join(TOOLBAR_SETTING_SEPARATOR.ToString(), asNames);
 		}
 
 		private void InitToolbar()
 		{
-			throw new NotImplementedException();
+			// Only the split/join button is the designer's; every other button is built from
+			// the toolbar setting.
+			for (int i = ClientToolStrip.Items.Count - 1; i >= 0; i--)
+			{
+				ToolStripItem item = ClientToolStrip.Items[i];
+				if (item != SplitJoinToolbarsButton)
+				{
+					ClientToolStrip.Items.RemoveAt(i);
+					item.Dispose();
+				}
+			}
+			for (int i = ClientToolStrip2.Items.Count - 1; i >= 0; i--)
+			{
+				ToolStripItem item = ClientToolStrip2.Items[i];
+				ClientToolStrip2.Items.RemoveAt(i);
+				item.Dispose();
+			}
+			ClientToolStrip.ImageScalingSize = m_ToolbarImageSize;
+			ClientToolStrip2.ImageScalingSize = m_ToolbarImageSize;
+			QuickToolsToolStrip.ImageScalingSize = m_ToolbarImageSize;
+			WCSearchToolStrip.ImageScalingSize = m_ToolbarImageSize;
+			CJKEntryToolStrip.ImageScalingSize = m_ToolbarImageSize;
+			SplitJoinToolbarsButton.Image = m_ToolbarDefaultImage;
+			QTTextStringsSplitButton.Image = m_ToolbarDefaultImage;
+			QTUserToolsSplitButton.Image = m_ToolbarDefaultImage;
+			tsWCSearchSplitButton.Image = m_ToolbarDefaultImage;
+			WCQuickTSALAEntryButton.Image = m_ToolbarDefaultImage;
+			CJKEntryTSALAEntrySplitButton.Image = m_ToolbarDefaultImage;
 		}
 
 		private void SetToolbarsFromOptionsFile()
 		{
-			throw new NotImplementedException();
+			string sSetting = m_sToolbarSetting;
+			if (sSetting == null)
+			{
+				sSetting = DEFAULT_TOOLBAR_SETTING;
+			}
+			ArrayList alItems = new ArrayList();
+			string[] asNames = sSetting.Split(new char[] { TOOLBAR_SETTING_SEPARATOR });
+			foreach (string s in asNames)
+			{
+				string sName = s.Trim();
+				if (sName == "")
+				{
+					continue;
+				}
+				if (sName == m_sEnglishSeparator)
+				{
+					alItems.Add(new ToolStripSeparator());
+					continue;
+				}
+				// Names of items that are gone or hidden from the toolbar are skipped.
+				ToolStripMenuItem menuItem = FindMenuItem(sName);
+				if (menuItem == null)
+				{
+					continue;
+				}
+				MenuProperties props = (MenuProperties)m_htMenus[sName];
+				if (props != null && !props.m_bShowButton)
+				{
+					continue;
+				}
+				alItems.Add(CreateToolbarButton(menuItem));
+			}
+
+			// Two rows: the second half of the buttons goes to the second client toolbar.
+			int nFirstRow = alItems.Count;
+			if (m_bClientToolStripTwoRows)
+			{
+				nFirstRow = (alItems.Count + 1) / 2;
+			}
+			int nInsert = ClientToolStrip.Items.IndexOf(SplitJoinToolbarsButton);
+			for (int i = 0; i < alItems.Count; i++)
+			{
+				if (i < nFirstRow)
+				{
+					ClientToolStrip.Items.Insert(nInsert++, (ToolStripItem)alItems[i]);
+				}
+				else
+				{
+					ClientToolStrip2.Items.Add((ToolStripItem)alItems[i]);
+				}
+			}
+			if (m_bClientToolStripTwoRows && m_bShowToolbarClient)
+			{
+				ClientToolStrip2.Show();
+			}
+			else
+			{
+				ClientToolStrip2.Hide();
+			}
 		}
 
 		private void SetButtonsState()
 		{
-			throw new NotImplementedException();
+			SetButtonsState(ClientToolStrip);
+			SetButtonsState(ClientToolStrip2);
 		}
 
 
 		private void LoadQTUserToolsSplitButton()
 		{
-			throw new NotImplementedException();
+			// One drop-down entry per assigned user tool; the entry runs the tool's menu item.
+			QTUserToolsSplitButton.DropDownItems.Clear();
+			for (int i = 0; i < NUM_USERTOOLS; i++)
+			{
+				UserToolDefinition utd = m_UserTools[i];
+				if (utd == null)
+				{
+					continue;
+				}
+				ToolStripMenuItem menuItem = FindMenuItem(utd.InternalMenuName);
+				ToolStripMenuItem item = new ToolStripMenuItem();
+				item.Name = "QT" + utd.InternalMenuName;
+				item.Text = (i + 1).ToString() + " " + utd.ToolTip;
+				item.ToolTipText = utd.ToolTip;
+				item.Tag = menuItem;
+				item.Click += new System.EventHandler(ToolbarButton_Click);
+				QTUserToolsSplitButton.DropDownItems.Add(item);
+			}
 		}
 		#endregion
 
@@ -710,7 +1053,14 @@ namespace Connex
 		/// </summary>
 		private void BuildMenuHashtable()
 		{
-			throw new NotImplementedException();
+			m_htMenus.Clear();
+			foreach (ToolStripItem item in ConnexionMainMenuStrip.Items)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					AddMenuItemsToHashtable((ToolStripMenuItem)item);
+				}
+			}
 		}
 
 		/// <summary>
@@ -718,7 +1068,21 @@ namespace Connex
 		/// </summary>
 		private String GetUpgradedMenuName(String sMenuName)
 		{
-			throw new NotImplementedException();
+			// Names saved by older versions differ from the current ones only in the case of
+			// some letters (for example "...LCNamesandSubjects..."); such a name is given the
+			// current spelling. Other names are returned unchanged.
+			if (sMenuName == null || FindMenuItem(sMenuName) != null)
+			{
+				return sMenuName;
+			}
+			foreach (string sName in m_htMenus.Keys)
+			{
+				if (String.Compare(sName, sMenuName, StringComparison.OrdinalIgnoreCase) == 0)
+				{
+					return sName;
+				}
+			}
+			return sMenuName;
 		}
 
 		/// <summary>
@@ -726,39 +1090,121 @@ namespace Connex
 		/// </summary>
 		private bool MenuItemEnabled(ToolStripMenuItem menuItem)
 		{
-			throw new NotImplementedException();
+			if (menuItem == null)
+			{
+				return false;
+			}
+			// An item hidden for this user is never enabled.
+			MenuProperties props = (MenuProperties)m_htMenus[menuItem.Name];
+			if (props != null && !props.m_bShowMenu)
+			{
+				return false;
+			}
+			// Until the profile is loaded only the few items that need nothing of it work.
+			if (m_menuUpdateHandlers == null)
+			{
+				return menuItem == FileExitMenu;
+			}
+			return m_menuUpdateHandlers.GetMenuEnableState(menuItem.Name);
 		}
 
 		private void EnableMenuItem(ToolStripMenuItem menuItem)
 		{
-			throw new NotImplementedException();
+			if (menuItem != null)
+			{
+				menuItem.Enabled = MenuItemEnabled(menuItem);
+			}
 		}
 
 		internal void EnableMenuItems()
 		{
-			throw new NotImplementedException();
+			foreach (ToolStripItem item in ConnexionMainMenuStrip.Items)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					// The top level menus themselves stay usable; their items are worked out.
+					item.Enabled = true;
+					EnableDropDownItems((ToolStripMenuItem)item);
+				}
+			}
+			SetButtonsState();
 		}
 
 		internal void DisableAllMenuItems()
 		{
-			throw new NotImplementedException();
+			foreach (ToolStripItem item in ConnexionMainMenuStrip.Items)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					SetDropDownItemsEnabled((ToolStripMenuItem)item, false);
+				}
+			}
+			SetButtonsState();
 		}
 
 		private void SetMenuEnableStates(CatRecord activeRecord)
 		{
-			throw new NotImplementedException();
+			// The handlers read the active record from the record manager themselves, so the
+			// record given needs no other use here.
+			EnableMenuItems();
 		}
 		#endregion
 
 		#region User tools and macros
 		private void LoadUserToolCustomizedMenuNames()
 		{
-			throw new NotImplementedException();
+			// An assigned tool's menu item shows its number and tooltip; an empty slot keeps
+			// the item's own text.
+			string sToolsUserTools = m_SystemResourceMgr.GetString("ToolsUserTools", m_ci);
+			for (int i = 0; i < NUM_USERTOOLS; i++)
+			{
+				ToolStripMenuItem menuItem = FindMenuItem(sToolsUserTools + (i + 1).ToString() + "Menu");
+				if (menuItem == null)
+				{
+					continue;
+				}
+				if (!m_htUserToolMenuTexts.Contains(menuItem.Name))
+				{
+					m_htUserToolMenuTexts[menuItem.Name] = menuItem.Text;
+				}
+				UserToolDefinition utd = m_UserTools[i];
+				if (utd != null && !String.IsNullOrEmpty(utd.ToolTip))
+				{
+					menuItem.Text = "&" + ((i + 1) % 10).ToString() + " " + utd.ToolTip;
+				}
+				else
+				{
+					menuItem.Text = (String)m_htUserToolMenuTexts[menuItem.Name];
+				}
+			}
 		}
 
 		private void AssignToolTipsToUserTools()
 		{
-			throw new NotImplementedException();
+			for (int i = 0; i < NUM_USERTOOLS; i++)
+			{
+				UserToolDefinition utd = m_UserTools[i];
+				if (utd == null || utd.InternalMenuName == null)
+				{
+					continue;
+				}
+				ToolStripMenuItem menuItem = FindMenuItem(utd.InternalMenuName);
+				if (menuItem != null)
+				{
+					menuItem.ToolTipText = utd.ToolTip;
+				}
+				// The toolbar buttons of the tool, on either client toolbar row.
+				foreach (ToolStrip toolStrip in new ToolStrip[] { ClientToolStrip, ClientToolStrip2 })
+				{
+					foreach (ToolStripItem item in toolStrip.Items)
+					{
+						if (item.Tag == menuItem && menuItem != null)
+						{
+							item.ToolTipText = utd.ToolTip;
+						}
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -766,12 +1212,28 @@ namespace Connex
 		/// </summary>
 		private void CompileMacros()
 		{
-			throw new NotImplementedException();
+			m_macroErrorMessages = null;
+			if (m_Oml == null)
+			{
+				m_Oml = new MacroEngine();
+			}
+			// The macro books are kept in the Macros folder of the data folder.
+			m_macroErrorMessages = m_Oml.CompileMacroBooks(Path.Combine(m_sAppDataPath, MACROS_FOLDER));
 		}
 
 		private void LaunchFavoriteMacro()
 		{
-			throw new NotImplementedException();
+			// The favourite macro ("book!macro") is stored in the profile; without one nothing runs.
+			string sFavorite = m_ProfileSettings.GetSetting(m_SystemResourceMgr.GetString("Options", m_ci), "FavoriteMacro");
+			if (String.IsNullOrEmpty(sFavorite) || m_Oml == null)
+			{
+				return;
+			}
+			string sError = m_Oml.RunMacro(sFavorite);
+			if (!String.IsNullOrEmpty(sError))
+			{
+				MessageBox.Show(this, sError, AppName);
+			}
 		}
 		#endregion
 
@@ -791,7 +1253,18 @@ namespace Connex
 
 		internal void Logoff(bool bDisplayMessages)
 		{
-			throw new NotImplementedException();
+			if (m_HostSession == null || !LoggedOn)
+			{
+				return;
+			}
+			// The online records are closed first; the user may cancel that, and then stays on.
+			if (m_RecordManager != null && !m_RecordManager.CloseAllOnlineWindows(false))
+			{
+				return;
+			}
+			m_HostSession.Logoff(bDisplayMessages);
+			m_nInactivityTimerTicks = 0;
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
 		internal void LaunchLocalFileManager(Form parent)
@@ -847,10 +1320,347 @@ namespace Connex
 		}
 		#endregion
 
+		#region Layout and menu helpers
+		/// <summary>
+		/// The profile's options file (a copy of the one shipped beside the program).
+		/// </summary>
+		private const String OPTIONS_FILE = "Options.xml";
+		/// <summary>
+		/// The web links file, kept in the data folder.
+		/// </summary>
+		private const String WEBLINKS_FILE = "WebLinks.xml";
+		/// <summary>
+		/// Folder of the macro books, in the data folder.
+		/// </summary>
+		private const String MACROS_FOLDER = "Macros";
+		/// <summary>
+		/// Dialog settings section of the WorldCat quick search.
+		/// </summary>
+		private const String WCSEARCH_DIALOG = "WorldCatQuickSearch";
+		/// <summary>
+		/// Separates the menu item names in the toolbar setting.
+		/// </summary>
+		internal const char TOOLBAR_SETTING_SEPARATOR = ',';
+		// Fixed field display states (RecordManager.SetFixedEditorViewTypes).
+		private const int FIXED_FIELD_TOP = 0;
+		private const int FIXED_FIELD_BOTTOM = 1;
+		private const int FIXED_FIELD_AS_VARIABLE = 2;
+
+		/// <summary>
+		/// The client toolbar of a profile that has no toolbar setting: menu item names, and
+		/// the separator name (SystemStrings "Separator") between groups.
+		/// </summary>
+		internal String DEFAULT_TOOLBAR_SETTING
+		{
+			get
+			{
+				string s = TOOLBAR_SETTING_SEPARATOR.ToString();
+				return String.Join(s, new String[] {
+					"FileLogonMenu", "FileLogoffMenu", m_sEnglishSeparator,
+					"FilePrintMenu", m_sEnglishSeparator,
+					"CatalogingSearchWorldCatMenu", "CatalogingBrowseWorldCatMenu",
+					"AuthoritiesSearchLCNamesAndSubjectsMenu", "AuthoritiesBrowseLCNamesAndSubjectsMenu", m_sEnglishSeparator,
+					"CatalogingCreateSingleRecordBooksMenu", "EditValidateMenu", m_sEnglishSeparator,
+					"ActionSaveRecordToOnlineFileMenu", "ActionSaveRecordToLocalFileMenu",
+					"ActionHoldingsUpdateHoldingsMenu", "ActionExportMenu", m_sEnglishSeparator,
+					"WindowCascadeMenu", "WindowTileHorizontallyMenu", "WindowTileVerticallyMenu" });
+			}
+		}
+
+		/// <summary>
+		/// The user's institution symbols by name (InitInstHT).
+		/// </summary>
+		private Hashtable m_htInst = new Hashtable();
+		/// <summary>
+		/// The designer's texts of the user tool menu items, by item name.
+		/// </summary>
+		private Hashtable m_htUserToolMenuTexts = new Hashtable();
+		/// <summary>
+		/// True while the status bars are shown (View > Status Bar).
+		/// </summary>
+		private bool m_bShowStatusBar = true;
+
+		/// <summary>
+		/// Reads "a,b" as two integers.
+		/// </summary>
+		private static bool ParseIntPair(String sValue, out int nFirst, out int nSecond)
+		{
+			nFirst = 0;
+			nSecond = 0;
+			if (sValue == null)
+			{
+				return false;
+			}
+			string[] asParts = sValue.Split(new char[] { ',' });
+			return asParts.Length == 2
+				&& int.TryParse(asParts[0].Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out nFirst)
+				&& int.TryParse(asParts[1].Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out nSecond);
+		}
+
+		private void ShowStatusBars(bool bShow)
+		{
+			m_bShowStatusBar = bShow;
+			AppStatusBar.Visible = bShow;
+			ActionStatusBar.Visible = bShow;
+			ViewStatusBarMenu.Checked = bShow;
+		}
+
+		/// <summary>
+		/// Stores a bool of the main section in the profile and writes the file.
+		/// </summary>
+		private void SaveViewSetting(String sKey, bool bValue)
+		{
+			if (m_ProfileSettings == null)
+			{
+				return;
+			}
+			m_ProfileSettings.StoreSettingNoWrite(m_SystemResourceMgr.GetString("Options", m_ci), sKey, bValue);
+			m_ProfileSettings.Serialize();
+		}
+
+		/// <summary>
+		/// The main menu's item of that name, or null.
+		/// </summary>
+		internal ToolStripMenuItem FindMenuItem(String sName)
+		{
+			if (String.IsNullOrEmpty(sName))
+			{
+				return null;
+			}
+			return FindMenuItem(ConnexionMainMenuStrip.Items, sName);
+		}
+
+		private static ToolStripMenuItem FindMenuItem(ToolStripItemCollection items, String sName)
+		{
+			foreach (ToolStripItem item in items)
+			{
+				ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+				if (menuItem == null)
+				{
+					continue;
+				}
+				if (menuItem.Name == sName)
+				{
+					return menuItem;
+				}
+				ToolStripMenuItem found = FindMenuItem(menuItem.DropDownItems, sName);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// A toolbar button that runs the menu item: its image is Bitmaps/&lt;name without
+		/// "Menu"&gt;[Large].bmp when shipped, the default image otherwise.
+		/// </summary>
+		private ToolStripButton CreateToolbarButton(ToolStripMenuItem menuItem)
+		{
+			ToolStripButton button = new ToolStripButton();
+			button.Name = menuItem.Name;
+			button.Tag = menuItem;
+			button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+			button.ToolTipText = menuItem.Text.Replace("&", "");
+			button.Text = button.ToolTipText;
+			string sBaseName = menuItem.Name.EndsWith("Menu") ? menuItem.Name.Substring(0, menuItem.Name.Length - 4) : menuItem.Name;
+			string sBitmapFile = m_sBitmapDir + sBaseName + m_sBitmapFileSuffix + m_sBitmapFileExt;
+			button.Image = File.Exists(sBitmapFile) ? Image.FromFile(sBitmapFile) : m_ToolbarDefaultImage;
+			button.Click += new System.EventHandler(ToolbarButton_Click);
+			return button;
+		}
+
+		/// <summary>
+		/// A toolbar button or quick tool runs its menu item (Tag) when that may be used now.
+		/// </summary>
+		private void ToolbarButton_Click(object sender, System.EventArgs e)
+		{
+			ToolStripMenuItem menuItem = ((ToolStripItem)sender).Tag as ToolStripMenuItem;
+			if (menuItem == null)
+			{
+				return;
+			}
+			menuItem.Enabled = MenuItemEnabled(menuItem);
+			if (menuItem.Enabled)
+			{
+				menuItem.PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// Each button of the toolbar takes the enabled state of its menu item.
+		/// </summary>
+		private void SetButtonsState(ToolStrip toolStrip)
+		{
+			foreach (ToolStripItem item in toolStrip.Items)
+			{
+				ToolStripMenuItem menuItem = item.Tag as ToolStripMenuItem;
+				if (menuItem != null)
+				{
+					item.Enabled = menuItem.Enabled;
+				}
+			}
+		}
+
+		private void AddMenuItemsToHashtable(ToolStripMenuItem menuItem)
+		{
+			foreach (ToolStripItem item in menuItem.DropDownItems)
+			{
+				ToolStripMenuItem child = item as ToolStripMenuItem;
+				if (child == null || String.IsNullOrEmpty(child.Name))
+				{
+					continue;
+				}
+				if (child.DropDownItems.Count > 0)
+				{
+					AddMenuItemsToHashtable(child);
+				}
+				else
+				{
+					MenuProperties props = new MenuProperties();
+					props.m_bShowButton = true;
+					props.m_bShowInKeymapEditor = true;
+					props.m_bShowInToolbarEditor = true;
+					props.m_bShowMenu = true;
+					m_htMenus[child.Name] = props;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Works out the enabled state of every command below the menu; a submenu is enabled
+		/// when one of its commands is.
+		/// </summary>
+		private bool EnableDropDownItems(ToolStripMenuItem menuItem)
+		{
+			bool bAnyEnabled = false;
+			foreach (ToolStripItem item in menuItem.DropDownItems)
+			{
+				ToolStripMenuItem child = item as ToolStripMenuItem;
+				// Items without a name (the window list of the Window menu) are left alone.
+				if (child == null || String.IsNullOrEmpty(child.Name))
+				{
+					continue;
+				}
+				if (child.DropDownItems.Count > 0)
+				{
+					child.Enabled = EnableDropDownItems(child);
+				}
+				else
+				{
+					EnableMenuItem(child);
+				}
+				bAnyEnabled |= child.Enabled;
+			}
+			return bAnyEnabled;
+		}
+
+		private void SetDropDownItemsEnabled(ToolStripMenuItem menuItem, bool bEnabled)
+		{
+			foreach (ToolStripItem item in menuItem.DropDownItems)
+			{
+				ToolStripMenuItem child = item as ToolStripMenuItem;
+				if (child == null || String.IsNullOrEmpty(child.Name))
+				{
+					continue;
+				}
+				if (child.DropDownItems.Count > 0)
+				{
+					SetDropDownItemsEnabled(child, bEnabled);
+				}
+				child.Enabled = bEnabled;
+			}
+		}
+
+		/// <summary>
+		/// Shows the fixed fields at the top, at the bottom or as variable fields, in the open
+		/// records and the next ones, and keeps the choice in the profile.
+		/// </summary>
+		private void SetFixedFieldView(int nState)
+		{
+			m_nViewVELTARIXFixedFieldState = nState;
+			if (m_ProfileSettings != null)
+			{
+				string sMainSection = m_SystemResourceMgr.GetString("Options", m_ci);
+				m_ProfileSettings.StoreSettingNoWrite(sMainSection, m_SystemResourceMgr.GetString("ViewVELTARIXFixedFieldState", m_ci), nState);
+				m_ProfileSettings.Serialize();
+			}
+			ViewVELTARIXFixedFieldTopMenu.Checked = (nState == FIXED_FIELD_TOP);
+			ViewVELTARIXFixedFieldBottomMenu.Checked = (nState == FIXED_FIELD_BOTTOM);
+			ViewVELTARIXFixedFieldDisplayAsVariableFieldMenu.Checked = (nState == FIXED_FIELD_AS_VARIABLE);
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.SetFixedEditorViewTypes(nState);
+				for (int i = 0; i < m_RecordManager.RecordCount; i++)
+				{
+					CatRecord rec = m_RecordManager.GetRecordByIndex(i);
+					if (rec != null)
+					{
+						rec.SetFixedEditorMode(nState);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Closes the record windows (the user may cancel one: then false), the lists and any
+		/// other child window.
+		/// </summary>
+		private bool CloseAllChildWindows()
+		{
+			if (m_RecordManager != null && !m_RecordManager.CloseAllWindows(false, false))
+			{
+				return false;
+			}
+			if (m_ListManager != null)
+			{
+				m_ListManager.CloseAllLists();
+			}
+			foreach (Form child in MdiChildren)
+			{
+				child.Close();
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A record or list window was activated or deactivated: the activation order and the
+		/// menu states follow it.
+		/// </summary>
+		private void OnWindowActivation(object sender, ActivationEventArgs e)
+		{
+			if (e.Activated)
+			{
+				SetMDIActivationOrder();
+			}
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
+		}
+		#endregion
+
 		#region Designer event handlers
 		private void InactivityTimer_Tick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The timer ticks once a second; the count is reset by every host request.
+			if (!m_bProfileLoaded || m_Options == null || !LoggedOn)
+			{
+				m_nInactivityTimerTicks = 0;
+				return;
+			}
+			m_nInactivityTimerTicks++;
+			int nLimit = m_Options.TimeoutMinutes * 60;
+			if (nLimit > 0 && m_nInactivityTimerTicks >= nLimit)
+			{
+				m_nInactivityTimerTicks = 0;
+				// The session has timed out: the online records close without asking, then the
+				// user is logged off.
+				if (m_RecordManager != null)
+				{
+					m_RecordManager.CloseAllOnlineWindows(true);
+				}
+				m_HostSession.Logoff(false);
+				SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
+			}
 		}
 
 		private void CJKInputCode_KeyDown(object sender, KeyEventArgs e)
@@ -895,7 +1705,14 @@ namespace Connex
 
 		private void tsWCSearchQueryBox_KeyDown(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			// Enter in the quick search box searches, as the search button does; other keys
+			// are typed into the box.
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				tsWCSearchButton_Click(sender, e);
+			}
 		}
 
 		private void tsWCSearchButton_Click(object sender, System.EventArgs e)
@@ -915,7 +1732,17 @@ namespace Connex
 
 		private void SplitJoinToolbarsButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Toggles the client toolbar between one and two rows and keeps the choice.
+			m_bClientToolStripTwoRows = !m_bClientToolStripTwoRows;
+			if (m_ProfileSettings != null)
+			{
+				m_ProfileSettings.StoreSettingNoWrite(m_SystemResourceMgr.GetString("Options", m_ci), "ToolbarClientShow2", m_bClientToolStripTwoRows);
+				m_ProfileSettings.Serialize();
+			}
+			InitToolbar();
+			SetToolbarsFromOptionsFile();
+			SetButtonsState();
+			AssignToolTipsToUserTools();
 		}
 
 
@@ -926,7 +1753,7 @@ namespace Connex
 
 		private void FileMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(FileMenu);
 		}
 
 		private void FileLogonMenu_Click(object sender, System.EventArgs e)
@@ -971,12 +1798,13 @@ namespace Connex
 
 		private void FileExitMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Closing saves the window layout and the profile (AppDesktop_Closing).
+			Close();
 		}
 
 		private void CatalogingMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(CatalogingMenu);
 		}
 
 		private void CatalogingSearchWorldcatMenu_Click(object sender, System.EventArgs e)
@@ -1076,7 +1904,7 @@ namespace Connex
 
 		private void AuthoritiesMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(AuthoritiesMenu);
 		}
 
 		private void AuthoritiesSearchLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
@@ -1201,7 +2029,7 @@ namespace Connex
 
 		private void EditMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(EditMenu);
 		}
 
 		private void EditValidateMenu_Click(object sender, System.EventArgs e)
@@ -1256,7 +2084,7 @@ namespace Connex
 
 		private void EditCutCopyPasteMenu_DropDownOpening(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(EditCutCopyPasteMenu);
 		}
 
 		private void EditCutCopyPasteUndoMenu_Click(object sender, System.EventArgs e)
@@ -1311,7 +2139,7 @@ namespace Connex
 
 		private void EditCutCopyPasteInsertBlankFieldMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(EditCutCopyPasteInsertBlankFieldMenu);
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldAboveCurrentFieldMenu_Click(object sender, System.EventArgs e)
@@ -1326,7 +2154,7 @@ namespace Connex
 
 		private void EditCutCopyPasteMoveFieldMenu_DropDownOpening(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(EditCutCopyPasteMoveFieldMenu);
 		}
 
 		private void EditCutCopyPasteMoveFieldUpMenu_Click(object sender, System.EventArgs e)
@@ -1461,7 +2289,7 @@ namespace Connex
 
 		private void ActionMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(ActionMenu);
 		}
 
 		private void ActionHoldingsUpdateHoldingsMenu_Click(object sender, System.EventArgs e)
@@ -1566,7 +2394,7 @@ namespace Connex
 
 		private void BatchMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(BatchMenu);
 		}
 
 		private void BatchEnterBibliographicSearchKeysMenu_Click(object sender, System.EventArgs e)
@@ -1631,7 +2459,13 @@ namespace Connex
 
 		private void ViewMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(ViewMenu);
+			// The check marks show the current layout.
+			ViewStatusBarMenu.Checked = m_bShowStatusBar;
+			ViewToolbarsClientMenu.Checked = m_bShowToolbarClient;
+			ViewToolbarsWorldCatQuickSearchMenu.Checked = m_bShowToolbarWCQuickSearch;
+			ViewToolbarsQuickToolsMenu.Checked = m_bShowToolbarQuickTools;
+			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -1677,47 +2511,69 @@ namespace Connex
 
 		private void ViewVELTARIXFixedFieldMenu_Select(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(ViewVELTARIXFixedFieldMenu);
+			ViewVELTARIXFixedFieldTopMenu.Checked = (m_nViewVELTARIXFixedFieldState == FIXED_FIELD_TOP);
+			ViewVELTARIXFixedFieldBottomMenu.Checked = (m_nViewVELTARIXFixedFieldState == FIXED_FIELD_BOTTOM);
+			ViewVELTARIXFixedFieldDisplayAsVariableFieldMenu.Checked = (m_nViewVELTARIXFixedFieldState == FIXED_FIELD_AS_VARIABLE);
 		}
 
 		private void ViewVELTARIXFixedFieldTopMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			SetFixedFieldView(FIXED_FIELD_TOP);
 		}
 
 		private void ViewVELTARIXFixedFieldBottomMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			SetFixedFieldView(FIXED_FIELD_BOTTOM);
 		}
 
 		private void ViewVELTARIXFixedFieldDisplayAsVariableFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			SetFixedFieldView(FIXED_FIELD_AS_VARIABLE);
 		}
 
 		private void ViewStatusBarMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The item checks itself on click (CheckOnClick).
+			ShowStatusBars(ViewStatusBarMenu.Checked);
+			SaveViewSetting("ViewStatusBar", ViewStatusBarMenu.Checked);
 		}
 
 		private void ViewToolbarsClientMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Unlike the other toolbar items this one does not check itself on click.
+			ViewToolbarsClientMenu.Checked = !ViewToolbarsClientMenu.Checked;
+			m_bShowToolbarClient = ViewToolbarsClientMenu.Checked;
+			ClientToolStrip.Visible = m_bShowToolbarClient;
+			ClientToolStrip2.Visible = m_bShowToolbarClient && m_bClientToolStripTwoRows;
+			SaveViewSetting("ViewToolbar", m_bShowToolbarClient);
 		}
 
 		private void ViewToolbarsWorldCatQuickSearchMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_bShowToolbarWCQuickSearch = ViewToolbarsWorldCatQuickSearchMenu.Checked;
+			WCSearchToolStrip.Visible = m_bShowToolbarWCQuickSearch;
+			SaveViewSetting("ViewToolbarWCQuickSearch", m_bShowToolbarWCQuickSearch);
 		}
 
 		private void ViewToolbarsQuickToolsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_bShowToolbarQuickTools = ViewToolbarsQuickToolsMenu.Checked;
+			QuickToolsToolStrip.Visible = m_bShowToolbarQuickTools;
+			SaveViewSetting("ViewToolbarQuickTools", m_bShowToolbarQuickTools);
 		}
 
 		private void ViewToolbarsCJKEntryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_bShowToolbarCJKEntry = ViewToolbarsCJKEntryMenu.Checked;
+			if (m_bShowToolbarCJKEntry && m_Options != null)
+			{
+				// As at start: the CJK input uses the record font two points larger.
+				CJKInputCombo.Font = new Font(m_Options.RecFontName, m_Options.RecFontSize + 2);
+				CJKEntryToolStrip.Font = CJKInputCombo.Font;
+			}
+			CJKEntryToolStrip.Visible = m_bShowToolbarCJKEntry;
+			SaveViewSetting("ViewToolbarCJKEntry", m_bShowToolbarCJKEntry);
 		}
 
 		private void ViewPinnedMenu_Click(object sender, System.EventArgs e)
@@ -1762,7 +2618,7 @@ namespace Connex
 
 		private void ToolsMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(ToolsMenu);
 		}
 
 
@@ -1902,42 +2758,70 @@ namespace Connex
 
 		private void WindowMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(WindowMenu);
 		}
 
 		private void WindowCascadeMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowCascadeMenu))
+			{
+				return;
+			}
+			LayoutMdi(MdiLayout.Cascade);
 		}
 
 		private void WindowTileHorizontallyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowTileHorizontallyMenu))
+			{
+				return;
+			}
+			LayoutMdi(MdiLayout.TileHorizontal);
 		}
 
 		private void WindowTileVerticallyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowTileVerticallyMenu))
+			{
+				return;
+			}
+			LayoutMdi(MdiLayout.TileVertical);
 		}
 
 		private void WindowArrangeIconsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowArrangeIconsMenu))
+			{
+				return;
+			}
+			LayoutMdi(MdiLayout.ArrangeIcons);
 		}
 
 		private void WindowCloseWindowMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowCloseWindowMenu))
+			{
+				return;
+			}
+			Form activeChild = ActiveMdiChild;
+			if (activeChild != null)
+			{
+				activeChild.Close();
+			}
 		}
 
 		private void WindowCloseAllMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(WindowCloseAllMenu))
+			{
+				return;
+			}
+			CloseAllChildWindows();
 		}
 
 		private void HelpMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(HelpMenu);
 		}
 
 		private void HelpClientHelpMenu_Click(object sender, System.EventArgs e)
@@ -2022,7 +2906,7 @@ namespace Connex
 
 		private void VELTARIXMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(VELTARIXMenu);
 		}
 
 		private void VELTARIXDeleteRecordMenu_Click(object sender, System.EventArgs e)
@@ -2047,7 +2931,7 @@ namespace Connex
 
 		private void ECSCatalogingMenu_Popup(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnableDropDownItems(ECSCatalogingMenu);
 		}
 
 		private void ECSCatalogingIngestRecordsMenu_Click(object sender, System.EventArgs e)
@@ -2087,12 +2971,74 @@ namespace Connex
 
 		private void AppDesktop_Closing(object sender, CancelEventArgs e)
 		{
-			throw new NotImplementedException();
+			// Before the profile is loaded there is nothing to save or close.
+			if (!m_bProfileLoaded || m_ProfileSettings == null)
+			{
+				return;
+			}
+			string sMainSection = m_SystemResourceMgr.GetString("Options", m_ci);
+
+			// The last record window's layout is kept for the next start (read in LoadProfile).
+			if (m_RecordManager != null)
+			{
+				CatRecord activeRecord = m_RecordManager.GetActiveRecord();
+				if (activeRecord != null && activeRecord.editor != null)
+				{
+					m_RecordManager.SetNextMDISize();
+					Size childSize = m_RecordManager.NextMDISize;
+					Point childPoint = m_RecordManager.NextMDIPosition;
+					m_ProfileSettings.StoreSettingNoWrite(sMainSection, "LastChildWindowSize", childSize.Width.ToString() + "," + childSize.Height.ToString());
+					m_ProfileSettings.StoreSettingNoWrite(sMainSection, "LastChildWindowPoint", childPoint.X.ToString() + "," + childPoint.Y.ToString());
+					m_ProfileSettings.StoreSettingNoWrite(sMainSection, "LastChildWindowState", activeRecord.editor.WindowState.ToString());
+				}
+			}
+
+			// Open windows are closed; a record whose closing the user cancels keeps the program open.
+			if (!CloseAllChildWindows())
+			{
+				e.Cancel = true;
+				return;
+			}
+			if (LoggedOn)
+			{
+				m_HostSession.Logoff(false);
+			}
+
+			// The main window: a minimized window is kept as normal, with its normal bounds.
+			FormWindowState state = WindowState;
+			Rectangle bounds = (state == FormWindowState.Normal) ? Bounds : RestoreBounds;
+			if (state == FormWindowState.Minimized)
+			{
+				state = FormWindowState.Normal;
+			}
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "MainWindowState", state.ToString());
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "MainWindowSize", bounds.Width.ToString() + "," + bounds.Height.ToString());
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "MainWindowPoint", bounds.X.ToString() + "," + bounds.Y.ToString());
+
+			// Toolbars, status bar and display choices.
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ViewToolbar", m_bShowToolbarClient);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ViewToolbarWCQuickSearch", m_bShowToolbarWCQuickSearch);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ViewToolbarQuickTools", m_bShowToolbarQuickTools);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ViewToolbarCJKEntry", m_bShowToolbarCJKEntry);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ToolbarClientShow2", m_bClientToolStripTwoRows);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ViewStatusBar", m_bShowStatusBar);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, m_SystemResourceMgr.GetString("ViewVELTARIXFixedFieldState", m_ci), m_nViewVELTARIXFixedFieldState);
+			m_ProfileSettings.StoreSettingNoWrite(sMainSection, m_SystemResourceMgr.GetString("ViewLinkedFieldsState", m_ci), (int)m_eViewLinkedFieldsState);
+			if (m_sToolbarSetting != null)
+			{
+				m_ProfileSettings.StoreSettingNoWrite(sMainSection, "ToolbarSetting", m_sToolbarSetting);
+			}
+			SaveUserTools();
+			m_ProfileSettings.Serialize();
+			InactivityTimer.Enabled = false;
 		}
 
 		private void AppDesktop_Load(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Until the profile is loaded only File > Exit can be used.
+			DisableAllMenuItems();
+			FileExitMenu.Enabled = true;
+			m_LoadProfileTimer.Start();
 		}
 
 		/// <summary>
@@ -2100,12 +3046,15 @@ namespace Connex
 		/// </summary>
 		private void OnMenuComplete(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The toolbar buttons follow the menu states worked out while the menu was open.
+			SetButtonsState();
 		}
 
 		private void HandleKeyDown(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			// The main window previews the keys (KeyPreview) but handles none itself: assigned
+			// keys reach the commands as menu shortcuts (set from the keymaps), and every other
+			// key goes on to the active window.
 		}
 		#endregion
 	}

@@ -53,9 +53,23 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Opens 'sDefaultFile' as the default local file, creating it when it does not exist;
+		/// false when it can't be opened (then there is no default file).
+		/// </summary>
 		internal virtual bool Initialize(string sDefaultFile)
 		{
-			throw new NotImplementedException();
+			bool bSuccess = false;
+			m_sCurrentDefault = null;
+			if (m_LocalFile != null && sDefaultFile != null && sDefaultFile != "")
+			{
+				if (m_LocalFile.Open(sDefaultFile, true, false) == Db.Status.OK)
+				{
+					m_sCurrentDefault = m_LocalFile.FileName;
+					bSuccess = true;
+				}
+			}
+			return bSuccess;
 		}
 
 		internal virtual bool SwitchCDDefault()

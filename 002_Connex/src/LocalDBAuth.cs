@@ -1,4 +1,5 @@
 using System;
+using DataLib;
 
 namespace Connex
 {
@@ -9,6 +10,17 @@ namespace Connex
 	{
 		public LocalDBAuth(AppDesktop app) : base (app)
 		{
+			m_LocalFile = new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
+		}
+
+		/// <summary>
+		/// Saves the new default local file in the dialog settings.
+		/// </summary>
+		/// 
+		/// <param name="sNewDefault">The path to the new default file.</param>
+		internal override void SaveNewDefaultToDialogSettings(string sNewDefault)
+		{
+			m_App.m_DialogSettings.SaveSetting("LocalFileManagerDlg", "DefaultAuthFile", sNewDefault);
 		}
 	}
 }

@@ -33,7 +33,10 @@ namespace Connex
 		public LocalDBUI(AppDesktop app)
 		{
 			m_App = app;
-			throw new NotImplementedException();
+			m_LocalDBBib = new LocalDBBib(app);
+			m_LocalDBAuth = new LocalDBAuth(app);
+			m_LocalDBBibCD = new LocalDBBibCD(app);
+			m_LocalDBAuthCD = new LocalDBAuthCD(app);
 		}
 
 		/// <summary>
@@ -49,7 +52,7 @@ namespace Connex
 		/// </summary>
 		internal LocalFileBase.Type GetFileType(string sFilePath)
 		{
-			throw new NotImplementedException();
+			return LocalFileBase.GetFileType(sFilePath);
 		}
 
 		/// <summary>

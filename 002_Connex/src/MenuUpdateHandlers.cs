@@ -1,4 +1,6 @@
 using System;
+using System.Text;
+using System.Windows.Forms;
 using CatRecordLib;
 
 namespace Connex
@@ -20,11 +22,156 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// True if the menu item named should be enabled.
+		/// True if the menu item named should be enabled. The rules: host commands need a
+		/// logon, record commands an active record window, list commands an active list
+		/// window, window commands an open child window; everything else is always enabled.
 		/// </summary>
 		public bool GetMenuEnableState(string sMenuName)
 		{
-			throw new NotImplementedException();
+			if (String.IsNullOrEmpty(sMenuName))
+			{
+				return true;
+			}
+			bool bLoggedOn = m_App.LoggedOn;
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			bool bRec = (rec != null);
+			bool bBib = bRec && rec.IsBibRecord();
+			bool bAuth = bRec && rec.IsAuthRecord();
+			bool bCD = bRec && rec.IsConstantDataRecord();
+			bool bList = (m_ListManager != null) && (m_ListManager.GetActiveList() != null);
+			bool bChildren = (m_App.MdiChildren.Length > 0);
+
+			switch (sMenuName)
+			{
+				// File
+				case "FileLogonMenu":
+					return !bLoggedOn;
+				case "FileLogoffMenu":
+					return bLoggedOn;
+				case "FilePrintMenu":
+					return bRec || bList;
+				case "FilePrintListMenu":
+				case "FilePrintAccessionsListMenu":
+					return bList;
+				case "FilePrintLabelsMenu":
+					return bBib && !bCD;
+
+				// Authorities: the LC versions of the active authority record are on the host
+				case "AuthoritiesShowLCDistributedVersionMenu":
+				case "AuthoritiesShowLCSupersededVersionsMenu":
+					return bLoggedOn && bAuth && !bCD;
+
+				// Edit: commands answered by the host
+				case "EditValidateMenu":
+				case "EditControlHeadingsAllMenu":
+				case "EditControlHeadingsSingleMenu":
+				case "EditControlHeadingsUncontrolSingleMenu":
+				case "EditControlHeadingsUncontrolAllMenu":
+				case "EditInsertFromCitedRecordMenu":
+				case "EditConstantDataOnlineApplyDefaultMenu":
+				case "EditConstantDataOnlineApplyByNameMenu":
+				case "EditConstantDataOnlineApplyFromListMenu":
+					return bLoggedOn && bRec && !bCD;
+				case "EditClassifyMenu":
+					return bLoggedOn && bBib && !bCD;
+				case "EditConstantDataOnlineSetAsDefaultMenu":
+					return bLoggedOn && bCD;
+				case "EditConstantDataLocalApplyDefaultMenu":
+				case "EditConstantDataLocalApplyByNameMenu":
+				case "EditConstantDataLocalApplyFromListMenu":
+				case "EditDeriveNewWorldCatRecordMenu":
+				case "EditDeriveNewConstantDataMenu":
+					return bRec && !bCD;
+				case "EditConstantDataLocalSetAsDefaultMenu":
+					return bCD;
+
+				// Action: commands the record needs no host for
+				case "ActionSaveRecordToLocalFileMenu":
+				case "ActionDeleteRecordMenu":
+				case "ActionCopyRecordMenu":
+				case "ActionMoveRecordMenu":
+				case "ActionExportMenu":
+				case "ActionSetStatusMenu":
+					return bRec;
+
+				// View
+				case "ViewLabelMenu":
+					return bBib && !bCD;
+				case "ViewHoldingsDefaultMenu":
+				case "ViewHoldingsAllMenu":
+				case "ViewHoldingsStateMenu":
+				case "ViewHoldingsRegionalMenu":
+					return bLoggedOn && bBib && !bCD;
+				case "ViewUserInformationMenu":
+				case "ViewWelcomeMessageMenu":
+				case "ViewVELTARIXUsageStatisticsMenu":
+					return bLoggedOn;
+				case "ViewPinnedMenu":
+				case "ViewAlignRightMenu":
+					return bRec;
+				case "ViewNavigateRecordsAndListsBackMenu":
+				case "ViewNavigateRecordsAndListsForwardMenu":
+					return bChildren;
+
+				// Tools: macro recording follows the record manager's recording state
+				case "ToolsMacrosPauseRecordingMenu":
+					return (m_RecordManager != null) && m_RecordManager.MacroRecordingStarted && !m_RecordManager.MacroRecordingPaused;
+				case "ToolsMacrosResumeRecordingMenu":
+					return (m_RecordManager != null) && m_RecordManager.MacroRecordingStarted && m_RecordManager.MacroRecordingPaused;
+				case "ToolsMacrosStopRecordingMenu":
+					return (m_RecordManager != null) && m_RecordManager.MacroRecordingStarted;
+				case "ToolsMacrosStopMenu":
+					// No macro runs with the macro engine stand-in.
+					return false;
+				case "ToolsCheckSpellingMenu":
+					return bRec;
+			}
+
+			// Searches, browses and lists of the host (online save file, online constant data,
+			// WorldCat, the LC authority file) need a logon; the local ones and the workforms don't.
+			if (sMenuName.StartsWith("Cataloging") || sMenuName.StartsWith("Authorities"))
+			{
+				if (sMenuName.IndexOf("Online") >= 0 || sMenuName.IndexOf("WorldCat") >= 0
+					|| sMenuName.IndexOf("LCNames") >= 0)
+				{
+					return bLoggedOn;
+				}
+				return true;
+			}
+			// Every other record command works on the active record.
+			if (sMenuName.StartsWith("Edit"))
+			{
+				if (sMenuName.StartsWith("EditGuidedEntryInsert006"))
+				{
+					return bBib && !bCD;
+				}
+				return bRec;
+			}
+			// The remaining actions (holdings, lock, replace, submit, report error, online save)
+			// are host transactions on the active record.
+			if (sMenuName.StartsWith("Action"))
+			{
+				if (sMenuName.StartsWith("ActionHoldings") || sMenuName == "ActionReplaceAndUpdateHoldingsMenu")
+				{
+					return bLoggedOn && bBib && !bCD;
+				}
+				return bLoggedOn && bRec;
+			}
+			if (sMenuName.StartsWith("ViewNavigateRecordsAndLists") || sMenuName.StartsWith("ViewListType")
+				|| sMenuName.StartsWith("ViewSortBy"))
+			{
+				return bList;
+			}
+			if (sMenuName.StartsWith("Window"))
+			{
+				return bChildren;
+			}
+			// The staff, ingest and merge menus work on the host.
+			if (sMenuName.StartsWith("VELTARIX") || sMenuName.StartsWith("ECS") || sMenuName.StartsWith("Merge"))
+			{
+				return bLoggedOn;
+			}
+			return true;
 		}
 
 		/// <summary>
@@ -32,7 +179,15 @@ namespace Connex
 		/// </summary>
 		public void ShowRecordState()
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null)
+			{
+				return;
+			}
+			string sFormat = AppDesktop.m_MessageResourceMgr.GetString("RecordState", AppDesktop.m_ci);
+			string sMessage = String.Format(sFormat, rec.GetType().Name, rec.GetControlNumber(),
+				rec.IsOnline(), rec.IsNew(), rec.IsModified());
+			MessageBox.Show(m_App, sMessage, m_App.AppName);
 		}
 	}
 }

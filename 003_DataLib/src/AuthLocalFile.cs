@@ -14,5 +14,12 @@ namespace DataLib
 		{
 			ActionFlags
 		}
+
+		public AuthLocalFile(string sAppPath, int nMaxRecordID)
+		{
+			m_sAppPath = sAppPath;
+			m_nMaxRecordID = nMaxRecordID;
+			m_eFileType = Type.AUTH;
+		}
 	}
 }

@@ -7,11 +7,6 @@ namespace DataLib
 	/// </summary>
 	public class BibCDLocalFile : LocalFile
 	{
-		// folder of the program
-		protected string m_sAppPath;
-		// highest save number the file gives out
-		protected int m_nMaxRecordID;
-
 		public BibCDLocalFile(string sAppPath, int nMaxRecordID)
 		{
 			m_sAppPath = sAppPath;

@@ -15,11 +15,6 @@ namespace DataLib
 			ActionFlags
 		}
 
-		// folder of the program
-		protected string m_sAppPath;
-		// highest save number the file gives out
-		protected int m_nMaxRecordID;
-
 		public BibLocalFile(string sAppPath, int nMaxRecordID)
 		{
 			m_sAppPath = sAppPath;
@@ -32,7 +27,15 @@ namespace DataLib
 		/// </summary>
 		public Db.Status SaveExportData(string sRecordNumber, string sImportValue, string sInstSymbol, string sAuthenticationCode)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null || m_bReadOnly)
+			{
+				return Db.Status.ERROR;
+			}
+			ExecuteNonQuery("INSERT INTO export_data (record_number, import_value, inst_symbol, auth_code, date_exported) " +
+				"VALUES (@number, @import, @inst, @auth, @date)",
+				"@number", sRecordNumber, "@import", sImportValue, "@inst", sInstSymbol,
+				"@auth", sAuthenticationCode, "@date", DateTime.Now.ToString("s"));
+			return Db.Status.OK;
 		}
 	}
 }

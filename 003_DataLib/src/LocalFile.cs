@@ -16,9 +16,26 @@ namespace DataLib
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Stores the search keys of a batch search (one key a line) and the online record
+		/// download flag; the keys replace those stored before.
+		/// </summary>
 		public virtual Db.Status SetBatchSearchInfo(Db.BatchSearchInfo info)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null || info == null)
+			{
+				return Db.Status.ERROR;
+			}
+			string sKeys = "";
+			if (info.scSearchKeys != null)
+			{
+				string[] saKeys = new string[info.scSearchKeys.Count];
+				info.scSearchKeys.CopyTo(saKeys, 0);
+				sKeys = String.Join("\n", saKeys);
+			}
+			SetSetting(m_sKeyBatchSearchKeys, sKeys);
+			SetSetting(m_sKeyOnlineRecordDownload, info.bOnlineRecordDownload ? "1" : "0");
+			return Db.Status.OK;
 		}
 	}
 }

@@ -1,18 +1,50 @@
 using System;
-using System.Windows.Forms;
+using System.IO;
+using System.Text;
+using System.Xml;
 
 namespace UtilityLib
 {
 	/// <summary>
-	/// Settings kept in an XML file, by section and key.
+	/// Settings kept in an XML file, by section and key:
+	/// &lt;Settings&gt;&lt;Section&gt;&lt;Key&gt;value&lt;/Key&gt;&lt;/Section&gt;&lt;/Settings&gt;.
+	/// A missing (or unreadable) file starts empty; the file and its folder are created on the
+	/// first write.
 	/// </summary>
 	public class ProfileSettings
 	{
+		private const string ROOT_ELEMENT = "Settings";
+
 		private string m_sFileName;
+		private XmlDocument m_XmlDoc;
 
 		public ProfileSettings(string sFileName)
 		{
 			m_sFileName = sFileName;
+			m_XmlDoc = new XmlDocument();
+			if (File.Exists(m_sFileName))
+			{
+				try
+				{
+					m_XmlDoc.Load(m_sFileName);
+				}
+				catch (XmlException)
+				{
+					m_XmlDoc = new XmlDocument();
+				}
+			}
+			if (m_XmlDoc.DocumentElement == null)
+			{
+				m_XmlDoc.AppendChild(m_XmlDoc.CreateElement(ROOT_ELEMENT));
+			}
+		}
+
+		/// <summary>
+		/// The settings file.
+		/// </summary>
+		public string FileName
+		{
+			get { return m_sFileName; }
 		}
 
 		/// <summary>
@@ -20,7 +52,12 @@ namespace UtilityLib
 		/// </summary>
 		public string GetSetting(string sSection, string sKey)
 		{
-			throw new NotImplementedException();
+			XmlElement keyElement = FindKey(sSection, sKey, false);
+			if (keyElement == null)
+			{
+				return null;
+			}
+			return keyElement.InnerText;
 		}
 
 		/// <summary>
@@ -28,7 +65,15 @@ namespace UtilityLib
 		/// </summary>
 		public bool GetSetting(string sSection, string sKey, ref int nValue)
 		{
-			throw new NotImplementedException();
+			string sValue = GetSetting(sSection, sKey);
+			int n;
+			if (sValue == null || !int.TryParse(sValue.Trim(), System.Globalization.NumberStyles.Integer,
+				System.Globalization.CultureInfo.InvariantCulture, out n))
+			{
+				return false;
+			}
+			nValue = n;
+			return true;
 		}
 
 		/// <summary>
@@ -36,7 +81,25 @@ namespace UtilityLib
 		/// </summary>
 		public bool GetSetting(string sSection, string sKey, ref bool bValue)
 		{
-			throw new NotImplementedException();
+			string sValue = GetSetting(sSection, sKey);
+			if (sValue == null)
+			{
+				return false;
+			}
+			sValue = sValue.Trim();
+			bool b;
+			if (bool.TryParse(sValue, out b))
+			{
+				bValue = b;
+				return true;
+			}
+			// 1 and 0 are taken as well
+			if (sValue == "1" || sValue == "0")
+			{
+				bValue = (sValue == "1");
+				return true;
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -44,15 +107,31 @@ namespace UtilityLib
 		/// </summary>
 		public void SaveSetting(string sSection, string sKey, string sValue)
 		{
-			throw new NotImplementedException();
+			StoreSettingNoWrite(sSection, sKey, sValue);
+			Serialize();
 		}
 
 		/// <summary>
-		/// Stores the value without writing the file (see Serialize).
+		/// Stores the value without writing the file (see Serialize). A null value is stored
+		/// as an empty one.
 		/// </summary>
 		public void StoreSettingNoWrite(string sSection, string sKey, string sValue)
 		{
-			throw new NotImplementedException();
+			XmlElement keyElement = FindKey(sSection, sKey, true);
+			if (sValue == null)
+			{
+				sValue = "";
+			}
+			keyElement.InnerText = sValue;
+			// Leading or trailing white space survives the next load only when marked.
+			if (sValue != sValue.Trim())
+			{
+				keyElement.SetAttribute("xml:space", "preserve");
+			}
+			else
+			{
+				keyElement.RemoveAttribute("xml:space");
+			}
 		}
 
 		/// <summary>
@@ -60,7 +139,7 @@ namespace UtilityLib
 		/// </summary>
 		public void StoreSettingNoWrite(string sSection, string sKey, int nValue)
 		{
-			throw new NotImplementedException();
+			StoreSettingNoWrite(sSection, sKey, nValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		/// <summary>
@@ -68,7 +147,7 @@ namespace UtilityLib
 		/// </summary>
 		public void StoreSettingNoWrite(string sSection, string sKey, bool bValue)
 		{
-			throw new NotImplementedException();
+			StoreSettingNoWrite(sSection, sKey, bValue ? "true" : "false");
 		}
 
 		/// <summary>
@@ -76,7 +155,7 @@ namespace UtilityLib
 		/// </summary>
 		public bool DoesElementExist(string sSection, string sKey)
 		{
-			throw new NotImplementedException();
+			return FindKey(sSection, sKey, false) != null;
 		}
 
 		/// <summary>
@@ -84,15 +163,77 @@ namespace UtilityLib
 		/// </summary>
 		public void DeleteElementNoWrite(string sSection, string sKey)
 		{
-			throw new NotImplementedException();
+			XmlElement keyElement = FindKey(sSection, sKey, false);
+			if (keyElement != null)
+			{
+				keyElement.ParentNode.RemoveChild(keyElement);
+			}
 		}
 
 		/// <summary>
-		/// Writes the settings to the file.
+		/// Writes the settings to the file, creating its folder if needed.
 		/// </summary>
 		public void Serialize()
 		{
-			throw new NotImplementedException();
+			string sDir = Path.GetDirectoryName(Path.GetFullPath(m_sFileName));
+			if (sDir != null && sDir != "" && !Directory.Exists(sDir))
+			{
+				Directory.CreateDirectory(sDir);
+			}
+			XmlWriterSettings settings = new XmlWriterSettings();
+			settings.Indent = true;
+			settings.IndentChars = "\t";
+			settings.Encoding = new UTF8Encoding(false);
+			using (XmlWriter writer = XmlWriter.Create(m_sFileName, settings))
+			{
+				m_XmlDoc.Save(writer);
+			}
+		}
+
+		/// <summary>
+		/// Finds the key's element in the section; creates the section and key when bCreate is
+		/// true. Names that are not valid XML names are encoded (XmlConvert.EncodeLocalName).
+		/// </summary>
+		private XmlElement FindKey(string sSection, string sKey, bool bCreate)
+		{
+			if (sSection == null || sSection == "" || sKey == null || sKey == "")
+			{
+				if (bCreate)
+				{
+					throw new ArgumentException("A setting needs a section and a key.");
+				}
+				return null;
+			}
+			XmlElement root = m_XmlDoc.DocumentElement;
+			XmlElement section = FindChild(root, XmlConvert.EncodeLocalName(sSection));
+			if (section == null)
+			{
+				if (!bCreate)
+				{
+					return null;
+				}
+				section = m_XmlDoc.CreateElement(XmlConvert.EncodeLocalName(sSection));
+				root.AppendChild(section);
+			}
+			XmlElement key = FindChild(section, XmlConvert.EncodeLocalName(sKey));
+			if (key == null && bCreate)
+			{
+				key = m_XmlDoc.CreateElement(XmlConvert.EncodeLocalName(sKey));
+				section.AppendChild(key);
+			}
+			return key;
+		}
+
+		private static XmlElement FindChild(XmlElement parent, string sName)
+		{
+			foreach (XmlNode node in parent.ChildNodes)
+			{
+				if (node.NodeType == XmlNodeType.Element && node.Name == sName)
+				{
+					return (XmlElement)node;
+				}
+			}
+			return null;
 		}
 	}
 }

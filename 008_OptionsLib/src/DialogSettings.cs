@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using UtilityLib;
 
 namespace OptionsLib
@@ -23,35 +22,43 @@ namespace OptionsLib
 		/// </summary>
 		public bool GetSetting(string sDialog, string sKey, ref string sValue)
 		{
-			throw new NotImplementedException();
+			string s = m_ProfileSettings.GetSetting(sDialog, sKey);
+			if (s == null)
+			{
+				return false;
+			}
+			sValue = s;
+			return true;
 		}
 
 		public bool GetSetting(string sDialog, string sKey, ref bool bValue)
 		{
-			throw new NotImplementedException();
+			return m_ProfileSettings.GetSetting(sDialog, sKey, ref bValue);
 		}
 
 		public bool GetSetting(string sDialog, string sKey, ref int nValue)
 		{
-			throw new NotImplementedException();
+			return m_ProfileSettings.GetSetting(sDialog, sKey, ref nValue);
 		}
 
 		/// <summary>
-		/// Stores a dialog's setting.
+		/// Stores a dialog's setting and writes the settings file.
 		/// </summary>
 		public void SaveSetting(string sDialog, string sKey, string sValue)
 		{
-			throw new NotImplementedException();
+			m_ProfileSettings.SaveSetting(sDialog, sKey, sValue);
 		}
 
 		public void SaveSetting(string sDialog, string sKey, bool bValue)
 		{
-			throw new NotImplementedException();
+			m_ProfileSettings.StoreSettingNoWrite(sDialog, sKey, bValue);
+			m_ProfileSettings.Serialize();
 		}
 
 		public void SaveSetting(string sDialog, string sKey, int nValue)
 		{
-			throw new NotImplementedException();
+			m_ProfileSettings.StoreSettingNoWrite(sDialog, sKey, nValue);
+			m_ProfileSettings.Serialize();
 		}
 	}
 }

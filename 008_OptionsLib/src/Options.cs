@@ -32,88 +32,471 @@ namespace OptionsLib
 		public const string m_sMARC21Old = "USMARC";
 
 		/// <summary>
-		/// Loads the options from the profile settings.
+		/// The current name of the MARC 21 standard.
+		/// </summary>
+		public const string m_sMARC21 = "MARC 21";
+
+		// Defaults used when a setting is not in the profile.
+		/// <summary>
+		/// The host's base URL when the profile names none: the local host stand-in.
+		/// </summary>
+		public const string DEFAULT_HOST_URL = "http://localhost:8642/";
+		private const int DEFAULT_TIMEOUT_MINUTES = 40;
+		private const string DEFAULT_INTERFACE_LANGUAGE = "en-US";
+		private const string DEFAULT_FONT_NAME = "Arial";
+		private const float DEFAULT_FONT_SIZE = 10;
+		private const int DEFAULT_LOCAL_FILE_MAX_RECORD_ID = 9999999;
+
+		private ProfileSettings m_ProfileSettings;
+		private ResourceManager m_SystemResourceMgr;
+		private ResourceManager m_MessageResourceMgr;
+		private CultureInfo m_ci;
+		private string m_sAppDataPath;
+		/// <summary>
+		/// The profile section the options are kept in (the system string "Options").
+		/// </summary>
+		private string m_sSection;
+		private Font m_RecordFont = null;
+		private Font m_ListFont = null;
+		private Hashtable m_htAutoStamps = new Hashtable();
+		private bool m_bHostTimeoutChanged = false;
+
+		/// <summary>
+		/// Keeps the profile settings the options are read from and written to. Every property
+		/// reads its value from them (or its default when the setting is absent); setting a
+		/// property stores the value and writes the settings file.
 		/// </summary>
 		public Options(ProfileSettings profileSettings, ResourceManager systemResourceMgr,
 			ResourceManager messageResourceMgr, CultureInfo ci, string sAppDataPath)
 		{
-			throw new NotImplementedException();
+			if (profileSettings == null)
+			{
+				throw new ArgumentNullException("profileSettings");
+			}
+			m_ProfileSettings = profileSettings;
+			m_SystemResourceMgr = systemResourceMgr;
+			m_MessageResourceMgr = messageResourceMgr;
+			m_ci = ci;
+			m_sAppDataPath = sAppDataPath;
+			m_sSection = null;
+			if (m_SystemResourceMgr != null)
+			{
+				m_sSection = m_SystemResourceMgr.GetString("Options", m_ci);
+			}
+			if (m_sSection == null || m_sSection == "")
+			{
+				m_sSection = "Options";
+			}
 		}
 
-		#region Access page (host connection)
-		public string AccessPageAccessMethod { get; set; }
-		public string AccessPageAccessURL { get; set; }
-		public string AccessPageValidationURL { get; set; }
-		public bool AccessPageDisplayDevChoice { get; set; }
-		public bool AccessPageDevWidgets { get; set; }
-		public bool AccessPageProxy { get; set; }
-		public string AccessPageProxyAddress { get; set; }
-		public int AccessPageProxyPort { get; set; }
-		public bool AccessPageProxyAuth { get; set; }
-		public string AccessPageProxyUserId { get; set; }
-		public string AccessPageProxyPassword { get; set; }
-		public string AccessPageProxyDomain { get; set; }
-		public bool AccessPageProxyDisableDefault { get; set; }
-		public string URLGeneral { get; set; }
-		public string BatchURLGeneral { get; set; }
-		public string WebServiceProtocol { get; set; }
-		public bool Compress { get; set; }
-		public bool KeepAlive { get; set; }
-		public string UserAgent { get; set; }
-		public int ThinkTime { get; set; }
-		public int TimeoutMinutes { get; set; }
 		/// <summary>
-		/// True when the host session timeout was changed by the last options edit.
+		/// The profile settings the options live in.
 		/// </summary>
-		public bool HostTimeoutChanged { get; set; }
-		public bool DisableSCIPIO { get; set; }
-		public bool DisableClassify { get; set; }
+		public ProfileSettings Settings
+		{
+			get { return m_ProfileSettings; }
+		}
+
+		#region Reading and storing
+		private string GetString(string sKey, string sDefault)
+		{
+			string sValue = m_ProfileSettings.GetSetting(m_sSection, sKey);
+			return (sValue == null) ? sDefault : sValue;
+		}
+
+		private bool GetBool(string sKey, bool bDefault)
+		{
+			bool bValue = bDefault;
+			m_ProfileSettings.GetSetting(m_sSection, sKey, ref bValue);
+			return bValue;
+		}
+
+		private int GetInt(string sKey, int nDefault)
+		{
+			int nValue = nDefault;
+			m_ProfileSettings.GetSetting(m_sSection, sKey, ref nValue);
+			return nValue;
+		}
+
+		private float GetFloat(string sKey, float fDefault)
+		{
+			string sValue = m_ProfileSettings.GetSetting(m_sSection, sKey);
+			float f;
+			if (sValue != null && float.TryParse(sValue.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out f) && f > 0)
+			{
+				return f;
+			}
+			return fDefault;
+		}
 
 		/// <summary>
-		/// Gets the default organization, authorization and password.
+		/// Reads an enum stored by name (or by number); the default when absent or unknown.
+		/// </summary>
+		private T GetEnum<T>(string sKey, T eDefault) where T : struct
+		{
+			string sValue = m_ProfileSettings.GetSetting(m_sSection, sKey);
+			T e;
+			if (sValue != null && Enum.TryParse<T>(sValue.Trim(), true, out e))
+			{
+				return e;
+			}
+			return eDefault;
+		}
+
+		private void SaveString(string sKey, string sValue)
+		{
+			m_ProfileSettings.SaveSetting(m_sSection, sKey, sValue);
+		}
+
+		private void SaveBool(string sKey, bool bValue)
+		{
+			m_ProfileSettings.StoreSettingNoWrite(m_sSection, sKey, bValue);
+			m_ProfileSettings.Serialize();
+		}
+
+		private void SaveInt(string sKey, int nValue)
+		{
+			m_ProfileSettings.StoreSettingNoWrite(m_sSection, sKey, nValue);
+			m_ProfileSettings.Serialize();
+		}
+
+		private void SaveFloat(string sKey, float fValue)
+		{
+			SaveString(sKey, fValue.ToString(CultureInfo.InvariantCulture));
+		}
+		#endregion
+
+		#region Access page (host connection)
+		public string AccessPageAccessMethod
+		{
+			get { return GetString(nameof(AccessPageAccessMethod), ""); }
+			set { SaveString(nameof(AccessPageAccessMethod), value); }
+		}
+		public string AccessPageAccessURL
+		{
+			get { return GetString(nameof(AccessPageAccessURL), DEFAULT_HOST_URL); }
+			set { SaveString(nameof(AccessPageAccessURL), value); }
+		}
+		public string AccessPageValidationURL
+		{
+			get { return GetString(nameof(AccessPageValidationURL), DEFAULT_HOST_URL); }
+			set { SaveString(nameof(AccessPageValidationURL), value); }
+		}
+		public bool AccessPageDisplayDevChoice
+		{
+			get { return GetBool(nameof(AccessPageDisplayDevChoice), false); }
+			set { SaveBool(nameof(AccessPageDisplayDevChoice), value); }
+		}
+		public bool AccessPageDevWidgets
+		{
+			get { return GetBool(nameof(AccessPageDevWidgets), false); }
+			set { SaveBool(nameof(AccessPageDevWidgets), value); }
+		}
+		public bool AccessPageProxy
+		{
+			get { return GetBool(nameof(AccessPageProxy), false); }
+			set { SaveBool(nameof(AccessPageProxy), value); }
+		}
+		public string AccessPageProxyAddress
+		{
+			get { return GetString(nameof(AccessPageProxyAddress), ""); }
+			set { SaveString(nameof(AccessPageProxyAddress), value); }
+		}
+		public int AccessPageProxyPort
+		{
+			get { return GetInt(nameof(AccessPageProxyPort), 0); }
+			set { SaveInt(nameof(AccessPageProxyPort), value); }
+		}
+		public bool AccessPageProxyAuth
+		{
+			get { return GetBool(nameof(AccessPageProxyAuth), false); }
+			set { SaveBool(nameof(AccessPageProxyAuth), value); }
+		}
+		public string AccessPageProxyUserId
+		{
+			get { return GetString(nameof(AccessPageProxyUserId), ""); }
+			set { SaveString(nameof(AccessPageProxyUserId), value); }
+		}
+		/// <summary>
+		/// The proxy password, stored encrypted.
+		/// </summary>
+		[System.ComponentModel.PasswordPropertyText(true)]
+		public string AccessPageProxyPassword
+		{
+			get { return GetEncrypted(nameof(AccessPageProxyPassword)); }
+			set { SaveEncrypted(nameof(AccessPageProxyPassword), value); }
+		}
+		public string AccessPageProxyDomain
+		{
+			get { return GetString(nameof(AccessPageProxyDomain), ""); }
+			set { SaveString(nameof(AccessPageProxyDomain), value); }
+		}
+		public bool AccessPageProxyDisableDefault
+		{
+			get { return GetBool(nameof(AccessPageProxyDisableDefault), false); }
+			set { SaveBool(nameof(AccessPageProxyDisableDefault), value); }
+		}
+		public string URLGeneral
+		{
+			get { return GetString(nameof(URLGeneral), DEFAULT_HOST_URL); }
+			set { SaveString(nameof(URLGeneral), value); }
+		}
+		public string BatchURLGeneral
+		{
+			get { return GetString(nameof(BatchURLGeneral), ""); }
+			set { SaveString(nameof(BatchURLGeneral), value); }
+		}
+		public string WebServiceProtocol
+		{
+			get { return GetString(nameof(WebServiceProtocol), ""); }
+			set { SaveString(nameof(WebServiceProtocol), value); }
+		}
+		public bool Compress
+		{
+			get { return GetBool(nameof(Compress), false); }
+			set { SaveBool(nameof(Compress), value); }
+		}
+		public bool KeepAlive
+		{
+			get { return GetBool(nameof(KeepAlive), true); }
+			set { SaveBool(nameof(KeepAlive), value); }
+		}
+		public string UserAgent
+		{
+			get { return GetString(nameof(UserAgent), ""); }
+			set { SaveString(nameof(UserAgent), value); }
+		}
+		public int ThinkTime
+		{
+			get { return GetInt(nameof(ThinkTime), 0); }
+			set { SaveInt(nameof(ThinkTime), value); }
+		}
+		public int TimeoutMinutes
+		{
+			get { return GetInt(nameof(TimeoutMinutes), DEFAULT_TIMEOUT_MINUTES); }
+			set { SaveInt(nameof(TimeoutMinutes), value); }
+		}
+		/// <summary>
+		/// True when the host session timeout was changed by the last options edit. Set by the
+		/// options editor for the running session only; not stored.
+		/// </summary>
+		public bool HostTimeoutChanged
+		{
+			get { return m_bHostTimeoutChanged; }
+			set { m_bHostTimeoutChanged = value; }
+		}
+		public bool DisableSCIPIO
+		{
+			get { return GetBool(nameof(DisableSCIPIO), false); }
+			set { SaveBool(nameof(DisableSCIPIO), value); }
+		}
+		public bool DisableClassify
+		{
+			get { return GetBool(nameof(DisableClassify), false); }
+			set { SaveBool(nameof(DisableClassify), value); }
+		}
+
+		/// <summary>
+		/// The authorization used when none is given (logon, batch, crosswalk).
+		/// </summary>
+		public string DefaultAuthorization
+		{
+			get { return GetEncrypted(nameof(DefaultAuthorization)); }
+			set { SaveEncrypted(nameof(DefaultAuthorization), value); }
+		}
+
+		/// <summary>
+		/// The password of the default authorization, stored encrypted.
+		/// </summary>
+		[System.ComponentModel.PasswordPropertyText(true)]
+		public string DefaultPassword
+		{
+			get { return GetEncrypted(nameof(DefaultPassword)); }
+			set { SaveEncrypted(nameof(DefaultPassword), value); }
+		}
+
+		/// <summary>
+		/// Gets the default access method, authorization and password (empty strings when none
+		/// is stored).
 		/// </summary>
 		public void GetDefaultAuthorization(out string sOrg, out string sAuthorization, out string sPassword)
 		{
-			throw new NotImplementedException();
+			sOrg = AccessPageAccessMethod;
+			sAuthorization = DefaultAuthorization;
+			sPassword = DefaultPassword;
+		}
+
+		/// <summary>
+		/// Reads a value stored with SaveEncrypted; empty when absent.
+		/// </summary>
+		private string GetEncrypted(string sKey)
+		{
+			string sValue = m_ProfileSettings.GetSetting(m_sSection, sKey);
+			if (sValue == null || sValue == "")
+			{
+				return "";
+			}
+			try
+			{
+				return new Encrypt().deCryptStr(sValue);
+			}
+			catch (FormatException)
+			{
+				// not made by SaveEncrypted (e.g. edited by hand): taken as not stored
+				return "";
+			}
+			catch (System.Security.Cryptography.CryptographicException)
+			{
+				return "";
+			}
+		}
+
+		private void SaveEncrypted(string sKey, string sValue)
+		{
+			SaveString(sKey, new Encrypt().enCryptStr(sValue));
 		}
 		#endregion
 
 		#region Logging
-		public bool LogLocalFileErrors { get; set; }
-		public bool LogOnlineStats { get; set; }
-		public int LogOnlineStatsThreshold { get; set; }
-		public bool LogOnlineTransactions { get; set; }
+		public bool LogLocalFileErrors
+		{
+			get { return GetBool(nameof(LogLocalFileErrors), false); }
+			set { SaveBool(nameof(LogLocalFileErrors), value); }
+		}
+		public bool LogOnlineStats
+		{
+			get { return GetBool(nameof(LogOnlineStats), false); }
+			set { SaveBool(nameof(LogOnlineStats), value); }
+		}
+		public int LogOnlineStatsThreshold
+		{
+			get { return GetInt(nameof(LogOnlineStatsThreshold), 0); }
+			set { SaveInt(nameof(LogOnlineStatsThreshold), value); }
+		}
+		public bool LogOnlineTransactions
+		{
+			get { return GetBool(nameof(LogOnlineTransactions), false); }
+			set { SaveBool(nameof(LogOnlineTransactions), value); }
+		}
 		#endregion
 
 		#region Offline defaults
-		public string OfflineClassificationScheme { get; set; }
-		public string OfflineInstitutionSymbol { get; set; }
-		public string OfflineHoldingLibraryCode { get; set; }
-		public string OfflineNUCSymbol { get; set; }
+		public string OfflineClassificationScheme
+		{
+			get { return GetString(nameof(OfflineClassificationScheme), ""); }
+			set { SaveString(nameof(OfflineClassificationScheme), value); }
+		}
+		public string OfflineInstitutionSymbol
+		{
+			get { return GetString(nameof(OfflineInstitutionSymbol), ""); }
+			set { SaveString(nameof(OfflineInstitutionSymbol), value); }
+		}
+		public string OfflineHoldingLibraryCode
+		{
+			get { return GetString(nameof(OfflineHoldingLibraryCode), ""); }
+			set { SaveString(nameof(OfflineHoldingLibraryCode), value); }
+		}
+		public string OfflineNUCSymbol
+		{
+			get { return GetString(nameof(OfflineNUCSymbol), ""); }
+			set { SaveString(nameof(OfflineNUCSymbol), value); }
+		}
 		#endregion
 
 		#region Record status and validation
-		public bool DefaultBibMyStatusChecked { get; set; }
-		public string DefaultBibMyStatus { get; set; }
-		public bool DefaultAuthMyStatusChecked { get; set; }
-		public string DefaultAuthMyStatus { get; set; }
-		public validationLevel ValLevelSetHoldings { get; set; }
-		public validationLevel ValLevelIRSetHoldings { get; set; }
-		public validationLevel ValLevelBibExport { get; set; }
-		public validationLevel ValLevelAuthExport { get; set; }
+		public bool DefaultBibMyStatusChecked
+		{
+			get { return GetBool(nameof(DefaultBibMyStatusChecked), false); }
+			set { SaveBool(nameof(DefaultBibMyStatusChecked), value); }
+		}
+		public string DefaultBibMyStatus
+		{
+			get { return GetString(nameof(DefaultBibMyStatus), ""); }
+			set { SaveString(nameof(DefaultBibMyStatus), value); }
+		}
+		public bool DefaultAuthMyStatusChecked
+		{
+			get { return GetBool(nameof(DefaultAuthMyStatusChecked), false); }
+			set { SaveBool(nameof(DefaultAuthMyStatusChecked), value); }
+		}
+		public string DefaultAuthMyStatus
+		{
+			get { return GetString(nameof(DefaultAuthMyStatus), ""); }
+			set { SaveString(nameof(DefaultAuthMyStatus), value); }
+		}
+		public validationLevel ValLevelSetHoldings
+		{
+			get { return GetEnum(nameof(ValLevelSetHoldings), validationLevel._full); }
+			set { SaveString(nameof(ValLevelSetHoldings), value.ToString()); }
+		}
+		public validationLevel ValLevelIRSetHoldings
+		{
+			get { return GetEnum(nameof(ValLevelIRSetHoldings), validationLevel._full); }
+			set { SaveString(nameof(ValLevelIRSetHoldings), value.ToString()); }
+		}
+		public validationLevel ValLevelBibExport
+		{
+			get { return GetEnum(nameof(ValLevelBibExport), validationLevel._full); }
+			set { SaveString(nameof(ValLevelBibExport), value.ToString()); }
+		}
+		public validationLevel ValLevelAuthExport
+		{
+			get { return GetEnum(nameof(ValLevelAuthExport), validationLevel._full); }
+			set { SaveString(nameof(ValLevelAuthExport), value.ToString()); }
+		}
 		#endregion
 
 		#region Import and export
-		public string BibImportEncoding { get; set; }
-		public string AuthImportEncoding { get; set; }
-		public string BibExportEncoding { get; set; }
-		public string AuthExportEncoding { get; set; }
-		public string BibImportStandard { get; set; }
-		public string AuthImportStandard { get; set; }
-		public string BibExportStandard { get; set; }
-		public string ExportBibFieldsDelete { get; set; }
-		public string ExportAuthFieldsDelete { get; set; }
-		public string ExportConnectionName { get; set; }
+		public string BibImportEncoding
+		{
+			get { return GetString(nameof(BibImportEncoding), m_sEncodingMARC8); }
+			set { SaveString(nameof(BibImportEncoding), value); }
+		}
+		public string AuthImportEncoding
+		{
+			get { return GetString(nameof(AuthImportEncoding), m_sEncodingMARC8); }
+			set { SaveString(nameof(AuthImportEncoding), value); }
+		}
+		public string BibExportEncoding
+		{
+			get { return GetString(nameof(BibExportEncoding), m_sEncodingMARC8); }
+			set { SaveString(nameof(BibExportEncoding), value); }
+		}
+		public string AuthExportEncoding
+		{
+			get { return GetString(nameof(AuthExportEncoding), m_sEncodingMARC8); }
+			set { SaveString(nameof(AuthExportEncoding), value); }
+		}
+		public string BibImportStandard
+		{
+			get { return GetString(nameof(BibImportStandard), m_sMARC21); }
+			set { SaveString(nameof(BibImportStandard), value); }
+		}
+		public string AuthImportStandard
+		{
+			get { return GetString(nameof(AuthImportStandard), m_sMARC21); }
+			set { SaveString(nameof(AuthImportStandard), value); }
+		}
+		public string BibExportStandard
+		{
+			get { return GetString(nameof(BibExportStandard), m_sMARC21); }
+			set { SaveString(nameof(BibExportStandard), value); }
+		}
+		public string ExportBibFieldsDelete
+		{
+			get { return GetString(nameof(ExportBibFieldsDelete), ""); }
+			set { SaveString(nameof(ExportBibFieldsDelete), value); }
+		}
+		public string ExportAuthFieldsDelete
+		{
+			get { return GetString(nameof(ExportAuthFieldsDelete), ""); }
+			set { SaveString(nameof(ExportAuthFieldsDelete), value); }
+		}
+		public string ExportConnectionName
+		{
+			get { return GetString(nameof(ExportConnectionName), ""); }
+			set { SaveString(nameof(ExportConnectionName), value); }
+		}
 
 		/// <summary>
 		/// The name of the format records are kept in, for the crosswalk service.
@@ -133,45 +516,207 @@ namespace OptionsLib
 		#endregion
 
 		#region Batch
-		public bool BatchDisplayReports { get; set; }
-		public bool BatchPrintReports { get; set; }
-		public bool BatchDeleteLBDs { get; set; }
-		public bool BatchDeleteLDRs { get; set; }
-		public bool BatchDeleteIRs { get; set; }
+		public bool BatchDisplayReports
+		{
+			get { return GetBool(nameof(BatchDisplayReports), true); }
+			set { SaveBool(nameof(BatchDisplayReports), value); }
+		}
+		public bool BatchPrintReports
+		{
+			get { return GetBool(nameof(BatchPrintReports), false); }
+			set { SaveBool(nameof(BatchPrintReports), value); }
+		}
+		public bool BatchDeleteLBDs
+		{
+			get { return GetBool(nameof(BatchDeleteLBDs), false); }
+			set { SaveBool(nameof(BatchDeleteLBDs), value); }
+		}
+		public bool BatchDeleteLDRs
+		{
+			get { return GetBool(nameof(BatchDeleteLDRs), false); }
+			set { SaveBool(nameof(BatchDeleteLDRs), value); }
+		}
+		public bool BatchDeleteIRs
+		{
+			get { return GetBool(nameof(BatchDeleteIRs), false); }
+			set { SaveBool(nameof(BatchDeleteIRs), value); }
+		}
 		#endregion
 
 		#region Display
-		public string InterfaceLanguage { get; set; }
-		public bool InterfaceLanguageSpecified { get; set; }
-		public ToolbarIconSize IconSize { get; set; }
-		public string RecFontName { get; set; }
-		public float RecFontSize { get; set; }
-		public Font RecordFont { get; set; }
-		public Font ListFont { get; set; }
-		public bool PrimarySortLatin { get; set; }
-		public bool FixedFieldsAsDroplist { get; set; }
-		public string DefaultKeymap { get; set; }
-		public bool IgnoreAppDefaultKeymap { get; set; }
+		public string InterfaceLanguage
+		{
+			get { return GetString(nameof(InterfaceLanguage), DEFAULT_INTERFACE_LANGUAGE); }
+			set { SaveString(nameof(InterfaceLanguage), value); }
+		}
+		public bool InterfaceLanguageSpecified
+		{
+			get { return GetBool(nameof(InterfaceLanguageSpecified), false); }
+			set { SaveBool(nameof(InterfaceLanguageSpecified), value); }
+		}
+		public ToolbarIconSize IconSize
+		{
+			get { return GetEnum(nameof(IconSize), ToolbarIconSize.ToolbarIconNormal); }
+			set { SaveString(nameof(IconSize), value.ToString()); }
+		}
+		/// <summary>
+		/// The record font's name.
+		/// </summary>
+		public string RecFontName
+		{
+			get { return GetString(nameof(RecFontName), DEFAULT_FONT_NAME); }
+			set
+			{
+				SaveString(nameof(RecFontName), value);
+				m_RecordFont = null;
+			}
+		}
+
+		/// <summary>
+		/// The record font's size in points.
+		/// </summary>
+		public float RecFontSize
+		{
+			get { return GetFloat(nameof(RecFontSize), DEFAULT_FONT_SIZE); }
+			set
+			{
+				SaveFloat(nameof(RecFontSize), value);
+				m_RecordFont = null;
+			}
+		}
+
+		/// <summary>
+		/// The font records are shown in, made from RecFontName and RecFontSize; setting it
+		/// stores its name and size.
+		/// </summary>
+		public Font RecordFont
+		{
+			get
+			{
+				if (m_RecordFont == null)
+				{
+					m_RecordFont = new Font(RecFontName, RecFontSize);
+				}
+				return m_RecordFont;
+			}
+			set
+			{
+				m_ProfileSettings.StoreSettingNoWrite(m_sSection, nameof(RecFontName), value.Name);
+				m_ProfileSettings.StoreSettingNoWrite(m_sSection, nameof(RecFontSize), value.Size.ToString(CultureInfo.InvariantCulture));
+				m_ProfileSettings.Serialize();
+				m_RecordFont = value;
+			}
+		}
+
+		/// <summary>
+		/// The font lists are shown in (stored as ListFontName and ListFontSize).
+		/// </summary>
+		public Font ListFont
+		{
+			get
+			{
+				if (m_ListFont == null)
+				{
+					m_ListFont = new Font(GetString("ListFontName", DEFAULT_FONT_NAME), GetFloat("ListFontSize", DEFAULT_FONT_SIZE));
+				}
+				return m_ListFont;
+			}
+			set
+			{
+				m_ProfileSettings.StoreSettingNoWrite(m_sSection, "ListFontName", value.Name);
+				m_ProfileSettings.StoreSettingNoWrite(m_sSection, "ListFontSize", value.Size.ToString(CultureInfo.InvariantCulture));
+				m_ProfileSettings.Serialize();
+				m_ListFont = value;
+			}
+		}
+		public bool PrimarySortLatin
+		{
+			get { return GetBool(nameof(PrimarySortLatin), false); }
+			set { SaveBool(nameof(PrimarySortLatin), value); }
+		}
+		public bool FixedFieldsAsDroplist
+		{
+			get { return GetBool(nameof(FixedFieldsAsDroplist), false); }
+			set { SaveBool(nameof(FixedFieldsAsDroplist), value); }
+		}
+		public string DefaultKeymap
+		{
+			get { return GetString(nameof(DefaultKeymap), ""); }
+			set { SaveString(nameof(DefaultKeymap), value); }
+		}
+		public bool IgnoreAppDefaultKeymap
+		{
+			get { return GetBool(nameof(IgnoreAppDefaultKeymap), false); }
+			set { SaveBool(nameof(IgnoreAppDefaultKeymap), value); }
+		}
 		#endregion
 
 		#region Record editing
-		public bool RDAUseWorkformsBib { get; set; }
-		public bool RDAUseWorkformsAuth { get; set; }
-		public string SpellMainLanguage { get; set; }
-		public bool EnableAutotransliteration { get; set; }
-		public bool EnablePersianAutoTransliteration { get; set; }
-		public string AutoTransliterateFields { get; set; }
+		public bool RDAUseWorkformsBib
+		{
+			get { return GetBool(nameof(RDAUseWorkformsBib), false); }
+			set { SaveBool(nameof(RDAUseWorkformsBib), value); }
+		}
+		public bool RDAUseWorkformsAuth
+		{
+			get { return GetBool(nameof(RDAUseWorkformsAuth), false); }
+			set { SaveBool(nameof(RDAUseWorkformsAuth), value); }
+		}
+		public string SpellMainLanguage
+		{
+			get { return GetString(nameof(SpellMainLanguage), DEFAULT_INTERFACE_LANGUAGE); }
+			set { SaveString(nameof(SpellMainLanguage), value); }
+		}
+		public bool EnableAutotransliteration
+		{
+			get { return GetBool(nameof(EnableAutotransliteration), false); }
+			set { SaveBool(nameof(EnableAutotransliteration), value); }
+		}
+		public bool EnablePersianAutoTransliteration
+		{
+			get { return GetBool(nameof(EnablePersianAutoTransliteration), false); }
+			set { SaveBool(nameof(EnablePersianAutoTransliteration), value); }
+		}
+		public string AutoTransliterateFields
+		{
+			get { return GetString(nameof(AutoTransliterateFields), ""); }
+			set { SaveString(nameof(AutoTransliterateFields), value); }
+		}
 		#endregion
 
 		#region Labels
-		public Hashtable AutoStamps { get; set; }
-		public string TagOnPocketLabel { get; set; }
-		public Utility.LabelPrintForm LabelPrintForm { get; set; }
-		public Utility.LabelPrintFormat LabelPrintFormat { get; set; }
+		/// <summary>
+		/// Automatic label stamps by holding library code (UtilityLib.Utility.StampInfo values).
+		/// Held for the running session; not stored yet.
+		/// </summary>
+		public Hashtable AutoStamps
+		{
+			get { return m_htAutoStamps; }
+			set { m_htAutoStamps = value; }
+		}
+		public string TagOnPocketLabel
+		{
+			get { return GetString(nameof(TagOnPocketLabel), ""); }
+			set { SaveString(nameof(TagOnPocketLabel), value); }
+		}
+		public Utility.LabelPrintForm LabelPrintForm
+		{
+			get { return GetEnum(nameof(LabelPrintForm), (Utility.LabelPrintForm)0); }
+			set { SaveString(nameof(LabelPrintForm), value.ToString()); }
+		}
+		public Utility.LabelPrintFormat LabelPrintFormat
+		{
+			get { return GetEnum(nameof(LabelPrintFormat), (Utility.LabelPrintFormat)0); }
+			set { SaveString(nameof(LabelPrintFormat), value.ToString()); }
+		}
 		#endregion
 
 		#region Local files
-		public int LocalFileMaxRecordID { get; set; }
+		public int LocalFileMaxRecordID
+		{
+			get { return GetInt(nameof(LocalFileMaxRecordID), DEFAULT_LOCAL_FILE_MAX_RECORD_ID); }
+			set { SaveInt(nameof(LocalFileMaxRecordID), value); }
+		}
 		#endregion
 	}
 }

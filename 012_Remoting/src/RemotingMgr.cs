@@ -5,7 +5,13 @@ using OptionsLib;
 namespace Remoting
 {
 	/// <summary>
-	/// Starts requests to the remote services (the crosswalk conversion service).
+	/// Handler of the end of an asynchronous remote request.
+	/// </summary>
+	public delegate void RemoteRequestCompleteEventHandler(object sender, RemoteRequestCompleteEventArgs e);
+
+	/// <summary>
+	/// Starts requests to the remote services (the crosswalk conversion service). Creating it
+	/// contacts nothing; a service is called only by StartService.
 	/// </summary>
 	public class RemotingMgr
 	{
@@ -15,6 +21,39 @@ namespace Remoting
 		public enum Service
 		{
 			Crosswalk = 0
+		}
+
+		// base URL of the remote services, "" until set
+		private string m_sServiceURL = "";
+
+		public RemotingMgr()
+		{
+		}
+
+		/// <summary>
+		/// Raised when an asynchronous request ends.
+		/// </summary>
+		public event RemoteRequestCompleteEventHandler RemoteRequestComplete;
+
+		/// <summary>
+		/// Base URL of the remote services.
+		/// </summary>
+		public string ServiceURL
+		{
+			get { return m_sServiceURL; }
+			set { m_sServiceURL = (value == null) ? "" : value; }
+		}
+
+		/// <summary>
+		/// Raises RemoteRequestComplete with the service's answer.
+		/// </summary>
+		protected void OnRemoteRequestComplete(RemoteResponse response)
+		{
+			RemoteRequestCompleteEventHandler handler = RemoteRequestComplete;
+			if (handler != null)
+			{
+				handler(this, new RemoteRequestCompleteEventArgs(response));
+			}
 		}
 
 		/// <summary>

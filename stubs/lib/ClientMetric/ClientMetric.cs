@@ -1,3 +1,6 @@
+// Stand-in for the client's usage-metrics poster, which sends metric names and values (with the
+// user's logon) to the maker's outside metrics service. That service can't be had: this stand-in
+// sends nothing and its posts complete at once without doing anything.
 using System;
 using System.Threading.Tasks;
 
@@ -10,12 +13,12 @@ namespace Connex
 	{
 		internal Task PostClientMetricAsync(String sMetricName, int nValue, UserInfo userInfo)
 		{
-			throw new NotImplementedException();
+			return Task.CompletedTask;
 		}
 
 		internal Task PostOptionsClientMetricAsync(String sMetricName, ConnexMetric metric, UserInfo userInfo)
 		{
-			throw new NotImplementedException();
+			return Task.CompletedTask;
 		}
 	}
 }
