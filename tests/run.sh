@@ -6,7 +6,7 @@ dotnet build tests/Connex.Tests/Connex.Tests.csproj -nologo -v:q
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=$(mktemp)
 status=0
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/Connex.Tests/bin/Debug/net48/Connex.Tests.dll -parallel none -xml "$result" || status=$?
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/Connex.Tests/bin/Debug/net48/Connex.Tests.dll -parallel none -noshadow -xml "$result" || status=$?
 python3 - "$result" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find('assembly')

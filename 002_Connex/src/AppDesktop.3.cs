@@ -637,6 +637,7 @@ namespace Connex
 			{
 				Directory.CreateDirectory(m_sAppCurrentProfilePath);
 			}
+			CopyFileToCurrentProfilePath("TextStrings.xml");
 		}
 
 		private void SetupWebLinksFile()

@@ -547,7 +547,12 @@ namespace UtilityLib
 		/// </summary>
 		public static void DisplayExceptionMsg(Exception x, IWin32Window owner, string sCaption, string sExtraText)
 		{
-			throw new NotImplementedException();
+			string sMessage = (x != null) ? x.Message : "";
+			if (!String.IsNullOrEmpty(sExtraText))
+			{
+				sMessage = sExtraText + Environment.NewLine + sMessage;
+			}
+			MessageBox.Show(owner, sMessage, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 	}
 }

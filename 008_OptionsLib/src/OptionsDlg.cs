@@ -100,27 +100,6 @@ namespace OptionsLib
 		}
 
 		/// <summary>
-		/// The grid's value of an option (for tests and callers that preset values).
-		/// </summary>
-		public object GetValue(string sName)
-		{
-			return m_htValues[sName];
-		}
-
-		/// <summary>
-		/// Sets the grid's value of an option, as if edited; it is stored only on OK.
-		/// </summary>
-		public void SetValue(string sName, object value)
-		{
-			if (!m_htValues.ContainsKey(sName))
-			{
-				throw new ArgumentException(sName);
-			}
-			m_htValues[sName] = value;
-			m_Grid.Refresh();
-		}
-
-		/// <summary>
 		/// Stores the changed values in the options; true if any changed.
 		/// </summary>
 		public bool ApplyChanges()
