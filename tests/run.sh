@@ -3,7 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/Connex.Tests/Connex.Tests.csproj -nologo -v:q
-runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+runner=$(ls "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=$(mktemp)
 status=0
 MONO_IOMAP=all xvfb-run -a mono "$runner" tests/Connex.Tests/bin/Debug/net48/Connex.Tests.dll -parallel none -noshadow -xml "$result" || status=$?
