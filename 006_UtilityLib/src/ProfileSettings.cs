@@ -175,7 +175,16 @@ namespace UtilityLib
 		/// </summary>
 		public void Serialize()
 		{
-			string sDir = Path.GetDirectoryName(Path.GetFullPath(m_sFileName));
+			WriteXmlFile(m_XmlDoc, m_sFileName);
+		}
+
+		/// <summary>
+		/// Writes an XML document to a file, indented, in UTF-8 without a byte order mark; the
+		/// folder is created if it does not exist.
+		/// </summary>
+		public static void WriteXmlFile(XmlDocument doc, string sFileName)
+		{
+			string sDir = Path.GetDirectoryName(Path.GetFullPath(sFileName));
 			if (sDir != null && sDir != "" && !Directory.Exists(sDir))
 			{
 				Directory.CreateDirectory(sDir);
@@ -184,9 +193,9 @@ namespace UtilityLib
 			settings.Indent = true;
 			settings.IndentChars = "\t";
 			settings.Encoding = new UTF8Encoding(false);
-			using (XmlWriter writer = XmlWriter.Create(m_sFileName, settings))
+			using (XmlWriter writer = XmlWriter.Create(sFileName, settings))
 			{
-				m_XmlDoc.Save(writer);
+				doc.Save(writer);
 			}
 		}
 

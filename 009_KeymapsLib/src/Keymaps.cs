@@ -232,19 +232,7 @@ namespace KeymapsLib
 				el.SetAttribute("Definition", entry.Definition);
 				root.AppendChild(el);
 			}
-			string sDir = Path.GetDirectoryName(Path.GetFullPath(m_sUserKeymapFile));
-			if (!Directory.Exists(sDir))
-			{
-				Directory.CreateDirectory(sDir);
-			}
-			XmlWriterSettings settings = new XmlWriterSettings();
-			settings.Indent = true;
-			settings.IndentChars = "\t";
-			settings.Encoding = new UTF8Encoding(false);
-			using (XmlWriter writer = XmlWriter.Create(m_sUserKeymapFile, settings))
-			{
-				doc.Save(writer);
-			}
+			UtilityLib.ProfileSettings.WriteXmlFile(doc, m_sUserKeymapFile);
 		}
 
 		/// <summary>
