@@ -11,86 +11,10 @@ using Xunit;
 namespace Connex.Tests
 {
 	/// <summary>
-	/// Starts the program as Main does, in a data folder of its own, and uses its menus.
+	/// Window, toolbar and options jobs of the running program.
 	/// </summary>
-	public class AppDesktopTests : IDisposable
+	public class AppDesktopTests : AppTestBase
 	{
-		private readonly string m_sDataDir = Path.Combine(Path.GetTempPath(), "connex-tests-" + Guid.NewGuid().ToString("N"));
-		private System.Windows.Forms.Timer m_DialogTimer = new System.Windows.Forms.Timer();
-		private Action<Form> m_DialogAction = null;
-
-		public AppDesktopTests()
-		{
-			// A modal dialog runs its own message loop; this timer answers it as a user would.
-			m_DialogTimer.Interval = 50;
-			m_DialogTimer.Tick += delegate
-			{
-				foreach (Form f in OpenForms())
-				{
-					if (f is PromptForUILanguageDlg)
-						f.DialogResult = DialogResult.OK;
-					else if (f.Modal && m_DialogAction != null)
-					{
-						Action<Form> action = m_DialogAction;
-						m_DialogAction = null;
-						action(f);
-						return;
-					}
-				}
-			};
-			m_DialogTimer.Start();
-		}
-
-		public void Dispose()
-		{
-			m_DialogTimer.Stop();
-			foreach (Form f in OpenForms())
-				f.Dispose();
-			try { Directory.Delete(m_sDataDir, true); } catch { }
-		}
-
-		private static Form[] OpenForms()
-		{
-			Form[] forms = new Form[Application.OpenForms.Count];
-			((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
-			return forms;
-		}
-
-		private static void Pump(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(60);
-			while (!done() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-			Assert.True(done());
-		}
-
-		private AppDesktop Start()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_sDataDir);
-			AppDesktop app = new AppDesktop();
-			Client.app = app;
-			app.Show();
-			FieldInfo loaded = typeof(AppDesktop).GetField("m_bProfileLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
-			Pump(() => (bool)loaded.GetValue(app));
-			return app;
-		}
-
-		private static void Exit(AppDesktop app)
-		{
-			app.FileExitMenu.PerformClick();
-			Pump(() => app.IsDisposed);
-		}
-
-		private static void ClickButton(Form dlg, string sText)
-		{
-			foreach (Control c in dlg.Controls)
-				if (c is Button && c.Text == sText)
-					((Button)c).PerformClick();
-		}
-
 		[Fact]
 		public void HiddenToolbarStaysHiddenAfterExitAndRestart()
 		{
