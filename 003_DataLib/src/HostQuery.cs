@@ -50,11 +50,25 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Makes this query search the authority file for a see-also reference.
+		/// Makes this query the command line sCommandLine, an index label and a term
+		/// ("ti:gone with the wind"), sent as it is.
+		/// </summary>
+		public void InitializeCommandLine(string sCommandLine)
+		{
+			m_sCommandLine = sCommandLine;
+			m_oQueryObject = sCommandLine;
+			m_eType = queryType.commandLineQuery;
+		}
+
+		/// <summary>
+		/// Makes this query search the authority file for a see-also reference: the heading
+		/// sSeeAlsoRef in the main entry index, its own see-also references shown.
 		/// </summary>
 		public void InitializeAFSeeAlso(string sSeeAlsoRef)
 		{
-			throw new NotImplementedException();
+			InitializeCommandLine("me=" + sSeeAlsoRef);
+			m_bShowSeeRef = true;
+			m_bShowSeeAlsoRef = true;
 		}
 	}
 }

@@ -9,8 +9,8 @@ namespace DataLib
 	public class OnlineAuthConstantDataList : HitList
 	{
 		public OnlineAuthConstantDataList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+			: base(sSessionID, nDatabaseId, ListType.AuthConstantData, sHitListID, nHits, sOriginalQuery)
 		{
-			throw new NotImplementedException();
 		}
 	}
 }

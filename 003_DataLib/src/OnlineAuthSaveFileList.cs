@@ -9,8 +9,8 @@ namespace DataLib
 	public class OnlineAuthSaveFileList : HitList
 	{
 		public OnlineAuthSaveFileList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+			: base(sSessionID, nDatabaseId, ListType.SAVED_FILE_LIST_AUTH, sHitListID, nHits, sOriginalQuery)
 		{
-			throw new NotImplementedException();
 		}
 	}
 }

@@ -9,8 +9,8 @@ namespace DataLib
 	public class OnlineBibConstantDataList : HitList
 	{
 		public OnlineBibConstantDataList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+			: base(sSessionID, nDatabaseId, ListType.BibConstantData, sHitListID, nHits, sOriginalQuery)
 		{
-			throw new NotImplementedException();
 		}
 	}
 }

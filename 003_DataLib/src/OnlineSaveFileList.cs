@@ -9,8 +9,8 @@ namespace DataLib
 	public class OnlineSaveFileList : HitList
 	{
 		public OnlineSaveFileList(string sSessionID, databaseId nDatabaseId, int nHits, string sHitListID, string sOriginalQuery)
+			: base(sSessionID, nDatabaseId, ListType.SAVED_FILE_LIST_CATALOG, sHitListID, nHits, sOriginalQuery)
 		{
-			throw new NotImplementedException();
 		}
 	}
 }

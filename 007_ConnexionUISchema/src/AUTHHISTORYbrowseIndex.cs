@@ -4,13 +4,17 @@ using System.Xml.Serialization;
 namespace ConnexionUISchema
 {
 	/// <summary>
-	/// Browse indexes of the authority history database. The code names none; pn and rpn are the examples HostSession.BrowseAuthority gives for authority indexes (the enum needs a member to be serialisable).
+	/// Browse indexes of the authority history database: pn and rpn as for the authority file, and
+	/// the history browse labels' LCCN (ln), main entry (me) and record number (an).
 	/// </summary>
 	[Serializable]
 	[XmlType]
 	public enum AUTHHISTORYbrowseIndex
 	{
 		pn,
-		rpn
+		rpn,
+		ln,
+		me,
+		an
 	}
 }

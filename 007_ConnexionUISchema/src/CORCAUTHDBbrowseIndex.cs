@@ -4,13 +4,18 @@ using System.Xml.Serialization;
 namespace ConnexionUISchema
 {
 	/// <summary>
-	/// Browse indexes of the authority database. The code names only pn and rpn (examples in HostSession.BrowseAuthority).
+	/// Browse indexes of the authority database: pn and rpn (HostSession.BrowseAuthority), and the
+	/// other heading indexes of the authority browse (corporate and geographic names, subjects, titles).
 	/// </summary>
 	[Serializable]
 	[XmlType]
 	public enum CORCAUTHDBbrowseIndex
 	{
 		pn,
-		rpn
+		rpn,
+		cn,
+		gn,
+		su,
+		ti
 	}
 }

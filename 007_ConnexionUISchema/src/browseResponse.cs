@@ -20,7 +20,7 @@ namespace ConnexionUISchema
 
 		/// <remarks/>
 		[XmlArrayItem("term", IsNullable = false)]
-		public string[] browseTermList;
+		public browseResponseTerm[] browseTermList;
 
 		/// <remarks/>
 		[XmlElement("closestMatchId")]

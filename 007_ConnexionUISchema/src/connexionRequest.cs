@@ -16,6 +16,8 @@ namespace ConnexionUISchema
 		[XmlElement("logoffRequest", typeof(logoffRequest))]
 		[XmlElement("searchRequest", typeof(searchRequest))]
 		[XmlElement("browseRequest", typeof(browseRequest))]
+		[XmlElement("getItemRequest", typeof(getItemRequest))]
+		[XmlElement("searchNextRequest", typeof(searchNextRequest))]
 		public object Item;
 
 		/// <remarks/>

@@ -10,6 +10,7 @@ namespace ConnexionUISchema
 	[XmlType]
 	public enum direction
 	{
-		next
+		next,
+		previous
 	}
 }

@@ -13,6 +13,7 @@ namespace ConnexionUISchema
 		/// <remarks/>
 		[XmlElement("OLUCBriefList", typeof(OLUCBriefList))]
 		[XmlElement("CDFRecs", typeof(CDFRecs))]
+		[XmlElement("OLUCGroupList", typeof(OLUCGroupList))]
 		public object[] Items;
 	}
 }

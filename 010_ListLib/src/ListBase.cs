@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using MacroEventLib;
 
 namespace ListLib
 {
@@ -22,6 +24,55 @@ namespace ListLib
 		private int m_nStartSearchIndex = 0;
 		private int m_nTotalDataSetCount = 0;
 		private string m_sSearchID = "";
+		private int m_nCurrentRow = -1;
+		// rows added since the list was emptied; a row's full record index is its place in them
+		private int m_nRowsAdded = 0;
+		// column whose counts above one show a plus sign, -1 for none
+		private int m_nPlusColumn = -1;
+		private ArrayList m_alNumeric = new ArrayList();
+		private ListView m_ListView = null;
+		private CultureInfo m_ci = CultureInfo.CurrentCulture;
+		private bool m_bInSelectionChange = false;
+
+		/// <summary>
+		/// One row: its cells, its place in the result set and in the rows as added.
+		/// </summary>
+		private class Row
+		{
+			public string[] saCells;
+			public int nSearchIndex;
+			public int nFullIndex;
+			public bool bVisible;
+		}
+
+		/// <summary>
+		/// Raised when the list is activated, its selection changes, a row is opened or the
+		/// user pages past either end.
+		/// </summary>
+		public event ListEventReceiver ListEvent;
+
+		/// <summary>
+		/// Raised when the window has closed.
+		/// </summary>
+		public event WindowClosingEventReceiver ListClosing;
+
+		public ListBase()
+		{
+			Name = GetType().Name;
+			m_ListView = new ListView();
+			m_ListView.Name = "ListView";
+			m_ListView.View = View.Details;
+			m_ListView.FullRowSelect = true;
+			m_ListView.HideSelection = false;
+			m_ListView.MultiSelect = false;
+			m_ListView.AllowColumnReorder = true;
+			m_ListView.Dock = DockStyle.Fill;
+			m_ListView.SelectedIndexChanged += new EventHandler(ListView_SelectedIndexChanged);
+			m_ListView.DoubleClick += new EventHandler(ListView_DoubleClick);
+			m_ListView.KeyDown += new KeyEventHandler(ListView_KeyDown);
+			m_ListView.ColumnClick += new ColumnClickEventHandler(ListView_ColumnClick);
+			Controls.Add(m_ListView);
+		}
 
 		#region Properties
 		/// <summary>
@@ -57,7 +108,11 @@ namespace ListLib
 		public bool MultiSelect
 		{
 			get { return m_bMultiSelect; }
-			set { m_bMultiSelect = value; }
+			set
+			{
+				m_bMultiSelect = value;
+				m_ListView.MultiSelect = value;
+			}
 		}
 
 		/// <summary>
@@ -106,12 +161,13 @@ namespace ListLib
 		}
 
 		/// <summary>
-		/// The current (focused) row.
+		/// The current (focused) row; setting it selects that row alone unless several rows
+		/// are selected.
 		/// </summary>
 		public int CurrentRow
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get { return m_nCurrentRow; }
+			set { SetCurrentRow(value); }
 		}
 
 		/// <summary>
@@ -119,16 +175,36 @@ namespace ListLib
 		/// </summary>
 		public int RowCount
 		{
-			get { throw new NotImplementedException(); }
+			get { return m_ListView.Items.Count; }
 		}
 
 		/// <summary>
-		/// The column widths, as a string to save and restore.
+		/// The column widths, as a string to save and restore ("350|350").
 		/// </summary>
 		public string ColumnWidths
 		{
-			get { throw new NotImplementedException(); }
-			set { throw new NotImplementedException(); }
+			get
+			{
+				string[] saWidths = new string[m_ListView.Columns.Count];
+				for (int i = 0; i < saWidths.Length; i++)
+				{
+					saWidths[i] = m_ListView.Columns[i].Width.ToString();
+				}
+				return String.Join("|", saWidths);
+			}
+			set
+			{
+				string[] saWidths = (value == null) ? new string[0] : value.Split('|');
+				// Widths past the last column, or that are not numbers, are left out.
+				for (int i = 0; i < saWidths.Length && i < m_ListView.Columns.Count; i++)
+				{
+					int nWidth;
+					if (Int32.TryParse(saWidths[i], out nWidth))
+					{
+						m_ListView.Columns[i].Width = nWidth;
+					}
+				}
+			}
 		}
 		#endregion
 
@@ -156,7 +232,9 @@ namespace ListLib
 		/// </summary>
 		public void AddColumn(string sHeading, bool bNumeric)
 		{
-			throw new NotImplementedException();
+			ColumnHeader column = m_ListView.Columns.Add(sHeading, 100, bNumeric ? HorizontalAlignment.Right : HorizontalAlignment.Left);
+			column.Name = sHeading;
+			m_alNumeric.Add(bNumeric);
 		}
 
 		/// <summary>
@@ -164,39 +242,71 @@ namespace ListLib
 		/// </summary>
 		public void AddRow(string sRow)
 		{
-			throw new NotImplementedException();
+			AddRow(sRow, m_nRowsAdded + 1, 1, true, true);
 		}
 
 		/// <summary>
 		/// Adds a row; sRow holds the cells separated by tabs. nVisibleRow is the row number
-		/// shown; a hidden row (bVisible false) is not counted.
+		/// shown; a hidden row (bVisible false) is not counted and takes the search index of the
+		/// row it follows.
 		/// </summary>
 		public void AddRow(string sRow, int nVisibleRow, int nLineHeight, bool bVisible, bool bRefresh)
 		{
-			throw new NotImplementedException();
+			Row row = new Row();
+			row.saCells = (sRow == null) ? new string[0] : sRow.Split('\t');
+			row.nSearchIndex = m_nStartSearchIndex + nVisibleRow - 1;
+			row.nFullIndex = m_nRowsAdded++;
+			row.bVisible = bVisible;
+			ListViewItem item = new ListViewItem();
+			item.Tag = row;
+			ShowRow(item);
+			m_ListView.Items.Add(item);
 		}
 
 		public void RemoveAllRows(bool bRefresh)
 		{
-			throw new NotImplementedException();
+			m_ListView.Items.Clear();
+			m_nRowsAdded = 0;
+			m_nCurrentRow = -1;
 		}
 
 		public void DeleteCurrentRow()
 		{
-			throw new NotImplementedException();
+			if (m_nCurrentRow >= 0 && m_nCurrentRow < RowCount)
+			{
+				int nRow = m_nCurrentRow;
+				m_ListView.Items.RemoveAt(nRow);
+				m_nCurrentRow = -1;
+				SetCurrentRow(Math.Min(nRow, RowCount - 1));
+			}
 		}
 
 		public void DeleteSelected()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			for (int i = naSelected.Length - 1; i >= 0; i--)
+			{
+				m_ListView.Items.RemoveAt(naSelected[i]);
+			}
+			if (naSelected.Length > 0)
+			{
+				m_nCurrentRow = -1;
+				SetCurrentRow(Math.Min(naSelected[0], RowCount - 1));
+			}
 		}
 
 		/// <summary>
-		/// Text of the cell of column sHeading in row nVisual.
+		/// Text of the cell of column sHeading in row nVisual; null when there is no such cell.
 		/// </summary>
 		public string GetCellText(string sHeading, int nVisual)
 		{
-			throw new NotImplementedException();
+			int nColumn = GetColumn(sHeading);
+			Row row = GetRow(nVisual);
+			if (nColumn < 0 || row == null)
+			{
+				return null;
+			}
+			return (nColumn < row.saCells.Length) ? row.saCells[nColumn] : "";
 		}
 
 		/// <summary>
@@ -204,84 +314,188 @@ namespace ListLib
 		/// </summary>
 		public void UpdateCellText(string sHeading, int nVisual, string sText, bool bRefresh)
 		{
-			throw new NotImplementedException();
+			int nColumn = GetColumn(sHeading);
+			Row row = GetRow(nVisual);
+			if (nColumn < 0 || row == null)
+			{
+				return;
+			}
+			if (nColumn >= row.saCells.Length)
+			{
+				string[] saCells = new string[nColumn + 1];
+				row.saCells.CopyTo(saCells, 0);
+				row.saCells = saCells;
+			}
+			row.saCells[nColumn] = sText;
+			ShowRow(m_ListView.Items[nVisual]);
 		}
 
 		/// <summary>
-		/// Shows a plus sign in column nColumn for rows that open further entries.
+		/// Shows a plus sign in column nColumn for rows whose count there is more than one: they
+		/// open further entries.
 		/// </summary>
 		public void SetUsePlusSign(int nColumn)
 		{
-			throw new NotImplementedException();
+			m_nPlusColumn = nColumn;
+			ReInit();
 		}
 
 		/// <summary>
-		/// Rebuilds the grid from its rows.
+		/// Shows every row again from its cells.
 		/// </summary>
 		public void ReInit()
 		{
-			throw new NotImplementedException();
+			m_ListView.BeginUpdate();
+			foreach (ListViewItem item in m_ListView.Items)
+			{
+				ShowRow(item);
+			}
+			m_ListView.EndUpdate();
 		}
 
+		/// <summary>
+		/// "1" for each shown column, "0" for each hidden one (a column of no width), joined by pipes.
+		/// </summary>
 		public string GetColumnShowStates()
 		{
-			throw new NotImplementedException();
+			string[] saStates = new string[m_ListView.Columns.Count];
+			for (int i = 0; i < saStates.Length; i++)
+			{
+				saStates[i] = (m_ListView.Columns[i].Width > 0) ? "1" : "0";
+			}
+			return String.Join("|", saStates);
 		}
 
 		public void SetColumnShowStates(string sShowStates)
 		{
-			throw new NotImplementedException();
+			string[] saStates = (sShowStates == null) ? new string[0] : sShowStates.Split('|');
+			for (int i = 0; i < saStates.Length && i < m_ListView.Columns.Count; i++)
+			{
+				ColumnHeader column = m_ListView.Columns[i];
+				if (saStates[i] == "0")
+				{
+					column.Width = 0;
+				}
+				else if (column.Width == 0)
+				{
+					column.Width = 100;
+				}
+			}
 		}
 
+		/// <summary>
+		/// The display position of each column, joined by pipes ("0|2|1").
+		/// </summary>
 		public string GetColumnOrder()
 		{
-			throw new NotImplementedException();
+			string[] saOrder = new string[m_ListView.Columns.Count];
+			for (int i = 0; i < saOrder.Length; i++)
+			{
+				saOrder[i] = m_ListView.Columns[i].DisplayIndex.ToString();
+			}
+			return String.Join("|", saOrder);
 		}
 
 		public void SetColumnOrder(string sOrder)
 		{
-			throw new NotImplementedException();
+			string[] saOrder = (sOrder == null) ? new string[0] : sOrder.Split('|');
+			// An order that does not name every column once is not applied.
+			if (saOrder.Length != m_ListView.Columns.Count)
+			{
+				return;
+			}
+			int[] naOrder = new int[saOrder.Length];
+			bool[] baSeen = new bool[saOrder.Length];
+			for (int i = 0; i < saOrder.Length; i++)
+			{
+				if (!Int32.TryParse(saOrder[i], out naOrder[i]) || naOrder[i] < 0 || naOrder[i] >= saOrder.Length || baSeen[naOrder[i]])
+				{
+					return;
+				}
+				baSeen[naOrder[i]] = true;
+			}
+			for (int i = 0; i < naOrder.Length; i++)
+			{
+				m_ListView.Columns[i].DisplayIndex = naOrder[i];
+			}
 		}
 		#endregion
 
 		#region Indexes
 		/// <summary>
-		/// Search index of row nVisual.
+		/// Search index of row nVisual; -1 when there is no such row.
 		/// </summary>
 		public int GetSearchIndex(int nVisual)
 		{
-			throw new NotImplementedException();
+			Row row = GetRow(nVisual);
+			return (row == null) ? -1 : row.nSearchIndex;
 		}
 
 		/// <summary>
-		/// Row of search index nSearchIndex.
+		/// Row of search index nSearchIndex; -1 when no row has it.
 		/// </summary>
 		public int GetVisualIndex(int nSearchIndex)
 		{
-			throw new NotImplementedException();
+			for (int i = 0; i < RowCount; i++)
+			{
+				Row row = GetRow(i);
+				if (row.bVisible && row.nSearchIndex == nSearchIndex)
+				{
+					return i;
+				}
+			}
+			return -1;
 		}
 
 		/// <summary>
-		/// Index of the full record that row nRow belongs to.
+		/// Index of the full record that row nRow belongs to: the row's place among the rows as
+		/// they were added, whatever the sort.
 		/// </summary>
 		public int GetFullRecordIndex(int nRow)
 		{
-			throw new NotImplementedException();
+			Row row = GetRow(nRow);
+			return (row == null) ? -1 : row.nFullIndex;
 		}
 
 		/// <summary>
-		/// True when nRow is the last master row of the list.
+		/// True when no counted (master) row follows nRow.
 		/// </summary>
 		public bool IsLastMasterRow(int nRow)
 		{
-			throw new NotImplementedException();
+			for (int i = Math.Max(nRow + 1, 0); i < RowCount; i++)
+			{
+				if (GetRow(i).bVisible)
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 		#endregion
 
 		#region Current row and selection
+		/// <summary>
+		/// Makes nRow the current row and shows it; it becomes the only selected row unless
+		/// several rows are selected.
+		/// </summary>
 		public void SetCurrentRow(int nRow)
 		{
-			throw new NotImplementedException();
+			if (nRow < 0 || nRow >= RowCount)
+			{
+				return;
+			}
+			m_nCurrentRow = nRow;
+			ListViewItem item = m_ListView.Items[nRow];
+			m_bInSelectionChange = true;
+			if (GetSelectedCount() <= 1)
+			{
+				m_ListView.SelectedItems.Clear();
+				item.Selected = true;
+			}
+			item.Focused = true;
+			m_bInSelectionChange = false;
+			item.EnsureVisible();
+			FireListEvent(ListEventArgs.ListEventType.SELECTIONCHANGE);
 		}
 
 		/// <summary>
@@ -289,25 +503,38 @@ namespace ListLib
 		/// </summary>
 		public void CenterCurrentRow()
 		{
-			throw new NotImplementedException();
+			if (m_nCurrentRow < 0)
+			{
+				return;
+			}
+			int nItemHeight = (RowCount > 0) ? Math.Max(m_ListView.GetItemRect(0).Height, 1) : 1;
+			int nHalf = m_ListView.ClientSize.Height / nItemHeight / 2;
+			m_ListView.EnsureVisible(Math.Min(RowCount - 1, m_nCurrentRow + nHalf));
+			m_ListView.EnsureVisible(Math.Max(0, m_nCurrentRow - nHalf));
 		}
 
+		/// <summary>
+		/// Makes the last row current and scrolls to it.
+		/// </summary>
 		public void ScrollToBottom()
 		{
-			throw new NotImplementedException();
+			SetCurrentRow(RowCount - 1);
 		}
 
 		public int GetSelectedCount()
 		{
-			throw new NotImplementedException();
+			return m_ListView.SelectedIndices.Count;
 		}
 
 		/// <summary>
-		/// Rows of the selected rows.
+		/// Rows of the selected rows, first to last.
 		/// </summary>
 		public int[] GetSelectedIndexs()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = new int[m_ListView.SelectedIndices.Count];
+			m_ListView.SelectedIndices.CopyTo(naSelected, 0);
+			Array.Sort(naSelected);
+			return naSelected;
 		}
 
 		/// <summary>
@@ -315,33 +542,55 @@ namespace ListLib
 		/// </summary>
 		public int[] GetSelectedSearchIndexs()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			for (int i = 0; i < naSelected.Length; i++)
+			{
+				naSelected[i] = GetSearchIndex(naSelected[i]);
+			}
+			return naSelected;
 		}
 
 		public bool IsRowSelected(int nVisual)
 		{
-			throw new NotImplementedException();
-		}
-
-		public void SelectRow(int nVisual)
-		{
-			throw new NotImplementedException();
+			return nVisual >= 0 && nVisual < RowCount && m_ListView.Items[nVisual].Selected;
 		}
 
 		/// <summary>
-		/// Unselects row nVisual; false when it was not unselected.
+		/// Adds row nVisual to the selection (a single-selection list selects it alone) and
+		/// makes it current.
+		/// </summary>
+		public void SelectRow(int nVisual)
+		{
+			if (nVisual < 0 || nVisual >= RowCount)
+			{
+				return;
+			}
+			m_ListView.Items[nVisual].Selected = true;
+			SetCurrentRow(nVisual);
+		}
+
+		/// <summary>
+		/// Unselects row nVisual; false when it was not selected.
 		/// </summary>
 		public bool UnselectRow(int nVisual)
 		{
-			throw new NotImplementedException();
+			if (!IsRowSelected(nVisual))
+			{
+				return false;
+			}
+			m_ListView.Items[nVisual].Selected = false;
+			return true;
 		}
 
 		/// <summary>
-		/// Clears the selection.
+		/// Leaves only the current row selected.
 		/// </summary>
 		public void ResetSelected()
 		{
-			throw new NotImplementedException();
+			m_bInSelectionChange = true;
+			m_ListView.SelectedItems.Clear();
+			m_bInSelectionChange = false;
+			SetCurrentRow(m_nCurrentRow);
 		}
 
 		/// <summary>
@@ -349,7 +598,8 @@ namespace ListLib
 		/// </summary>
 		public bool IsFirstSelected()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			return naSelected.Length > 0 && naSelected[0] == m_nCurrentRow;
 		}
 
 		/// <summary>
@@ -357,7 +607,8 @@ namespace ListLib
 		/// </summary>
 		public bool IsLastSelected()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			return naSelected.Length > 0 && naSelected[naSelected.Length - 1] == m_nCurrentRow;
 		}
 
 		/// <summary>
@@ -365,7 +616,11 @@ namespace ListLib
 		/// </summary>
 		public void SetFirstSelectedRow()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			if (naSelected.Length > 0)
+			{
+				SetCurrentRow(naSelected[0]);
+			}
 		}
 
 		/// <summary>
@@ -373,7 +628,15 @@ namespace ListLib
 		/// </summary>
 		public bool SetNextSelectedRow()
 		{
-			throw new NotImplementedException();
+			foreach (int nRow in GetSelectedIndexs())
+			{
+				if (nRow > m_nCurrentRow)
+				{
+					SetCurrentRow(nRow);
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -381,25 +644,45 @@ namespace ListLib
 		/// </summary>
 		public bool SetPreviousSelectedRow()
 		{
-			throw new NotImplementedException();
+			int[] naSelected = GetSelectedIndexs();
+			for (int i = naSelected.Length - 1; i >= 0; i--)
+			{
+				if (naSelected[i] < m_nCurrentRow)
+				{
+					SetCurrentRow(naSelected[i]);
+					return true;
+				}
+			}
+			return false;
 		}
 		#endregion
 
 		#region Sorting
 		/// <summary>
-		/// Sorts the rows by the column headed sHeading.
+		/// Sorts the rows by the column headed sHeading, ascending, or descending when they are
+		/// sorted ascending by it already.
 		/// </summary>
 		public void Sort(string sHeading)
 		{
-			throw new NotImplementedException();
+			int nColumn = GetColumn(sHeading);
+			bool bAscending = (m_nSortColumn != nColumn || m_eSort != ListSorts.Ascending);
+			Sort(sHeading, bAscending ? ListSorts.Ascending : ListSorts.Descending);
 		}
 
 		/// <summary>
-		/// Sorts the rows by the column headed sHeading, in the order eSort.
+		/// Sorts the rows by the column headed sHeading, in the order eSort. The current row
+		/// stays current.
 		/// </summary>
 		public void Sort(string sHeading, ListSorts eSort)
 		{
-			throw new NotImplementedException();
+			int nColumn = GetColumn(sHeading);
+			if (nColumn < 0)
+			{
+				return;
+			}
+			m_nSortColumn = nColumn;
+			m_eSort = eSort;
+			OrderRows(new RowComparer(this, nColumn, eSort));
 		}
 
 		/// <summary>
@@ -407,22 +690,91 @@ namespace ListLib
 		/// </summary>
 		public void ResetSortOrder()
 		{
-			throw new NotImplementedException();
+			m_nSortColumn = -1;
+			m_eSort = ListSorts.None;
+			OrderRows(new RowComparer(this, -1, ListSorts.Ascending));
+		}
+
+		private int m_nSortColumn = -1;
+		private ListSorts m_eSort = ListSorts.None;
+
+		/// <summary>
+		/// Compares rows by the cells of one column (numbers as numbers), then by their original
+		/// place; column -1 compares by the original place alone.
+		/// </summary>
+		private class RowComparer : IComparer
+		{
+			private ListBase m_List;
+			private int m_nColumn;
+			private int m_nDirection;
+
+			public RowComparer(ListBase list, int nColumn, ListSorts eSort)
+			{
+				m_List = list;
+				m_nColumn = nColumn;
+				m_nDirection = (eSort == ListSorts.Descending) ? -1 : 1;
+			}
+
+			public int Compare(object x, object y)
+			{
+				Row rowX = (Row)((ListViewItem)x).Tag;
+				Row rowY = (Row)((ListViewItem)y).Tag;
+				int nResult = 0;
+				if (m_nColumn >= 0)
+				{
+					string sX = (m_nColumn < rowX.saCells.Length) ? rowX.saCells[m_nColumn] : "";
+					string sY = (m_nColumn < rowY.saCells.Length) ? rowY.saCells[m_nColumn] : "";
+					double dX, dY;
+					if ((bool)m_List.m_alNumeric[m_nColumn] && Double.TryParse(sX, out dX) && Double.TryParse(sY, out dY))
+					{
+						nResult = dX.CompareTo(dY);
+					}
+					else
+					{
+						nResult = String.Compare(sX, sY, true, m_List.m_ci);
+					}
+					nResult *= m_nDirection;
+				}
+				return (nResult != 0) ? nResult : rowX.nFullIndex.CompareTo(rowY.nFullIndex);
+			}
+		}
+
+		private void OrderRows(IComparer comparer)
+		{
+			ListViewItem current = (m_nCurrentRow >= 0 && m_nCurrentRow < RowCount) ? m_ListView.Items[m_nCurrentRow] : null;
+			ListViewItem[] items = new ListViewItem[RowCount];
+			m_ListView.Items.CopyTo(items, 0);
+			Array.Sort(items, comparer);
+			m_ListView.BeginUpdate();
+			m_ListView.Items.Clear();
+			m_ListView.Items.AddRange(items);
+			m_ListView.EndUpdate();
+			m_nCurrentRow = -1;
+			if (current != null)
+			{
+				SetCurrentRow(current.Index);
+			}
 		}
 		#endregion
 
 		#region Display and printing
 		public void SetFont(Font font)
 		{
-			throw new NotImplementedException();
+			if (font != null)
+			{
+				m_ListView.Font = font;
+			}
 		}
 
 		/// <summary>
-		/// Sets the culture of the window's texts.
+		/// Sets the culture the list compares its texts in when it sorts.
 		/// </summary>
 		public void SetCulture(CultureInfo ci)
 		{
-			throw new NotImplementedException();
+			if (ci != null)
+			{
+				m_ci = ci;
+			}
 		}
 
 		/// <summary>
@@ -431,6 +783,153 @@ namespace ListLib
 		public void PrintList(string sTemplatePath, int nFontSize, string sPrinter, bool bPromptForPrinter)
 		{
 			throw new NotImplementedException();
+		}
+		#endregion
+
+		#region Rows shown and events
+		private Row GetRow(int nVisual)
+		{
+			return (nVisual >= 0 && nVisual < RowCount) ? (Row)m_ListView.Items[nVisual].Tag : null;
+		}
+
+		private int GetColumn(string sHeading)
+		{
+			for (int i = 0; i < m_ListView.Columns.Count; i++)
+			{
+				if (m_ListView.Columns[i].Text == sHeading)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Puts the row's cells into its item, one for each column, with the plus sign where the
+		/// count is more than one.
+		/// </summary>
+		private void ShowRow(ListViewItem item)
+		{
+			Row row = (Row)item.Tag;
+			int nColumns = Math.Max(m_ListView.Columns.Count, 1);
+			string[] saTexts = new string[nColumns];
+			for (int i = 0; i < nColumns; i++)
+			{
+				saTexts[i] = (i < row.saCells.Length) ? row.saCells[i] : "";
+				int nCount;
+				if (i == m_nPlusColumn && Int32.TryParse(saTexts[i], out nCount) && nCount > 1)
+				{
+					saTexts[i] = "+ " + saTexts[i];
+				}
+			}
+			item.SubItems.Clear();
+			item.Text = saTexts[0];
+			for (int i = 1; i < nColumns; i++)
+			{
+				item.SubItems.Add(saTexts[i]);
+			}
+		}
+
+		private void FireListEvent(ListEventArgs.ListEventType eType)
+		{
+			FireListEvent(eType, false);
+		}
+
+		private void FireListEvent(ListEventArgs.ListEventType eType, bool bActivated)
+		{
+			if (ListEvent == null)
+			{
+				return;
+			}
+			ListEventArgs e = new ListEventArgs();
+			e.Type = eType;
+			e.Item = m_nCurrentRow;
+			e.ListType = m_nListType;
+			e.DataSetcount = m_nTotalDataSetCount;
+			e.ListCount = RowCount;
+			e.Activated = bActivated;
+			Row row = GetRow(m_nCurrentRow);
+			if (row != null && row.saCells.Length > 0)
+			{
+				e.AuthExpandedBrowseTerm = row.saCells[0];
+			}
+			ListEvent(this, e);
+		}
+
+		protected override void OnActivated(EventArgs e)
+		{
+			base.OnActivated(e);
+			FireListEvent(ListEventArgs.ListEventType.ACTIVATE, true);
+		}
+
+		protected override void OnDeactivate(EventArgs e)
+		{
+			base.OnDeactivate(e);
+			FireListEvent(ListEventArgs.ListEventType.ACTIVATE, false);
+		}
+
+		protected override void OnClosed(EventArgs e)
+		{
+			base.OnClosed(e);
+			if (ListClosing != null)
+			{
+				ListClosing(this, e);
+			}
+		}
+
+		private void ListView_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			ListViewItem focused = m_ListView.FocusedItem;
+			if (m_bInSelectionChange || focused == null || !focused.Selected)
+			{
+				return;
+			}
+			m_nCurrentRow = focused.Index;
+			FireListEvent(ListEventArgs.ListEventType.SELECTIONCHANGE);
+		}
+
+		/// <summary>
+		/// Opens the record of the current row.
+		/// </summary>
+		private void OpenCurrentRow()
+		{
+			if (m_nCurrentRow >= 0)
+			{
+				FireListEvent(ListEventArgs.ListEventType.RECORDCLICK);
+			}
+		}
+
+		private void ListView_DoubleClick(object sender, EventArgs e)
+		{
+			OpenCurrentRow();
+		}
+
+		/// <summary>
+		/// Enter opens the current row; Down or Page Down on the last row asks for the next page,
+		/// Up or Page Up on the first row for the previous one.
+		/// </summary>
+		private void ListView_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				OpenCurrentRow();
+			}
+			else if ((e.KeyCode == Keys.Down || e.KeyCode == Keys.PageDown) && m_nCurrentRow == RowCount - 1)
+			{
+				e.Handled = true;
+				FireListEvent(ListEventArgs.ListEventType.PAGEDOWN);
+			}
+			else if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.PageUp) && m_nCurrentRow == 0)
+			{
+				e.Handled = true;
+				FireListEvent(ListEventArgs.ListEventType.PAGEUP);
+			}
+		}
+
+		private void ListView_ColumnClick(object sender, ColumnClickEventArgs e)
+		{
+			Sort(m_ListView.Columns[e.Column].Text);
 		}
 		#endregion
 	}

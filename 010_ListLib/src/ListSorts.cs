@@ -8,6 +8,8 @@ namespace ListLib
 	/// </summary>
 	public enum ListSorts
 	{
-		None
+		None,
+		Ascending,
+		Descending
 	}
 }
