@@ -741,6 +741,7 @@ namespace Connex
 			{
 				m_bWCSearchSCIPIOOnly = false;
 			}
+			LoadWCSearchHistory();
 		}
 
 		private void SetInterfaceLanguage(String sLanguage)
@@ -1338,6 +1339,8 @@ namespace Connex
 		/// Dialog settings section of the WorldCat quick search.
 		/// </summary>
 		private const String WCSEARCH_DIALOG = "WorldCatQuickSearch";
+		// queries kept in the quick search box's history
+		private const int MAX_WCSEARCH_HISTORY = 10;
 		/// <summary>
 		/// Separates the menu item names in the toolbar setting.
 		/// </summary>
@@ -1718,12 +1721,80 @@ namespace Connex
 
 		private void tsWCSearchButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The quick search searches WorldCat as Cataloging > Search > WorldCat does; the
+			// query typed is kept first in the box's history.
+			string sQuery = tsWCSearchQueryBox.Text.Trim();
+			if (!MenuItemEnabled(CatalogingSearchWorldCatMenu) || m_HostSession == null)
+			{
+				return;
+			}
+			if (sQuery == "")
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("WorldCatSearchNoQueryEntered", m_ci), AppName);
+				return;
+			}
+			tsWCSearchQueryBox.Items.Remove(sQuery);
+			tsWCSearchQueryBox.Items.Insert(0, sQuery);
+			while (tsWCSearchQueryBox.Items.Count > MAX_WCSEARCH_HISTORY)
+			{
+				tsWCSearchQueryBox.Items.RemoveAt(MAX_WCSEARCH_HISTORY);
+			}
+			tsWCSearchQueryBox.Text = sQuery;
+			SaveWCSearchHistory();
+			SearchHost(ConnexionUISchema.databaseId.bibliographic, sQuery, false);
+		}
+
+		/// <summary>
+		/// Searches the host's database for the command line sQuery ("ti:gone with the wind"):
+		/// one hit opens as a record, more as a list. bShowReferences shows the see-also
+		/// references of authority headings.
+		/// </summary>
+		private void SearchHost(ConnexionUISchema.databaseId nDatabaseId, string sQuery, bool bShowReferences)
+		{
+			HostQuery hostQuery = new HostQuery();
+			hostQuery.InitializeCommandLine(sQuery);
+			hostQuery.ShowSeeRef = bShowReferences;
+			hostQuery.ShowSeeAlsoRef = bShowReferences;
+			Cursor = Cursors.WaitCursor;
+			m_HostSession.Search(nDatabaseId, hostQuery, true);
+			Cursor = Cursors.Default;
+		}
+
+		/// <summary>
+		/// Fills the quick search box's history from the dialog settings.
+		/// </summary>
+		private void LoadWCSearchHistory()
+		{
+			tsWCSearchQueryBox.Items.Clear();
+			for (int i = 0; i < MAX_WCSEARCH_HISTORY; i++)
+			{
+				string sQuery = "";
+				if (m_DialogSettings.GetSetting(WCSEARCH_DIALOG, "SavedQuery" + i.ToString(), ref sQuery) && sQuery != "")
+				{
+					tsWCSearchQueryBox.Items.Add(sQuery);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Keeps the quick search box's history in the dialog settings; the slots past it are
+		/// emptied.
+		/// </summary>
+		private void SaveWCSearchHistory()
+		{
+			for (int i = 0; i < MAX_WCSEARCH_HISTORY; i++)
+			{
+				string sQuery = (i < tsWCSearchQueryBox.Items.Count) ? (string)tsWCSearchQueryBox.Items[i] : "";
+				m_ProfileSettings.StoreSettingNoWrite(WCSEARCH_DIALOG, "SavedQuery" + i.ToString(), sQuery);
+			}
+			m_ProfileSettings.Serialize();
 		}
 
 		private void clearWCSearchHistoryToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			tsWCSearchQueryBox.Items.Clear();
+			tsWCSearchQueryBox.Text = "";
+			SaveWCSearchHistory();
 		}
 
 		private void clearWCQuickALAHistoryToolStripMenu_Click(object sender, System.EventArgs e)
@@ -1810,7 +1881,19 @@ namespace Connex
 
 		private void CatalogingSearchWorldcatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchWorldCatMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, CatalogingSearchWorldCatMenu.Text.Replace("&", ""), "SearchWorldCatDlg", new string[,]
+				{
+					{"KWIndexKW:", "kw:"}, {"KWIndexTI:", "ti:"}, {"KWIndexAU:", "au:"}, {"KWIndexSU:", "su:"},
+					{"KWIndexPB:", "pb:"}, {"KWIndexNO:", "no:"}, {"KWIndexBN:", "bn:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.bibliographic, dlg.Query, false);
+			}
 		}
 
 		private void CatalogingSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -1835,7 +1918,17 @@ namespace Connex
 
 		private void CatalogingBrowseWorldCatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingBrowseWorldCatMenu))
+			{
+				return;
+			}
+			BrowseWorldCatDlg dlg = new BrowseWorldCatDlg(this);
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.Browse(ConnexionUISchema.databaseId.bibliographic, dlg.BrowseQuery, dlg.BrowseIndex, true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void CatalogingCreateSingleRecordBooksMenu_Click(object sender, System.EventArgs e)
@@ -1910,12 +2003,36 @@ namespace Connex
 
 		private void AuthoritiesSearchLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLCNamesAndSubjectsMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesSearchLCNamesAndSubjectsMenu.Text.Replace("&", ""), "SearchAuthorityDlg", new string[,]
+				{
+					{"AuthSearchKeyword", "kw:"}, {"AuthSearchPersonalNames", "pn:"}, {"AuthSearchCorporateNames", "cn:"},
+					{"AuthSearchGeographicNames", "gn:"}, {"AuthSearchTopicals", "su:"}, {"AuthSearchTitles", "ti:"},
+					{"AuthSearchLCCN", "ln:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.authority, dlg.Query, true);
+			}
 		}
 
 		private void AuthoritiesSearchLCNamesAndSubjectsHistoryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLCNamesAndSubjectsHistoryMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesSearchLCNamesAndSubjectsHistoryMenu.Text.Replace("&", ""), "SearchAuthHistoryDlg", new string[,]
+				{
+					{"AuthHistSearchLNcolon", "ln:"}, {"AuthHistSearchMEcolon", "me:"}, {"AuthHistSearchANcolon", "an:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, dlg.Query, false);
+			}
 		}
 
 		private void AuthoritiesSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -1940,12 +2057,39 @@ namespace Connex
 
 		private void AuthoritiesBrowseLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesBrowseLCNamesAndSubjectsMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesBrowseLCNamesAndSubjectsMenu.Text.Replace("&", ""), "BrowseAuthorityDlg", new string[,]
+				{
+					{"AuthSearchPersonalNames", "pn"}, {"AuthSearchCorporateNames", "cn"}, {"AuthSearchGeographicNames", "gn"},
+					{"AuthSearchTopicals", "su"}, {"AuthSearchTitles", "ti"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.authority, dlg.Term, dlg.IndexLabel.TrimEnd(':', '='), "", "", true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu.Text.Replace("&", ""), "BrowseAuthHistoryDlg", new string[,]
+				{
+					{"AuthHistBrowseLNequals", "ln"}, {"AuthHistBrowseMEequals", "me"}, {"AuthHistBrowseANcolon", "an"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.Browse(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, dlg.Term, dlg.IndexLabel.TrimEnd(':', '='), true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void AuthoritiesCreateSingleRecordBlankRecordMenu_Click(object sender, System.EventArgs e)
@@ -2020,12 +2164,40 @@ namespace Connex
 
 		private void AuthoritiesShowLCDistributedVersionMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The distributed version is the newest of the record's versions in the history
+			// file, the first the host lists.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (!MenuItemEnabled(AuthoritiesShowLCDistributedVersionMenu) || rec == null)
+			{
+				return;
+			}
+			HostQuery hostQuery = new HostQuery();
+			hostQuery.InitializeCommandLine("an=" + rec.GetControlNumber());
+			CatRecord version = null;
+			HitList hitList = null;
+			System.Collections.Specialized.StringCollection scErrList = null;
+			Cursor = Cursors.WaitCursor;
+			m_HostSession.Search(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, hostQuery, false, true, true, false, out version, ref hitList, ref scErrList);
+			if (version != null)
+			{
+				m_RecordManager.AddRecord(version);
+			}
+			else if (hitList != null)
+			{
+				m_HostSession.GetItem(hitList, 1, 1, hitList.Count, true);
+			}
+			Cursor = Cursors.Default;
 		}
 
 		private void AuthoritiesShowLCSupersededVersionsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Every version of the record in the history file, newest first.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (!MenuItemEnabled(AuthoritiesShowLCSupersededVersionsMenu) || rec == null)
+			{
+				return;
+			}
+			SearchHost(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, "an=" + rec.GetControlNumber(), false);
 		}
 
 		private void EditMenu_Popup(object sender, System.EventArgs e)
@@ -2589,32 +2761,80 @@ namespace Connex
 
 		private void ViewNavigateRecordsAndListsBackMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			NavigateRecords(true);
+		}
+
+		/// <summary>
+		/// Opens the record of the previous (bBack) or next row of the active list, or, from a
+		/// record window, of the list the record came from.
+		/// </summary>
+		private void NavigateRecords(bool bBack)
+		{
+			if (!MenuItemEnabled(bBack ? ViewNavigateRecordsAndListsBackMenu : ViewNavigateRecordsAndListsForwardMenu) || m_ListManager == null)
+			{
+				return;
+			}
+			this.Refresh();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (m_ListManager.GetActiveList() == null && rec != null && rec.HitListType >= 0)
+			{
+				HitList.ListType eType = (HitList.ListType)rec.HitListType;
+				if (bBack)
+				{
+					m_ListManager.GetPreviousRecord(eType, HitList.ListType.TYPEUNKNOWN);
+				}
+				else
+				{
+					m_ListManager.GetNextRecord(eType, HitList.ListType.TYPEUNKNOWN);
+				}
+			}
+			else if (bBack)
+			{
+				m_ListManager.GetPrevItem();
+			}
+			else
+			{
+				m_ListManager.GetNextItem();
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsForwardMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			NavigateRecords(false);
 		}
 
 		private void ViewNavigateRecordsAndListsPreviousGroupMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewNavigateRecordsAndListsPreviousGroupMenu) && m_ListManager != null)
+			{
+				this.Refresh();
+				m_ListManager.GetPreviousGroup();
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsNextGroupMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewNavigateRecordsAndListsNextGroupMenu) && m_ListManager != null)
+			{
+				this.Refresh();
+				m_ListManager.GetNextGroup();
+			}
 		}
 
 		private void ViewListTypeBriefMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewListTypeBriefMenu) && m_ListManager != null)
+			{
+				m_ListManager.SwitchToBriefList();
+			}
 		}
 
 		private void ViewListTypeTruncatedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewListTypeTruncatedMenu) && m_ListManager != null)
+			{
+				m_ListManager.SwitchToTruncatedList();
+			}
 		}
 
 		private void ToolsMenu_Popup(object sender, System.EventArgs e)

@@ -1571,9 +1571,9 @@ ConnexionUISchema.statusCode rescode =
 				switch(retCode)
 				{
 					case ConnexionUISchema.statusCode.ok:
-						// Only the listed list types are redrawn in their existing window. Any
-						// other type, or bOpenItem false, leaves the new list solely in newHitList
-						// for the caller.
+						// Only the listed list types and the paging lists are redrawn in their
+						// existing window. Any other type, or bOpenItem false, leaves the new list
+						// solely in newHitList for the caller.
 						if(        (newHitList != null)
 								&& (newHitList.Count > 0)
 							    && bOpenItem)
@@ -1590,7 +1590,8 @@ ConnexionUISchema.statusCode rescode =
 									|| (newHitList.Type == HitList.ListType.OCLCVIAF)
 									|| (newHitList.Type == HitList.ListType.OCLCVIAFCorporate)
 									|| (newHitList.Type == HitList.ListType.OCLCVIAFPersonal)
-									|| (newHitList.Type == HitList.ListType.goToPageSearchHistory) )
+									|| (newHitList.Type == HitList.ListType.goToPageSearchHistory)
+									|| m_parentForm.m_ListManager.IsPagingType(newHitList.Type) )
 							{
 								m_parentForm.m_ListManager.ReopenList(newHitList, bPageUp);
 							}

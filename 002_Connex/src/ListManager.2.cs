@@ -958,14 +958,14 @@ namespace Connex
 						// For a grouped brief list, StartSearchIndex counts across groups, so the
 						// group offset is subtracted to get the position within this group before
 						// comparing with its total. Example: start 301, offset 300, 100 rows,
-						// total 150 gives 101 < 150, so a next page exists.
-						bNext = list.StartSearchIndex - ((OnlineWCMiniRecList)hitListData).OffsetWithinGroups + list.RowCount < list.TotalDataSetCount;
+						// total 150 gives 101 <= 150, so a next page exists.
+						bNext = list.StartSearchIndex - ((OnlineWCMiniRecList)hitListData).OffsetWithinGroups + list.RowCount <= list.TotalDataSetCount;
                     }
                     else
                     {
 						// A next page exists while the entries shown so far end before the
-						// server's total. Example: start 1, 100 rows, total 250 gives 101 < 250.
-						bNext = list.StartSearchIndex + list.RowCount < list.TotalDataSetCount;
+						// server's total. Example: start 1, 100 rows, total 250 gives 101 <= 250.
+						bNext = list.StartSearchIndex + list.RowCount <= list.TotalDataSetCount;
 					}
 
 					if (bNext)
@@ -1101,11 +1101,11 @@ namespace Connex
                 {
 					// Same group-relative test as ListPageDown, so the enabled state of the
 					// next-group command matches what paging will do.
-					bCanGetMore = list.StartSearchIndex - ((OnlineWCMiniRecList)hitListData).OffsetWithinGroups + list.RowCount < list.TotalDataSetCount;
+					bCanGetMore = list.StartSearchIndex - ((OnlineWCMiniRecList)hitListData).OffsetWithinGroups + list.RowCount <= list.TotalDataSetCount;
                 }
                 else
                 {
-                    bCanGetMore = list.StartSearchIndex + list.RowCount < list.TotalDataSetCount;
+                    bCanGetMore = list.StartSearchIndex + list.RowCount <= list.TotalDataSetCount;
                 }
             }
             return bCanGetMore;

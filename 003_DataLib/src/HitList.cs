@@ -229,8 +229,8 @@ namespace DataLib
 		/// Adds an item of a host response to the list. A brief entry becomes a row of its search
 		/// index and description (StringCollection), followed, when the list shows them, by a
 		/// row for each see-also reference (the see-also flag, the text shown, the reference); a
-		/// group becomes a row of its name and count; a browse term a row of its text, place in
-		/// the page, count and record number.
+		/// group becomes a row of its name, place and count; a browse term a row of its text, place
+		/// in the page, count and record number.
 		/// </summary>
 		public virtual void AddItem(object item)
 		{
@@ -256,7 +256,7 @@ namespace DataLib
 			{
 				OLUCGroupList group = (OLUCGroupList)item;
 				StringCollection scRow = new StringCollection();
-				scRow.AddRange(new string[] { group.groupName, group.postingsCount });
+				scRow.AddRange(new string[] { group.groupName, (m_alData.Count + 1).ToString(), group.postingsCount });
 				m_alData.Add(scRow);
 				m_nItemsAdded++;
 			}
