@@ -699,8 +699,9 @@ namespace ListLib
 		private ListSorts m_eSort = ListSorts.None;
 
 		/// <summary>
-		/// Compares rows by the cells of one column (numbers as numbers), then by their original
-		/// place; column -1 compares by the original place alone.
+		/// Compares rows by the cells of one column (in a numeric column numbers as numbers, before
+		/// the cells without one), in the order asked for, then by their original place; column
+		/// -1 compares by the original place alone.
 		/// </summary>
 		private class RowComparer : IComparer
 		{
@@ -725,9 +726,16 @@ namespace ListLib
 					string sX = (m_nColumn < rowX.saCells.Length) ? rowX.saCells[m_nColumn] : "";
 					string sY = (m_nColumn < rowY.saCells.Length) ? rowY.saCells[m_nColumn] : "";
 					double dX, dY;
-					if ((bool)m_List.m_alNumeric[m_nColumn] && Double.TryParse(sX, out dX) && Double.TryParse(sY, out dY))
+					bool bNumberX = (bool)m_List.m_alNumeric[m_nColumn] && Double.TryParse(sX, out dX);
+					bool bNumberY = (bool)m_List.m_alNumeric[m_nColumn] && Double.TryParse(sY, out dY);
+					if (bNumberX && bNumberY)
 					{
-						nResult = dX.CompareTo(dY);
+						nResult = Double.Parse(sX).CompareTo(Double.Parse(sY));
+					}
+					else if (bNumberX || bNumberY)
+					{
+						// In a column of numbers a cell without one comes after them.
+						nResult = bNumberX ? -1 : 1;
 					}
 					else
 					{
