@@ -26,7 +26,10 @@ namespace CatRecordLib
 		/// </summary>
 		public void FillReplacedDateAndEnteredDate()
 		{
-			throw new System.NotImplementedException();
+			FillReplacedDate();
+			Field008Auth f008 = GetFirstField(FIELD008) as Field008Auth;
+			if (f008 != null)
+				f008.DateEntered = System.DateTime.Now.ToString("yyMMdd");
 		}
 
 		/// <summary>

@@ -225,8 +225,8 @@ namespace CatRecordLib
 			}
 			// This builds the 24-character leader: length "00000", status, type, two spaces,
 			// coding scheme ('a' for Unicode, else space), "22", five spaces for the base address,
-			// encoding level, then "  45 0".
-			return "00000" + RecStat + Type + "  " + chPos9 + "22     " + EncLvl + "  45 0";
+			// encoding level, then "  4500".
+			return "00000" + RecStat + Type + "  " + chPos9 + "22     " + EncLvl + "  4500";
 		}
 
 		public override void MarkUnappliedData()

@@ -19,16 +19,19 @@ namespace CatRecordLib
 		#region Constructors
 		public AuthRecord(System.Windows.Forms.Form mainWnd) : base(mainWnd)
 		{
+			m_Type = DataLib.LocalFileBase.Type.AUTH;
 		}
 
 		public AuthRecord(System.Windows.Forms.Form mainWnd, Utility.RecordMediaType type)
 			: base(mainWnd, type)
 		{
+			m_Type = DataLib.LocalFileBase.Type.AUTH;
 		}
 
 		public AuthRecord(System.Windows.Forms.Form mainWnd, RecordManager recManager, Utility.RecordMediaType type)
 			: base(mainWnd, recManager, type)
 		{
+			m_Type = DataLib.LocalFileBase.Type.AUTH;
 		}
 		#endregion Constructors
 
@@ -37,7 +40,7 @@ namespace CatRecordLib
 		/// </summary>
 		public bool ApplyAuthCD(AuthCDRecord cdRec, Utility.ApplyConstantDataFields applyMethod)
 		{
-			throw new NotImplementedException();
+			return ApplyConstantData(cdRec, applyMethod);
 		}
 
 		#region Fields from the schema records of the online and online save file records
@@ -137,19 +140,51 @@ namespace CatRecordLib
 		}
 		#endregion
 
+		/// <summary>
+		/// An imported record of another source becomes a new record: it gets a 001 marked new.
+		/// </summary>
 		public override void ConvertImportWorkform()
 		{
-			throw new NotImplementedException();
+			if (GetFirstField(FIELD001) == null)
+				m_fixedFieldList.Add(CreateNewField001());
+			SetControlNumberToNEW();
+			SourceStatus = Utility.SourceStatus.Import;
 		}
 
+		/// <summary>
+		/// Reads a MARC 21 authority record: the leader, then the fields the directory names.
+		/// </summary>
 		public override void CreateFieldList(byte[] abImportRec)
 		{
-			throw new NotImplementedException();
+			m_fixedFieldList = new System.Collections.ArrayList();
+			m_varFieldList = new System.Collections.ArrayList();
+			m_varFieldPrintList = new System.Collections.ArrayList();
+			m_reserveList = new System.Collections.ArrayList();
+			m_reserveNameList = new System.Collections.ArrayList();
+			char[] achLeader = new char[LeaderField.LEADER_LENGTH];
+			for (int i = 0; i < achLeader.Length && i < abImportRec.Length; i++)
+				achLeader[i] = (char)abImportRec[i];
+			m_fixedFieldList.Add(new AuthLeaderField(achLeader));
+			SetMarcData(abImportRec);
+			m_MediaType = GetRecordType();
 		}
 
+		/// <summary>
+		/// A subject authority when the 010 $a is a subject number ("s..." or "gf..."), else a
+		/// name authority.
+		/// </summary>
 		public override Utility.RecordMediaType GetRecordType()
 		{
-			throw new NotImplementedException();
+			Utility.RecordMediaType type = Utility.RecordMediaType.Authorities;
+			VarField vf010 = (VarField)GetFirstField(FIELD010);
+			Subfield subA = (vf010 != null) ? vf010.GetSubfield('a') : null;
+			if (subA != null && subA.Data != null)
+			{
+				string sNumber = subA.Data.TrimStart();
+				if (sNumber.StartsWith("s") || sNumber.StartsWith("gf"))
+					type = Utility.RecordMediaType.SubjectAuthorities;
+			}
+			return type;
 		}
 
 		public override long GetVELTARIXNumber()
@@ -169,12 +204,21 @@ namespace CatRecordLib
 
 		public override void SetTitle()
 		{
-			throw new NotImplementedException();
+			SetRecordTitle();
 		}
 
+		/// <summary>
+		/// The window title of an online authority record: the file, the control number and the
+		/// heading.
+		/// </summary>
 		protected override void SetRecordTitle()
 		{
-			throw new NotImplementedException();
+			m_sCatTitle = GetSubstringOf1XX();
+			string sTitle = GetWindowBorderText();
+			string sNumber = GetControlNumber();
+			if (sNumber != null && sNumber.Trim().Length > 0 && sNumber != m_sNew)
+				sTitle += " (#" + sNumber + ")";
+			SetTitle(sTitle + ": " + CatRecordUtil.StripDiacritics(m_sCatTitle));
 		}
 
 		/// <summary>
@@ -185,44 +229,145 @@ namespace CatRecordLib
 			return new Field001Auth("");
 		}
 
+		/// <summary>
+		/// A control field of the record XML: "a" is the leader, "c" and the tag the others.
+		/// </summary>
 		public override FixedField CreateNewFixedField(XmlNode field)
 		{
-			throw new NotImplementedException();
+			FixedField fixedField = null;
+			if (field != null)
+			{
+				if (field.Name == "a")
+					fixedField = new AuthLeaderField(field);
+				else
+					fixedField = CreateNewFixedField(field.Name, field.InnerText);
+			}
+			return fixedField;
 		}
 
+		/// <summary>
+		/// A control field from its element name ("c008") and data. Unknown tags give null.
+		/// </summary>
 		public override FixedField CreateNewFixedField(string sTag, string sData)
 		{
-			throw new NotImplementedException();
+			FixedField fixedField = null;
+			if (sTag != null && sTag.Length > 1)
+			{
+				switch (sTag.Substring(1))
+				{
+					case FIELD001:
+						fixedField = new Field001Auth(sData);
+						break;
+					case "003":
+						fixedField = new Field003(sData);
+						break;
+					case FIELD005:
+						fixedField = new Field005(sData);
+						break;
+					case FIELD008:
+						// The record XML carries the century in front of the 40 positions.
+						if (sData != null && sData.Length >= 42)
+							sData = sData.Substring(2);
+						fixedField = new Field008Auth((sData == null) ? "".PadRight(40) : sData.PadRight(40));
+						break;
+				}
+			}
+			return fixedField;
 		}
 
+		/// <summary>
+		/// The leader from its editor text (status, type and encoding level).
+		/// </summary>
 		public override LeaderField CreateNewLeaderField(string sText)
 		{
-			throw new NotImplementedException();
+			LeaderField leader = CatRecordUtil.CreateAuthLeaderFieldFromEditorText(sText);
+			if (leader == null)
+				leader = new AuthLeaderField(((sText == null) ? "" : sText).PadRight(LeaderField.CONNEX_LEADER_LENGTH));
+			return leader;
 		}
 
 		public override VarField CreateNewVarField(XmlNode field)
 		{
-			throw new NotImplementedException();
+			VarField varField = null;
+			if (field != null)
+			{
+				switch (field.Name)
+				{
+					case "v007":
+						varField = new Field007(field);
+						break;
+					case "v010":
+						varField = new Field010Auth(field);
+						break;
+					default:
+						varField = new VarField(field);
+						break;
+				}
+			}
+			return varField;
 		}
 
+		/// <summary>
+		/// A variable field from an editor line: the status ('1' modified, '2' added), the Dewey
+		/// link flag, the tag, both indicators and the field text.
+		/// </summary>
 		public override VarField CreateNewVarField(string sText)
 		{
-			throw new NotImplementedException();
+			VarField varField = null;
+			if (sText != null && sText.Length >= 5)
+			{
+				string sTag = sText.Substring(2, 3);
+				char chInd1 = (sText.Length > 5) ? sText[5] : ' ';
+				char chInd2 = (sText.Length > 6) ? sText[6] : ' ';
+				string sData = (sText.Length > 7) ? sText.Substring(7) : "";
+				bool bDeweyLink = sText[1] == '1';
+				if (sTag == FIELD010)
+					varField = new Field010Auth(sTag, sData, chInd1, chInd2, bDeweyLink);
+				else
+					varField = new VarField(sTag, sData, chInd1, chInd2, bDeweyLink);
+				varField.IsCreated = sText[0] == '2';
+				varField.IsModified = sText[0] == '1' || varField.IsCreated;
+			}
+			return varField;
 		}
 
+		/// <summary>
+		/// A variable field of a MARC 21 record: the two indicators, then the subfields.
+		/// </summary>
 		public override VarField CreateNewVarField(string sFieldTag, string sFieldData)
 		{
-			throw new NotImplementedException();
+			VarField varField = null;
+			if (sFieldTag != null && sFieldData != null)
+			{
+				char chInd1 = (sFieldData.Length > 0) ? sFieldData[0] : ' ';
+				char chInd2 = (sFieldData.Length > 1) ? sFieldData[1] : ' ';
+				string sData = (sFieldData.Length > 2) ? sFieldData.Substring(2) : "";
+				if (sFieldTag == FIELD010)
+					varField = new Field010Auth(sFieldTag, sData, chInd1, chInd2, false);
+				else
+					varField = new VarField(sFieldTag, sData, chInd1, chInd2, false);
+			}
+			return varField;
 		}
 
+		/// <summary>
+		/// In the editor the 040 follows the 010 to 019; the other 0xx keep their tag order.
+		/// </summary>
 		protected override int MarcOrder0xxValue(int nTag)
 		{
-			throw new NotImplementedException();
+			if (nTag == 40)
+				return 20;
+			if (nTag >= 20 && nTag < 40)
+				return nTag + 1;
+			return MarcOrder0xxValueExport(nTag);
 		}
 
+		/// <summary>
+		/// MARC 21 order: the tag itself; a tag that is not a number goes last among the 0xx.
+		/// </summary>
 		protected override int MarcOrder0xxValueExport(int nTag)
 		{
-			throw new NotImplementedException();
+			return (nTag < 0) ? 99 : nTag;
 		}
 	}
 }

@@ -55,7 +55,10 @@ namespace CatRecordLib
 		/// </summary>
 		public void FillReplacedDateAndEnteredDate()
 		{
-			throw new NotImplementedException();
+			FillReplacedDate();
+			Field008Bib f008 = GetFirstField("008") as Field008Bib;
+			if (f008 != null)
+				f008.DateEntered = DateTime.Now.ToString("yyMMdd");
 		}
 
 		/// <summary>

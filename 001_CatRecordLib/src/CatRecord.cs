@@ -280,7 +280,26 @@ namespace CatRecordLib
 		/// </summary>
 		public string GetSubstringOf1XX()
 		{
-			throw new NotImplementedException();
+			// The data of the first 1XX field's subfields, subfield 6 left out.
+			string sHeading = "";
+			MarcRecord marcRec = this as MarcRecord;
+			if (marcRec != null && marcRec.VarFieldList != null)
+			{
+				foreach (VarField vf in marcRec.VarFieldList)
+				{
+					if (vf != null && vf.Tag != null && vf.Tag.Length == 3 && vf.Tag[0] == '1')
+					{
+						for (int i = 0; i < vf.SubfieldCount; i++)
+						{
+							Subfield sf = vf.GetSubfieldByIndex(i);
+							if (sf != null && sf.Code != '6' && sf.Data != null)
+								sHeading += sf.Data + " ";
+						}
+						break;
+					}
+				}
+			}
+			return sHeading.Trim();
 		}
 
 		public virtual string GetSubstringOf7XX(int nNumChars)

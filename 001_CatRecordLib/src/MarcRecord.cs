@@ -4064,6 +4064,97 @@ namespace CatRecordLib
         {
         }
 
+        /// <summary>
+        /// Sets the 005 (replaced date and time) to now, adding a 005 to a record without one.
+        /// </summary>
+        protected void FillReplacedDate()
+        {
+            Field005 f005 = (Field005)GetFirstField("005");
+            if (f005 == null)
+            {
+                f005 = new Field005("");
+                m_fixedFieldList.Add(f005);
+            }
+            f005.ReplacedDate = DateTime.Now.ToString("yyyyMMddHHmmss") + ".0";
+        }
+
+        /// <summary>
+        /// Applies a constant data record by the rule given. Its variable fields that the record
+        /// lacks are added, unless only the fixed fields are asked for (eFixed). Its coded values
+        /// (the leader from the control position on, the 008 after the date entered) replace the
+        /// record's where the constant data sets them, for eApplyBlanks only where the record's
+        /// position is blank; eApplyNone and eAlways apply no coded values. True if the record
+        /// changed.
+        /// </summary>
+        protected bool ApplyConstantData(MarcRecord cdRec, UtilityLib.Utility.ApplyConstantDataFields applyMethod)
+        {
+            bool bApplied = false;
+            if (cdRec == null || cdRec.m_varFieldList == null || m_varFieldList == null)
+                return false;
+            if (m_editor != null)
+                GetDataFromEditorWithEmptyFields();
+
+            if (applyMethod != UtilityLib.Utility.ApplyConstantDataFields.eFixed)
+            {
+                foreach (VarField cdField in cdRec.m_varFieldList)
+                {
+                    if (cdField == null || cdField.IsEmpty())
+                        continue;
+                    bool bHas = false;
+                    foreach (VarField recField in m_varFieldList)
+                    {
+                        if (recField != null && recField.GetTextForEditor().Substring(1) == cdField.GetTextForEditor().Substring(1))
+                            bHas = true;
+                    }
+                    if (!bHas)
+                    {
+                        VarField copy = (VarField)cdField.Clone();
+                        copy.IsCreated = true;
+                        m_varFieldList.Add(copy);
+                        bApplied = true;
+                    }
+                }
+            }
+
+            if (applyMethod != UtilityLib.Utility.ApplyConstantDataFields.eApplyNone
+                && applyMethod != UtilityLib.Utility.ApplyConstantDataFields.eAlways)
+            {
+                foreach (string sTag in new string[] { "000", "008" })
+                {
+                    FixedField recField = (FixedField)GetFirstField(sTag);
+                    FixedField cdField = (FixedField)cdRec.GetFirstField(sTag);
+                    if (recField == null || cdField == null || recField.Data == null || cdField.Data == null
+                        || recField.Data.Length != cdField.Data.Length)
+                        continue;
+                    // '*' keeps the record's character (ApplyCDFixedFieldString).
+                    int nFirst = (sTag == "000") ? LeaderField.CONTROL_OFFSET : 6;
+                    StringBuilder sbMask = new StringBuilder();
+                    for (int i = 0; i < cdField.Data.Length; i++)
+                    {
+                        char ch = cdField.Data[i];
+                        bool bSet = i >= nFirst && ch != ' ' && ch != '*' && ch != CatRecordUtil.FILL_CHARACTER;
+                        if (applyMethod == UtilityLib.Utility.ApplyConstantDataFields.eApplyBlanks
+                            && recField.Data[i] != ' ' && recField.Data[i] != CatRecordUtil.FILL_CHARACTER)
+                            bSet = false;
+                        sbMask.Append(bSet ? ch : '*');
+                    }
+                    string sData = CatRecordUtil.ApplyCDFixedFieldString(recField.Data, sbMask.ToString());
+                    if (sData != recField.Data)
+                    {
+                        recField.Data = sData;
+                        bApplied = true;
+                    }
+                }
+            }
+
+            if (bApplied && m_editor != null)
+            {
+                ResetEditorFields(true);
+                Modified = true;
+            }
+            return bApplied;
+        }
+
         public void SetWorkformTitle()
         {
             string title = "";
@@ -5530,7 +5621,8 @@ namespace CatRecordLib
                         }
                         else
                         {
-                            Char[] chVal = System.Text.Encoding.Default.GetChars(outdata, 0, outdata.GetLength(0));
+                            // One char for each byte, so ImportMARCToUnicode sees the MARC-8 codes.
+                            Char[] chVal = System.Text.Encoding.GetEncoding(28591).GetChars(outdata, 0, outdata.GetLength(0));
                             if (chVal != null)
                             {
                                 sFieldData = new string(chVal);

@@ -666,10 +666,12 @@ namespace CatRecordLib
                     // DataBuffer could exist but contain no data
                     char chSubfield     = 'a';
 
-                    // the subfield code is the second character of the element name, 'a' if there is none
-                    if (field.ItemsElementName[sfCount].ToString().Length > 1)
+                    // The choice names of this schema are cbf1ChoiceN, N counting the codes 0-9
+                    // and then a-z (as NameToItemsChoiceType11 maps them); 'a' if there is none
+                    string sChoice = field.ItemsElementName[sfCount].ToString();
+                    if (sChoice.StartsWith("cbf1Choice"))
                     {
-                        chSubfield  = (field.ItemsElementName[sfCount].ToString()[1]);
+                        chSubfield  = "0123456789abcdefghijklmnopqrstuvwxyz"[Int32.Parse(sChoice.Substring(10))];
                     }
 
                     Subfield sfTemp  = new Subfield(chSubfield, CatRecordUtil.ReplaceVBarWithFillChar(field.Items[sfCount].d));

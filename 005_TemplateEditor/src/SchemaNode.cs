@@ -8,5 +8,19 @@ namespace TemplateEditor
 	/// </summary>
 	public class SchemaNode
 	{
+		private string m_sOuterXml;
+
+		public SchemaNode(string sOuterXml)
+		{
+			m_sOuterXml = sOuterXml;
+		}
+
+		/// <summary>
+		/// The node as XML text.
+		/// </summary>
+		public string OuterXml
+		{
+			get{return m_sOuterXml;}
+		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using TemplateEditor;
 
 namespace UtilityLib
@@ -350,85 +352,351 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Converts imported MARC-8 field data to Unicode.
+		/// MARC-8 escape character. ESC ( F, ESC , F, ESC ) F and ESC - F name the graphic set of
+		/// a code table; ESC s names basic Latin.
+		/// </summary>
+		private const char MARC8_ESCAPE = '\u001B';
+
+		/// <summary>
+		/// The right half (G1) of the extended Latin (ANSEL) set, 0xA1 to 0xC8: the Unicode
+		/// character of each code, '\0' where the code is unused.
+		/// </summary>
+		private const string m_sAnselSpacing =
+			"\u0141\u00D8\u0110\u00DE\u00C6\u0152\u02B9\u00B7\u266D\u00AE\u00B1\u01A0\u01AF\u02BC\0" +
+			"\u02BB\u0142\u00F8\u0111\u00FE\u00E6\u0153\u02BA\u0131\u00A3\u00F0\0\u01A1\u01B0\0\0" +
+			"\u00B0\u2113\u2117\u00A9\u266F\u00BF\u00A1\u00DF\u20AC";
+
+		/// <summary>
+		/// The ALA diacritics, 0xE0 to 0xFE: the Unicode combining character of each code. In
+		/// MARC-8 a diacritic comes before the letter it marks, in Unicode after it.
+		/// </summary>
+		private const string m_sAnselDiacritics =
+			"\u0309\u0300\u0301\u0302\u0303\u0304\u0306\u0307\u0308\u030C\u030A\uFE20\uFE21\u0315\u030B\u0310" +
+			"\u0327\u0328\u0323\u0324\u0325\u0333\u0332\u0326\u031C\u032E\uFE22\uFE23\0\0\u0313";
+
+		/// <summary>
+		/// Basic Cyrillic (ESC ( N), 0x40 to 0x7E.
+		/// </summary>
+		private const string m_sBasicCyrillic =
+			"\u044E\u0430\u0431\u0446\u0434\u0435\u0444\u0433\u0445\u0438\u0439\u043A\u043B\u043C\u043D\u043E" +
+			"\u043F\u044F\u0440\u0441\u0442\u0443\u0436\u0432\u044C\u044B\u0437\u0448\u044D\u0449\u0447\u044A" +
+			"\u042E\u0410\u0411\u0426\u0414\u0415\u0424\u0413\u0425\u0418\u0419\u041A\u041B\u041C\u041D\u041E" +
+			"\u041F\u042F\u0420\u0421\u0422\u0423\u0416\u0412\u042C\u042B\u0417\u0428\u042D\u0429\u0427";
+
+		/// <summary>
+		/// The code tables the conversions know: the final character of the escape sequence,
+		/// the first code and the characters from it. Basic Hebrew (ESC ( 2) has its letters at
+		/// 0x60 to 0x7A, in Unicode order.
+		/// </summary>
+		private static string GetMarc8Table(char chSet, out int nFirst)
+		{
+			nFirst = 0x40;
+			if (chSet == 'N')
+				return m_sBasicCyrillic;
+			if (chSet == '2')
+			{
+				nFirst = 0x60;
+				StringBuilder sbHebrew = new StringBuilder();
+				for (char ch = '\u05D0'; ch <= '\u05EA'; ch++)
+					sbHebrew.Append(ch);
+				return sbHebrew.ToString();
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Converts imported MARC-8 field data to Unicode. Each character of sData holds one
+		/// byte of the record; 0x1F becomes the subfield delimiter that the editor shows.
 		/// </summary>
 		public static string ImportMARCToUnicode(string sData)
 		{
-			throw new NotImplementedException();
+			if (sData == null)
+				return null;
+			StringBuilder sb = new StringBuilder();
+			StringBuilder sbMarks = new StringBuilder();
+			char chSet = 'B';
+			for (int i = 0; i < sData.Length; i++)
+			{
+				char ch = sData[i];
+				if (ch == MARC8_ESCAPE && i + 1 < sData.Length)
+				{
+					// ESC s, or ESC followed by an intermediate and the final character.
+					char chNext = sData[++i];
+					if (chNext == 's')
+						chSet = 'B';
+					else if ("(,$".IndexOf(chNext) >= 0 && i + 1 < sData.Length)
+					{
+						if (chNext == '$' && i + 2 < sData.Length && "(,".IndexOf(sData[i + 1]) >= 0)
+							i++;
+						chSet = sData[++i];
+					}
+					else if (")-".IndexOf(chNext) >= 0 && i + 1 < sData.Length)
+						i++;
+					continue;
+				}
+				string sChar = null;
+				if (ch == '\u001F')
+					sChar = ALAChars.SubfieldDelimiter.ToString();
+				else if (ch >= 0xE0 && ch <= 0xFE && m_sAnselDiacritics[ch - 0xE0] != '\0')
+				{
+					sbMarks.Append(m_sAnselDiacritics[ch - 0xE0]);
+					continue;
+				}
+				else if (ch >= 0xA1 && ch <= 0xC8 && m_sAnselSpacing[ch - 0xA1] != '\0')
+					sChar = m_sAnselSpacing[ch - 0xA1].ToString();
+				else
+				{
+					int nFirst;
+					string sTable = GetMarc8Table(chSet, out nFirst);
+					if (sTable != null && ch >= nFirst && ch - nFirst < sTable.Length)
+						sChar = sTable[ch - nFirst].ToString();
+					else
+						sChar = ch.ToString();
+				}
+				sb.Append(sChar);
+				sb.Append(sbMarks.ToString());
+				sbMarks.Length = 0;
+			}
+			sb.Append(sbMarks.ToString());
+			return sb.ToString().Normalize(NormalizationForm.FormC);
 		}
 
 		/// <summary>
-		/// Converts Unicode field data to the ALA (MARC-8) character set for export.
+		/// Converts Unicode field data to the ALA (MARC-8) character set for export: one
+		/// character for each byte. Characters MARC-8 has no code for are left out.
 		/// </summary>
 		public static string ExportUnicodeToALA(string sData)
 		{
-			throw new NotImplementedException();
+			if (sData == null)
+				return null;
+			StringBuilder sb = new StringBuilder();
+			StringBuilder sbMarks = new StringBuilder();
+			char chSet = 'B';
+			string sDecomposed = sData.Normalize(NormalizationForm.FormD);
+			for (int i = 0; i < sDecomposed.Length; i++)
+			{
+				char ch = sDecomposed[i];
+				if (ch == ALAChars.SubfieldDelimiter)
+					ch = '\u001F';
+				int nMark = m_sAnselDiacritics.IndexOf(ch);
+				if (nMark >= 0 && ch != '\0')
+				{
+					// The diacritics of a letter go in front of it.
+					sbMarks.Append((char)(0xE0 + nMark));
+					continue;
+				}
+				string sBytes = null;
+				char chNeeded = 'B';
+				int nSpacing = m_sAnselSpacing.IndexOf(ch);
+				if (ch < 0x80)
+					sBytes = ch.ToString();
+				else if (nSpacing >= 0)
+					sBytes = ((char)(0xA1 + nSpacing)).ToString();
+				else
+				{
+					foreach (char chTable in "N2")
+					{
+						int nFirst;
+						int nIndex = GetMarc8Table(chTable, out nFirst).IndexOf(ch);
+						if (nIndex >= 0)
+						{
+							chNeeded = chTable;
+							sBytes = ((char)(nFirst + nIndex)).ToString();
+						}
+					}
+				}
+				if (sBytes == null)
+				{
+					sbMarks.Length = 0;
+					continue;
+				}
+				// Spaces, digits and punctuation are the same in every basic set.
+				bool bShared = ch < 0x40 && ch >= 0x20;
+				if (chNeeded != chSet && !bShared && ch >= 0x20)
+				{
+					sb.Append(MARC8_ESCAPE).Append('(').Append(chNeeded);
+					chSet = chNeeded;
+				}
+				sb.Append(sbMarks.ToString()).Append(sBytes);
+				sbMarks.Length = 0;
+			}
+			// Every field ends in basic Latin.
+			if (chSet != 'B')
+			{
+				int nEnd = sb.Length;
+				while (nEnd > 0 && sb[nEnd - 1] < 0x20)
+					nEnd--;
+				sb.Insert(nEnd, MARC8_ESCAPE + "(B");
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
-		/// Converts Unicode data to UTF-8 for export; nUnicodeCount receives the length of the
-		/// UTF-8 data in bytes.
+		/// Converts Unicode data for a UTF-8 export; nUnicodeCount receives the length of the
+		/// UTF-8 data in bytes. The text keeps its characters, composed (NFC), and is encoded
+		/// when the record is written out.
 		/// </summary>
 		public static string UnicodeToUTF8(string sData, ref int nUnicodeCount)
 		{
-			throw new NotImplementedException();
+			string sUnicode = (sData == null) ? "" : sData.Normalize(NormalizationForm.FormC);
+			nUnicodeCount = Encoding.UTF8.GetByteCount(sUnicode);
+			return sUnicode;
 		}
 
 		/// <summary>
-		/// Removes characters that are not in the MARC character set.
+		/// Removes characters that are not in the MARC (MARC-8) character set.
 		/// </summary>
 		public static string FilterNonMarc(string sData)
 		{
-			throw new NotImplementedException();
+			if (sData == null)
+				return null;
+			StringBuilder sb = new StringBuilder();
+			foreach (char ch in sData)
+			{
+				string sChar = ch.ToString();
+				if (ch < 0x80 || ch == ALAChars.SubfieldDelimiter || ch == '\u220E'
+					|| m_sAnselDiacritics.IndexOf(ch) >= 0 || ExportUnicodeToALA(sChar).Length > 0)
+					sb.Append(ch);
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
-		/// Removes script codes that are not MARC script codes; true if the data changed.
+		/// The MARC script identification codes of subfield 6, and "r" for right-to-left.
+		/// </summary>
+		private static readonly string[] m_saMarcScriptCodes = { "(3", "(4", "(B", "$1", "(N", "(S", "(2", "r" };
+
+		/// <summary>
+		/// Removes from the subfield 6 data the script codes ("/" parts after the link) that
+		/// are not MARC script codes, such as language codes of non-MARC scripts. True if the
+		/// data is kept.
 		/// </summary>
 		public static bool RemoveNonMarcScriptCodes(ref string sData)
 		{
-			throw new NotImplementedException();
+			if (sData == null)
+				return false;
+			string[] saParts = sData.Split('/');
+			StringBuilder sb = new StringBuilder(saParts[0]);
+			for (int i = 1; i < saParts.Length; i++)
+			{
+				if (Array.IndexOf(m_saMarcScriptCodes, saParts[i]) >= 0)
+					sb.Append('/').Append(saParts[i]);
+			}
+			sData = sb.ToString();
+			return true;
 		}
 
 		/// <summary>
-		/// Returns the MARC script codes (such as "(B") of the scripts in the data; with
-		/// bFirstOnly, only one code.
+		/// The MARC script code of one character, or null for characters of no script (digits,
+		/// punctuation, spaces, diacritics).
+		/// </summary>
+		private static string GetScript(char ch)
+		{
+			if (!Char.IsLetter(ch))
+				return null;
+			if (ch >= '\u0370' && ch <= '\u03FF')
+				return "(S";
+			if (ch >= '\u0400' && ch <= '\u04FF')
+				return "(N";
+			if (ch >= '\u0590' && ch <= '\u05FF')
+				return "(2";
+			if ((ch >= '\u0600' && ch <= '\u06FF') || (ch >= '\uFB50' && ch <= '\uFEFF'))
+				return "(3";
+			if ((ch >= '\u1100' && ch <= '\u11FF') || (ch >= '\u3000' && ch <= '\u9FFF')
+				|| (ch >= '\uAC00' && ch <= '\uD7AF') || (ch >= '\uF900' && ch <= '\uFAFF')
+				|| (ch >= '\uFF00' && ch <= '\uFFEF'))
+				return "$1";
+			if (ch < '\u0250' || (ch >= '\u1E00' && ch <= '\u1EFF'))
+				return "(B";
+			return null;
+		}
+
+		/// <summary>
+		/// Returns the MARC script codes (such as "(B") of the scripts in the data, in the order
+		/// they first occur and separated by blanks; with bFirstOnly, only the first one. Data
+		/// without letters gives "".
 		/// </summary>
 		public static string GetScripts(string sData, bool bFirstOnly)
 		{
-			throw new NotImplementedException();
+			StringBuilder sb = new StringBuilder();
+			if (sData != null)
+			{
+				foreach (char ch in sData)
+				{
+					string sScript = GetScript(ch);
+					if (sScript != null && sb.ToString().IndexOf(sScript) < 0)
+					{
+						if (sb.Length > 0)
+							sb.Append(' ');
+						sb.Append(sScript);
+						if (bFirstOnly)
+							break;
+					}
+				}
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
-		/// True if the script code is a right-to-left script.
+		/// True if a script code is of a right-to-left script (Hebrew or Arabic).
 		/// </summary>
 		public static bool DisplayRightToLeft(string sScripts)
 		{
-			throw new NotImplementedException();
+			return sScripts != null && (sScripts.Contains("(2") || sScripts.Contains("(3") || sScripts.Contains("(4"));
 		}
 
 		/// <summary>
-		/// Returns the field text arranged for right-to-left display.
+		/// Returns the field text arranged for right-to-left display: embedded right to left.
+		/// RemoveDirectionCodes takes the marks away again.
 		/// </summary>
 		public static string SetRTLFieldText(string sText)
 		{
-			throw new NotImplementedException();
+			return "\u202B" + RemoveDirectionCodes(sText) + "\u202C";
 		}
 
 		/// <summary>
-		/// Removes the direction control characters from the text.
+		/// Removes the direction control characters (marks, embeddings and overrides) from the
+		/// text.
 		/// </summary>
 		public static string RemoveDirectionCodes(string sText)
 		{
-			throw new NotImplementedException();
+			if (sText == null)
+				return null;
+			StringBuilder sb = new StringBuilder();
+			foreach (char ch in sText)
+			{
+				if (ch != '\u200E' && ch != '\u200F' && (ch < '\u202A' || ch > '\u202E'))
+					sb.Append(ch);
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
-		/// Returns the text with its URL strings checked and corrected.
+		/// Returns the text with its URL strings checked and corrected: a URL (from "http://",
+		/// "https://" or "www.") that the editor broke over lines is joined again.
 		/// </summary>
 		public static string CheckURLStrings(string sText)
 		{
-			throw new NotImplementedException();
+			if (sText == null)
+				return null;
+			StringBuilder sb = new StringBuilder(sText);
+			foreach (string sStart in new string[] { "http://", "https://", "www." })
+			{
+				int nPos = sb.ToString().IndexOf(sStart, StringComparison.OrdinalIgnoreCase);
+				while (nPos >= 0)
+				{
+					int i = nPos + sStart.Length;
+					while (i < sb.Length && sb[i] != ' ' && sb[i] != ALAChars.SubfieldDelimiter)
+					{
+						if (sb[i] == '\r' || sb[i] == '\n')
+							sb.Remove(i, 1);
+						else
+							i++;
+					}
+					nPos = sb.ToString().IndexOf(sStart, i, StringComparison.OrdinalIgnoreCase);
+				}
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
@@ -447,11 +715,31 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Adds the kept schema nodes to the reserve XML string.
+		/// The schema nodes handed from one record's schema record to the next record made from
+		/// it (PutNewScheamNodes, GetNewScheamNodes).
+		/// </summary>
+		private static SchemaNodeList m_NewSchemaNodes = new SchemaNodeList();
+
+		/// <summary>
+		/// Element of the reserve XML that holds the kept schema nodes.
+		/// </summary>
+		private const string SCHEMA_NODES_TAG = "SchemaNodes";
+
+		/// <summary>
+		/// Adds the kept schema nodes to the reserve XML string, in a SchemaNodes element at the
+		/// end of its root element.
 		/// </summary>
 		public static void AppendSchemaNodesToString(SchemaNodeList nodes, ref string sXml)
 		{
-			throw new NotImplementedException();
+			if (nodes == null || nodes.Count == 0 || String.IsNullOrEmpty(sXml))
+				return;
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(sXml);
+			XmlElement holder = doc.CreateElement(SCHEMA_NODES_TAG);
+			foreach (SchemaNode node in nodes)
+				holder.InnerXml += node.OuterXml;
+			doc.DocumentElement.AppendChild(holder);
+			sXml = doc.OuterXml;
 		}
 
 		/// <summary>
@@ -459,7 +747,19 @@ namespace UtilityLib
 		/// </summary>
 		public static void ParseSchemaNodesFromString(ref string sXml, ref SchemaNodeList nodes)
 		{
-			throw new NotImplementedException();
+			if (String.IsNullOrEmpty(sXml) || sXml.IndexOf("<" + SCHEMA_NODES_TAG) < 0)
+				return;
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(sXml);
+			XmlNode holder = doc.DocumentElement[SCHEMA_NODES_TAG];
+			if (holder == null)
+				return;
+			if (nodes == null)
+				nodes = new SchemaNodeList();
+			foreach (XmlNode child in holder.ChildNodes)
+				nodes.Add(new SchemaNode(child.OuterXml));
+			doc.DocumentElement.RemoveChild(holder);
+			sXml = doc.OuterXml;
 		}
 
 		/// <summary>
@@ -467,7 +767,12 @@ namespace UtilityLib
 		/// </summary>
 		public static void PutNewScheamNodes(SchemaNodeList nodes)
 		{
-			throw new NotImplementedException();
+			m_NewSchemaNodes.Clear();
+			if (nodes != null)
+			{
+				foreach (SchemaNode node in nodes)
+					m_NewSchemaNodes.Add(node);
+			}
 		}
 
 		/// <summary>
@@ -475,7 +780,10 @@ namespace UtilityLib
 		/// </summary>
 		public static void GetNewScheamNodes(ref SchemaNodeList nodes)
 		{
-			throw new NotImplementedException();
+			if (nodes == null)
+				nodes = new SchemaNodeList();
+			foreach (SchemaNode node in m_NewSchemaNodes)
+				nodes.Add(node);
 		}
 
 		/// <summary>
@@ -483,23 +791,55 @@ namespace UtilityLib
 		/// </summary>
 		public static string GetFormatName(RecordMediaType type)
 		{
-			throw new NotImplementedException();
+			switch (type)
+			{
+				case RecordMediaType.Book: return "Books";
+				case RecordMediaType.ComputerFile: return "Computer Files";
+				case RecordMediaType.Maps: return "Maps";
+				case RecordMediaType.MixedMaterials: return "Mixed Materials";
+				case RecordMediaType.Scores: return "Scores";
+				case RecordMediaType.Serial: return "Continuing Resources";
+				case RecordMediaType.SoundRecordings: return "Sound Recordings";
+				case RecordMediaType.VisualMaterial: return "Visual Materials";
+				case RecordMediaType.Authorities: return "Name Authority";
+				case RecordMediaType.SubjectAuthorities: return "Subject Authority";
+				case RecordMediaType.ConstantData: return "Constant Data";
+			}
+			return "";
 		}
 
 		/// <summary>
-		/// Display name of a workflow status.
+		/// Display name of a workflow status; the names of every bit set, joined by ", ".
 		/// </summary>
 		public static string GetStatusName(WorkflowStatus eStatus)
 		{
-			throw new NotImplementedException();
+			string[] saNames = { "New", "In Process", "In Review", "Completed", "Needs DA Record",
+				"DA Record Complete", "Cataloged", "Current Bibliographic Record", "Authority Record" };
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < saNames.Length; i++)
+			{
+				if (((int)eStatus & (1 << i)) != 0)
+				{
+					if (sb.Length > 0)
+						sb.Append(", ");
+					sb.Append(saNames[i]);
+				}
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
-		/// Display name of an action status.
+		/// Display name of an action status; an action not asked for shows nothing.
 		/// </summary>
 		public static string GetStatusName(ActionsStatus eStatus)
 		{
-			throw new NotImplementedException();
+			switch (eStatus)
+			{
+				case ActionsStatus.RUNNING: return "Ready";
+				case ActionsStatus.COMPLETE: return "Completed";
+				case ActionsStatus.IsFailed: return "Failed";
+			}
+			return "";
 		}
 
 		/// <summary>
@@ -507,15 +847,26 @@ namespace UtilityLib
 		/// </summary>
 		public static string GetHeldName()
 		{
-			throw new NotImplementedException();
+			return "Held";
 		}
 
 		/// <summary>
-		/// Long name of an authorization level code.
+		/// Long name of an authorization level code, such as "FULL" for "Full"; a code with no
+		/// long name is shown as it is.
 		/// </summary>
 		public static string GetLongAuthoLevel(string sAuthoLevel)
 		{
-			throw new NotImplementedException();
+			string[] saLevels = { "Search", "Limited", "Full", "Enhance", "National Enhance", "Expert",
+				"CONSER", "System Administrator" };
+			if (sAuthoLevel != null)
+			{
+				foreach (string sLevel in saLevels)
+				{
+					if (String.Compare(sLevel.Replace(" ", ""), sAuthoLevel.Replace(" ", "").Replace("_", ""), true) == 0)
+						return sLevel;
+				}
+			}
+			return sAuthoLevel;
 		}
 
 		/// <summary>
@@ -527,11 +878,24 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Converts a local time to the host's time.
+		/// Converts a local time to the host's time, the time of the host's zone (US Eastern).
 		/// </summary>
 		public static void ConvertLocalTimeToVELTARIX(DateTime dtLocal, out DateTime dtHost)
 		{
-			throw new NotImplementedException();
+			TimeZoneInfo hostZone = null;
+			foreach (string sZone in new string[] { "America/New_York", "Eastern Standard Time" })
+			{
+				try
+				{
+					hostZone = TimeZoneInfo.FindSystemTimeZoneById(sZone);
+					break;
+				}
+				catch (Exception)
+				{
+				}
+			}
+			DateTime dtUtc = dtLocal.ToUniversalTime();
+			dtHost = (hostZone != null) ? TimeZoneInfo.ConvertTimeFromUtc(dtUtc, hostZone) : dtUtc;
 		}
 
 		/// <summary>
