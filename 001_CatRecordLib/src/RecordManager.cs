@@ -978,6 +978,7 @@ namespace CatRecordLib
                 case Utility.RecordMediaType.Computer_Files:
                 case Utility.RecordMediaType.Maps:
                 case Utility.RecordMediaType.Music:
+                case Utility.RecordMediaType.SoundRecordings:
                 case Utility.RecordMediaType.Continuing_Resources:
                 case Utility.RecordMediaType.Visual_Materials:
                 case Utility.RecordMediaType.Mixed_Materials:
@@ -1047,6 +1048,7 @@ namespace CatRecordLib
                 case Utility.RecordMediaType.Computer_Files:
                 case Utility.RecordMediaType.Maps:
                 case Utility.RecordMediaType.Music:
+                case Utility.RecordMediaType.SoundRecordings:
                 case Utility.RecordMediaType.Continuing_Resources:
                 case Utility.RecordMediaType.Visual_Materials:
                 case Utility.RecordMediaType.Mixed_Materials:
@@ -2447,6 +2449,7 @@ namespace CatRecordLib
                     case Utility.RecordMediaType.Computer_Files:
                     case Utility.RecordMediaType.Maps:
                     case Utility.RecordMediaType.Music:
+                    case Utility.RecordMediaType.SoundRecordings:
                     case Utility.RecordMediaType.Continuing_Resources:
                     case Utility.RecordMediaType.Visual_Materials:
                     case Utility.RecordMediaType.Mixed_Materials:

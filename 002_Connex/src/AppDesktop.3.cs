@@ -828,6 +828,12 @@ namespace Connex
 			m_RecordManager.ForwardKey = m_ForwardKeyHandler;
 			m_RecordManager.ContextMenuEvent = new ContextMenuEventReceiver(OnContextMenuHandler);
 			m_RecordManager.SetFixedEditorViewTypes(m_nViewVELTARIXFixedFieldState);
+			m_RecordManager.ChildClosingEvent = new WindowClosingEventReceiver(OnRecordWindowClosing);
+			// The field groups Derive copies (RecordManager.DeriveRecordFields, one digit a group):
+			// all but the local 9xx fields, unless the profile names others.
+			string sDeriveFields = "1111111111111111110";
+			m_DialogSettings.GetSetting("DeriveRecord", "Fields", ref sDeriveFields);
+			m_RecordManager.DeriveRecordFields = sDeriveFields;
 			// The logon state and the user's symbols follow the session (this runs again after
 			// every logon and logoff).
 			m_RecordManager.LoggedOn = LoggedOn;
@@ -1239,6 +1245,29 @@ namespace Connex
 		#endregion
 
 		#region Record actions
+		/// <summary>
+		/// Opens a new record from a workform file beside the program (Create > Single Record).
+		/// </summary>
+		private void CreateWorkform(Utility.RecordMediaType eMediaType, string sWorkformFile)
+		{
+			if (m_RecordManager != null && sWorkformFile != null)
+			{
+				m_RecordManager.AddWorkform(eMediaType, Path.Combine(m_sAppExePath, sWorkformFile), Db.Type.Unknown);
+				SetMenuEnableStates(m_RecordManager.GetActiveRecord());
+			}
+		}
+
+		/// <summary>
+		/// The user closed a record window: the record closes it, and leaves the open records.
+		/// </summary>
+		private void OnRecordWindowClosing(object sender, EventArgs e)
+		{
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord(sender) : null;
+			if (rec != null)
+			{
+				rec.Close(false);
+			}
+		}
 		/// <summary>
 		/// Inserts (bInsert true) or edits a 006 field of the given material type in the active record.
 		/// </summary>
@@ -1840,42 +1869,42 @@ namespace Connex
 
 		private void CatalogingCreateSingleRecordBooksMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Book, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Book, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordComputerFilesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.ComputerFile, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.ComputerFile, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordContinuingResourcesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Serial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Serial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordMapsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Maps, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Maps, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordMixedMaterialsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.MixedMaterials, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.MixedMaterials, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordScoresMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Scores, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Scores, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordSoundRecordingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.SoundRecordings, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.SoundRecordings, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordVisualMaterialsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.VisualMaterial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.VisualMaterial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -1950,47 +1979,47 @@ namespace Connex
 
 		private void AuthoritiesCreateSingleRecordBlankRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Blank, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordConferenceNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Conference, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordCorporateNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Corporate, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordFamilyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Family, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordGeographicsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Geographic, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordNameTitleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.NameTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordPersonalNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Personal, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordSeriesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Series, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordUniformTitleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.UniformTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2188,14 +2217,31 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// A new record of the open record's format, with the open record's fixed fields and the
+		/// variable fields of the field groups Derive copies.
+		/// </summary>
 		private void EditDeriveNewWorldCatRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			if (rec != null)
+			{
+				m_RecordManager.DeriveNewRecord(rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
+		/// <summary>
+		/// A new constant data record with the open record's fields.
+		/// </summary>
 		private void EditDeriveNewConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			if (rec != null)
+			{
+				m_RecordManager.DeriveNewCDRecord(rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void EditConstantDataOnlineApplyDefaultMenu_Click(object sender, System.EventArgs e)
@@ -2467,6 +2513,8 @@ namespace Connex
 			ViewToolbarsWorldCatQuickSearchMenu.Checked = m_bShowToolbarWCQuickSearch;
 			ViewToolbarsQuickToolsMenu.Checked = m_bShowToolbarQuickTools;
 			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
+			CatRecord activeRecord = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			ViewPinnedMenu.Checked = (activeRecord != null) && activeRecord.Pinned;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -2577,9 +2625,26 @@ namespace Connex
 			SaveViewSetting("ViewToolbarCJKEntry", m_bShowToolbarCJKEntry);
 		}
 
+		/// <summary>
+		/// A pinned record window stays open when another record of its kind opens; its title
+		/// says so.
+		/// </summary>
 		private void ViewPinnedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.Pinned = ViewPinnedMenu.Checked;
+				MarcRecord marcRec = rec as MarcRecord;
+				if (marcRec != null && rec.IsWorkform() && !rec.IsSavedLocally() && !rec.IsOnline())
+				{
+					marcRec.SetWorkformTitle();
+				}
+				else
+				{
+					rec.SetTitle();
+				}
+			}
 		}
 
 		private void ViewAlignRightMenu_Click(object sender, System.EventArgs e)

@@ -36,6 +36,14 @@ namespace TemplateEditor
 		}
 
 		/// <summary>
+		/// Adds the control of the next line.
+		/// </summary>
+		public void Add(object ctl)
+		{
+			m_alControls.Add(ctl);
+		}
+
+		/// <summary>
 		/// Takes the control of line nIndex off the form, disposes it and closes the gap.
 		/// </summary>
 		public void Remove(int nIndex)

@@ -21,7 +21,11 @@ namespace TemplateEditor
 		{
 			get
 			{
-				throw new NotImplementedException();
+				// Line breaks of the wrapped display are not data; an empty indicator is blank.
+				string sText = Text.Replace("\r", "").Replace("\n", "");
+				if (MaxLength == 1 && sText.Length == 0)
+					sText = " ";
+				return sText;
 			}
 		}
 

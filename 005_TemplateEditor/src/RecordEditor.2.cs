@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Globalization;
 using System.Resources;
+using System.Text;
 using System.Windows.Forms;
 using KeymapsLib;
 using MacroEventLib;
@@ -77,8 +78,23 @@ namespace TemplateEditor
 		// submitted institutions ...): labels and their edits, same index.
 		private EditorControlArray m_ConstLabelArray = null;
 		private EditorControlArray m_ConstEditArray = null;
-		// Fixed field edits.
+		// Fixed field edits and their labels, same index.
 		private FixedEditorControlArray m_FixedEditArray = null;
+		private EditorControlArray m_FixedLabelArray = null;
+		/// <summary>
+		/// The layout the fixed field edits were made for (SetRecordType).
+		/// </summary>
+		private string m_sCurrentLayout = null;
+		private Keymaps m_Keymaps = null;
+		private ResourceManager m_MessageStringManager = null;
+		private Font m_EditorFont = null;
+		private string[] m_saColors = null;
+		private string m_sMarcHelpPath = "";
+		private string m_sAuthHistoryTimeStamp = "";
+		/// <summary>
+		/// Set by Close: the record closes the window, so the closing event is not fired again.
+		/// </summary>
+		private bool m_bClosing = false;
 
 		private MacroDispatcher m_MacroDispatcher = null;
 		private ResourceManager m_SystemStringManager = null;
@@ -369,7 +385,11 @@ namespace TemplateEditor
 		/// </summary>
 		public string ActiveFieldTag
 		{
-			get{throw new NotImplementedException();}
+			get
+			{
+				MarcTextBox tag = GetVarControl(MarcColumn.eFieldTag, CurrentVarField);
+				return (tag == null) ? null : tag.Text;
+			}
 		}
 
 		/// <summary>
@@ -385,7 +405,11 @@ namespace TemplateEditor
 		/// </summary>
 		public string VariableFieldHelpLink
 		{
-			get{throw new NotImplementedException();}
+			get
+			{
+				string sTag = ActiveFieldTag;
+				return (sTag == null) ? null : m_sMarcHelpPath + sTag;
+			}
 		}
 
 		/// <summary>
@@ -488,75 +512,407 @@ namespace TemplateEditor
 
 		public string GetMessageString(string sName)
 		{
-			throw new NotImplementedException();
+			if (m_MessageStringManager == null)
+				m_MessageStringManager = new ResourceManager("TemplateEditor.MessageStrings", typeof(RecordEditor).Assembly);
+			string sText = m_MessageStringManager.GetString(sName, m_CI);
+			return (sText == null) ? sName : sText;
 		}
 
+		/// <summary>
+		/// Ends the editing: the editor stops taking input and is hidden. The window itself goes
+		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt).
+		/// </summary>
 		public void Close(bool bForce, bool bDisplayMessages, bool bSessionTimedOut)
 		{
-			throw new NotImplementedException();
+			m_bClosing = true;
+			m_bCancelClose = false;
+			if(!IsDisposed)
+				Hide();
 		}
 
 		public void ProcessException(Exception e, string sName)
 		{
-			throw new NotImplementedException();
+			Utility.DisplayExceptionMsg(e, this, Text, GetMessageString(sName));
 		}
 
+		/// <summary>
+		/// Keys assigned to characters or text insert them into the box with the caret; command
+		/// keys are left to the main window's menus.
+		/// </summary>
 		public void SetKeymap(Keymaps keymaps)
 		{
-			throw new NotImplementedException();
+			m_Keymaps = keymaps;
 		}
 
 		public void SetFont(string sName, int nSize)
 		{
-			throw new NotImplementedException();
+			if(sName == null || sName.Length == 0 || nSize <= 0)
+				return;
+			m_EditorFont = new Font(sName, nSize);
+			foreach(Control ctl in Controls)
+			{
+				if(ctl is MarcTextBoxBase || ctl is Label)
+					ctl.Font = m_EditorFont;
+			}
+			RefreshLayout();
 		}
 
+		/// <summary>
+		/// The window, field and text colours of bibliographic and of authority records, each
+		/// an HTML colour, a colour name or an ARGB number; an empty one keeps the default.
+		/// </summary>
 		public void SetColors(string sBibWindow, string sBibBackColor, string sBibTextColor,
 			string sAuthWindow, string sAuthBackColor, string sAuthTextColor)
 		{
-			throw new NotImplementedException();
+			m_saColors = new string[] { sBibWindow, sBibBackColor, sBibTextColor, sAuthWindow, sAuthBackColor, sAuthTextColor };
+			ApplyColors();
 		}
 
+		private void ApplyColors()
+		{
+			if(m_saColors == null)
+				return;
+			int nFirst = IsAuthorityLayout(m_RecordMediaType) ? 3 : 0;
+			Color clrWindow = ParseColor(m_saColors[nFirst]);
+			Color clrBack = ParseColor(m_saColors[nFirst + 1]);
+			Color clrText = ParseColor(m_saColors[nFirst + 2]);
+			if(!clrWindow.IsEmpty)
+				BackColor = clrWindow;
+			foreach(Control ctl in Controls)
+			{
+				if(ctl is MarcTextBox)
+				{
+					if(!clrBack.IsEmpty)
+						ctl.BackColor = clrBack;
+					if(!clrText.IsEmpty)
+						ctl.ForeColor = clrText;
+				}
+			}
+		}
+
+		private static Color ParseColor(string sColor)
+		{
+			Color clr = Color.Empty;
+			if(sColor != null && sColor.Trim().Length > 0)
+			{
+				int nArgb;
+				if(Int32.TryParse(sColor, out nArgb))
+					clr = Color.FromArgb(nArgb);
+				else
+				{
+					try
+					{
+						clr = ColorTranslator.FromHtml(sColor.Trim());
+					}
+					catch(Exception)
+					{
+					}
+				}
+			}
+			return clr;
+		}
+
+		/// <summary>
+		/// Help links are the field's code: the tag of a variable field, the label of a fixed
+		/// field (such as "type"), after the help folder when one is set.
+		/// </summary>
 		public void SetMarcHelpLinks(string sProfilePath)
 		{
-			throw new NotImplementedException();
+			m_sMarcHelpPath = (sProfilePath == null) ? "" : sProfilePath;
 		}
 
 		public string GetFixedFieldHelpLink()
 		{
-			throw new NotImplementedException();
+			string sLink = null;
+			if(m_FixedEditArray != null && m_nCurrentFixField >= 0 && CurrentRecordArrayType != null)
+			{
+				int nIdx = m_nCurrentFixField;
+				while(nIdx > 0 && CurrentRecordArrayType[nIdx, 0] == null)
+					nIdx--;
+				StringBuilder sb = new StringBuilder();
+				foreach(char ch in GetLabelForFieldIndex(nIdx).ToLower())
+				{
+					if(Char.IsLetter(ch))
+						sb.Append(ch);
+				}
+				sLink = m_sMarcHelpPath + sb.ToString();
+			}
+			return sLink;
 		}
 		#endregion
 
 		#region Layout
-		public void SetRecordType(Utility.RecordClassType classType, Utility.RecordMediaType mediaType)
+		/// <summary>
+		/// The fixed field edits of each layout, from index 6 on (GetFixedField): "Label:length",
+		/// or "Label:length*n" for a code of n one-character positions shown in n edits of one
+		/// group. The leader, 008 and 005 fields write to these indexes.
+		/// </summary>
+		private const string m_sFixedStart = "RecStat:1 Entered:8 Replaced:0 ";
+		private const string m_sBooksLayout = "Type:1 ELvl:1 Srce:1 Audn:1 Ctrl:1 Lang:3 BLvl:1 Form:1 Conf:1 Biog:1 MRec:1 Ctry:3 Cont:1*4 GPub:1 LitF:1 Indx:1 Desc:1 Ills:1*4 Fest:1 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sComputerFilesLayout = "Type:1 ELvl:1 Srce:1 Audn:1 Ctrl:1 Lang:3 BLvl:1 Form:1 GPub:1 MRec:1 Ctry:3 Desc:1 File:1 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sMapsLayout = "Type:1 ELvl:1 Srce:1 Relf:1*4 Ctrl:1 Lang:3 BLvl:1 Form:1 GPub:1 SpFm:1*2 MRec:1 Ctry:3 CrTp:1 Indx:1 Proj:2 DtSt:1 Dates:4 DatesTo:4 Desc:1";
+		private const string m_sMixedLayout = "Type:1 ELvl:1 Srce:1 Ctrl:1 Lang:3 BLvl:1 Form:1 MRec:1 Ctry:3 Desc:1 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sMusicLayout = "Type:1 ELvl:1 Srce:1 Audn:1 Ctrl:1 Lang:3 BLvl:1 Form:1 Comp:2 AccM:1*6 MRec:1 Ctry:3 Part:1 TrAr:1 Desc:1 FMus:1 LTxt:1*2 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sSerialsLayout = "Type:1 ELvl:1 Srce:1 GPub:1 Ctrl:1 Lang:3 BLvl:1 Form:1 Conf:1 Freq:1 MRec:1 Ctry:3 SL:1 Orig:1 EntW:1 Regl:1 Alph:1 Desc:1 SrTp:1 Cont:1*3 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sVisualLayout = "Type:1 ELvl:1 Srce:1 Audn:1 Ctrl:1 Lang:3 BLvl:1 Form:1 GPub:1 Time:1*3 MRec:1 Ctry:3 Desc:1 TMat:1 Tech:1 DtSt:1 Dates:4 DatesTo:4";
+		private const string m_sAuthorityLayout = "Type:1 Upd:1 ELvl:1 Srce:1 Roman:1 RefStatus:1 MRec:1 NameUse:1 GovtAgn:1 AuthStatus:1 Subj:1 SubjUse:1 Series:1 AuthRef:1 GeoSubd:1 SerUse:1 SerNum:1 Name:1 SubdivTp:1 Rules:1";
+		/// <summary>
+		/// Labels of the constant edits 0 to 6 (control number, lock, status, save file number,
+		/// holdings, expiry, submitting institutions).
+		/// </summary>
+		private static readonly string[] m_saConstLabels = { "ConstControlNumber", "ConstLocked", "ConstStatus", "ConstSaveFile", "ConstHeld", "ConstExpires", "ConstSubmitted" };
+		private const int m_cnMARGIN = 4;
+
+		private static bool IsAuthorityLayout(Utility.RecordMediaType mediaType)
 		{
-			throw new NotImplementedException();
+			return mediaType == Utility.RecordMediaType.Authorities || mediaType == Utility.RecordMediaType.SubjectAuthorities;
 		}
 
-		public void Reformat()
+		private static string GetFixedLayout(Utility.RecordMediaType mediaType)
 		{
-			throw new NotImplementedException();
+			switch(mediaType)
+			{
+				case Utility.RecordMediaType.ComputerFile: return m_sComputerFilesLayout;
+				case Utility.RecordMediaType.Maps: return m_sMapsLayout;
+				case Utility.RecordMediaType.MixedMaterials: return m_sMixedLayout;
+				case Utility.RecordMediaType.Scores: return m_sMusicLayout;
+				case Utility.RecordMediaType.SoundRecordings: return m_sMusicLayout;
+				case Utility.RecordMediaType.Serial: return m_sSerialsLayout;
+				case Utility.RecordMediaType.VisualMaterial: return m_sVisualLayout;
+				case Utility.RecordMediaType.Authorities: return m_sAuthorityLayout;
+				case Utility.RecordMediaType.SubjectAuthorities: return m_sAuthorityLayout;
+			}
+			return m_sBooksLayout;
+		}
+
+		/// <summary>
+		/// Sets the layout of the record's format: the fixed field edits are made anew when the
+		/// format changes.
+		/// </summary>
+		public void SetRecordType(Utility.RecordClassType classType, Utility.RecordMediaType mediaType)
+		{
+			m_RecordClassType = classType;
+			m_RecordMediaType = mediaType;
+			CreateConstFields();
+			string sLayout = m_sFixedStart + GetFixedLayout(mediaType);
+			if(m_FixedEditArray != null && sLayout == m_sCurrentLayout)
+				return;
+			m_sCurrentLayout = sLayout;
+			if(m_FixedEditArray != null)
+			{
+				m_FixedEditArray.ClearAll();
+				m_FixedLabelArray.ClearAll();
+			}
+			m_FixedEditArray = new FixedEditorControlArray();
+			m_FixedLabelArray = new EditorControlArray();
+			ArrayList alRows = new ArrayList();
+			int nGroup = 0;
+			foreach(string sEntry in sLayout.Split(' '))
+			{
+				string[] saParts = sEntry.Split(':', '*');
+				int nCount = (saParts.Length > 2) ? Int32.Parse(saParts[2]) : 1;
+				if(nCount > 1)
+					nGroup++;
+				for(int i = 0; i < nCount; i++)
+				{
+					string sKey = (i == 0) ? "ff" + saParts[0] : null;
+					alRows.Add(new string[] { sKey, (nCount > 1) ? nGroup.ToString() : "0", saParts[1] });
+				}
+			}
+			// One more row closes the last group for GetFixedField.
+			alRows.Add(new string[] { null, "0", "0" });
+			m_saCurrentRecordArrayType = new string[alRows.Count, 3];
+			for(int nRow = 0; nRow < alRows.Count; nRow++)
+			{
+				string[] saRow = (string[])alRows[nRow];
+				for(int nCol = 0; nCol < 3; nCol++)
+					m_saCurrentRecordArrayType[nRow, nCol] = saRow[nCol];
+			}
+			for(int nRow = 0; nRow < alRows.Count - 1; nRow++)
+			{
+				EditorLabel label = new EditorLabel();
+				label.Text = (m_saCurrentRecordArrayType[nRow, 0] != null) ? GetLabelForFieldIndex(nRow) + ":" : "";
+				if(label.Text == ",:")
+					label.Text = ",";
+				AddControl(m_FixedLabelArray, label);
+				MarcTextBox edit = CreateTextBox(Int32.Parse(m_saCurrentRecordArrayType[nRow, 2]));
+				// Entered and replaced are kept by the program.
+				edit.ReadOnly = nRow == 1 || nRow == 2;
+				AddControl(m_FixedEditArray, edit);
+			}
+			ApplyColors();
+		}
+
+		/// <summary>
+		/// The constant area: label and edit 0 (the control number) are shown, the others when the
+		/// record has the information.
+		/// </summary>
+		private void CreateConstFields()
+		{
+			if(m_ConstEditArray != null)
+				return;
+			m_ConstLabelArray = new EditorControlArray();
+			m_ConstEditArray = new EditorControlArray();
+			for(int i = 0; i < m_saConstLabels.Length; i++)
+			{
+				EditorLabel label = new EditorLabel();
+				label.Text = m_SystemStringManager.GetString(m_saConstLabels[i], m_CI);
+				AddControl(m_ConstLabelArray, label);
+				MarcTextBox edit = CreateTextBox(0);
+				edit.ReadOnly = true;
+				edit.BorderStyle = BorderStyle.None;
+				AddControl(m_ConstEditArray, edit);
+				if(i != 0)
+				{
+					label.Hide();
+					edit.Hide();
+				}
+			}
 		}
 
 		public void RefreshLayout()
 		{
-			throw new NotImplementedException();
+			ResizeControls();
+			PaintHighLight();
+			Invalidate();
 		}
 
+		/// <summary>
+		/// Lays out the lines again: each field line as high as its text needs.
+		/// </summary>
+		public void Reformat()
+		{
+			RefreshLayout();
+		}
+
+		/// <summary>
+		/// Places the constant area, the fixed fields (above or below the variable fields, or not
+		/// at all) and the variable field lines.
+		/// </summary>
 		public void ResizeControls()
 		{
-			throw new NotImplementedException();
+			if(m_bSuspendUpdates || m_ConstEditArray == null)
+				return;
+			SuspendLayout();
+			int nY = LayoutPairs(m_ConstLabelArray, m_ConstEditArray, m_cnMARGIN);
+			bool bShowFixed = m_FixedEditorMode != FixedEditorViewTypes.VarFieldOnly && m_FixedEditArray != null;
+			if(m_FixedEditArray != null)
+			{
+				for(int i = 0; i < m_FixedEditArray.Count; i++)
+				{
+					EditorLabel label = (EditorLabel)m_FixedLabelArray[i];
+					label.SetLayoutVisible(bShowFixed);
+					((Control)m_FixedEditArray[i]).Visible = bShowFixed && label.Shown;
+				}
+			}
+			if(bShowFixed && m_FixedEditorMode != FixedEditorViewTypes.BothPriorityOnVarFields)
+				nY = LayoutPairs(m_FixedLabelArray, m_FixedEditArray, nY + m_cnMARGIN);
+			nY = LayoutVarFields(nY + m_cnMARGIN);
+			if(bShowFixed && m_FixedEditorMode == FixedEditorViewTypes.BothPriorityOnVarFields)
+				LayoutPairs(m_FixedLabelArray, m_FixedEditArray, nY + m_cnMARGIN);
+			ResumeLayout();
 		}
 
+		/// <summary>
+		/// Places label and edit pairs one after the other, wrapping at the window's width.
+		/// Returns the bottom of the last line.
+		/// </summary>
+		private int LayoutPairs(EditorControlArray labels, EditorControlArray edits, int nTop)
+		{
+			int nX = m_cnMARGIN;
+			int nLineHeight = EditorFont.Height + 6;
+			int nWidth = Math.Max(ClientSize.Width, 200);
+			bool bAny = false;
+			for(int i = 0; i < edits.Count; i++)
+			{
+				EditorLabel label = (EditorLabel)labels[i];
+				MarcTextBox edit = (MarcTextBox)edits[i];
+				if(!label.Shown)
+					continue;
+				int nLabelWidth = (label.Text.Length > 0) ? TextRenderer.MeasureText(label.Text, EditorFont).Width + 2 : 0;
+				int nChars = (edit.MaxLength > 0 && edit.MaxLength < 20) ? edit.MaxLength : Math.Max(edit.Text.Length, 8);
+				int nEditWidth = TextRenderer.MeasureText(new string('W', nChars), EditorFont).Width + 6;
+				if(nX > m_cnMARGIN && nX + nLabelWidth + nEditWidth > nWidth && label.Text.Length > 0)
+				{
+					nX = m_cnMARGIN;
+					nTop += nLineHeight;
+				}
+				label.SetBounds(nX + AutoScrollPosition.X, nTop + 3 + AutoScrollPosition.Y, nLabelWidth, nLineHeight - 3);
+				nX += nLabelWidth;
+				edit.SetBounds(nX + AutoScrollPosition.X, nTop + AutoScrollPosition.Y, nEditWidth, nLineHeight - 2);
+				nX += nEditWidth + ((edit.MaxLength == 1 && i + 1 < edits.Count && ((EditorLabel)labels[i + 1]).Text.Length == 0) ? 0 : 3 * m_cnMARGIN);
+				bAny = true;
+			}
+			return bAny ? nTop + nLineHeight : nTop;
+		}
+
+		/// <summary>
+		/// Places the variable field lines: modified mark, tag, indicators and the text, which
+		/// wraps to as many lines as it needs. Returns the bottom of the last line.
+		/// </summary>
+		private int LayoutVarFields(int nTop)
+		{
+			if(m_MarcTextArray == null)
+				return nTop;
+			int nLineHeight = EditorFont.Height + 6;
+			int nMarkWidth = TextRenderer.MeasureText("W", EditorFont).Width;
+			int nTagWidth = TextRenderer.MeasureText("000", EditorFont).Width + 8;
+			int nIndWidth = TextRenderer.MeasureText("0", EditorFont).Width + 8;
+			int nTextLeft = m_cnMARGIN + nMarkWidth + nTagWidth + 2 * nIndWidth + 4 * 2;
+			int nTextWidth = Math.Max(ClientSize.Width - nTextLeft - m_cnMARGIN, 100);
+			for(int i = 0; i < FieldCount; i++)
+			{
+				MarcTextBox text = (MarcTextBox)m_MarcTextArray[i];
+				Size sizeText = TextRenderer.MeasureText(text.Text + "W", EditorFont, new Size(nTextWidth - 8, 0),
+					TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl);
+				int nHeight = Math.Max(nLineHeight, sizeText.Height + 6);
+				int nX = m_cnMARGIN + AutoScrollPosition.X;
+				int nY = nTop + AutoScrollPosition.Y;
+				((Control)m_ModIndicatorArray[i]).SetBounds(nX, nY, nMarkWidth, nLineHeight - 2);
+				nX += nMarkWidth + 2;
+				((Control)m_MarcTagArray[i]).SetBounds(nX, nY, nTagWidth, nLineHeight - 2);
+				nX += nTagWidth + 2;
+				((Control)m_Indicator1Array[i]).SetBounds(nX, nY, nIndWidth, nLineHeight - 2);
+				nX += nIndWidth + 2;
+				((Control)m_Indicator2Array[i]).SetBounds(nX, nY, nIndWidth, nLineHeight - 2);
+				nX += nIndWidth + 2;
+				text.SetBounds(nX, nY, nTextWidth, nHeight - 2);
+				nTop += nHeight;
+			}
+			return nTop;
+		}
+
+		/// <summary>
+		/// Marks the active line (or the active fixed field) with the selection bar.
+		/// </summary>
 		public void PaintHighLight()
 		{
-			throw new NotImplementedException();
+			VarSelectPanel.Hide();
+			FixSelectPanel.Hide();
+			if(m_FixedEditArray != null && m_FixedEditArray.ActiveArray && m_nCurrentFixField >= 0 && m_nCurrentFixField < m_FixedEditArray.Count)
+			{
+				Control edit = (Control)m_FixedEditArray[m_nCurrentFixField];
+				FixSelectPanel.SetBounds(edit.Left - 2, edit.Top - 2, edit.Width + 4, edit.Height + 4);
+				FixSelectPanel.Show();
+				FixSelectPanel.SendToBack();
+			}
+			else if(m_ModIndicatorArray != null && CurrentVarField >= 0 && CurrentVarField < FieldCount)
+			{
+				Control mark = (Control)m_ModIndicatorArray[CurrentVarField];
+				Control text = (Control)m_MarcTextArray[CurrentVarField];
+				VarSelectPanel.SetBounds(mark.Left - 2, mark.Top - 1, text.Right - mark.Left + 4, text.Height + 2);
+				VarSelectPanel.Show();
+				VarSelectPanel.SendToBack();
+			}
 		}
 
+		/// <summary>
+		/// Puts the caret in the active line's text, the first line when none is active yet.
+		/// </summary>
 		public void SetActivationField()
 		{
-			throw new NotImplementedException();
+			if(FieldCount > 0)
+				SetActiveItem(MarcColumn.eFieldContent, (CurrentVarField >= 0 && CurrentVarField < FieldCount) ? CurrentVarField : 0, 0, false);
 		}
 
 		public void ActivatePrevPane()
@@ -571,91 +927,298 @@ namespace TemplateEditor
 
 		public void HideVELTARIXField(bool bHide)
 		{
-			throw new NotImplementedException();
+			ShowPair(m_ConstLabelArray, m_ConstEditArray, 0, !bHide);
 		}
 
+		/// <summary>
+		/// Hides the replaced date (005), fixed index 8.
+		/// </summary>
 		public void HideReplaceDateField(bool bHide)
 		{
-			throw new NotImplementedException();
+			ShowPair(m_FixedLabelArray, m_FixedEditArray, 2, !bHide);
 		}
 
+		private void ShowPair(EditorControlArray labels, EditorControlArray edits, int nIdx, bool bShow)
+		{
+			if(labels != null && nIdx < labels.Count)
+			{
+				((Control)labels[nIdx]).Visible = bShow;
+				((Control)edits[nIdx]).Visible = bShow;
+				ResizeControls();
+			}
+		}
+
+		/// <summary>
+		/// The authority history timestamp of the record shown.
+		/// </summary>
 		public void SetAuthHistoryTimeStamp(string sTimeStamp)
 		{
-			throw new NotImplementedException();
+			m_sAuthHistoryTimeStamp = sTimeStamp;
 		}
 
 		public void SetReadingOrder(bool bRightToLeft)
 		{
-			throw new NotImplementedException();
+			m_bRightToLeftReading = bRightToLeft;
+			SetRightToLeftScripts();
 		}
 
+		/// <summary>
+		/// True when a line holds right-to-left script (Hebrew, Arabic).
+		/// </summary>
 		public bool CanRecordUseRightToLeftReadingOrder()
 		{
-			throw new NotImplementedException();
+			for(int i = 0; i < FieldCount; i++)
+			{
+				if(Utility.DisplayRightToLeft(Utility.GetScripts(((MarcTextBox)m_MarcTextArray[i]).Text, false)))
+					return true;
+			}
+			return false;
 		}
 
+		/// <summary>
+		/// With right-to-left reading on, lines in a right-to-left script read right to left.
+		/// </summary>
 		public void SetRightToLeftScripts()
 		{
-			throw new NotImplementedException();
+			for(int i = 0; i < FieldCount; i++)
+			{
+				MarcTextBox text = (MarcTextBox)m_MarcTextArray[i];
+				bool bRightToLeft = m_bRightToLeftReading && Utility.DisplayRightToLeft(Utility.GetScripts(text.Text, true));
+				text.RightToLeft = bRightToLeft ? RightToLeft.Yes : RightToLeft.No;
+			}
 		}
 		#endregion
 
 		#region Fixed fields
+		/// <summary>
+		/// Indexes 0 to 5 are the constant edits, 6 on the fixed field edits (index - 6). A code of
+		/// a group of one-character edits is spread over them.
+		/// </summary>
 		public void SetFixedField(int nFixedIdx, string sText)
 		{
-			throw new NotImplementedException();
+			if(sText == null)
+				sText = "";
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			if(nFixedIdx < 6)
+			{
+				if(m_ConstEditArray != null && nFixedIdx >= 0)
+					((MarcTextBox)m_ConstEditArray[nFixedIdx]).Text = sText;
+			}
+			else if(CurrentRecordArrayType != null && nFixedIdx - 6 < m_FixedEditArray.Count)
+			{
+				int nIdx = nFixedIdx - 6;
+				string sGroup = CurrentRecordArrayType[nIdx, m_cnGROUPED_FIELDS_INDEX];
+				if(sGroup == "0")
+					GetFixedArrayEdit(nIdx).Text = sText;
+				else
+				{
+					for(int i = 0; CurrentRecordArrayType[nIdx + i, m_cnGROUPED_FIELDS_INDEX] == sGroup; i++)
+						GetFixedArrayEdit(nIdx + i).Text = (i < sText.Length) ? sText.Substring(i, 1).Trim() : "";
+				}
+			}
+			ChangeEvent = bChangeEvent;
 		}
 
 		public MarcTextBox GetFixedArrayEdit(int nIdx)
 		{
-			throw new NotImplementedException();
+			MarcTextBox edit = null;
+			if(m_FixedEditArray != null && nIdx >= 0 && nIdx < m_FixedEditArray.Count)
+				edit = (MarcTextBox)m_FixedEditArray[nIdx];
+			return edit;
 		}
 
+		/// <summary>
+		/// Finds the fixed field with the label (its GetFixedField index), whole label or, with
+		/// bExact false, its start; case does not matter.
+		/// </summary>
 		public bool GetFixedFieldIndexByLabel(string sLabel, ref int nIndex, bool bExact)
 		{
-			throw new NotImplementedException();
+			if(sLabel == null || CurrentRecordArrayType == null)
+				return false;
+			for(int i = 0; i < m_FixedEditArray.Count; i++)
+			{
+				if(CurrentRecordArrayType[i, 0] == null)
+					continue;
+				string sThis = GetLabelForFieldIndex(i);
+				if(String.Compare(sThis, sLabel, true) == 0
+					|| (!bExact && sThis.StartsWith(sLabel, StringComparison.OrdinalIgnoreCase)))
+				{
+					nIndex = i + 6;
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public void ClearFixedFields()
 		{
-			throw new NotImplementedException();
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			foreach(EditorControlArray edits in new EditorControlArray[] { m_FixedEditArray, m_ConstEditArray })
+			{
+				for(int i = 0; edits != null && i < edits.Count; i++)
+					((MarcTextBox)edits[i]).Text = "";
+			}
+			ChangeEvent = bChangeEvent;
 		}
 
+		/// <summary>
+		/// The shown constant fields as printed: "label text" each.
+		/// </summary>
 		public StringCollection GetConstFieldContents()
 		{
-			throw new NotImplementedException();
+			StringCollection sc = new StringCollection();
+			for(int i = 0; m_ConstEditArray != null && i < m_ConstEditArray.Count; i++)
+			{
+				EditorLabel label = (EditorLabel)m_ConstLabelArray[i];
+				if(label.Shown)
+					sc.Add(label.Text + " " + ((MarcTextBox)m_ConstEditArray[i]).Text + "   ");
+			}
+			return sc;
 		}
 
+		/// <summary>
+		/// The fixed fields as printed: "label: value" each, a code group as one value.
+		/// </summary>
 		public StringCollection GetFixedContents()
 		{
-			throw new NotImplementedException();
+			StringCollection sc = new StringCollection();
+			for(int i = 0; m_FixedEditArray != null && i < m_FixedEditArray.Count; i++)
+			{
+				EditorLabel label = (EditorLabel)m_FixedLabelArray[i];
+				if(CurrentRecordArrayType[i, 0] != null && label.Shown)
+					sc.Add(label.Text + " " + GetFixedField(i + 6) + "   ");
+			}
+			return sc;
 		}
 		#endregion
 
 		#region Variable fields
+		/// <summary>
+		/// Fills the next line (NextVarFieldAdded) from a field's editor text: status ('1'
+		/// modified, '2' added), tag, both indicators, text. A line is added when there is none
+		/// left to reuse.
+		/// </summary>
 		public void AddVarField(string sText, bool bReadOnly, bool bDeweyLink, int nLinkID)
 		{
-			throw new NotImplementedException();
+			if(sText == null)
+				sText = "";
+			int nIdx = m_nNextVarFieldAdded;
+			if(m_MarcTextArray == null || nIdx >= m_MarcTextArray.Count)
+				nIdx = AddLine();
+			m_nNextVarFieldAdded = nIdx + 1;
+			FieldCount = Math.Max(FieldCount, m_nNextVarFieldAdded);
+			SetFieldText(nIdx, (sText.Length > 1) ? sText.Substring(1, Math.Min(3, sText.Length - 1)) : "",
+				(sText.Length > 4) ? sText.Substring(4, 1) : "", (sText.Length > 5) ? sText.Substring(5, 1) : "",
+				(sText.Length > 6) ? sText.Substring(6) : "");
+			ModMarcBox mark = (ModMarcBox)m_ModIndicatorArray[nIdx];
+			mark.Added = sText.StartsWith("2");
+			mark.Modified = sText.StartsWith("1") || mark.Added;
+			((MarcTextBox)m_MarcTagArray[nIdx]).LinkID = nLinkID;
+			MarcTextBox text = (MarcTextBox)m_MarcTextArray[nIdx];
+			text.DeweyTypeLink = bDeweyLink;
+			foreach(EditorControlArray column in new EditorControlArray[] { m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+				((MarcTextBox)column[nIdx]).ReadOnly = bReadOnly || m_bReadOnly;
 		}
 
+		/// <summary>
+		/// Adds an empty line at the end and returns its index.
+		/// </summary>
+		private int AddLine()
+		{
+			if(m_MarcTextArray == null)
+			{
+				m_ModIndicatorArray = new EditorControlArray();
+				m_MarcTagArray = new EditorControlArray();
+				m_Indicator1Array = new EditorControlArray();
+				m_Indicator2Array = new EditorControlArray();
+				m_MarcTextArray = new EditorControlArray();
+			}
+			ModMarcBox mark = new ModMarcBox();
+			mark.ReadOnly = true;
+			mark.TabStop = false;
+			mark.BorderStyle = BorderStyle.None;
+			mark.Multiline = false;
+			AddControl(m_ModIndicatorArray, mark);
+			MarcTextBox tag = CreateTextBox(3);
+			tag.KeyPress += new KeyPressEventHandler(OnTagKeyPress);
+			AddControl(m_MarcTagArray, tag);
+			AddControl(m_Indicator1Array, CreateTextBox(1));
+			AddControl(m_Indicator2Array, CreateTextBox(1));
+			MarcTextBox text = CreateTextBox(0);
+			text.Multiline = true;
+			text.WordWrap = true;
+			AddControl(m_MarcTextArray, text);
+			return m_MarcTextArray.Count - 1;
+		}
+
+		/// <summary>
+		/// Removes the lines after the ones the last display filled (at least nFields lines stay).
+		/// </summary>
 		public void RemoveExtraFields(int nFields)
 		{
-			throw new NotImplementedException();
+			int nKeep = Math.Max(nFields, m_nNextVarFieldAdded);
+			while(m_MarcTextArray != null && m_MarcTextArray.Count > nKeep)
+			{
+				int nIdx = m_MarcTextArray.Count - 1;
+				m_ModIndicatorArray.Remove(nIdx);
+				m_MarcTagArray.Remove(nIdx);
+				m_Indicator1Array.Remove(nIdx);
+				m_Indicator2Array.Remove(nIdx);
+				m_MarcTextArray.Remove(nIdx);
+			}
+			FieldCount = (m_MarcTextArray == null) ? 0 : m_MarcTextArray.Count;
+			if(CurrentVarField >= FieldCount)
+				CurrentVarField = FieldCount - 1;
 		}
 
+		/// <summary>
+		/// The lines as printed: tag, indicators and text.
+		/// </summary>
 		public StringCollection GetVarContents()
 		{
-			throw new NotImplementedException();
+			StringCollection sc = new StringCollection();
+			for(int i = 0; i < FieldCount; i++)
+			{
+				sc.Add(((MarcTextBox)m_MarcTagArray[i]).Text + " " + ((MarcTextBox)m_Indicator1Array[i]).MarcText
+					+ ((MarcTextBox)m_Indicator2Array[i]).MarcText + " " + ((MarcTextBox)m_MarcTextArray[i]).Text + "\r\n");
+			}
+			return sc;
 		}
 
 		public void SetFieldText(int nIdx, string sTag, string sInd1, string sInd2, string sText)
 		{
-			throw new NotImplementedException();
+			if(nIdx < 0 || nIdx >= FieldCount)
+				return;
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			// Tags are upper case, as the leader's "LDR".
+			((MarcTextBox)m_MarcTagArray[nIdx]).Text = (sTag == null) ? "" : sTag.ToUpper();
+			((MarcTextBox)m_Indicator1Array[nIdx]).Text = (sInd1 == null) ? "" : sInd1.Trim();
+			((MarcTextBox)m_Indicator2Array[nIdx]).Text = (sInd2 == null) ? "" : sInd2.Trim();
+			((MarcTextBox)m_MarcTextArray[nIdx]).Text = (sText == null) ? "" : sText;
+			ChangeEvent = bChangeEvent;
 		}
 
 		public MarcTextBox GetVarControl(MarcColumn column, int nIdx)
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = null;
+			EditorControlArray array = GetColumnArray(column);
+			if(array != null && nIdx >= 0 && nIdx < array.Count)
+				box = (MarcTextBox)array[nIdx];
+			return box;
+		}
+
+		private EditorControlArray GetColumnArray(MarcColumn column)
+		{
+			switch(column)
+			{
+				case MarcColumn.eInd1: return m_Indicator1Array;
+				case MarcColumn.eInd2: return m_Indicator2Array;
+				case MarcColumn.eFieldContent: return m_MarcTextArray;
+			}
+			return m_MarcTagArray;
 		}
 
 		public void InsertField(bool bAfter, string sText, bool bReadOnly)
@@ -702,47 +1265,88 @@ namespace TemplateEditor
 		#region Focus and selection
 		public void ActivateField(int nIdx)
 		{
-			throw new NotImplementedException();
+			SetActiveItem(MarcColumn.eFieldContent, nIdx, 0, false);
 		}
 
+		/// <summary>
+		/// Puts the caret in a box of line nIdx, at nCaret, or selects the box's text.
+		/// </summary>
 		public void SetActiveItem(MarcColumn column, int nIdx, int nCaret, bool bSelect)
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetVarControl(column, nIdx);
+			if(box == null)
+				return;
+			CurrentVarField = nIdx;
+			box.Focus();
+			if(bSelect)
+				box.SelectAll();
+			else
+				box.SelectionStart = Math.Max(0, Math.Min(nCaret, box.TextLength));
+			PaintHighLight();
 		}
 
+		/// <summary>
+		/// The box of line nIdx that has the focus, or its text when none has.
+		/// </summary>
 		public MarcTextBox GetActiveItem(int nIdx)
 		{
-			throw new NotImplementedException();
+			MarcTextBox active = GetActiveControl();
+			if(active != null && GetLineOf(active) == nIdx)
+				return active;
+			return GetVarControl(MarcColumn.eFieldContent, nIdx);
 		}
 
+		/// <summary>
+		/// The editor's box that has the focus: a line's box, a fixed field or a constant edit.
+		/// </summary>
 		public MarcTextBox GetActiveControl()
 		{
-			throw new NotImplementedException();
+			return ActiveControl as MarcTextBox;
 		}
 
 		public MarcTextBoxBase GetActiveEditControl()
 		{
-			throw new NotImplementedException();
+			return GetActiveControl();
 		}
 
 		public int GetActiveRow()
 		{
-			throw new NotImplementedException();
+			return CurrentVarField;
 		}
 
 		public void SetActiveRow(int nIdx)
 		{
-			throw new NotImplementedException();
+			if(nIdx >= 0 && nIdx < FieldCount)
+				ActivateField(nIdx);
 		}
 
+		/// <summary>
+		/// The line whose box has the focus, -1 for none.
+		/// </summary>
 		public int GetFocusIndex()
 		{
-			throw new NotImplementedException();
+			MarcTextBox active = GetActiveControl();
+			return (active == null) ? -1 : GetLineOf(active);
+		}
+
+		private int GetLineOf(Control box)
+		{
+			foreach(EditorControlArray column in new EditorControlArray[] { m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+			{
+				for(int i = 0; column != null && i < column.Count; i++)
+				{
+					if(column[i] == box)
+						return i;
+				}
+			}
+			return -1;
 		}
 
 		public void SetActiveControlCaretPoistion(int nCaret)
 		{
-			throw new NotImplementedException();
+			MarcTextBox active = GetActiveControl();
+			if(active != null)
+				active.SelectionStart = Math.Max(0, Math.Min(nCaret, active.TextLength));
 		}
 
 		public void SetSelection(MarcColumn column, int nIdx, int nStart, int nEnd)
@@ -879,6 +1483,174 @@ namespace TemplateEditor
 		public void UncontrolAllFields()
 		{
 			throw new NotImplementedException();
+		}
+		#endregion
+
+		#region Editor controls
+		/// <summary>
+		/// A label that remembers whether it is meant to be shown, whatever its window's state
+		/// (Visible is false while the window is hidden).
+		/// </summary>
+		private class EditorLabel : Label
+		{
+			internal bool Shown = true;
+			private bool m_bLayoutSetting = false;
+
+			public EditorLabel()
+			{
+				AutoSize = false;
+				TabStop = false;
+			}
+
+			/// <summary>
+			/// Shows the label if the layout shows its area and the label is meant to be shown,
+			/// leaving Shown as it is.
+			/// </summary>
+			internal void SetLayoutVisible(bool bAreaShown)
+			{
+				m_bLayoutSetting = true;
+				Visible = Shown && bAreaShown;
+				m_bLayoutSetting = false;
+			}
+
+			protected override void SetVisibleCore(bool value)
+			{
+				if(!m_bLayoutSetting)
+					Shown = value;
+				base.SetVisibleCore(value);
+			}
+		}
+
+		private Font EditorFont
+		{
+			get
+			{
+				if(m_EditorFont == null)
+					m_EditorFont = Font;
+				return m_EditorFont;
+			}
+		}
+
+		private MarcTextBox CreateTextBox(int nMaxLength)
+		{
+			MarcTextBox box = new MarcTextBox();
+			box.Multiline = false;
+			box.WordWrap = false;
+			box.ScrollBars = RichTextBoxScrollBars.None;
+			box.BorderStyle = BorderStyle.FixedSingle;
+			box.DetectUrls = false;
+			box.Font = EditorFont;
+			if(nMaxLength > 0)
+				box.MaxLength = nMaxLength;
+			box.Enter += new EventHandler(OnBoxEnter);
+			box.TextChanged += new EventHandler(OnBoxTextChanged);
+			box.KeyDown += new KeyEventHandler(OnBoxKeyDown);
+			return box;
+		}
+
+		private void AddControl(EditorControlArray array, Control ctl)
+		{
+			if(ctl is Label)
+				ctl.Font = EditorFont;
+			array.Add(ctl);
+			Controls.Add(ctl);
+		}
+
+		/// <summary>
+		/// Follows the focus: the active line, fixed field or constant edit.
+		/// </summary>
+		private void OnBoxEnter(object sender, EventArgs e)
+		{
+			m_FixedEditArray.ActiveArray = false;
+			m_ConstEditArray.ActiveArray = false;
+			int nLine = GetLineOf((Control)sender);
+			if(nLine >= 0)
+				CurrentVarField = nLine;
+			else
+			{
+				for(int i = 0; i < m_FixedEditArray.Count; i++)
+				{
+					if(m_FixedEditArray[i] == sender)
+					{
+						m_nCurrentFixField = i;
+						m_FixedEditArray.ActiveArray = true;
+					}
+				}
+				m_ConstEditArray.ActiveArray = !m_FixedEditArray.ActiveArray;
+			}
+			PaintHighLight();
+		}
+
+		/// <summary>
+		/// A change typed by the user marks the line, or the fixed fields, and the record as
+		/// modified; a line whose text needs more or fewer lines is laid out again.
+		/// </summary>
+		private void OnBoxTextChanged(object sender, EventArgs e)
+		{
+			if(!ChangeEvent)
+				return;
+			int nLine = GetLineOf((Control)sender);
+			if(nLine >= 0)
+			{
+				((ModMarcBox)m_ModIndicatorArray[nLine]).Modified = true;
+				ModifiedInternal = true;
+				ResizeControls();
+				PaintHighLight();
+			}
+			else if(m_FixedEditArray.ActiveArray)
+				FixedFieldsModified = true;
+		}
+
+		private void OnBoxKeyDown(object sender, KeyEventArgs e)
+		{
+			Keymaps.KeyEntry entry = (m_Keymaps != null) ? m_Keymaps.Find(e.KeyData) : null;
+			MarcTextBox box = (MarcTextBox)sender;
+			if(entry != null && !box.ReadOnly && (entry.Type == Keymaps.Type.Character || entry.Type == Keymaps.Type.Text))
+			{
+				string sInsert = entry.Definition;
+				int nCode;
+				// A character is given as its hexadecimal code, such as 01C2.
+				if(entry.Type == Keymaps.Type.Character && sInsert.Length == 4
+					&& Int32.TryParse(sInsert, NumberStyles.HexNumber, null, out nCode))
+					sInsert = ((char)nCode).ToString();
+				box.SelectedText = sInsert;
+				e.SuppressKeyPress = true;
+				e.Handled = true;
+			}
+		}
+
+		private void OnTagKeyPress(object sender, KeyPressEventArgs e)
+		{
+			e.KeyChar = Char.ToUpper(e.KeyChar);
+		}
+
+		private void OnEditorActivated(object sender, EventArgs e)
+		{
+			FireWindowActivation(true, false);
+		}
+
+		private void OnEditorDeactivate(object sender, EventArgs e)
+		{
+			FireWindowActivation(false, false);
+		}
+
+		/// <summary>
+		/// A record window the user closes is closed by its record (through the closing event),
+		/// so the record leaves the open records.
+		/// </summary>
+		private void OnEditorClosing(object sender, FormClosingEventArgs e)
+		{
+			if(!m_bClosing && e.CloseReason == CloseReason.UserClosing && m_FireClosingEvent != null)
+			{
+				e.Cancel = true;
+				BeginInvoke(m_FireClosingEvent, new object[] { this, EventArgs.Empty });
+			}
+		}
+
+		private void OnEditorResize(object sender, EventArgs e)
+		{
+			ResizeControls();
+			PaintHighLight();
 		}
 		#endregion
 

@@ -24,6 +24,11 @@ namespace TemplateEditor
 		{
 			InitializeComponent();
 			m_CI = ci;
+			m_SystemStringManager = new System.Resources.ResourceManager("TemplateEditor.SystemStrings", typeof(RecordEditor).Assembly);
+			this.Activated += new EventHandler(OnEditorActivated);
+			this.Deactivate += new EventHandler(OnEditorDeactivate);
+			this.FormClosing += new FormClosingEventHandler(OnEditorClosing);
+			this.Resize += new EventHandler(OnEditorResize);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -15,11 +15,12 @@ namespace UtilityLib
 		public const char SubfieldDelimiter = '\u01C2';
 
 		/// <summary>
-		/// True if the character is in the ALA character set.
+		/// True if the character is one of the ALA diacritics (the non-spacing marks of the
+		/// MARC-8 set) or the subfield delimiter.
 		/// </summary>
 		public static bool CharExists(char ch)
 		{
-			throw new NotImplementedException();
+			return ch == SubfieldDelimiter || Utility.IsALADiacritic(ch);
 		}
 	}
 }

@@ -375,6 +375,14 @@ namespace UtilityLib
 			"\u0327\u0328\u0323\u0324\u0325\u0333\u0332\u0326\u031C\u032E\uFE22\uFE23\0\0\u0313";
 
 		/// <summary>
+		/// True for the ALA diacritics.
+		/// </summary>
+		internal static bool IsALADiacritic(char ch)
+		{
+			return ch != '\0' && m_sAnselDiacritics.IndexOf(ch) >= 0;
+		}
+
+		/// <summary>
 		/// Basic Cyrillic (ESC ( N), 0x40 to 0x7E.
 		/// </summary>
 		private const string m_sBasicCyrillic =
@@ -470,7 +478,6 @@ namespace UtilityLib
 			if (sData == null)
 				return null;
 			StringBuilder sb = new StringBuilder();
-			StringBuilder sbMarks = new StringBuilder();
 			char chSet = 'B';
 			string sDecomposed = sData.Normalize(NormalizationForm.FormD);
 			for (int i = 0; i < sDecomposed.Length; i++)
@@ -478,11 +485,13 @@ namespace UtilityLib
 				char ch = sDecomposed[i];
 				if (ch == ALAChars.SubfieldDelimiter)
 					ch = '\u001F';
-				int nMark = m_sAnselDiacritics.IndexOf(ch);
-				if (nMark >= 0 && ch != '\0')
+				// The diacritics that follow a letter go in front of it.
+				StringBuilder sbMarks = new StringBuilder();
+				while (i + 1 < sDecomposed.Length && IsALADiacritic(sDecomposed[i + 1]))
+					sbMarks.Append((char)(0xE0 + m_sAnselDiacritics.IndexOf(sDecomposed[++i])));
+				if (IsALADiacritic(ch))
 				{
-					// The diacritics of a letter go in front of it.
-					sbMarks.Append((char)(0xE0 + nMark));
+					sb.Append((char)(0xE0 + m_sAnselDiacritics.IndexOf(ch))).Append(sbMarks.ToString());
 					continue;
 				}
 				string sBytes = null;
@@ -490,7 +499,7 @@ namespace UtilityLib
 				int nSpacing = m_sAnselSpacing.IndexOf(ch);
 				if (ch < 0x80)
 					sBytes = ch.ToString();
-				else if (nSpacing >= 0)
+				else if (nSpacing >= 0 && ch != '\0')
 					sBytes = ((char)(0xA1 + nSpacing)).ToString();
 				else
 				{
@@ -506,19 +515,15 @@ namespace UtilityLib
 					}
 				}
 				if (sBytes == null)
-				{
-					sbMarks.Length = 0;
 					continue;
-				}
 				// Spaces, digits and punctuation are the same in every basic set.
-				bool bShared = ch < 0x40 && ch >= 0x20;
-				if (chNeeded != chSet && !bShared && ch >= 0x20)
+				bool bShared = ch < 0x40;
+				if (chNeeded != chSet && !bShared)
 				{
 					sb.Append(MARC8_ESCAPE).Append('(').Append(chNeeded);
 					chSet = chNeeded;
 				}
 				sb.Append(sbMarks.ToString()).Append(sBytes);
-				sbMarks.Length = 0;
 			}
 			// Every field ends in basic Latin.
 			if (chSet != 'B')
