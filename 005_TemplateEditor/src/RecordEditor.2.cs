@@ -731,9 +731,9 @@ namespace TemplateEditor
 			for(int nRow = 0; nRow < alRows.Count - 1; nRow++)
 			{
 				EditorLabel label = new EditorLabel();
-				label.Text = (m_saCurrentRecordArrayType[nRow, 0] != null) ? GetLabelForFieldIndex(nRow) + ":" : "";
-				if(label.Text == ",:")
-					label.Text = ",";
+				// The second date's label is the comma between the dates.
+				string sLabel = (m_saCurrentRecordArrayType[nRow, 0] != null) ? m_SystemStringManager.GetString(m_saCurrentRecordArrayType[nRow, 0], m_CI) : "";
+				label.Text = (sLabel.Length > 0 && sLabel != ",") ? sLabel + ":" : sLabel;
 				AddControl(m_FixedLabelArray, label);
 				MarcTextBox edit = CreateTextBox(Int32.Parse(m_saCurrentRecordArrayType[nRow, 2]));
 				// Entered and replaced are kept by the program.

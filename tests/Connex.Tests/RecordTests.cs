@@ -147,6 +147,13 @@ namespace Connex.Tests
 			Assert.Null(rec.GetFirstField("500"));
 			rec.ResetEditorFields(true);
 			Assert.Equal("Caf\u00E9 society / \u01C2c Ann Lee.", editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(editor, "245")).Text);
+			// Shown as variable fields, the fixed fields are read back from their lines.
+			app.ViewVELTARIXFixedFieldDisplayAsVariableFieldMenu.PerformClick();
+			Assert.True(FindLine(editor, "LDR") >= 0);
+			rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("K", ((BibLeaderField)rec.GetFirstField("000")).EncLvl);
+			Assert.Equal("af  ", ((Field008Bks)rec.GetFirstField("008")).Illustration);
+			Assert.Equal("Caf\u00E9 society /", SubfieldA(rec, "245"));
 			Exit(app);
 		}
 
@@ -222,19 +229,23 @@ namespace Connex.Tests
 				"008", "240101s2024    xxu           000 0 eng d",
 				"007", "cr",
 				"245", "10\u001FaCaf\u00E2e society /\u001FcAnn Lee.",
+				"500", "  \u001Fa\u001B(NlEW\u001B(B Tolstoy.",
 				"650", " 0\u001FaCoffee\u001FzVienna.");
 			MarcRecord rec = (MarcRecord)app.m_RecordManager.CreateImportRecord(abMarc, "");
 			Assert.Equal("12345678", rec.GetControlNumber());
 			Assert.Equal("Caf\u00E9 society /", SubfieldA(rec, "245"));
 			Assert.Equal("Vienna.", ((VarField)rec.GetFirstField("650")).GetSubfield('z').Data);
 			Assert.Equal("eng", ((Field008Bks)rec.GetFirstField("008")).Language);
+			Assert.Equal("\u041B\u0435\u0432 Tolstoy.", SubfieldA(rec, "500"));
 
 			byte[] abOut = app.m_RecordManager.GetExportData(rec);
 			string sOut = Encoding.GetEncoding(28591).GetString(abOut);
 			Assert.Contains("\u001FaCaf\u00E2e society /\u001FcAnn Lee.\u001E", sOut);
+			Assert.Contains("\u001Fa\u001B(NlEW \u001B(BTolstoy.\u001E", sOut);
 			Assert.Equal(abOut.Length, Int32.Parse(sOut.Substring(0, 5)));
 			MarcRecord again = (MarcRecord)app.m_RecordManager.CreateImportRecord(abOut, "");
 			Assert.Equal("Caf\u00E9 society /", SubfieldA(again, "245"));
+			Assert.Equal("\u041B\u0435\u0432 Tolstoy.", SubfieldA(again, "500"));
 			Assert.Equal("12345678", again.GetControlNumber());
 			Assert.Equal("c", ((VarField)again.GetFirstField("007")).GetSubfield('a').Data);
 			Exit(app);
