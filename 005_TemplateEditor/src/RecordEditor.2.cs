@@ -1561,6 +1561,8 @@ namespace TemplateEditor
 		/// </summary>
 		private void OnBoxEnter(object sender, EventArgs e)
 		{
+			if(m_FixedEditArray == null || m_ConstEditArray == null)
+				return;
 			m_FixedEditArray.ActiveArray = false;
 			m_ConstEditArray.ActiveArray = false;
 			int nLine = GetLineOf((Control)sender);
@@ -1597,7 +1599,7 @@ namespace TemplateEditor
 				ResizeControls();
 				PaintHighLight();
 			}
-			else if(m_FixedEditArray.ActiveArray)
+			else if(m_FixedEditArray != null && m_FixedEditArray.ActiveArray)
 				FixedFieldsModified = true;
 		}
 
