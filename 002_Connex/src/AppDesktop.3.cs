@@ -1646,10 +1646,19 @@ namespace Connex
 			if (!m_bProfileLoaded || m_Options == null || !LoggedOn)
 			{
 				m_nInactivityTimerTicks = 0;
+				// The session has just ended, by whichever path: the status bar shows it.
+				if (StatusTimeOut.Text != "")
+				{
+					StatusTimeOut.Text = "";
+					InitInstHT();
+				}
 				return;
 			}
 			m_nInactivityTimerTicks++;
 			int nLimit = m_Options.TimeoutMinutes * 60;
+			// The minutes left before the time-out.
+			StatusTimeOut.Text = (nLimit > 0) ? String.Format(m_MessageResourceMgr.GetString("StatusBarTimeOut", m_ci),
+				(nLimit - m_nInactivityTimerTicks + 59) / 60) : "";
 			if (nLimit > 0 && m_nInactivityTimerTicks >= nLimit)
 			{
 				m_nInactivityTimerTicks = 0;
@@ -1759,12 +1768,31 @@ namespace Connex
 
 		private void FileLogonMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Fields left blank go on blank: HostSession.Logon then takes the stored default account.
+			OnlineLogonDlg logonDlg = new OnlineLogonDlg(this, m_MessageResourceMgr.GetString("LogonDlgTitle", m_ci),
+				m_MessageResourceMgr.GetString("LogonDlgMessage", m_ci));
+			if (logonDlg.ShowDialog(this) != DialogResult.OK)
+			{
+				return;
+			}
+			string sAuthoLevel = null;
+			try
+			{
+				m_HostSession.Logon(logonDlg.Authorization, logonDlg.Password, ref sAuthoLevel, true);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
+			m_nInactivityTimerTicks = 0;
+			InitInstHT();
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
 		private void FileLogoffMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			Logoff(true);
+			InitInstHT();
 		}
 
 		private void OnFilePrint(object sender, System.EventArgs e)
@@ -2496,12 +2524,16 @@ namespace Connex
 
 		private void ViewUserInformationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The host's time-out is kept in seconds.
+			MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("UserInformation", m_ci),
+				m_UserInfo.Authorization, m_UserInfo.LongAuthoLevel, m_UserInfo.InstCode, m_UserInfo.InstNum,
+				m_UserInfo.HoldLibCode, m_UserInfo.NUCSymbol, m_UserInfo.DefClassScheme, m_UserInfo.LocalLogonTime,
+				m_UserInfo.InactivityTimeout / 60), AppName);
 		}
 
 		private void ViewWelcomeMessageMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_HostSession.DisplayWelcomeMessage();
 		}
 
 		private void ViewVELTARIXUsageStatisticsMenu_Click(object sender, System.EventArgs e)

@@ -1,20 +1,32 @@
 using System;
 using System.Collections.Specialized;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Connex
 {
 	/// <summary>
-	/// Shows a list of validation errors.
+	/// Shows a list of validation errors in a window beside the record.
 	/// </summary>
 	internal class ErrorMessageDlg : Form
 	{
-		/// <summary>
-		/// The dialog's controls are not written yet.
-		/// </summary>
+		private ListBox m_ErrorsListBox = new ListBox();
+
 		public ErrorMessageDlg(AppDesktop app, StringCollection scErrors)
 		{
-			throw new NotImplementedException();
+			Text = app.AppName;
+			m_ErrorsListBox.Name = "ErrorsListBox";
+			m_ErrorsListBox.Dock = DockStyle.Fill;
+			m_ErrorsListBox.HorizontalScrollbar = true;
+			if (scErrors != null)
+			{
+				foreach (string sError in scErrors)
+				{
+					m_ErrorsListBox.Items.Add(sError);
+				}
+			}
+			Controls.Add(m_ErrorsListBox);
+			ClientSize = new Size(480, 160);
 		}
 	}
 }

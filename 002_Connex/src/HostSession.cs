@@ -85,6 +85,7 @@ namespace Connex
 								m_parentForm.m_Options.AccessPageProxyDomain,
 								m_parentForm.m_Options.AccessPageProxyDisableDefault);
 
+				DataLib.HostUI.AppPath = m_parentForm.AppDataPath;
 				DataLib.HostUI.URLGeneral = m_parentForm.m_Options.URLGeneral;
 				DataLib.HostUI.BatchURLGeneral = m_parentForm.m_Options.BatchURLGeneral;
 			}

@@ -173,7 +173,22 @@ namespace DataLib
 		/// </summary>
 		public static Type GetDbType(databaseId nDatabaseId)
 		{
-			throw new NotImplementedException();
+			switch (nDatabaseId)
+			{
+				case databaseId.oluc:					return Type.WorldCat;
+				case databaseId.CorcAuthDB:				return Type.Authority;
+				case databaseId.AuthHistory:			return Type.AuthorityHistory;
+				case databaseId.corc3Save:				return Type.OnlineBibSavefile;
+				case databaseId.CorcAuthDBSave:			return Type.OnlineAuthSavefile;
+				case databaseId.corc3constantData:		return Type.OnlineBibConstantData;
+				case databaseId.corcauthconstantData:	return Type.OnlineAuthConstantData;
+				case databaseId.BibReview:				return Type.BibReviewFile;
+				case databaseId.AuthReview:				return Type.AuthReviewFile;
+				case databaseId.tiSpecial:				return Type.GetInfoCenterBib;
+				case databaseId.tiCustom:				return Type.GetInfoCenterCustom;
+				case databaseId.tiAuth:					return Type.GetInfoCenterAuthority;
+			}
+			return Type.Unknown;
 		}
 
 		/// <summary>
@@ -181,7 +196,29 @@ namespace DataLib
 		/// </summary>
 		public static databaseId GetHostDbType(Type eType)
 		{
-			throw new NotImplementedException();
+			// A local save file or constant data record goes online to the master database or
+			// the online constant data of its kind; every other bibliographic kind is WorldCat.
+			switch (eType)
+			{
+				case Type.Authority:
+				case Type.NameTitleAuthRecord:
+				case Type.LocalAuthSavefile:			return databaseId.CorcAuthDB;
+				case Type.AuthorityHistory:				return databaseId.AuthHistory;
+				case Type.OnlineBibSavefile:
+				case Type.ONLINE_HPB_BIB_SF:
+				case Type.ONLINE_MCS_BIB_SF:			return databaseId.corc3Save;
+				case Type.OnlineAuthSavefile:			return databaseId.CorcAuthDBSave;
+				case Type.OnlineBibConstantData:
+				case Type.LocalBibConstantData:			return databaseId.corc3constantData;
+				case Type.OnlineAuthConstantData:
+				case Type.LocalAuthConstantData:		return databaseId.corcauthconstantData;
+				case Type.BibReviewFile:				return databaseId.BibReview;
+				case Type.AuthReviewFile:				return databaseId.AuthReview;
+				case Type.GetInfoCenterBib:				return databaseId.tiSpecial;
+				case Type.GetInfoCenterCustom:			return databaseId.tiCustom;
+				case Type.GetInfoCenterAuthority:		return databaseId.tiAuth;
+			}
+			return databaseId.oluc;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
+using System.Net;
 using System.Xml.Serialization;
 
 using UtilityLib;
@@ -25,10 +27,10 @@ namespace DataLib
 		// base URI of the host, set at logon
 		private static string m_sBaseURI;
 		// path of the host service; the session ID (or "0" before logon) is appended to it
-		private static string m_sConnexionURI;
-		// serializers of the request and response envelopes
-		private static XmlSerializer m_reqSerializer;
-		private static XmlSerializer m_respSerializer;
+		private static string m_sConnexionURI = "connexion/";
+		// serializers of the request and response envelopes (HTTPConnect uses them)
+		internal static XmlSerializer m_reqSerializer;
+		internal static XmlSerializer m_respSerializer;
 		// encrypts the credentials sent at logon
 		private static Encrypt encrypter = new Encrypt();
 		private static bool m_bLoggedOn;
@@ -178,11 +180,56 @@ namespace DataLib
 		}
 
 		/// <summary>
+		/// Sets the transport and proxy options on a request to the host.
+		/// </summary>
+		internal static void ApplyConnectionSettings(HttpWebRequest webRequest)
+		{
+			webRequest.KeepAlive = m_bKeepAlive;
+			if (m_bCompress)
+			{
+				webRequest.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+			}
+			if (m_sUserAgent != null && m_sUserAgent != "")
+			{
+				webRequest.UserAgent = m_sUserAgent;
+			}
+			if (m_bProxy)
+			{
+				WebProxy proxy = new WebProxy(m_sProxyAddress, m_nProxyPort);
+				if (m_bProxyAuth)
+				{
+					proxy.Credentials = new NetworkCredential(m_sProxyUserId, m_sProxyPassword, m_sProxyDomain);
+				}
+				webRequest.Proxy = proxy;
+			}
+			else if (m_bProxyDisableDefault)
+			{
+				webRequest.Proxy = null;
+			}
+		}
+
+		/// <summary>
+		/// Adds a time-stamped entry to a log file in the application path.
+		/// </summary>
+		internal static void AppendToLog(string sFileName, string sText)
+		{
+			if (m_sAppPath != null && m_sAppPath != "")
+			{
+				File.AppendAllText(Path.Combine(m_sAppPath, sFileName), DateTime.Now.ToString("s") + "\t" + sText + Environment.NewLine);
+			}
+		}
+
+		/// <summary>
 		/// Logs a request when LogOnlineTransactions is on.
 		/// </summary>
 		private static void LogTransactionRequest(connexionRequest request, string sSessionID)
 		{
-			throw new NotImplementedException();
+			if (m_bLogOnlineTransactions)
+			{
+				StringWriter writer = new StringWriter();
+				m_reqSerializer.Serialize(writer, request);
+				AppendToLog("OnlineTransactions.log", "session " + sSessionID + Environment.NewLine + writer.ToString());
+			}
 		}
 
 		/// <summary>
@@ -190,7 +237,14 @@ namespace DataLib
 		/// </summary>
 		private static void LogTransactionResponse(object response, Type responseType)
 		{
-			throw new NotImplementedException();
+			if (m_bLogOnlineTransactions)
+			{
+				connexionResponse envelope = new connexionResponse();
+				envelope.Item = response;
+				StringWriter writer = new StringWriter();
+				m_respSerializer.Serialize(writer, envelope);
+				AppendToLog("OnlineTransactions.log", responseType.Name + Environment.NewLine + writer.ToString());
+			}
 		}
 
 		/// <summary>
@@ -198,7 +252,80 @@ namespace DataLib
 		/// </summary>
 		private static void GetErrorList(ref StringCollection scErrList, string[] saErrorsList, bool bClear)
 		{
-			throw new NotImplementedException();
+			if (scErrList == null)
+			{
+				scErrList = new StringCollection();
+			}
+			if (bClear)
+			{
+				scErrList.Clear();
+			}
+			if (saErrorsList != null)
+			{
+				foreach (string sError in saErrorsList)
+				{
+					if (sError != null && sError != "")
+					{
+						scErrList.Add(sError);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sends a request in the session and returns the response when it is of the expected
+		/// type. Otherwise it returns null with statCode SYSTEMERROR and the host's message for a
+		/// BadResponse, SYSTEMUNAVAILABLE (network_failed) when no answer could be read (the HTTP
+		/// error, if any, is in ErrorWebResponse for HostSession.ProcessWebErrors), or
+		/// UNKNOWNRESPONSESTATUS for an answer of another type.
+		/// </summary>
+		internal static object SendRequest(
+			string sSessionID,
+			RequestType eRequestType,
+			object requestBody,
+			databaseId nDatabaseId,
+			Type expectedType,
+			out statusCode statCode,
+			ref StringCollection scErrList)
+		{
+			statCode = statusCode.UNKNOWNRESPONSESTATUS;
+			if (scErrList == null)
+			{
+				scErrList = new StringCollection();
+			}
+			connexionRequest request = new connexionRequest();
+			request.RequestType = eRequestType;
+			request.useGenericResponse = true;
+			request.useGenericResponseSpecified = true;
+			request.Item = requestBody;
+			request.isBatch = m_bBatchMode;
+			request.isBatchSpecified = true;
+
+			LogTransactionRequest(request, sSessionID);
+
+			object response = null;
+			HTTPConnect httpConnect = new HTTPConnect(m_sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
+			object responseObject = null;
+			Type responseType = expectedType;
+			if (httpConnect.GetResponse(ref responseType, out responseObject))
+			{
+				LogTransactionResponse(responseObject, responseType);
+				if (responseType == expectedType)
+				{
+					response = responseObject;
+				}
+				else if (responseType == typeof(BadResponse))
+				{
+					statCode = statusCode.SYSTEMERROR;
+					scErrList.Add(((BadResponse)responseObject).diagnosticMessage);
+				}
+			}
+			else
+			{
+				statCode = statusCode.SYSTEMUNAVAILABLE;
+			}
+			httpConnect.Close();
+			return response;
 		}
 
 		/// <summary>
@@ -467,7 +594,18 @@ namespace DataLib
 			string sEditSessionID,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			cancelEditSessionRequest requestBody = new cancelEditSessionRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.editSessionId = sEditSessionID;
+			cancelEditSessionResponse response = (cancelEditSessionResponse)SendRequest(sSessionID, RequestType.cancelEditSessionRequest,
+				requestBody, nDatabaseId, typeof(cancelEditSessionResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -602,7 +740,15 @@ namespace DataLib
 			string sSessionID,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			resetSessionTimerResponse response = (resetSessionTimerResponse)SendRequest(sSessionID, RequestType.resetSessionTimerRequest,
+				new resetSessionTimerRequest(), databaseId.oluc, typeof(resetSessionTimerResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>

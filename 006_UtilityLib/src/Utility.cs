@@ -515,7 +515,12 @@ namespace UtilityLib
 		/// </summary>
 		public static string GetLongAuthoLevel(string sAuthoLevel)
 		{
-			throw new NotImplementedException();
+			// The level's name as shown to the user: "full" gives "Full".
+			if (sAuthoLevel == null || sAuthoLevel == "")
+			{
+				return "";
+			}
+			return Char.ToUpper(sAuthoLevel[0]) + sAuthoLevel.Substring(1);
 		}
 
 		/// <summary>
@@ -531,7 +536,8 @@ namespace UtilityLib
 		/// </summary>
 		public static void ConvertLocalTimeToVELTARIX(DateTime dtLocal, out DateTime dtHost)
 		{
-			throw new NotImplementedException();
+			// The host keeps its times in UTC.
+			dtHost = dtLocal.ToUniversalTime();
 		}
 
 		/// <summary>

@@ -13,6 +13,8 @@ namespace ConnexionUISchema
 		logonRequest,
 		logoffRequest,
 		searchRequest,
-		browseRequest
+		browseRequest,
+		resetSessionTimerRequest,
+		cancelEditSessionRequest
 	}
 }

@@ -4,12 +4,14 @@ using System.Xml.Serialization;
 namespace ConnexionUISchema
 {
 	/// <summary>
-	/// Authorization levels of a logon. The code names no level (it parses the profile value by name); full is the only one declared until the profiles and the host stand-in need more (the enum needs a member to be serialisable).
+	/// Authorization levels of a logon. UserInfo starts from "default"; the host answers with the user's own level.
 	/// </summary>
 	[Serializable]
 	[XmlType]
 	public enum authorizationLevel
 	{
+		/// <summary>The level the user is profiled for (the stored default before the first logon).</summary>
+		@default,
 		full
 	}
 }

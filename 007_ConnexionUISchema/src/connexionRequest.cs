@@ -16,6 +16,8 @@ namespace ConnexionUISchema
 		[XmlElement("logoffRequest", typeof(logoffRequest))]
 		[XmlElement("searchRequest", typeof(searchRequest))]
 		[XmlElement("browseRequest", typeof(browseRequest))]
+		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
+		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
 		public object Item;
 
 		/// <remarks/>

@@ -16,6 +16,8 @@ namespace ConnexionUISchema
 		[XmlElement("logoffResponse", typeof(logoffResponse))]
 		[XmlElement("searchResponse", typeof(searchResponse))]
 		[XmlElement("browseResponse", typeof(browseResponse))]
+		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
+		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

@@ -16,6 +16,7 @@ namespace Connex.Tests
 		protected readonly string m_sDataDir = Path.Combine(Path.GetTempPath(), "connex-tests-" + Guid.NewGuid().ToString("N"));
 		protected System.Windows.Forms.Timer m_DialogTimer = new System.Windows.Forms.Timer();
 		protected Action<Form> m_DialogAction = null;
+		protected HostStandIn m_Host = null;
 
 		protected AppTestBase()
 		{
@@ -44,6 +45,8 @@ namespace Connex.Tests
 			m_DialogTimer.Stop();
 			foreach (Form f in OpenForms())
 				f.Dispose();
+			if (m_Host != null)
+				m_Host.Dispose();
 			try { Directory.Delete(m_sDataDir, true); } catch { }
 		}
 
@@ -73,6 +76,19 @@ namespace Connex.Tests
 			app.Show();
 			FieldInfo loaded = typeof(AppDesktop).GetField("m_bProfileLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
 			Pump(() => (bool)loaded.GetValue(app));
+			return app;
+		}
+
+		/// <summary>
+		/// Starts the host stand-in (m_Host) and the program with its host URLs pointed at it.
+		/// </summary>
+		internal AppDesktop StartOnHost()
+		{
+			m_Host = new HostStandIn();
+			AppDesktop app = Start();
+			app.m_Options.AccessPageAccessURL = m_Host.Url;
+			app.m_Options.URLGeneral = m_Host.Url;
+			app.m_HostSession.SetConnectionInfo();
 			return app;
 		}
 
