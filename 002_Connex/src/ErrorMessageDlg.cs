@@ -15,6 +15,7 @@ namespace Connex
 		public ErrorMessageDlg(AppDesktop app, StringCollection scErrors)
 		{
 			Text = app.AppName;
+			ClientSize = new Size(480, 160);
 			m_ErrorsListBox.Name = "ErrorsListBox";
 			m_ErrorsListBox.Dock = DockStyle.Fill;
 			m_ErrorsListBox.HorizontalScrollbar = true;
@@ -26,7 +27,6 @@ namespace Connex
 				}
 			}
 			Controls.Add(m_ErrorsListBox);
-			ClientSize = new Size(480, 160);
 		}
 	}
 }

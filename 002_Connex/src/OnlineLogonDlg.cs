@@ -21,31 +21,32 @@ namespace Connex
 		public OnlineLogonDlg(AppDesktop app, string sTitle, string sMessage)
 		{
 			Text = sTitle;
+			ClientSize = new Size(320, 159);
 			m_MessageLabel.Text = sMessage;
 			m_MessageLabel.Location = new Point(12, 12);
-			m_MessageLabel.Size = new Size(296, 32);
+			m_MessageLabel.Size = new Size(296, 44);
 
 			m_AuthorizationLabel.Text = "&Authorization:";
-			m_AuthorizationLabel.Location = new Point(12, 52);
+			m_AuthorizationLabel.Location = new Point(12, 64);
 			m_AuthorizationLabel.Size = new Size(96, 20);
 			m_AuthorizationTextBox.Name = "AuthorizationTextBox";
-			m_AuthorizationTextBox.Location = new Point(112, 50);
+			m_AuthorizationTextBox.Location = new Point(112, 62);
 			m_AuthorizationTextBox.Size = new Size(196, 20);
 
 			m_PasswordLabel.Text = "&Password:";
-			m_PasswordLabel.Location = new Point(12, 80);
+			m_PasswordLabel.Location = new Point(12, 92);
 			m_PasswordLabel.Size = new Size(96, 20);
 			m_PasswordTextBox.Name = "PasswordTextBox";
-			m_PasswordTextBox.Location = new Point(112, 78);
+			m_PasswordTextBox.Location = new Point(112, 90);
 			m_PasswordTextBox.Size = new Size(196, 20);
 			m_PasswordTextBox.PasswordChar = '*';
 
 			m_OKButton.Text = "OK";
-			m_OKButton.Location = new Point(152, 112);
+			m_OKButton.Location = new Point(152, 124);
 			m_OKButton.DialogResult = DialogResult.OK;
 			m_OKButton.Click += new EventHandler(OKButton_Click);
 			m_CancelButton.Text = "Cancel";
-			m_CancelButton.Location = new Point(233, 112);
+			m_CancelButton.Location = new Point(233, 124);
 			m_CancelButton.DialogResult = DialogResult.Cancel;
 
 			Controls.AddRange(new Control[] { m_MessageLabel, m_AuthorizationLabel, m_AuthorizationTextBox,
@@ -57,7 +58,6 @@ namespace Connex
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(320, 147);
 		}
 
 		public string Authorization { get; set; }

@@ -15,6 +15,7 @@ namespace Connex
 		public WelcomeMessageDlg(AppDesktop app, UserInfo userInfo)
 		{
 			Text = app.AppName;
+			ClientSize = new Size(400, 217);
 			m_MessageTextBox.Name = "WelcomeTextBox";
 			m_MessageTextBox.Multiline = true;
 			m_MessageTextBox.ReadOnly = true;
@@ -35,7 +36,7 @@ namespace Connex
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(400, 217);
+			ActiveControl = m_OKButton;
 		}
 	}
 }
