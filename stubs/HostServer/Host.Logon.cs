@@ -65,29 +65,13 @@ namespace HostServer
 			return sID;
 		}
 
-		private string Decrypt(string sText)
-		{
-			try
-			{
-				return m_Encrypt.deCryptStr(sText);
-			}
-			catch (FormatException)
-			{
-				return "";
-			}
-			catch (System.Security.Cryptography.CryptographicException)
-			{
-				return "";
-			}
-		}
-
 		/// <summary>
 		/// Checks the user's authorization and password and opens a session.
 		/// </summary>
 		private object Answer(logonRequest request)
 		{
 			logonResponse response = new logonResponse();
-			string sAuthorization = Decrypt(request.authorization);
+			string sAuthorization = m_Encrypt.deCryptStr(request.authorization);
 			DataRow user = m_Store.Row("SELECT * FROM users WHERE authorization = @p0", sAuthorization);
 			if (user == null)
 			{
@@ -95,7 +79,7 @@ namespace HostServer
 				response.ErrorsList = new string[] { "Authorization " + sAuthorization + " is not valid." };
 				return response;
 			}
-			if ((string)user["password"] != Decrypt(request.password))
+			if ((string)user["password"] != m_Encrypt.deCryptStr(request.password))
 			{
 				response.statusCode = statusCode.identifiedError;
 				response.ErrorsList = new string[] { "The password is not correct for authorization " + sAuthorization + "." };

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using ConnexionUISchema;
 using DataLib;
 using Xunit;
@@ -146,6 +148,19 @@ namespace Connex.Tests
 			Assert.False(app.LoggedOn);
 			Assert.Equal(new string[] { "Session " + sSessionID + " is not active. Log on again." }, m_asShown);
 			Exit(app);
+		}
+
+		[Fact]
+		public void AFoundRecordIsReadAsTheRecordTypeOfItsDatabase()
+		{
+			object record = new XmlSerializer(typeof(CDFRecType)).Deserialize(new StringReader(
+				"<CDFRecType><a>00000cam a2200000 a 4500</a><c001>100001</c001>"
+				+ "<v245 i1=\"1\" i2=\"0\"><sa><d>Moby-Dick</d></sa></v245></CDFRecType>"));
+			Assert.True(HTTPConnect.ConvertRecordToCDFType(databaseId.corc3Save, ref record));
+			CDFRecType1 saved = Assert.IsType<CDFRecType1>(record);
+			Assert.Equal("100001", saved.Items[0].Value);
+			Assert.Equal("Moby-Dick", ((variableFieldType1)saved.Items1[0]).Items[0].d);
+			Assert.False(HTTPConnect.ConvertRecordToCDFType(databaseId.tiSpecial, ref record));
 		}
 	}
 }
