@@ -13,12 +13,13 @@
 //   sent before logon (session id "0" in the path).
 // - The path's last segment is the session id. A request on an unknown, ended or timed-out
 //   session never reaches an Answer method: it gets HTTP 503 with a message, which HostUI turns
-//   into SYSTEMUNAVAILABLE (its failed reads look for "503") and HostSession.ProcessWebErrors
-//   into the forced logoff.
+//   into SYSTEMUNAVAILABLE (Search looks for "503"; HostUI.SendRequest, the client helper for new
+//   transactions, takes any failed read) and HostSession.ProcessWebErrors into the forced logoff.
 // - Tables: write `void CreateXxxTables()` in your file; every method named Create*Tables runs at
-//   start (CREATE TABLE IF NOT EXISTS). Query through m_Store (Store.cs), values as parameters
-//   @p0, @p1, ... Per-session state should join the sessions table (Host.Logon.cs) and count as
-//   gone once its session is over (Host.IsLive).
+//   start (CREATE TABLE IF NOT EXISTS), then HostSeed.xml fills a new data folder (Host.Seed.cs:
+//   users, records). Query through m_Store (Store.cs), values as parameters @p0, @p1, ...; a db
+//   column holds (int)databaseId. Session.InstitutionCode scopes per-institution rows; edit
+//   sessions (NewEditSession, Host.Logon.cs) end with their session.
 // - An exception thrown by an Answer method becomes a BadResponse carrying its message.
 using System;
 using System.Collections;
