@@ -14,6 +14,8 @@ namespace ConnexionUISchema
 		logoffRequest,
 		searchRequest,
 		browseRequest,
+		resetSessionTimerRequest,
+		cancelEditSessionRequest,
 		getItemRequest,
 		searchNextRequest
 	}
