@@ -1669,6 +1669,11 @@ namespace TemplateEditor
 
 		public void AutoTransliterateFields(bool bArabic, bool bPersian, string sFields)
 		{
+			// With neither script's option on there is nothing to transliterate.
+			if (!bArabic && !bPersian)
+			{
+				return;
+			}
 			throw new NotImplementedException();
 		}
 
