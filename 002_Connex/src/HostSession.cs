@@ -728,6 +728,10 @@ ConnexionUISchema.statusCode rescode =
 								if(nDatabaseId == ConnexionUISchema.databaseId.tiAuth)
 									catRecord.DatabaseID = Db.Type.GetInfoCenterAuthority;
 
+								// A version from the authority history file is not the current record.
+								if(nDatabaseId == ConnexionUISchema.databaseId.VIRTUOSOHISTORY)
+									catRecord.DatabaseID = Db.Type.AuthorityHistory;
+
 								if(bOpenItem)
 									DisplayRecord(catRecord, bDisplayMessages);
 
@@ -1053,6 +1057,11 @@ ConnexionUISchema.statusCode rescode =
 										if(list.DatabaseType == Db.Type.GetInfoCenterAuthority)
 										{
 											catRecord.DatabaseID		= Db.Type.GetInfoCenterAuthority;
+										}
+
+										if(list.DatabaseType == Db.Type.AuthorityHistory)
+										{
+											catRecord.DatabaseID		= Db.Type.AuthorityHistory;
 										}
 
 										// close suspended windows now (based on new environment sensitivities)

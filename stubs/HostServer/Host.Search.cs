@@ -429,7 +429,7 @@ namespace HostServer
 			Hashtable htGroups = new Hashtable();
 			foreach (FoundRecord record in alHits)
 			{
-				string sLeader = record.First("a", null).PadRight(8);
+				string sLeader = record.root.SelectSingleNode("a").InnerText.PadRight(8);
 				string sFormat = FormatName(sLeader[6], sLeader[7]);
 				if (!htGroups.Contains(sFormat))
 				{

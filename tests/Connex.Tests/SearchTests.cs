@@ -58,7 +58,15 @@ namespace Connex.Tests
 				{
 					fill(dlg);
 				}
-				ClickButton(dlg, "OK");
+				if (dlg is BrowseWorldCatDlg)
+				{
+					// Its buttons are in a panel.
+					((Button)dlg.Controls.Find("IDOK", true)[0]).PerformClick();
+				}
+				else
+				{
+					ClickButton(dlg, "OK");
+				}
 				AnswerDialogs(null);
 			};
 		}
@@ -109,6 +117,158 @@ namespace Connex.Tests
 			AnswerDialogs(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
 			Assert.Equal("100003", ActiveRecord(app).GetControlNumber());
+			Exit(app);
+		}
+
+		/// <summary>
+		/// Opens the current row of a list as the user does (double click or Enter).
+		/// </summary>
+		private static void OpenCurrentRow(ListBase list)
+		{
+			typeof(ListBase).GetMethod("OpenCurrentRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
+		}
+
+		[Fact]
+		public void J3BrowseListsTheIndexTermsAroundTheTermAndATermOpensItsRecords()
+		{
+			AppDesktop app = LogOn();
+			AnswerDialogs(dlg =>
+			{
+				ComboBox index = (ComboBox)dlg.Controls["IndexComboBox"];
+				index.SelectedIndex = index.FindStringExact(new System.Resources.ResourceManager("Connex.DialogStrings", typeof(AppDesktop).Assembly).GetString("BrowseIndexAUW="));
+				dlg.Controls["BrowseQueryComboBox"].Text = "twain";
+			});
+			app.CatalogingBrowseWorldCatMenu.PerformClick();
+			ListBase list = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.Browse, list.ListType);
+			Assert.Equal(new string[] { "Austen, Jane, 1775-1817", "Melville, Herman, 1819-1891", "Nantucket Whaling Museum",
+				"Scammon, Charles M., 1825-1911", "Tavener, John", "Twain, Mark, 1835-1910" }, Column(list, "ListHeadingResults"));
+			Assert.Equal("5", list.GetCellText(AppDesktop.m_MessageResourceMgr.GetString("ListHeadingRecords"), 5));
+			// The term nearest the one asked for is current.
+			Assert.Equal(5, list.CurrentRow);
+
+			// The term opens the list of its records; the browse list stays.
+			OpenCurrentRow(list);
+			ListBase hits = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.ONLINEMINIREC, hits.ListType);
+			Assert.Equal(5, hits.RowCount);
+			Assert.NotNull(app.m_ListManager.GetList(HitList.ListType.Browse));
+			Exit(app);
+		}
+
+		[Fact]
+		public void J4AuthoritySearchBrowseAndHistoryWithSeeAlsoReferencesAndExpandedHeadings()
+		{
+			AppDesktop app = LogOn();
+			AnswerDialogs(Term("pn:clemens"));
+			app.AuthoritiesSearchLCNamesAndSubjectsMenu.PerformClick();
+			ListBase list = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.AUTHORITYREF, list.ListType);
+			Assert.Equal(new string[] { "Twain, Mark, 1835-1910", "Clemens, Samuel Langhorne, 1835-1910", "    see also: Twain, Mark, 1835-1910" },
+				Column(list, "ListHeadingDescription"));
+			// The see-also row searches for the heading it refers to.
+			list.SetCurrentRow(2);
+			OpenCurrentRow(list);
+			Assert.Contains("90000001", ActiveRecord(app).GetControlNumber());
+
+			// History of the record open: its versions, and the newest, the one distributed.
+			app.AuthoritiesShowLCSupersededVersionsMenu.PerformClick();
+			ListBase versions = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.AUTHORITYHISTORY, versions.ListType);
+			Assert.Equal(2, versions.RowCount);
+			Assert.EndsWith("20220615100000.0", versions.GetCellText(AppDesktop.m_MessageResourceMgr.GetString("ListHeadingDescription"), 0));
+			app.m_ListManager.GetItem(1);
+			app.AuthoritiesShowLCDistributedVersionMenu.PerformClick();
+			MarcRecord version = (MarcRecord)ActiveRecord(app);
+			Assert.Equal(Db.Type.AuthorityHistory, version.DatabaseID);
+			int nSeeFrom = 0;
+			foreach (Field field in version.VarFieldList)
+			{
+				nSeeFrom += (field.Tag == "400") ? 1 : 0;
+			}
+			Assert.Equal(2, nSeeFrom);
+
+			// Browse: a heading of two records expands into them; a row opens its record.
+			AnswerDialogs(Term("twain"));
+			app.AuthoritiesBrowseLCNamesAndSubjectsMenu.PerformClick();
+			ListBase headings = app.m_ListManager.GetActiveList();
+			Assert.IsType<AuthListRootBrowse>(headings);
+			Assert.Equal(new string[] { "Clemens, Samuel Langhorne, 1835-1910", "Twain, Mark, 1835-1910" }, Column(headings, "ListHeadingResults"));
+			Assert.Equal(1, headings.CurrentRow);
+			OpenCurrentRow(headings);
+			ListBase expanded = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.BrowseAuthoritySeeAlsoTermsExpanded, expanded.ListType);
+			Assert.Equal(new string[] { "Twain, Mark, 1835-1910", "Twain, Mark, 1835-1910 see also Clemens, Samuel Langhorne, 1835-1910" },
+				Column(expanded, "ListHeadingResults"));
+			expanded.SetCurrentRow(1);
+			OpenCurrentRow(expanded);
+			Assert.Contains("90000003", ActiveRecord(app).GetControlNumber());
+
+			// The history file browsed by main entry.
+			AnswerDialogs(dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexComboBox"]).SelectedIndex = 1;
+				dlg.Controls["TermComboBox"].Text = "twain";
+			});
+			app.AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu.PerformClick();
+			ListBase root = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)HitList.ListType.AUTHORITYHISTORYROOT, root.ListType);
+			Assert.Equal("2", root.GetCellText(AppDesktop.m_MessageResourceMgr.GetString("ListHeadingRecords"), 0));
+			Exit(app);
+		}
+
+		[Fact]
+		public void J22NavigateListTypeSortGroupsAndPages()
+		{
+			AppDesktop app = LogOn();
+			app.tsWCSearchQueryBox.Text = "au:twain";
+			app.tsWCSearchSplitButton.PerformButtonClick();
+			ListBase list = app.m_ListManager.GetActiveList();
+
+			// Forward and back from a record go to the next and previous rows' records.
+			app.m_ListManager.GetItem(1);
+			Assert.Equal("100001", ActiveRecord(app).GetControlNumber());
+			app.ViewNavigateRecordsAndListsForwardMenu.PerformClick();
+			Assert.Equal("100004", ActiveRecord(app).GetControlNumber());
+			app.ViewNavigateRecordsAndListsBackMenu.PerformClick();
+			Assert.Equal("100001", ActiveRecord(app).GetControlNumber());
+
+			// The truncated view has the title and date columns to sort by.
+			list.Activate();
+			app.ViewListTypeTruncatedMenu.PerformClick();
+			list = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)OLUCBriefTruncListType.NAMEORTITLE, list.TruncListType);
+			app.ViewSortByTitleMenu.PerformClick();
+			Assert.Equal(new string[] { "A Connecticut Yankee in King Arthur's court", "Adventures of Huckleberry Finn : Tom Sawyer's comrade",
+				"Life on the Mississippi", "The adventures of Tom Sawyer", "The prince and the pauper : a tale for young people of all ages" },
+				Column(list, "ListHeadingTitle"));
+			app.ViewSortByDateMenu.PerformClick();
+			Assert.Equal(new string[] { "1876", "1881", "1883", "1885", "1889" }, Column(list, "ListHeadingDate"));
+			app.ViewListTypeBriefMenu.PerformClick();
+			Assert.Equal((int)OLUCBriefTruncListType.TYPEUNKNOWN, app.m_ListManager.GetActiveList().TruncListType);
+
+			// Hits of several formats come as groups; next and previous group open their hits.
+			app.tsWCSearchQueryBox.Text = "su:whales";
+			app.tsWCSearchSplitButton.PerformButtonClick();
+			ListBase groups = app.m_ListManager.GetActiveList();
+			Assert.Equal(new string[] { "Books", "Sound Recordings", "Scores" }, Column(groups, "ListHeadingDescription"));
+			app.m_ListManager.GetItem(1);
+			Assert.Equal(new string[] { "1", "2" }, Column(app.m_ListManager.GetActiveList(), "ListHeadingRecord"));
+			app.ViewNavigateRecordsAndListsNextGroupMenu.PerformClick();
+			Assert.StartsWith("Songs of the humpback whale", Column(app.m_ListManager.GetActiveList(), "ListHeadingDescription")[0]);
+			app.ViewNavigateRecordsAndListsPreviousGroupMenu.PerformClick();
+			Assert.StartsWith("Melville, Herman", Column(app.m_ListManager.GetActiveList(), "ListHeadingDescription")[0]);
+
+			// 105 hits: pages of 100.
+			app.tsWCSearchQueryBox.Text = "ti:annual report";
+			app.tsWCSearchSplitButton.PerformButtonClick();
+			list = app.m_ListManager.GetActiveList();
+			Assert.Equal(100, list.RowCount);
+			app.ViewNavigateRecordsAndListsNext100RecordsMenu.PerformClick();
+			Assert.Equal(new string[] { "101", "102", "103", "104", "105" }, Column(list, "ListHeadingRecord"));
+			app.ViewNavigateRecordsAndListsPrevious100RecordsMenu.PerformClick();
+			Assert.Equal(100, list.RowCount);
+			Assert.Equal("1", Column(list, "ListHeadingRecord")[0]);
 			Exit(app);
 		}
 	}
