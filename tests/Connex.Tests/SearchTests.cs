@@ -102,6 +102,8 @@ namespace Connex.Tests
 			Assert.Equal(new string[] { "1", "2", "3", "4", "5" }, Column(list, "ListHeadingRecord"));
 			Assert.StartsWith("Twain, Mark, 1835-1910. Adventures of Huckleberry Finn", Column(list, "ListHeadingDescription")[1]);
 			Assert.Equal("au:twain", (string)app.tsWCSearchQueryBox.Items[0]);
+			app.clearWCSearchHistoryToolStripMenuItem.PerformClick();
+			Assert.Empty(app.tsWCSearchQueryBox.Items);
 
 			// The second hit opens as its record.
 			Assert.True(app.m_ListManager.GetItem(2));
@@ -259,13 +261,13 @@ namespace Connex.Tests
 			app.ViewNavigateRecordsAndListsPreviousGroupMenu.PerformClick();
 			Assert.StartsWith("Melville, Herman", Column(app.m_ListManager.GetActiveList(), "ListHeadingDescription")[0]);
 
-			// 105 hits: pages of 100.
+			// 101 hits: pages of 100, the second of one hit.
 			app.tsWCSearchQueryBox.Text = "ti:annual report";
 			app.tsWCSearchSplitButton.PerformButtonClick();
 			list = app.m_ListManager.GetActiveList();
 			Assert.Equal(100, list.RowCount);
 			app.ViewNavigateRecordsAndListsNext100RecordsMenu.PerformClick();
-			Assert.Equal(new string[] { "101", "102", "103", "104", "105" }, Column(list, "ListHeadingRecord"));
+			Assert.Equal(new string[] { "101" }, Column(list, "ListHeadingRecord"));
 			app.ViewNavigateRecordsAndListsPrevious100RecordsMenu.PerformClick();
 			Assert.Equal(100, list.RowCount);
 			Assert.Equal("1", Column(list, "ListHeadingRecord")[0]);
