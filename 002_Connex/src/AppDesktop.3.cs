@@ -2314,9 +2314,20 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Lays the record out anew: empty fields go, the fields are put in order.
+		/// </summary>
 		private void EditReformatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditReformatMenu))
+			{
+				return;
+			}
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.Reformat();
+			}
 		}
 
 		private void EditPreviousRecordArea_Click(object sender, System.EventArgs e)

@@ -44,6 +44,14 @@ namespace TemplateEditor
 		}
 
 		/// <summary>
+		/// Puts the control of a new line at nIndex; the lines from there on move down one.
+		/// </summary>
+		public void Insert(int nIndex, object ctl)
+		{
+			m_alControls.Insert(nIndex, ctl);
+		}
+
+		/// <summary>
 		/// Takes the control of line nIndex off the form, disposes it and closes the gap.
 		/// </summary>
 		public void Remove(int nIndex)

@@ -1127,6 +1127,14 @@ namespace TemplateEditor
 		/// </summary>
 		private int AddLine()
 		{
+			return InsertLine((m_MarcTextArray == null) ? 0 : m_MarcTextArray.Count);
+		}
+
+		/// <summary>
+		/// Puts an empty line at nIdx (the lines from there on move down one) and returns nIdx.
+		/// </summary>
+		private int InsertLine(int nIdx)
+		{
 			if(m_MarcTextArray == null)
 			{
 				m_ModIndicatorArray = new EditorControlArray();
@@ -1140,17 +1148,22 @@ namespace TemplateEditor
 			mark.TabStop = false;
 			mark.BorderStyle = BorderStyle.None;
 			mark.Multiline = false;
-			AddControl(m_ModIndicatorArray, mark);
+			InsertControl(m_ModIndicatorArray, nIdx, mark);
 			MarcTextBox tag = CreateTextBox(3);
 			tag.KeyPress += new KeyPressEventHandler(OnTagKeyPress);
-			AddControl(m_MarcTagArray, tag);
-			AddControl(m_Indicator1Array, CreateTextBox(1));
-			AddControl(m_Indicator2Array, CreateTextBox(1));
+			InsertControl(m_MarcTagArray, nIdx, tag);
+			InsertControl(m_Indicator1Array, nIdx, CreateTextBox(1));
+			InsertControl(m_Indicator2Array, nIdx, CreateTextBox(1));
 			MarcTextBox text = CreateTextBox(0);
 			text.Multiline = true;
 			text.WordWrap = true;
-			AddControl(m_MarcTextArray, text);
-			return m_MarcTextArray.Count - 1;
+			InsertControl(m_MarcTextArray, nIdx, text);
+			FieldCount++;
+			if(nIdx < m_nNextVarFieldAdded)
+				m_nNextVarFieldAdded++;
+			if(nIdx <= CurrentVarField)
+				CurrentVarField++;
+			return nIdx;
 		}
 
 		/// <summary>
@@ -1550,9 +1563,14 @@ namespace TemplateEditor
 
 		private void AddControl(EditorControlArray array, Control ctl)
 		{
+			InsertControl(array, array.Count, ctl);
+		}
+
+		private void InsertControl(EditorControlArray array, int nIdx, Control ctl)
+		{
 			if(ctl is Label)
 				ctl.Font = EditorFont;
-			array.Add(ctl);
+			array.Insert(nIdx, ctl);
 			Controls.Add(ctl);
 		}
 
@@ -1657,19 +1675,113 @@ namespace TemplateEditor
 		#endregion
 
 		#region Scripts and spelling
+		/// <summary>
+		/// Turns the romanized Arabic text of the active line into Arabic script: with
+		/// bTranslit880s into the line of the same tag linked to it (a new one above it, an 880
+		/// when the record is saved), else in place.
+		/// </summary>
 		public void TransliterateArabicFields(bool bTranslit880s)
 		{
-			throw new NotImplementedException();
+			TransliterateLine(CurrentVarField, false, bTranslit880s);
+			RefreshLayout();
 		}
 
+		/// <summary>
+		/// As TransliterateArabicFields, with the Persian table.
+		/// </summary>
 		public void TransliteratePersianFields(bool bTranslit880s)
 		{
-			throw new NotImplementedException();
+			TransliterateLine(CurrentVarField, true, bTranslit880s);
+			RefreshLayout();
 		}
 
+		/// <summary>
+		/// In a record whose language (Lang, or 008/35-37) is Arabic ("ara", with bArabic) or
+		/// Persian ("per", with bPersian), each romanized line whose tag starts with one of the
+		/// digits of sFields and that has no Arabic script line linked to it gets one.
+		/// </summary>
 		public void AutoTransliterateFields(bool bArabic, bool bPersian, string sFields)
 		{
-			throw new NotImplementedException();
+			if((!bArabic && !bPersian) || String.IsNullOrEmpty(sFields) || m_MarcTextArray == null)
+				return;
+			string sLanguage = GetRecordLanguage();
+			if(!(bArabic && sLanguage == "ara") && !(bPersian && sLanguage == "per"))
+				return;
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			for(int i = FieldCount - 1; i >= 0; i--)
+			{
+				string sTag = GetVarControl(MarcColumn.eFieldTag, i).Text;
+				if(sTag.Length == 3 && sFields.IndexOf(sTag[0]) >= 0 && GetScriptPair(i) < 0)
+					TransliterateLine(i, sLanguage == "per", true);
+			}
+			ChangeEvent = bChangeEvent;
+			RefreshLayout();
+		}
+
+		private void TransliterateLine(int nIdx, bool bPersian, bool bParallel)
+		{
+			MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, nIdx);
+			if(text == null || text.ReadOnly || !ArabicScriptTransliteration.IsRomanized(text.Text))
+				return;
+			string sScript = ArabicScriptTransliteration.Transliterate(text.MarcText, bPersian);
+			int nLine = bParallel ? GetScriptPair(nIdx) : nIdx;
+			if(nLine < 0)
+			{
+				MarcTextBox tag = GetVarControl(MarcColumn.eFieldTag, nIdx);
+				if(tag.LinkID <= 0)
+					tag.LinkID = GetNextLinkID();
+				nLine = InsertLine(nIdx);
+				nIdx++;
+				SetFieldText(nLine, tag.Text, GetVarControl(MarcColumn.eInd1, nIdx).Text, GetVarControl(MarcColumn.eInd2, nIdx).Text, "");
+				GetVarControl(MarcColumn.eFieldTag, nLine).LinkID = tag.LinkID;
+				((ModMarcBox)m_ModIndicatorArray[nLine]).Added = true;
+			}
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			GetVarControl(MarcColumn.eFieldContent, nLine).Text = sScript;
+			ChangeEvent = bChangeEvent;
+			((ModMarcBox)m_ModIndicatorArray[nLine]).Modified = true;
+			ModifiedInternal = true;
+		}
+
+		/// <summary>
+		/// The line in Arabic script linked to line nIdx: same tag and linking number; -1 for none.
+		/// </summary>
+		private int GetScriptPair(int nIdx)
+		{
+			MarcTextBox tag = GetVarControl(MarcColumn.eFieldTag, nIdx);
+			for(int i = 0; tag != null && tag.LinkID > 0 && i < FieldCount; i++)
+			{
+				MarcTextBox other = GetVarControl(MarcColumn.eFieldTag, i);
+				if(i != nIdx && other.LinkID == tag.LinkID && other.Text == tag.Text
+					&& Utility.GetScripts(GetVarControl(MarcColumn.eFieldContent, i).Text, false).Contains("(3"))
+					return i;
+			}
+			return -1;
+		}
+
+		private int GetNextLinkID()
+		{
+			int nMax = 0;
+			for(int i = 0; i < FieldCount; i++)
+				nMax = Math.Max(nMax, GetVarControl(MarcColumn.eFieldTag, i).LinkID);
+			return nMax + 1;
+		}
+
+		/// <summary>
+		/// The language code of the record: the Lang fixed field, else 008/35-37 of an 008 line.
+		/// </summary>
+		private string GetRecordLanguage()
+		{
+			string sLanguage = GetFixedField("Lang");
+			for(int i = 0; sLanguage.Length == 0 && i < FieldCount; i++)
+			{
+				string sText = GetVarControl(MarcColumn.eFieldContent, i).MarcText;
+				if(GetVarControl(MarcColumn.eFieldTag, i).Text == "008" && sText.Length >= 38)
+					sLanguage = sText.Substring(35, 3);
+			}
+			return sLanguage.Trim().ToLower();
 		}
 
 		public void ConvertCJKCharactersToMarc8(Color clrConversion)
