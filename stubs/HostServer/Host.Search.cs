@@ -244,14 +244,15 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// Splits a command line ("ti:gone with the wind and au=mitchell, margaret") into its
-		/// clauses; a clause without an index label searches keywords. Index codes that end in
+		/// Splits a command line ("ti:pride and prejudice and au=austen, jane, 1775-1817") into
+		/// its clauses; a clause without an index label searches keywords. Index codes that end in
 		/// "w" or "1" name the phrase form of their index ("tiw", "ti1").
 		/// </summary>
 		private static ArrayList ParseQuery(string sQuery)
 		{
 			ArrayList alClauses = new ArrayList();
-			foreach (string sPart in Regex.Split(sQuery.Trim(), @"\s+and\s+", RegexOptions.IgnoreCase))
+			// "and" joins clauses only before an index label, so it can stay in a term.
+			foreach (string sPart in Regex.Split(sQuery.Trim(), @"\s+and\s+(?=[A-Za-z][A-Za-z0-9]{1,3}[:=])", RegexOptions.IgnoreCase))
 			{
 				Clause clause = new Clause();
 				clause.sText = sPart.Trim();
