@@ -2102,14 +2102,25 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Links the two selected fields (a field and its non-Latin script pair).
+		/// </summary>
 		private void EditLinkingFieldsLinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorLinkFields();
+			}
 		}
 
 		private void EditLinkingFieldsUnlinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUnlinkFields();
+			}
 		}
 
 		private void EditCutCopyPasteMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2119,52 +2130,96 @@ namespace Connex
 
 		private void EditCutCopyPasteUndoMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUndo();
+			}
 		}
 
 		private void EditCutCopyPasteCutMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCut();
+			}
 		}
 
 		private void EditCutCopyPasteCopyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopy();
+			}
 		}
 
 		private void EditCutCopyPasteCopyAsTextMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyAsText();
+			}
 		}
 
 		private void EditCutCopyPastePasteMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPaste();
+			}
 		}
 
 		private void EditCutCopyPastePasteUnformattedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPasteUnformatted();
+			}
 		}
 
+		/// <summary>
+		/// Shows the record again as it was last read from the editor (opened, saved or reformatted), dropping the changes since.
+		/// </summary>
 		private void EditCutCopyPasteCancelChangesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ResetEditorFields(false);
+				rec.Modified = false;
+			}
 		}
 
 		private void EditCutCopyPasteDeleteFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorDeleteCurrentField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyActiveField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyControlNumberMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyControlNumber();
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldMenu_Popup(object sender, System.EventArgs e)
@@ -2174,12 +2229,20 @@ namespace Connex
 
 		private void EditCutCopyPasteInsertBlankFieldAboveCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(false);
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldBelowCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(true);
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2189,12 +2252,20 @@ namespace Connex
 
 		private void EditCutCopyPasteMoveFieldUpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldUp();
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldDownMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldDown();
+			}
 		}
 
 		private void EditInsertFromCitedRecordMenu_Click(object sender, System.EventArgs e)
@@ -2202,19 +2273,42 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Writes the romanized Arabic of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliterateArabicMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliterateArabicFields();
+			}
 		}
 
+		/// <summary>
+		/// Writes the romanized Persian of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliteratePersianMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliteratePersianFields();
+			}
 		}
 
+		/// <summary>
+		/// Finds and replaces text in the fields of the active record.
+		/// </summary>
 		private void EditFindReplaceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				FindReplaceDlg dlg = new FindReplaceDlg(rec);
+				dlg.ShowDialog(this);
+				dlg.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -2332,12 +2426,20 @@ namespace Connex
 
 		private void EditPreviousRecordArea_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorPreviousRecordArea();
+			}
 		}
 
 		private void EditNextRecordAreaMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorNextRecordArea();
+			}
 		}
 
 		private void EditClassifyMenu_Click(object sender, System.EventArgs e)
@@ -2526,6 +2628,7 @@ namespace Connex
 			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
 			CatRecord activeRecord = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
 			ViewPinnedMenu.Checked = (activeRecord != null) && activeRecord.Pinned;
+			ViewAlignRightMenu.Checked = (m_RecordManager != null) && m_RecordManager.RightToLeftEditing;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -2658,9 +2761,16 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Turns right-to-left reading of Arabic and Hebrew fields on or off in every record.
+		/// </summary>
 		private void ViewAlignRightMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.SetRecordReadingOrder(!m_RecordManager.RightToLeftEditing);
+				ViewAlignRightMenu.Checked = m_RecordManager.RightToLeftEditing;
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsBackMenu_Click(object sender, System.EventArgs e)

@@ -52,6 +52,16 @@ namespace TemplateEditor
 		}
 
 		/// <summary>
+		/// Exchanges the controls of two lines.
+		/// </summary>
+		public void Swap(int nIndex1, int nIndex2)
+		{
+			object ctl = m_alControls[nIndex1];
+			m_alControls[nIndex1] = m_alControls[nIndex2];
+			m_alControls[nIndex2] = ctl;
+		}
+
+		/// <summary>
 		/// Takes the control of line nIndex off the form, disposes it and closes the gap.
 		/// </summary>
 		public void Remove(int nIndex)

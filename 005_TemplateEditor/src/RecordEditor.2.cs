@@ -149,6 +149,10 @@ namespace TemplateEditor
 		private bool m_bLockedForMerge = false;
 		private bool m_bCanActiveBeControlled = false;
 		private bool m_bCanActiveBeUncontrolled = false;
+		/// <summary>
+		/// True while Shift+Up or Shift+Down moves the caret, so the selected fields stay.
+		/// </summary>
+		private bool m_bExtendingSelection = false;
 
 		private int m_nFieldCount = 0;
 		private int m_nCurrentVarField = -1;
@@ -898,9 +902,12 @@ namespace TemplateEditor
 			}
 			else if(m_ModIndicatorArray != null && CurrentVarField >= 0 && CurrentVarField < FieldCount)
 			{
-				Control mark = (Control)m_ModIndicatorArray[CurrentVarField];
-				Control text = (Control)m_MarcTextArray[CurrentVarField];
-				VarSelectPanel.SetBounds(mark.Left - 2, mark.Top - 1, text.Right - mark.Left + 4, text.Height + 2);
+				// Selected fields share one bar.
+				int nFirst = MultipleFieldsSelected ? SelectedFirstLine : CurrentVarField;
+				int nLast = MultipleFieldsSelected ? SelectedLastLine : CurrentVarField;
+				Control mark = (Control)m_ModIndicatorArray[nFirst];
+				Control text = (Control)m_MarcTextArray[nLast];
+				VarSelectPanel.SetBounds(mark.Left - 2, mark.Top - 1, text.Right - mark.Left + 4, text.Bottom - mark.Top + 2);
 				VarSelectPanel.Show();
 				VarSelectPanel.SendToBack();
 			}
@@ -915,14 +922,44 @@ namespace TemplateEditor
 				SetActiveItem(MarcColumn.eFieldContent, (CurrentVarField >= 0 && CurrentVarField < FieldCount) ? CurrentVarField : 0, 0, false);
 		}
 
+		/// <summary>
+		/// The record has two areas that take input, the fixed fields (when shown) and the
+		/// variable fields: the caret goes to the other one.
+		/// </summary>
 		public void ActivatePrevPane()
 		{
-			throw new NotImplementedException();
+			ActivateOtherPane();
 		}
 
 		public void ActivateNextPane()
 		{
-			throw new NotImplementedException();
+			ActivateOtherPane();
+		}
+
+		private void ActivateOtherPane()
+		{
+			bool bFixedShown = m_FixedEditArray != null && m_FixedEditorMode != FixedEditorViewTypes.VarFieldOnly;
+			if(bFixedShown && !m_FixedEditArray.ActiveArray)
+			{
+				int nIdx = (m_nCurrentFixField >= 0) ? m_nCurrentFixField : 0;
+				while(nIdx < m_FixedEditArray.Count && (GetFixedArrayEdit(nIdx).ReadOnly || !((EditorLabel)m_FixedLabelArray[nIdx]).Shown))
+					nIdx++;
+				MarcTextBox edit = GetFixedArrayEdit(nIdx);
+				if(edit != null)
+				{
+					FocusBox(edit);
+					m_nCurrentFixField = nIdx;
+					m_FixedEditArray.ActiveArray = true;
+					m_ConstEditArray.ActiveArray = false;
+					PaintHighLight();
+				}
+			}
+			else
+			{
+				if(m_FixedEditArray != null)
+					m_FixedEditArray.ActiveArray = false;
+				SetActivationField();
+			}
 		}
 
 		public void HideVELTARIXField(bool bHide)
@@ -1234,44 +1271,127 @@ namespace TemplateEditor
 			return m_MarcTagArray;
 		}
 
+		/// <summary>
+		/// Inserts a field below (bAfter) or above the active line. sText is as AddVarField takes
+		/// it: status, tag, indicators, text. The caret goes to the new field's text.
+		/// </summary>
 		public void InsertField(bool bAfter, string sText, bool bReadOnly)
 		{
-			throw new NotImplementedException();
+			if(sText == null)
+				sText = "";
+			int nIdx = NewLine(bAfter);
+			SetFieldText(nIdx, (sText.Length > 1) ? sText.Substring(1, Math.Min(3, sText.Length - 1)) : "",
+				(sText.Length > 4) ? sText.Substring(4, 1) : "", (sText.Length > 5) ? sText.Substring(5, 1) : "",
+				(sText.Length > 6) ? sText.Substring(6) : "");
+			foreach(EditorControlArray column in new EditorControlArray[] { m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+				((MarcTextBox)column[nIdx]).ReadOnly = bReadOnly || m_bReadOnly;
+			RefreshLayout();
+			SetActiveItem(MarcColumn.eFieldContent, nIdx, 0, false);
 		}
 
+		/// <summary>
+		/// Inserts an empty field below (bAfter) or above the active line; the caret goes to its tag.
+		/// </summary>
 		public void InsertNewField(bool bAfter)
 		{
-			throw new NotImplementedException();
+			int nIdx = NewLine(bAfter);
+			RefreshLayout();
+			SetActiveItem(MarcColumn.eFieldTag, nIdx, 0, false);
 		}
 
+		/// <summary>
+		/// A new line below or above the active one (at the end when none is active), marked as
+		/// added.
+		/// </summary>
+		private int NewLine(bool bAfter)
+		{
+			int nIdx = (CurrentVarField >= 0 && CurrentVarField < FieldCount) ? CurrentVarField + (bAfter ? 1 : 0) : FieldCount;
+			InsertLine(nIdx);
+			ModMarcBox mark = (ModMarcBox)m_ModIndicatorArray[nIdx];
+			mark.Added = true;
+			mark.Modified = true;
+			ModifiedInternal = true;
+			return nIdx;
+		}
+
+		/// <summary>
+		/// Removes line nIdx; the last line left is emptied instead. With bAdjustFocus the caret
+		/// goes to the line now in its place.
+		/// </summary>
 		public bool DeleteField(int nIdx, bool bAdjustFocus)
 		{
-			throw new NotImplementedException();
+			if(m_MarcTextArray == null || nIdx < 0 || nIdx >= FieldCount)
+				return false;
+			if(FieldCount == 1)
+				SetFieldText(nIdx, "", "", "", "");
+			else
+			{
+				foreach(EditorControlArray column in new EditorControlArray[] { m_ModIndicatorArray, m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+					column.Remove(nIdx);
+				FieldCount--;
+				if(nIdx < m_nNextVarFieldAdded)
+					m_nNextVarFieldAdded--;
+				AdjustCurrentField(nIdx);
+				if(CurrentVarField >= FieldCount)
+					CurrentVarField = FieldCount - 1;
+			}
+			ModifiedInternal = true;
+			DeselectAll(false, false);
+			RefreshLayout();
+			if(bAdjustFocus)
+				SetActiveItem(MarcColumn.eFieldContent, Math.Min(nIdx, FieldCount - 1), 0, false);
+			return true;
 		}
 
 		public void DeleteCurrentField()
 		{
-			throw new NotImplementedException();
+			if(CanDeleteCurrentField())
+				DeleteField(CurrentVarField, true);
 		}
 
+		/// <summary>
+		/// True when the caret is in a variable field that may be changed.
+		/// </summary>
 		public bool CanDeleteCurrentField()
 		{
-			throw new NotImplementedException();
+			MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, CurrentVarField);
+			return text != null && !text.ReadOnly && !m_FixedEditArray.ActiveArray && !m_ConstEditArray.ActiveArray;
 		}
 
 		public void MoveFieldUp()
 		{
-			throw new NotImplementedException();
+			if(CanMoveUp)
+				SwapLines(CurrentVarField, CurrentVarField - 1);
 		}
 
 		public void MoveFieldDown()
 		{
-			throw new NotImplementedException();
+			if(CanMoveDown)
+				SwapLines(CurrentVarField, CurrentVarField + 1);
 		}
 
+		/// <summary>
+		/// Moves the active line to nTo, its neighbour taking its place; the caret moves with it.
+		/// </summary>
+		private void SwapLines(int nFrom, int nTo)
+		{
+			foreach(EditorControlArray column in new EditorControlArray[] { m_ModIndicatorArray, m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+				column.Swap(nFrom, nTo);
+			((ModMarcBox)m_ModIndicatorArray[nTo]).Modified = true;
+			ModifiedInternal = true;
+			CurrentVarField = nTo;
+			DeselectAll(false, false);
+			RefreshLayout();
+		}
+
+		/// <summary>
+		/// Puts the record's control number on the clipboard.
+		/// </summary>
 		public void CopyControlNumber()
 		{
-			throw new NotImplementedException();
+			string sNumber = GetFixedField(0).Trim();
+			if(sNumber.Length > 0)
+				Clipboard.SetText(sNumber);
 		}
 		#endregion
 
@@ -1290,7 +1410,7 @@ namespace TemplateEditor
 			if(box == null)
 				return;
 			CurrentVarField = nIdx;
-			box.Focus();
+			FocusBox(box);
 			if(bSelect)
 				box.SelectAll();
 			else
@@ -1362,105 +1482,430 @@ namespace TemplateEditor
 				active.SelectionStart = Math.Max(0, Math.Min(nCaret, active.TextLength));
 		}
 
+		/// <summary>
+		/// Selects characters nStart to nEnd of a box of line nIdx.
+		/// </summary>
 		public void SetSelection(MarcColumn column, int nIdx, int nStart, int nEnd)
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetVarControl(column, nIdx);
+			if(box == null)
+				return;
+			CurrentVarField = nIdx;
+			FocusBox(box);
+			nStart = Math.Max(0, Math.Min(nStart, box.TextLength));
+			box.Select(nStart, Math.Max(0, Math.Min(nEnd, box.TextLength) - nStart));
 		}
 
+		/// <summary>
+		/// Shows the selection: the bar over the selected lines, moved to the active line with
+		/// bMoveBar.
+		/// </summary>
 		public void UpdateSelection(bool bMoveBar)
 		{
-			throw new NotImplementedException();
+			if(bMoveBar || MultipleFieldsSelected)
+				PaintHighLight();
 		}
 
+		/// <summary>
+		/// Ends a selection of several fields: only the active line is selected.
+		/// </summary>
 		public void DeselectAll(bool bFocus, bool bRepaint)
 		{
-			throw new NotImplementedException();
+			SelectionStart = SelectionEnd = Math.Max(CurrentVarField, 0) * 4 + (int)MarcColumn.eFieldContent;
+			if(bFocus)
+				SetActivationField();
+			if(bRepaint)
+				PaintHighLight();
 		}
 
+		/// <summary>
+		/// True when text in the box with the caret, or several fields, are selected.
+		/// </summary>
 		public bool CheckForSelectedText()
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetActiveControl();
+			return MultipleFieldsSelected || (box != null && box.SelectionLength > 0);
 		}
 
+		/// <summary>
+		/// While a macro is recorded, hands the text typed so far to the recorder.
+		/// </summary>
 		public void RecordEnteredText()
 		{
-			throw new NotImplementedException();
+			if(m_bMacroRecording && !m_bMacroRecorderPause && m_MacroDispatcher != null)
+				m_MacroDispatcher.SendRecordedKeys();
+		}
+
+		/// <summary>
+		/// The first and last line of the selected fields (SelectionStart and SelectionEnd count
+		/// line*4+box).
+		/// </summary>
+		private int SelectedFirstLine
+		{
+			get{return Math.Min(SelectionStart, SelectionEnd) / 4;}
+		}
+
+		private int SelectedLastLine
+		{
+			get{return Math.Min(Math.Max(SelectionStart, SelectionEnd) / 4, FieldCount - 1);}
+		}
+
+		private bool MultipleFieldsSelected
+		{
+			get{return SelectedLastLine > SelectedFirstLine;}
+		}
+
+		/// <summary>
+		/// Shift+Up and Shift+Down in a line extend the selection of fields by a line.
+		/// </summary>
+		private bool ExtendFieldSelection(Keys keyData, int nLine)
+		{
+			int nTo = nLine + ((keyData == (Keys.Shift | Keys.Up)) ? -1 : 1);
+			if(nLine < 0 || nTo < 0 || nTo >= FieldCount)
+				return false;
+			if(!MultipleFieldsSelected)
+				SelectionStart = nLine * 4 + (int)MarcColumn.eFieldContent;
+			SelectionEnd = nTo * 4 + (int)MarcColumn.eFieldContent;
+			m_bExtendingSelection = true;
+			SetActiveItem(MarcColumn.eFieldContent, nTo, 0, false);
+			m_bExtendingSelection = false;
+			return true;
+		}
+
+		/// <summary>
+		/// The selected lines: the selected fields, else the active line.
+		/// </summary>
+		private int[] GetSelectedLines()
+		{
+			int nFirst = MultipleFieldsSelected ? SelectedFirstLine : CurrentVarField;
+			int nLast = MultipleFieldsSelected ? SelectedLastLine : CurrentVarField;
+			if(nFirst < 0 || nLast >= FieldCount)
+				return new int[0];
+			int[] anLines = new int[nLast - nFirst + 1];
+			for(int i = 0; i < anLines.Length; i++)
+				anLines[i] = nFirst + i;
+			return anLines;
+		}
+
+		/// <summary>
+		/// The box that commands act on: the one with the caret, else the active line's text.
+		/// </summary>
+		private MarcTextBox GetCommandBox()
+		{
+			MarcTextBox box = GetActiveControl();
+			return (box != null) ? box : GetVarControl(MarcColumn.eFieldContent, CurrentVarField);
+		}
+
+		private void FocusBox(MarcTextBox box)
+		{
+			box.Focus();
+			if(ActiveControl != box)
+				ActiveControl = box;
 		}
 		#endregion
 
 		#region Clipboard
 		public bool CheckForClipboardText()
 		{
-			throw new NotImplementedException();
+			return Clipboard.ContainsText();
 		}
 
+		/// <summary>
+		/// Moves the selected text to the clipboard; selected fields go there whole.
+		/// </summary>
 		public void ClipboardCut()
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetCommandBox();
+			if(box != null && box.SelectionLength > 0)
+			{
+				if(!box.ReadOnly)
+				{
+					Clipboard.SetText(box.SelectedText);
+					box.SelectedText = "";
+				}
+			}
+			else if(MultipleFieldsSelected)
+			{
+				int[] anLines = GetSelectedLines();
+				ClipboardCopyField();
+				for(int i = anLines.Length - 1; i >= 0; i--)
+				{
+					if(!GetVarControl(MarcColumn.eFieldContent, anLines[i]).ReadOnly)
+						DeleteField(anLines[i], false);
+				}
+				SetActivationField();
+			}
 		}
 
 		public void ClipboardCopy()
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetCommandBox();
+			if(box != null && box.SelectionLength > 0)
+				Clipboard.SetText(box.SelectedText);
+			else if(MultipleFieldsSelected)
+				ClipboardCopyField();
 		}
 
+		/// <summary>
+		/// Copies the selected text (the active field's text when none is selected) as plain
+		/// text: the subfield delimiter is written "$".
+		/// </summary>
 		public void ClipboardCopyALAText()
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetCommandBox();
+			if(box == null)
+				return;
+			string sText = (box.SelectionLength > 0) ? box.SelectedText : box.MarcText;
+			if(sText.Length > 0)
+				Clipboard.SetText(sText.Replace(ALAChars.SubfieldDelimiter, '$').Normalize(NormalizationForm.FormC));
 		}
 
+		/// <summary>
+		/// Copies the selected fields (the active one when a single line is selected) as field
+		/// lines: tag, blank, indicators, blank, text, line end. Paste inserts them as fields.
+		/// </summary>
 		public void ClipboardCopyField()
 		{
-			throw new NotImplementedException();
+			StringBuilder sb = new StringBuilder();
+			foreach(int nLine in GetSelectedLines())
+			{
+				sb.Append(GetVarControl(MarcColumn.eFieldTag, nLine).Text.PadRight(3)).Append(' ')
+					.Append(GetVarControl(MarcColumn.eInd1, nLine).MarcText).Append(GetVarControl(MarcColumn.eInd2, nLine).MarcText)
+					.Append(' ').Append(GetVarControl(MarcColumn.eFieldContent, nLine).MarcText).Append("\r\n");
+			}
+			if(sb.Length > 0)
+				Clipboard.SetText(sb.ToString());
 		}
 
 		public void ClipboardPaste()
 		{
-			throw new NotImplementedException();
+			ClipboardPaste(false);
 		}
 
+		/// <summary>
+		/// Pastes the clipboard: field lines (as Copy Field puts there) become fields below the
+		/// active line; other text goes into the box with the caret. Unformatted, everything is
+		/// text for the box, its line ends made blanks.
+		/// </summary>
 		public void ClipboardPaste(bool bUnformatted)
 		{
-			throw new NotImplementedException();
+			if(!Clipboard.ContainsText())
+				return;
+			string sText = Clipboard.GetText();
+			string[] saLines = GetFieldLines(sText);
+			if(!bUnformatted && saLines != null)
+			{
+				foreach(string sLine in saLines)
+					InsertField(true, "2" + sLine.Substring(0, 3) + sLine.Substring(4, 2) + sLine.Substring(7), false);
+				return;
+			}
+			MarcTextBox box = GetCommandBox();
+			if(box != null && !box.ReadOnly)
+			{
+				sText = sText.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' ').TrimEnd(' ');
+				if(box.MaxLength > 0)
+					sText = sText.Substring(0, Math.Min(sText.Length, box.MaxLength - box.TextLength + box.SelectionLength));
+				box.SelectedText = sText;
+			}
+		}
+
+		/// <summary>
+		/// The lines of text that is made of field lines ("245 10 text", each ended by a line
+		/// end), null for other text.
+		/// </summary>
+		private static string[] GetFieldLines(string sText)
+		{
+			if(!sText.EndsWith("\n"))
+				return null;
+			string[] saLines = sText.TrimEnd('\r', '\n').Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
+			foreach(string sLine in saLines)
+			{
+				if(sLine.Length < 7 || sLine[3] != ' ' || sLine[6] != ' ' || !Char.IsLetterOrDigit(sLine[0]))
+					return null;
+			}
+			return saLines;
 		}
 		#endregion
 
 		#region Find and replace
+		/// <summary>
+		/// Finds the text in the field texts from the caret on (back to the start of the record
+		/// with Reverse) and selects it. False when it is not found before the record's end.
+		/// </summary>
 		public bool FindNext(string sFind, RichTextBoxFinds eFinds)
 		{
-			throw new NotImplementedException();
+			if(String.IsNullOrEmpty(sFind) || FieldCount == 0)
+				return false;
+			bool bReverse = (eFinds & RichTextBoxFinds.Reverse) != 0;
+			int nLine = Math.Max(CurrentVarField, 0);
+			MarcTextBox box = GetActiveControl();
+			int nFrom;
+			if(box != null && box == GetVarControl(MarcColumn.eFieldContent, nLine))
+				nFrom = bReverse ? box.SelectionStart - 1 : box.SelectionStart + box.SelectionLength;
+			else
+				nFrom = bReverse ? -1 : 0;
+			if(bReverse && nFrom < 0)
+				nFrom = Int32.MaxValue;
+			for(; nLine >= 0 && nLine < FieldCount; nLine += bReverse ? -1 : 1)
+			{
+				string sText = GetVarControl(MarcColumn.eFieldContent, nLine).Text;
+				int nPos = FindInText(sText, sFind, eFinds, nFrom);
+				if(nPos >= 0)
+				{
+					SetSelection(MarcColumn.eFieldContent, nLine, nPos, nPos + sFind.Length);
+					PaintHighLight();
+					return true;
+				}
+				nFrom = bReverse ? Int32.MaxValue : 0;
+			}
+			return false;
 		}
 
+		/// <summary>
+		/// Replaces the found text when it is selected, then finds the next.
+		/// </summary>
 		public bool FindReplace(string sFind, RichTextBoxFinds eFinds, string sReplace)
 		{
-			throw new NotImplementedException();
+			MarcTextBox box = GetActiveControl();
+			if(box != null && !box.ReadOnly && box.SelectionLength == sFind.Length
+				&& FindInText(box.SelectedText, sFind, eFinds & ~RichTextBoxFinds.Reverse, 0) == 0)
+			{
+				box.SelectedText = sReplace;
+				m_nSearchReplacements++;
+			}
+			return FindNext(sFind, eFinds);
 		}
 
+		/// <summary>
+		/// Replaces the text in every field text that may be changed; returns the number of
+		/// replacements.
+		/// </summary>
 		public int FindReplaceAll(string sFind, string sReplace, RichTextBoxFinds eFinds)
 		{
-			throw new NotImplementedException();
+			int nCount = 0;
+			if(String.IsNullOrEmpty(sFind))
+				return 0;
+			for(int nLine = 0; nLine < FieldCount; nLine++)
+			{
+				MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, nLine);
+				if(text.ReadOnly)
+					continue;
+				string sText = text.Text;
+				int nPos = FindInText(sText, sFind, eFinds & ~RichTextBoxFinds.Reverse, 0);
+				if(nPos < 0)
+					continue;
+				StringBuilder sb = new StringBuilder();
+				int nLast = 0;
+				while(nPos >= 0)
+				{
+					sb.Append(sText, nLast, nPos - nLast).Append(sReplace);
+					nLast = nPos + sFind.Length;
+					nCount++;
+					nPos = FindInText(sText, sFind, eFinds & ~RichTextBoxFinds.Reverse, nLast);
+				}
+				sb.Append(sText.Substring(nLast));
+				text.Text = sb.ToString();
+			}
+			m_nSearchReplacements = nCount;
+			RefreshLayout();
+			return nCount;
+		}
+
+		/// <summary>
+		/// Position of sFind in sText from nFrom on (before nFrom with Reverse), -1 for none;
+		/// MatchCase and WholeWord as the finds say.
+		/// </summary>
+		private static int FindInText(string sText, string sFind, RichTextBoxFinds eFinds, int nFrom)
+		{
+			StringComparison comparison = ((eFinds & RichTextBoxFinds.MatchCase) != 0) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+			bool bReverse = (eFinds & RichTextBoxFinds.Reverse) != 0;
+			int nPos = bReverse ? Math.Min(nFrom, sText.Length - sFind.Length) : Math.Max(nFrom, 0);
+			while(nPos >= 0 && nPos + sFind.Length <= sText.Length)
+			{
+				nPos = bReverse ? sText.LastIndexOf(sFind, nPos + sFind.Length - 1, nPos + sFind.Length, comparison)
+					: sText.IndexOf(sFind, nPos, comparison);
+				if(nPos < 0)
+					return -1;
+				bool bWhole = (nPos == 0 || !Char.IsLetterOrDigit(sText[nPos - 1]))
+					&& (nPos + sFind.Length == sText.Length || !Char.IsLetterOrDigit(sText[nPos + sFind.Length]));
+				if((eFinds & RichTextBoxFinds.WholeWord) == 0 || bWhole)
+					return nPos;
+				nPos += bReverse ? -1 : 1;
+			}
+			return -1;
 		}
 		#endregion
 
 		#region Linked and controlled fields
+		/// <summary>
+		/// Two selected fields of one tag, one in Latin script and one in another script (the
+		/// 880 when saved), not linked to each other yet, can be linked.
+		/// </summary>
 		public bool CanLinkFields()
 		{
-			throw new NotImplementedException();
+			int[] anLines = GetSelectedLines();
+			if(anLines.Length != 2)
+				return false;
+			MarcTextBox tag1 = GetVarControl(MarcColumn.eFieldTag, anLines[0]);
+			MarcTextBox tag2 = GetVarControl(MarcColumn.eFieldTag, anLines[1]);
+			bool bLatin1 = IsLatinLine(anLines[0]);
+			bool bLatin2 = IsLatinLine(anLines[1]);
+			return tag1.Text == tag2.Text && bLatin1 != bLatin2 && !(tag1.LinkID > 0 && tag1.LinkID == tag2.LinkID);
 		}
 
+		/// <summary>
+		/// The active field is linked to another one.
+		/// </summary>
 		public bool CanUnlinkFields()
 		{
-			throw new NotImplementedException();
+			return GetLinkedLines(CurrentVarField).Count > 1;
 		}
 
 		public void LinkFields()
 		{
-			throw new NotImplementedException();
+			if(!CanLinkFields())
+				return;
+			int nLink = GetNextLinkID();
+			foreach(int nLine in GetSelectedLines())
+			{
+				GetVarControl(MarcColumn.eFieldTag, nLine).LinkID = nLink;
+				((ModMarcBox)m_ModIndicatorArray[nLine]).Modified = true;
+			}
+			ModifiedInternal = true;
+			DeselectAll(false, true);
 		}
 
 		public void UnlinkFields()
 		{
-			throw new NotImplementedException();
+			foreach(int nLine in GetLinkedLines(CurrentVarField))
+			{
+				GetVarControl(MarcColumn.eFieldTag, nLine).LinkID = 0;
+				((ModMarcBox)m_ModIndicatorArray[nLine]).Modified = true;
+			}
+			ModifiedInternal = true;
+			PaintHighLight();
+		}
+
+		/// <summary>
+		/// Line nIdx and the lines of its tag linked to it.
+		/// </summary>
+		private ArrayList GetLinkedLines(int nIdx)
+		{
+			ArrayList alLines = new ArrayList();
+			MarcTextBox tag = GetVarControl(MarcColumn.eFieldTag, nIdx);
+			for(int i = 0; tag != null && tag.LinkID > 0 && i < FieldCount; i++)
+			{
+				MarcTextBox other = GetVarControl(MarcColumn.eFieldTag, i);
+				if(other.LinkID == tag.LinkID && other.Text == tag.Text)
+					alLines.Add(i);
+			}
+			return alLines;
+		}
+
+		private bool IsLatinLine(int nIdx)
+		{
+			string sScripts = Utility.GetScripts(GetVarControl(MarcColumn.eFieldContent, nIdx).Text, false);
+			return sScripts.Length == 0 || sScripts == "(B";
 		}
 
 		public bool ActiveIsControllableField(string[] saTags)
@@ -1585,7 +2030,11 @@ namespace TemplateEditor
 			m_ConstEditArray.ActiveArray = false;
 			int nLine = GetLineOf((Control)sender);
 			if(nLine >= 0)
+			{
 				CurrentVarField = nLine;
+				if(!m_bExtendingSelection)
+					DeselectAll(false, false);
+			}
 			else
 			{
 				for(int i = 0; i < m_FixedEditArray.Count; i++)
@@ -1623,8 +2072,14 @@ namespace TemplateEditor
 
 		private void OnBoxKeyDown(object sender, KeyEventArgs e)
 		{
-			Keymaps.KeyEntry entry = (m_Keymaps != null) ? m_Keymaps.Find(e.KeyData) : null;
 			MarcTextBox box = (MarcTextBox)sender;
+			if((e.KeyData == (Keys.Shift | Keys.Up) || e.KeyData == (Keys.Shift | Keys.Down)) && ExtendFieldSelection(e.KeyData, GetLineOf(box)))
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				return;
+			}
+			Keymaps.KeyEntry entry = (m_Keymaps != null) ? m_Keymaps.Find(e.KeyData) : null;
 			if(entry != null && !box.ReadOnly && (entry.Type == Keymaps.Type.Character || entry.Type == Keymaps.Type.Text))
 			{
 				string sInsert = entry.Definition;

@@ -85,5 +85,224 @@ namespace Connex.Tests
 			Assert.StartsWith("245-01", ((VarField)rec.GetFirstField("880")).GetSubfield('6').Data);
 			Exit(app);
 		}
+
+		/// <summary>
+		/// A line's text box with the caret at nStart and nLength characters selected.
+		/// </summary>
+		private static MarcTextBox Select(RecordEditor editor, int nLine, int nStart, int nLength)
+		{
+			editor.SetSelection(RecordEditor.MarcColumn.eFieldContent, nLine, nStart, nStart + nLength);
+			return Text(editor, nLine);
+		}
+
+		private static string SubfieldA(MarcRecord rec, string sTag)
+		{
+			VarField vf = (VarField)rec.GetFirstField(sTag);
+			return (vf == null || vf.GetSubfield('a') == null) ? null : vf.GetSubfield('a').Data;
+		}
+
+		/// <summary>
+		/// Closes the newest modal dialog (a message over a dialog) and returns its text.
+		/// </summary>
+		private static string CloseNewestDialog()
+		{
+			Form[] forms = OpenForms();
+			for (int i = forms.Length - 1; i >= 0; i--)
+			{
+				if (forms[i].Modal)
+				{
+					// Mono's message box draws its text, which it keeps in msgbox_text.
+					System.Reflection.FieldInfo text = forms[i].GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					string sText = (text != null) ? (string)text.GetValue(forms[i]) : forms[i].Text;
+					forms[i].DialogResult = DialogResult.OK;
+					return sText;
+				}
+			}
+			return null;
+		}
+
+		[Fact]
+		public void TextCutFrom245IsPastedInto500()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Text(editor, FindLine(editor, "245")).Text = "Rivers and lakes";
+			Select(editor, FindLine(editor, "245"), 7, 4);
+			app.EditCutCopyPasteCutMenu.PerformClick();
+			Assert.Equal("Rivers lakes", Text(editor, FindLine(editor, "245")).Text);
+			Select(editor, FindLine(editor, "500"), 0, 0);
+			app.EditCutCopyPastePasteMenu.PerformClick();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("and", SubfieldA(rec, "500"));
+			Assert.Equal("Rivers lakes", SubfieldA(rec, "245"));
+			// Copy leaves the text.
+			Select(editor, FindLine(editor, "245"), 0, 6);
+			app.EditCutCopyPasteCopyMenu.PerformClick();
+			Assert.Equal("Rivers lakes", Text(editor, FindLine(editor, "245")).Text);
+			Assert.Equal("Rivers", Clipboard.GetText());
+			Exit(app);
+		}
+
+		[Fact]
+		public void CopiedFieldsPasteAsFieldsOrAsText()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			int n245 = FindLine(editor, "245");
+			Text(editor, n245).Text = "Rivers /\u01C2c Ann Lee.";
+			editor.GetVarControl(RecordEditor.MarcColumn.eInd1, n245).Text = "1";
+			Select(editor, n245, 0, 0);
+			app.EditCutCopyPasteCopyFieldMenu.PerformClick();
+			Assert.Equal("245 10 Rivers /\u01C2c Ann Lee.\r\n", Clipboard.GetText());
+			Select(editor, FindLine(editor, "500"), 0, 0);
+			app.EditCutCopyPastePasteMenu.PerformClick();
+			Assert.Equal(2, CountLines(editor, "245"));
+			Assert.Equal(FindLine(editor, "500") + 1, editor.GetActiveRow());
+			// Unformatted, the same lines are text of the active field.
+			app.EditCutCopyPasteDeleteFieldMenu.PerformClick();
+			Assert.Equal(1, CountLines(editor, "245"));
+			Select(editor, FindLine(editor, "500"), 0, 0);
+			app.EditCutCopyPastePasteUnformattedMenu.PerformClick();
+			Assert.Equal("245 10 Rivers /\u01C2c Ann Lee.", Text(editor, FindLine(editor, "500")).Text);
+			// As text, the delimiter is a dollar sign.
+			Select(editor, FindLine(editor, "245"), 0, 0);
+			app.EditCutCopyPasteCopyAsTextMenu.PerformClick();
+			Assert.Equal("Rivers /$c Ann Lee.", Clipboard.GetText());
+			Exit(app);
+		}
+
+		[Fact]
+		public void FindAndReplaceWorkThroughTheirDialog()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Text(editor, FindLine(editor, "245")).Text = "Old maps of old towns";
+			Text(editor, FindLine(editor, "500")).Text = "Bold print";
+			Select(editor, 0, 0, 0);
+			string sMessages = "";
+			// The steps run after the timer's tick, so the messages they open are answered too.
+			m_DialogAction = dlg => dlg.BeginInvoke((Action)delegate
+			{
+				FindReplaceDlg find = (FindReplaceDlg)dlg;
+				// An empty text is refused.
+				m_DialogAction = f => sMessages += CloseNewestDialog();
+				ClickButton(find, "Find Next");
+				find.FindText = "old";
+				ClickButton(find, "Find Next");
+				ClickButton(find, "Find Next");
+				find.ReplaceText = "new";
+				ClickButton(find, "Replace");
+				Assert.Equal("Old maps of new towns", Text(editor, FindLine(editor, "245")).Text);
+				// Whole words only: "Bold" is not "old".
+				foreach (Control c in find.Controls)
+					if (c.Text == "Whole word")
+						((CheckBox)c).Checked = true;
+				m_DialogAction = f => sMessages += CloseNewestDialog();
+				ClickButton(find, "Replace All");
+				find.DialogResult = DialogResult.Cancel;
+			});
+			app.EditFindReplaceMenu.PerformClick();
+			Assert.Contains("Enter the text to find", sMessages);
+			Assert.Contains("1 occurrence", sMessages);
+			Assert.Equal("new maps of new towns", Text(editor, FindLine(editor, "245")).Text);
+			Assert.Equal("Bold print", Text(editor, FindLine(editor, "500")).Text);
+			Exit(app);
+		}
+
+		[Fact]
+		public void FieldsAreInsertedDeletedAndMovedAndChangesCancelled()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			int nCount = editor.FieldCount;
+			int n245 = FindLine(editor, "245");
+			Select(editor, n245, 0, 0);
+			app.EditCutCopyPasteInsertBlankFieldAboveCurrentFieldMenu.PerformClick();
+			Assert.Equal(n245, editor.GetActiveRow());
+			Assert.Equal(n245 + 1, FindLine(editor, "245"));
+			editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, n245).Text = "246";
+			app.EditCutCopyPasteInsertBlankFieldBelowCurrentFieldMenu.PerformClick();
+			Assert.Equal(nCount + 2, editor.FieldCount);
+			Assert.Equal(n245 + 1, editor.GetActiveRow());
+			app.EditCutCopyPasteDeleteFieldMenu.PerformClick();
+			Assert.Equal(nCount + 1, editor.FieldCount);
+			// The 246 moves below the 245 and back.
+			Select(editor, n245, 0, 0);
+			app.EditCutCopyPasteMoveFieldDownMenu.PerformClick();
+			Assert.Equal(n245, FindLine(editor, "245"));
+			Assert.Equal(n245 + 1, FindLine(editor, "246"));
+			Assert.Equal(n245 + 1, editor.GetActiveRow());
+			app.EditCutCopyPasteMoveFieldUpMenu.PerformClick();
+			Assert.Equal(n245, FindLine(editor, "246"));
+			Assert.True(Active(app).Modified);
+			app.EditCutCopyPasteCancelChangesMenu.PerformClick();
+			Assert.Equal(-1, FindLine(editor, "246"));
+			Assert.False(Active(app).Modified);
+			Exit(app);
+		}
+
+		[Fact]
+		public void FieldEdgesMoveNothingAndTheLastFieldIsEmptiedNotRemoved()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Select(editor, 0, 0, 0);
+			string sFirst = editor.GetFieldText(0);
+			app.EditCutCopyPasteMoveFieldUpMenu.PerformClick();
+			Assert.Equal(sFirst, editor.GetFieldText(0));
+			int nLast = editor.FieldCount - 1;
+			string sLast = editor.GetFieldText(nLast);
+			Select(editor, nLast, 0, 0);
+			app.EditCutCopyPasteMoveFieldDownMenu.PerformClick();
+			Assert.Equal(sLast, editor.GetFieldText(nLast));
+			while (editor.FieldCount > 1)
+				Assert.True(editor.DeleteField(0, true));
+			Text(editor, 0).Text = "x";
+			Assert.True(editor.DeleteField(0, true));
+			Assert.Equal(1, editor.FieldCount);
+			Assert.Equal("", Text(editor, 0).Text);
+			Assert.False(editor.DeleteField(1, true));
+			Exit(app);
+		}
+
+		[Fact]
+		public void ControlNumberAreasAndLinks()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			app.EditCutCopyPasteCopyControlNumberMenu.PerformClick();
+			Assert.Equal("NEW", Clipboard.GetText());
+			// The caret goes from the variable fields to the fixed fields and back.
+			Select(editor, 0, 0, 0);
+			app.EditNextRecordAreaMenu.PerformClick();
+			Assert.Equal(-1, editor.GetFocusIndex());
+			Assert.NotNull(editor.GetActiveControl());
+			app.EditPreviousRecordAreaMenu.PerformClick();
+			Assert.True(editor.GetFocusIndex() >= 0);
+			// A 245 and its Arabic script pair, both selected, are linked and unlinked.
+			int n245 = FindLine(editor, "245");
+			Text(editor, n245).Text = "Kit\u0101b";
+			Select(editor, n245, 0, 0);
+			app.EditCutCopyPasteInsertBlankFieldBelowCurrentFieldMenu.PerformClick();
+			editor.SetFieldText(n245 + 1, "245", "1", "0", "\u0643\u062A\u0627\u0628");
+			Assert.False(Active(app).EditorCanLinkFields);
+			Select(editor, n245, 0, 0);
+			editor.SelectionStart = n245 * 4 + 3;
+			editor.SelectionEnd = (n245 + 1) * 4 + 3;
+			Assert.True(Active(app).EditorCanLinkFields);
+			app.EditLinkingFieldsLinkFieldsMenu.PerformClick();
+			Assert.True(Active(app).EditorCanUnlinkFields);
+			Assert.StartsWith("245-01", ((VarField)((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor()).GetFirstField("880")).GetSubfield('6').Data);
+			Select(editor, FindLine(editor, "245"), 0, 0);
+			app.EditLinkingFieldsUnlinkFieldsMenu.PerformClick();
+			Assert.False(Active(app).EditorCanUnlinkFields);
+			Exit(app);
+		}
 	}
 }
