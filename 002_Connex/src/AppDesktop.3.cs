@@ -1273,7 +1273,31 @@ namespace Connex
 		/// </summary>
 		private void Process006Action(Utility.RecordMediaType eMediaType, bool bInsert)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertEdit006Dlg dlg = new InsertEdit006Dlg();
+			dlg.appDesktop = this;
+			dlg.fieldType = eMediaType;
+			dlg.Set006DialogType(bInsert);
+			dlg.Initialize006Variables();
+			// Editing, the dialog shows the 006 at the caret and makes it the active field.
+			dlg.Prepare006EditDlg();
+			if (dlg.ShowDialog(this) == DialogResult.OK && dlg.bOKClicked)
+			{
+				string sData = dlg.GetDialogData();
+				if (bInsert)
+				{
+					rec.EditorInsertNewField(true, "2006  " + sData);
+				}
+				else
+				{
+					rec.EditorEditField(rec.GetEditorActiveIndex(), sData);
+				}
+			}
+			dlg.Dispose();
 		}
 
 		private void PrintAlignmentLabel()
@@ -2378,29 +2402,87 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Edits the field with the caret in its guided form.
+		/// </summary>
 		private void EditGuidedEntryEditMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			// A 006 is edited in its dialog; the 008 is edited in the fixed fields.
+			string sField = rec.GetEditorFieldText(rec.GetEditorActiveIndex());
+			if (sField != null && sField.Length >= 7 && sField.Substring(1, 3) == "006")
+			{
+				Process006Action(Utility.RecordMediaType.NotSpecified, false);
+			}
+			else if (sField != null && sField.Length >= 4 && sField.Substring(1, 3) == "008"
+				&& m_RecordManager.GetFixedEditorViewType() != TemplateEditor.RecordEditor.FixedEditorViewTypes.VarFieldOnly)
+			{
+				rec.SetEditorNextRecordArea();
+			}
+			else
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("GuidedEntryNoForm", m_ci), AppName);
+			}
 		}
 
 		private void EditGuidedEntryInsert006BooksMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006BooksMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.Book, true);
 		}
 
 		private void EditGuidedEntryInsert006ComputerFilesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006ComputerFilesMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.ComputerFile, true);
 		}
 
+		/// <summary>
+		/// Inserts a 541 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert541Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("541");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// Inserts a 583 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert583Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("583");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
 		private void EditEnterDiacriticsMenu_Click(object sender, System.EventArgs e)

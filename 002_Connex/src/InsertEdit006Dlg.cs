@@ -2956,7 +2956,7 @@ namespace Connex
 			/// </summary>
 			public static void LaunchBrowser(string sURL)
 			{
-				throw new NotImplementedException();
+				System.Diagnostics.Process.Start(sURL);
 			}
 		}
 	}

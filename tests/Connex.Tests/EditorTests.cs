@@ -304,5 +304,95 @@ namespace Connex.Tests
 			Assert.False(Active(app).EditorCanUnlinkFields);
 			Exit(app);
 		}
+
+		private static Control Find(Control parent, string sName)
+		{
+			Control[] found = parent.Controls.Find(sName, true);
+			return (found.Length > 0) ? found[0] : null;
+		}
+
+		[Fact]
+		public void A006IsInsertedAndEditedThroughItsDialog()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Select(editor, FindLine(editor, "245"), 0, 0);
+			string sTitle = null;
+			bool bMapsShown = false;
+			m_DialogAction = dlg =>
+			{
+				sTitle = dlg.Text;
+				bMapsShown = Find(dlg, "mapsPanel").Visible && !Find(dlg, "booksPanel").Visible;
+				Find(dlg, "mapsRelf1TextBox").Text = "a";
+				ClickButton(dlg, "OK");
+			};
+			app.EditGuidedEntryInsert006MapsMenu.PerformClick();
+			Assert.True(bMapsShown);
+			Assert.Contains("Map", sTitle);
+			int n006 = FindLine(editor, "006");
+			Assert.Equal("ea      a     0   ", Text(editor, n006).Text);
+
+			// Edited: the dialog shows the 006 at the caret; a wrong type code disables OK.
+			Select(editor, n006, 0, 0);
+			bool bOKWithWrongType = true;
+			m_DialogAction = dlg =>
+			{
+				Assert.Equal("a", Find(dlg, "mapsRelf1TextBox").Text);
+				Find(dlg, "mapsTypeTextBox").Text = "x";
+				bOKWithWrongType = Find(dlg, "IDOK").Enabled;
+				Find(dlg, "mapsTypeTextBox").Text = "f";
+				Find(dlg, "mapsIndxTextBox").Text = "1";
+				ClickButton(dlg, "OK");
+			};
+			app.EditGuidedEntryEditMenu.PerformClick();
+			Assert.False(bOKWithWrongType);
+			Assert.Equal("fa      a     1   ", Text(editor, FindLine(editor, "006")).Text);
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("fa      a     1   ", ((FixedField)rec.GetFirstField("006")).Data);
+			Exit(app);
+		}
+
+		[Fact]
+		public void The541And583DialogsInsertTheirFieldsAndRefuseEmptyOrBadDates()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Select(editor, FindLine(editor, "245"), 0, 0);
+			string sMessages = "";
+			m_DialogAction = dlg => dlg.BeginInvoke((Action)delegate
+			{
+				InsertNoteFieldDlg note = (InsertNoteFieldDlg)dlg;
+				m_DialogAction = f => sMessages += CloseNewestDialog();
+				ClickButton(note, "OK");
+				note.SetSubfield('a', "Gift of Ann Lee");
+				note.SetSubfield('d', "2024-01");
+				m_DialogAction = f => sMessages += CloseNewestDialog();
+				ClickButton(note, "OK");
+				Assert.True(note.Visible);
+				note.SetSubfield('d', "20240105");
+				((ComboBox)Find(note, "PrivacyCombo")).SelectedIndex = 2;
+				ClickButton(note, "OK");
+			});
+			app.EditGuidedEntryInsert541Menu.PerformClick();
+			Assert.Contains("at least one subfield", sMessages);
+			Assert.Contains("yyyymmdd", sMessages);
+			int n541 = FindLine(editor, "541");
+			Assert.Equal("Gift of Ann Lee \u01C2d 20240105", Text(editor, n541).Text);
+			Assert.Equal("1", editor.GetVarControl(RecordEditor.MarcColumn.eInd1, n541).Text);
+
+			m_DialogAction = dlg =>
+			{
+				((InsertNoteFieldDlg)dlg).SetSubfield('a', "Microfilmed");
+				((InsertNoteFieldDlg)dlg).SetSubfield('c', "2023");
+				ClickButton(dlg, "OK");
+			};
+			app.EditGuidedEntryInsert583Menu.PerformClick();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("2023", ((VarField)rec.GetFirstField("583")).GetSubfield('c').Data);
+			Assert.Equal("20240105", ((VarField)rec.GetFirstField("541")).GetSubfield('d').Data);
+			Exit(app);
+		}
 	}
 }
