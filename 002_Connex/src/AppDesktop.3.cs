@@ -1752,9 +1752,61 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// The ALA button of the quick search and CJK toolbars: a drop-down list of the ALA
+		/// characters inserts the one clicked into the toolbar's box. The quick search button
+		/// keeps the characters inserted in its own drop-down, to insert again.
+		/// </summary>
 		private void tsALAEntryButton_ButtonClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripSplitButton button = (ToolStripSplitButton)sender;
+			ToolStripComboBox combo = (button == WCQuickTSALAEntryButton) ? tsWCSearchQueryBox : CJKInputCombo;
+			ToolStripALAEntry entry = new ToolStripALAEntry(m_sAppExePath, combo, combo.SelectionStart, this, m_ProfileSettings);
+			ToolStripDropDown dropDown = new ToolStripDropDown();
+			m_ALADropDown = dropDown;
+			dropDown.Items.Add(entry);
+			dropDown.Closed += delegate
+			{
+				if (button == WCQuickTSALAEntryButton)
+				{
+					AddALAHistory(entry.ListOfInsertedCharacters);
+				}
+			};
+			dropDown.Show(button.Owner, button.Bounds.Left, button.Bounds.Bottom);
+		}
+
+		/// <summary>
+		/// The drop-down of the ALA button last clicked.
+		/// </summary>
+		private ToolStripDropDown m_ALADropDown = null;
+
+		/// <summary>
+		/// Adds the characters not yet in it to the quick search ALA button's history.
+		/// </summary>
+		private void AddALAHistory(string sCharacters)
+		{
+			foreach (char ch in sCharacters)
+			{
+				bool bFound = false;
+				foreach (ToolStripItem item in WCQuickTSALAEntryButton.DropDownItems)
+				{
+					bFound = bFound || ch.Equals(item.Tag);
+				}
+				if (!bFound)
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(Char.GetUnicodeCategory(ch) == System.Globalization.UnicodeCategory.NonSpacingMark ? "\u25CC" + ch : ch.ToString());
+					item.Tag = ch;
+					item.Click += new EventHandler(ALAHistoryItem_Click);
+					WCQuickTSALAEntryButton.DropDownItems.Add(item);
+				}
+			}
+		}
+
+		private void ALAHistoryItem_Click(object sender, System.EventArgs e)
+		{
+			int nPos = Math.Min(tsWCSearchQueryBox.SelectionStart, tsWCSearchQueryBox.Text.Length);
+			tsWCSearchQueryBox.Text = tsWCSearchQueryBox.Text.Insert(nPos, ((char)((ToolStripItem)sender).Tag).ToString());
+			tsWCSearchQueryBox.SelectionStart = nPos + 1;
 		}
 
 		private void tsWCSearchQueryBox_KeyDown(object sender, KeyEventArgs e)
@@ -1781,7 +1833,11 @@ namespace Connex
 
 		private void clearWCQuickALAHistoryToolStripMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The history is what follows the clear item and its separator.
+			while (WCQuickTSALAEntryButton.DropDownItems.Count > 2)
+			{
+				WCQuickTSALAEntryButton.DropDownItems.RemoveAt(2);
+			}
 		}
 
 		private void SplitJoinToolbarsButton_Click(object sender, System.EventArgs e)
@@ -2485,9 +2541,25 @@ namespace Connex
 			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// The ALA character picker; the characters picked are inserted at the caret of the
+		/// active record.
+		/// </summary>
 		private void EditEnterDiacriticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			TemplateEditor.MarcTextBoxBase box = rec.GetEditorActiveControl();
+			ALACharacterSelection dlg = new ALACharacterSelection(m_sAppExePath, (ComboBox)null, 0, this, m_ProfileSettings);
+			dlg.ShowDialog(this);
+			if (box != null && !box.ReadOnly && dlg.ListOfInsertedCharacters.Length > 0)
+			{
+				box.SelectedText = dlg.ListOfInsertedCharacters;
+			}
+			dlg.Dispose();
 		}
 
 		/// <summary>

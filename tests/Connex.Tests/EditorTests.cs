@@ -394,5 +394,58 @@ namespace Connex.Tests
 			Assert.Equal("20240105", ((VarField)rec.GetFirstField("541")).GetSubfield('d').Data);
 			Exit(app);
 		}
+
+		/// <summary>
+		/// Clicks a list's line, as the mouse does.
+		/// </summary>
+		private static void ClickLine(ListBox list, int nLine)
+		{
+			list.SelectedIndex = nLine;
+			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+		}
+
+		private static int LineOf(ListBox list, char ch)
+		{
+			for (int i = 0; i < list.Items.Count; i++)
+				if (list.Items[i].ToString().IndexOf(ch) >= 0)
+					return i;
+			return -1;
+		}
+
+		[Fact]
+		public void APickedALACharacterLandsInTheRecordAndTheToolbarBoxWithItsHistory()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Text(editor, FindLine(editor, "245")).Text = "Cafe society";
+			Select(editor, FindLine(editor, "245"), 4, 0);
+			m_DialogAction = dlg =>
+			{
+				ListBox list = (ListBox)Find(dlg, "CharacterList");
+				list.SelectedIndex = LineOf(list, '\u0301');
+				ClickButton(dlg, "Insert");
+				ClickButton(dlg, "Close");
+			};
+			app.EditEnterDiacriticsMenu.PerformClick();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("Cafe\u0301 society", SubfieldA(rec, "245"));
+
+			// The quick search toolbar's button inserts into its box and keeps a history.
+			app.tsWCSearchQueryBox.Text = "Lodz";
+			app.tsWCSearchQueryBox.SelectionStart = 1;
+			app.WCQuickTSALAEntryButton.PerformButtonClick();
+			ToolStripDropDown dropDown = (ToolStripDropDown)typeof(AppDesktop).GetField("m_ALADropDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app);
+			ListBox picker = (ListBox)Find(((ToolStripControlHost)dropDown.Items[0]).Control, "CharacterList");
+			ClickLine(picker, LineOf(picker, '\u0142'));
+			dropDown.Close();
+			Assert.Equal("L\u0142odz", app.tsWCSearchQueryBox.Text);
+			Assert.Equal(3, app.WCQuickTSALAEntryButton.DropDownItems.Count);
+			app.WCQuickTSALAEntryButton.DropDownItems[2].PerformClick();
+			Assert.Equal("L\u0142\u0142odz", app.tsWCSearchQueryBox.Text);
+			app.clearWCQuickALAHistoryToolStripMenu.PerformClick();
+			Assert.Equal(2, app.WCQuickTSALAEntryButton.DropDownItems.Count);
+			Exit(app);
+		}
 	}
 }
