@@ -3087,9 +3087,19 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Checks the spelling of the active record's fields against the word list and the
+		/// profile's user dictionary. Words in capitals, with digits and web or mail addresses
+		/// are not checked.
+		/// </summary>
 		private void ToolsCheckSpellingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SpellCheck(new System.Collections.Specialized.StringCollection(), false, true, true, true, false,
+					m_SystemResourceMgr.GetString("SpellUserDictionaryName", m_ci), m_sAppCurrentProfilePath);
+			}
 		}
 
 		private void ToolsRDAToolkitMenu_Click(object sender, System.EventArgs e)

@@ -3,8 +3,10 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Resources;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using KeymapsLib;
 using MacroEventLib;
@@ -2254,16 +2256,122 @@ namespace TemplateEditor
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// The spelling check's main language (its word list SpellWords.language.txt beside the
+		/// program) and the checker loaded for it, shared by every record.
+		/// </summary>
+		private static string m_sSpellLanguage = "en-US";
+		private static SpellEngine.SpellChecker m_SpellChecker = null;
+		private static string m_sSpellUserDictionary = null;
+
+		/// <summary>
+		/// Checks the words of the fields with the tags of slFields (every field from 1xx on when
+		/// it is empty), and of 505 unless bSpell505Ignore, against the word list and the user
+		/// dictionary. The first unknown word is selected, and all are listed, to be added to the
+		/// user dictionary.
+		/// </summary>
 		public void SpellCheck(StringCollection slFields, bool bIgnoreCapitalizedWords, bool bIgnoreAllCapsWords,
 			bool bIgnoreWordsWithNumbers, bool bIgnoreDomainNames, bool bSpell505Ignore,
 			string sUserDictionaryFile, string sUserFilePath)
 		{
-			throw new NotImplementedException();
+			SpellEngine.SpellChecker checker = GetSpellChecker(Path.Combine(sUserFilePath ?? "", sUserDictionaryFile ?? ""));
+			ArrayList alUnknown = new ArrayList();
+			int nFirstLine = -1;
+			int nFirstPos = 0;
+			int nFirstLength = 0;
+			for(int nLine = 0; nLine < FieldCount; nLine++)
+			{
+				string sTag = GetVarControl(MarcColumn.eFieldTag, nLine).Text;
+				if((slFields != null && slFields.Count > 0) ? !slFields.Contains(sTag) : (sTag.CompareTo("100") < 0))
+					continue;
+				if(bSpell505Ignore && sTag == "505")
+					continue;
+				// Subfield codes are no words.
+				string sText = Regex.Replace(GetVarControl(MarcColumn.eFieldContent, nLine).Text, ALAChars.SubfieldDelimiter + ".", "  ");
+				foreach(Match match in Regex.Matches(sText, @"[\p{L}\p{M}\p{Nd}]+(?:['.\-@/:][\p{L}\p{M}\p{Nd}]+)*"))
+				{
+					string sWord = match.Value;
+					if(bIgnoreDomainNames && (sWord.IndexOf('.') >= 0 || sWord.IndexOf('@') >= 0 || sWord.IndexOf("://") >= 0))
+						continue;
+					int nPos = match.Index;
+					foreach(string sPart in sWord.Split('-', '.', '/', ':', '@'))
+					{
+						if(sPart.Length > 0 && !IsKnownWord(checker, sPart, bIgnoreCapitalizedWords, bIgnoreAllCapsWords, bIgnoreWordsWithNumbers))
+						{
+							if(!alUnknown.Contains(sPart))
+								alUnknown.Add(sPart);
+							if(nFirstLine < 0)
+							{
+								nFirstLine = nLine;
+								nFirstPos = nPos;
+								nFirstLength = sPart.Length;
+							}
+						}
+						nPos += sPart.Length + 1;
+					}
+				}
+			}
+			if(alUnknown.Count == 0)
+			{
+				MessageBox.Show(this, GetMessageString("sysSpellingNoErrors"), Text);
+				return;
+			}
+			SetSelection(MarcColumn.eFieldContent, nFirstLine, nFirstPos, nFirstPos + nFirstLength);
+			PaintHighLight();
+			string sWords = String.Join(", ", (string[])alUnknown.ToArray(typeof(string)));
+			if(MessageBox.Show(this, String.Format(GetMessageString("sysSpellingUnknownWords"), sWords), Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+			{
+				foreach(string sWord in alUnknown)
+					checker.AddToUserDictionary(sWord);
+			}
 		}
 
-		public void UpdateSpellingDictionary(string sUserDictionaryFile, string sUserFilePath)
+		private static bool IsKnownWord(SpellEngine.SpellChecker checker, string sWord, bool bIgnoreCapitalizedWords,
+			bool bIgnoreAllCapsWords, bool bIgnoreWordsWithNumbers)
 		{
-			throw new NotImplementedException();
+			bool bDigits = false;
+			bool bLetters = false;
+			foreach(char ch in sWord)
+			{
+				bDigits = bDigits || Char.IsDigit(ch);
+				bLetters = bLetters || Char.IsLetter(ch);
+			}
+			if(!bLetters || (bDigits && bIgnoreWordsWithNumbers))
+				return true;
+			if((bIgnoreAllCapsWords && sWord.ToUpper() == sWord) || (bIgnoreCapitalizedWords && Char.IsUpper(sWord[0])))
+				return true;
+			// A word with diacritics is also known by its letters alone.
+			StringBuilder sbLetters = new StringBuilder();
+			foreach(char ch in sWord.Normalize(NormalizationForm.FormD))
+			{
+				if(Char.GetUnicodeCategory(ch) != UnicodeCategory.NonSpacingMark)
+					sbLetters.Append(ch);
+			}
+			return checker.IsKnown(sWord) || checker.IsKnown(sbLetters.ToString());
+		}
+
+		/// <summary>
+		/// The checker of the main language and that user dictionary, loaded when first needed.
+		/// </summary>
+		private SpellEngine.SpellChecker GetSpellChecker(string sUserDictionary)
+		{
+			if(m_SpellChecker == null || m_sSpellUserDictionary != sUserDictionary)
+			{
+				string sFolder = (m_sExePath != null && m_sExePath.Length > 0) ? m_sExePath : Path.GetDirectoryName(typeof(RecordEditor).Assembly.Location);
+				m_SpellChecker = new SpellEngine.SpellChecker(Path.Combine(sFolder, "SpellWords." + m_sSpellLanguage + ".txt"), sUserDictionary);
+				m_sSpellUserDictionary = sUserDictionary;
+			}
+			return m_SpellChecker;
+		}
+
+		/// <summary>
+		/// A new main language (or profile): the next check loads its word list.
+		/// </summary>
+		public void UpdateSpellingDictionary(string sMainLanguage, string sUserFilePath)
+		{
+			if(sMainLanguage != null && sMainLanguage.Length > 0)
+				m_sSpellLanguage = sMainLanguage;
+			m_SpellChecker = null;
 		}
 		#endregion
 	}

@@ -447,5 +447,32 @@ namespace Connex.Tests
 			Assert.Equal(2, app.WCQuickTSALAEntryButton.DropDownItems.Count);
 			Exit(app);
 		}
+
+		[Fact]
+		public void ASpellingCheckReportsAnUnknownWordAndLearnsIt()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Text(editor, FindLine(editor, "245")).Text = "A histroy of rivers and lakes, 2nd edition /\u01C2c by NASA.";
+			Text(editor, FindLine(editor, "500")).Text = "Includes an index; see www.example.org.";
+			string sMessage = null;
+			m_DialogAction = dlg =>
+			{
+				sMessage = CloseNewestDialog();
+				dlg.DialogResult = DialogResult.Yes;
+			};
+			app.ToolsCheckSpellingMenu.PerformClick();
+			Assert.Contains("histroy", sMessage);
+			Assert.DoesNotContain("NASA", sMessage);
+			Assert.DoesNotContain("2nd", sMessage);
+			Assert.DoesNotContain("example", sMessage);
+			Assert.Equal("histroy", editor.GetActiveControl().SelectedText);
+			// Added to the user dictionary, the word is known.
+			m_DialogAction = dlg => sMessage = CloseNewestDialog();
+			app.ToolsCheckSpellingMenu.PerformClick();
+			Assert.Contains("no unknown words", sMessage);
+			Exit(app);
+		}
 	}
 }
