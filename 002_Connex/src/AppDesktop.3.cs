@@ -2147,19 +2147,39 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Shows in red the characters of the active record that MARC-8 can't code, and says
+		/// whether there are any.
+		/// </summary>
 		private void EditMARC8CharactersVerifyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				bool bValid = rec.ValidateVernacularText("Red");
+				MessageBox.Show(this, m_MessageResourceMgr.GetString(bValid ? "Marc8AllValid" : "Marc8InvalidShown", m_ci), AppName);
+			}
 		}
 
 		private void EditMARC8CharactersClearMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ClearValidateText();
+			}
 		}
 
+		/// <summary>
+		/// Replaces the CJK characters MARC-8 lacks by their MARC-8 equivalents, shown in blue.
+		/// </summary>
 		private void EditMARC8CharactersConvertToMARC8CJKMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ConvertToMARC8CJK(Color.Blue);
+			}
 		}
 
 		private void EditControlHeadingsAllMenu_Click(object sender, System.EventArgs e)

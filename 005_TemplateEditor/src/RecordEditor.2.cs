@@ -2241,19 +2241,105 @@ namespace TemplateEditor
 			return sLanguage.Trim().ToLower();
 		}
 
+		/// <summary>
+		/// Replaces each CJK character that MARC-8 lacks by its MARC-8 equivalent (the normal form
+		/// of a half-width or full-width character), shown in clrConversion.
+		/// </summary>
 		public void ConvertCJKCharactersToMarc8(Color clrConversion)
 		{
-			throw new NotImplementedException();
+			Marc8Repertoire.Load(ProgramFolder);
+			for(int nLine = 0; nLine < FieldCount; nLine++)
+			{
+				MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, nLine);
+				if(text.ReadOnly)
+					continue;
+				for(int i = 0; i < text.TextLength; i++)
+				{
+					string sCharacter = GetCharacterAt(text.Text, i);
+					if(!IsCJKCharacter(sCharacter) || Marc8Repertoire.IsValid(sCharacter))
+						continue;
+					string sEquivalent = Marc8Repertoire.GetEquivalent(sCharacter);
+					if(sEquivalent != null)
+					{
+						text.Select(i, sCharacter.Length);
+						text.SelectedText = sEquivalent;
+						text.Select(i, sEquivalent.Length);
+						text.SelectionColor = clrConversion;
+						((ModMarcBox)m_ModIndicatorArray[nLine]).Modified = true;
+						ModifiedInternal = true;
+					}
+				}
+			}
 		}
 
+		/// <summary>
+		/// Shows the characters of the fields that MARC-8 can't code in the colour (an HTML
+		/// colour or its name); true when there is none.
+		/// </summary>
 		public bool ValidateVernacularText(string sColor)
 		{
-			throw new NotImplementedException();
+			Marc8Repertoire.Load(ProgramFolder);
+			Color clrInvalid = ParseColor(sColor);
+			bool bValid = true;
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			for(int nLine = 0; nLine < FieldCount; nLine++)
+			{
+				MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, nLine);
+				string sText = text.Text;
+				for(int i = 0; i < sText.Length; i += GetCharacterAt(sText, i).Length)
+				{
+					if(!Marc8Repertoire.IsValid(GetCharacterAt(sText, i)))
+					{
+						bValid = false;
+						text.Select(i, GetCharacterAt(sText, i).Length);
+						text.SelectionColor = clrInvalid.IsEmpty ? Color.Red : clrInvalid;
+					}
+				}
+				text.Select(0, 0);
+			}
+			ChangeEvent = bChangeEvent;
+			m_bCharactersValidated = bValid;
+			return bValid;
 		}
 
+		/// <summary>
+		/// Shows every field's text in its own colour again.
+		/// </summary>
 		public void ClearValidateText()
 		{
-			throw new NotImplementedException();
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			for(int nLine = 0; nLine < FieldCount; nLine++)
+			{
+				MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, nLine);
+				text.SelectAll();
+				text.SelectionColor = text.ForeColor;
+				text.Select(0, 0);
+			}
+			ChangeEvent = bChangeEvent;
+			m_bCharactersValidated = false;
+		}
+
+		/// <summary>
+		/// The character at i: one char, or the two of a surrogate pair.
+		/// </summary>
+		private static string GetCharacterAt(string sText, int i)
+		{
+			return sText.Substring(i, Char.IsSurrogatePair(sText, i) ? 2 : 1);
+		}
+
+		private static bool IsCJKCharacter(string sCharacter)
+		{
+			return Utility.GetScripts(sCharacter, false) == "$1";
+		}
+
+		/// <summary>
+		/// The program's folder, where its data files are.
+		/// </summary>
+		private string ProgramFolder
+		{
+			get{return (m_sExePath != null && m_sExePath.Length > 0) ? m_sExePath : Path.GetDirectoryName(typeof(RecordEditor).Assembly.Location);}
 		}
 
 		/// <summary>
@@ -2357,8 +2443,7 @@ namespace TemplateEditor
 		{
 			if(m_SpellChecker == null || m_sSpellUserDictionary != sUserDictionary)
 			{
-				string sFolder = (m_sExePath != null && m_sExePath.Length > 0) ? m_sExePath : Path.GetDirectoryName(typeof(RecordEditor).Assembly.Location);
-				m_SpellChecker = new SpellEngine.SpellChecker(Path.Combine(sFolder, "SpellWords." + m_sSpellLanguage + ".txt"), sUserDictionary);
+				m_SpellChecker = new SpellEngine.SpellChecker(Path.Combine(ProgramFolder, "SpellWords." + m_sSpellLanguage + ".txt"), sUserDictionary);
 				m_sSpellUserDictionary = sUserDictionary;
 			}
 			return m_SpellChecker;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using CatRecordLib;
 using TemplateEditor;
@@ -472,6 +473,36 @@ namespace Connex.Tests
 			m_DialogAction = dlg => sMessage = CloseNewestDialog();
 			app.ToolsCheckSpellingMenu.PerformClick();
 			Assert.Contains("no unknown words", sMessage);
+			Exit(app);
+		}
+
+		[Fact]
+		public void MARC8VerifyShowsWhatMARC8LacksAndCJKConvertsToIt()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			MarcTextBox text245 = Text(editor, FindLine(editor, "245"));
+			// A half-width katakana and a full-width letter have MARC-8 forms; Thai has none.
+			text245.Text = "Caf\u00E9 \u4E2D\uFF76\uFF21 \u0E01";
+			string sMessage = null;
+			m_DialogAction = dlg => sMessage = CloseNewestDialog();
+			app.EditMARC8CharactersVerifyMenu.PerformClick();
+			Assert.Contains("not MARC-8", sMessage);
+			text245.Select(7, 1);
+			Assert.Equal(Color.Red.ToArgb(), text245.SelectionColor.ToArgb());
+			text245.Select(3, 1);
+			Assert.NotEqual(Color.Red.ToArgb(), text245.SelectionColor.ToArgb());
+			app.EditMARC8CharactersClearMenu.PerformClick();
+			text245.Select(7, 1);
+			Assert.NotEqual(Color.Red.ToArgb(), text245.SelectionColor.ToArgb());
+
+			app.EditMARC8CharactersConvertToMARC8CJKMenu.PerformClick();
+			Assert.Equal("Caf\u00E9 \u4E2D\u30ABA \u0E01", text245.Text);
+			text245.Text = text245.Text.Replace(" \u0E01", "");
+			m_DialogAction = dlg => sMessage = CloseNewestDialog();
+			app.EditMARC8CharactersVerifyMenu.PerformClick();
+			Assert.Contains("Every character", sMessage);
 			Exit(app);
 		}
 	}
