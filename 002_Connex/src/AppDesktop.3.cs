@@ -1717,39 +1717,160 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Enter in the CJK entry toolbar looks the input code up.
+		/// </summary>
 		private void CJKInputCode_KeyDown(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
 		private void CJKInputCombo_Enter(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CJKInputCombo.SelectAll();
 		}
 
+		/// <summary>
+		/// A code typed anew makes the characters found for the last one stale.
+		/// </summary>
 		private void CJKInputCombo_KeyUp(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode != Keys.Enter && (Char.IsLetterOrDigit((char)e.KeyValue) || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete))
+			{
+				ClearCJKResults();
+			}
 		}
 
+		/// <summary>
+		/// A code picked from the codes looked up before is looked up again.
+		/// </summary>
 		private void CJKInputCombo_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (CJKInputCombo.SelectedIndex >= 0)
+			{
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
+		/// <summary>
+		/// Looks the input code up with the input method checked, in each script checked: the
+		/// characters found are listed under Results, the first one shown on it.
+		/// </summary>
 		private void CJKEntrySearchButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ClearCJKResults();
+			string sCode = CJKInputCombo.Text.Trim();
+			if (sCode.Length == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("CJKNoInputCode", m_ci), AppName);
+				return;
+			}
+			string sMethod = "PY";
+			ToolStripMenuItem[] aMethods = { tsangChienTCToolStripMenuItem, wadeGilesWGToolStripMenuItem, pinyinPYToolStripMenuItem,
+				modifiedHepburnHPToolStripMenuItem, mcCuneReischauerMRToolStripMenuItem };
+			string[] asMethods = { "TC", "WG", "PY", "HP", "MR" };
+			for (int i = 0; i < aMethods.Length; i++)
+			{
+				if (aMethods[i].Checked)
+				{
+					sMethod = asMethods[i];
+				}
+			}
+			ToolStripMenuItem[] aScripts = { chineseCCToolStripMenuItem, hirakanaJHToolStripMenuItem, katakanaJKToolStripMenuItem, hangulKHToolStripMenuItem };
+			string[] asScripts = { "CC", "JH", "JK", "KH" };
+			for (int i = 0; i < aScripts.Length; i++)
+			{
+				if (!aScripts[i].Checked)
+				{
+					continue;
+				}
+				foreach (string sCharacters in CJKCharacterLookup.Find(sCode, sMethod, asScripts[i], m_sAppExePath))
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(sCharacters);
+					item.Click += new EventHandler(CJKResultItem_Click);
+					ResultsSplitButton.DropDownItems.Add(item);
+				}
+			}
+			if (ResultsSplitButton.DropDownItems.Count == 0)
+			{
+				MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("CJKNoCharacters", m_ci), sCode), AppName);
+				return;
+			}
+			if (m_CJKResultsText == null)
+			{
+				m_CJKResultsText = ResultsSplitButton.Text;
+			}
+			ResultsSplitButton.Text = ResultsSplitButton.DropDownItems[0].Text;
+			if (!CJKInputCombo.Items.Contains(sCode))
+			{
+				CJKInputCombo.Items.Insert(0, sCode);
+			}
 		}
 
+		private void ClearCJKResults()
+		{
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				ResultsSplitButton.DropDownItems.Clear();
+				ResultsSplitButton.Text = m_CJKResultsText;
+			}
+		}
+
+		/// <summary>
+		/// The Results button's own text, shown while it lists no characters.
+		/// </summary>
+		private string m_CJKResultsText = null;
+
+		/// <summary>
+		/// The Results button inserts the characters it shows into the active record.
+		/// </summary>
 		private void CJKInputCodeClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				InsertCJKCharacters(ResultsSplitButton.Text);
+			}
 		}
 
+		private void CJKResultItem_Click(object sender, System.EventArgs e)
+		{
+			ResultsSplitButton.Text = ((ToolStripItem)sender).Text;
+			InsertCJKCharacters(ResultsSplitButton.Text);
+		}
+
+		private void InsertCJKCharacters(string sCharacters)
+		{
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			TemplateEditor.MarcTextBoxBase box = (rec != null) ? rec.GetEditorActiveControl() : null;
+			if (box != null && !box.ReadOnly)
+			{
+				box.SelectedText = sCharacters;
+			}
+		}
+
+		/// <summary>
+		/// One input method is checked at a time.
+		/// </summary>
 		private void CJKEntryInputMethod_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripMenuItem method = sender as ToolStripMenuItem;
+			if (method == null)
+			{
+				return;
+			}
+			foreach (ToolStripItem item in InputMethodDropButton.DropDownItems)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					((ToolStripMenuItem)item).Checked = (item == method);
+				}
+			}
+			ClearCJKResults();
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CatRecordLib;
 using TemplateEditor;
@@ -504,6 +505,66 @@ namespace Connex.Tests
 			app.EditMARC8CharactersVerifyMenu.PerformClick();
 			Assert.Contains("Every character", sMessage);
 			Exit(app);
+		}
+
+		[Fact]
+		public void TheCJKToolbarFindsCharactersForACodeAndInsertsThem()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = Active(app).editor;
+			Select(editor, FindLine(editor, "245"), 0, 0);
+			string sMessage = null;
+			m_DialogAction = dlg => sMessage = CloseNewestDialog();
+			app.CJKEntrySearchButton.PerformClick();
+			Assert.Contains("Enter an input code", sMessage);
+
+			// Pinyin and Wade-Giles find the same characters.
+			app.CJKInputCombo.Text = "zhong1";
+			app.CJKEntrySearchButton.PerformClick();
+			int nPinyin = app.ResultsSplitButton.DropDownItems.Count;
+			Assert.Contains(app.ResultsSplitButton.DropDownItems.Cast<ToolStripItem>(), item => item.Text == "\u4E2D");
+			app.wadeGilesWGToolStripMenuItem.PerformClick();
+			Assert.False(app.pinyinPYToolStripMenuItem.Checked);
+			app.CJKInputCombo.Text = "chung";
+			app.CJKEntrySearchButton.PerformClick();
+			Assert.Equal(nPinyin, app.ResultsSplitButton.DropDownItems.Count);
+			app.ResultsSplitButton.DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "\u4E2D").PerformClick();
+			// Hepburn in katakana, McCune-Reischauer in hangul.
+			app.modifiedHepburnHPToolStripMenuItem.PerformClick();
+			app.chineseCCToolStripMenuItem.Checked = false;
+			app.katakanaJKToolStripMenuItem.Checked = true;
+			app.CJKInputCombo.Text = "T\u014Dky\u014D";
+			app.CJKEntrySearchButton.PerformClick();
+			app.ResultsSplitButton.PerformButtonClick();
+			app.mcCuneReischauerMRToolStripMenuItem.PerformClick();
+			app.katakanaJKToolStripMenuItem.Checked = false;
+			app.hangulKHToolStripMenuItem.Checked = true;
+			app.CJKInputCombo.Text = "Han'guk";
+			app.CJKEntrySearchButton.PerformClick();
+			app.ResultsSplitButton.PerformButtonClick();
+			Assert.StartsWith("\u4E2D\u30C8\u30FC\u30AD\u30E7\u30FC\uD55C\uAD6D \u01C2b", Text(editor, FindLine(editor, "245")).Text);
+			// A code of no syllable finds nothing.
+			app.CJKInputCombo.Text = "xq";
+			m_DialogAction = dlg => sMessage = CloseNewestDialog();
+			app.CJKEntrySearchButton.PerformClick();
+			Assert.Contains("No characters", sMessage);
+			Exit(app);
+		}
+
+		[Fact]
+		public void RomanizationsOfTheCJKToolbarFollowTheirRules()
+		{
+			Assert.Equal("zhi", CJKCharacterLookup.WadeGilesToPinyin("chih"));
+			Assert.Equal("qing", CJKCharacterLookup.WadeGilesToPinyin("ch'ing"));
+			Assert.Equal("xue", CJKCharacterLookup.WadeGilesToPinyin("hsveh"));
+			Assert.Equal("ke", CJKCharacterLookup.WadeGilesToPinyin("k'o"));
+			Assert.Equal("\u304C\u3063\u3053\u3046", CJKCharacterLookup.HepburnToKana("gakk\u014D", false));
+			Assert.Equal("\u3053\u3093\u3084", CJKCharacterLookup.HepburnToKana("kon'ya", false));
+			Assert.Equal("\u3057\u3083\u3057\u3093", CJKCharacterLookup.HepburnToKana("shashin", false));
+			Assert.Null(CJKCharacterLookup.HepburnToKana("xyz", false));
+			Assert.Equal("\uC11C\uC6B8", CJKCharacterLookup.McCuneReischauerToHangul("s\u014Ful"));
+			Assert.Equal("\uCC9C", CJKCharacterLookup.McCuneReischauerToHangul("ch'\u014Fn"));
 		}
 	}
 }
