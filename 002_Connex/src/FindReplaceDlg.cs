@@ -45,16 +45,14 @@ namespace Connex
 		/// <summary>
 		/// The text to find; an empty one is refused with a message.
 		/// </summary>
-		public string FindText
+		private string FindText
 		{
 			get { return m_FindText.Text; }
-			set { m_FindText.Text = value; }
 		}
 
-		public string ReplaceText
+		private string ReplaceText
 		{
 			get { return m_ReplaceText.Text; }
-			set { m_ReplaceText.Text = value; }
 		}
 
 		private TextBox AddTextRow(string sLabel, string sName, int nTop)

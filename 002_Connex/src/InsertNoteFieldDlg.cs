@@ -96,18 +96,6 @@ namespace Connex
 			get { return m_sFieldText; }
 		}
 
-		/// <summary>
-		/// Sets the box of a subfield, as a user types it.
-		/// </summary>
-		public void SetSubfield(char chCode, string sText)
-		{
-			for (int i = 0; i < m_aBoxes.Length; i++)
-			{
-				if (m_saSubfields[i, 0][0] == chCode)
-					m_aBoxes[i].Text = sText;
-			}
-		}
-
 		private void OKButton_Click(object sender, EventArgs e)
 		{
 			StringBuilder sb = new StringBuilder();

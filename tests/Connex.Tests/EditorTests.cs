@@ -192,10 +192,10 @@ namespace Connex.Tests
 				// An empty text is refused.
 				m_DialogAction = f => sMessages += CloseNewestDialog();
 				ClickButton(find, "Find Next");
-				find.FindText = "old";
+				Find(find, "FindText").Text = "old";
 				ClickButton(find, "Find Next");
 				ClickButton(find, "Find Next");
-				find.ReplaceText = "new";
+				Find(find, "ReplaceText").Text = "new";
 				ClickButton(find, "Replace");
 				Assert.Equal("Old maps of new towns", Text(editor, FindLine(editor, "245")).Text);
 				// Whole words only: "Bold" is not "old".
@@ -368,12 +368,12 @@ namespace Connex.Tests
 				InsertNoteFieldDlg note = (InsertNoteFieldDlg)dlg;
 				m_DialogAction = f => sMessages += CloseNewestDialog();
 				ClickButton(note, "OK");
-				note.SetSubfield('a', "Gift of Ann Lee");
-				note.SetSubfield('d', "2024-01");
+				Find(note, "Subfielda").Text = "Gift of Ann Lee";
+				Find(note, "Subfieldd").Text = "2024-01";
 				m_DialogAction = f => sMessages += CloseNewestDialog();
 				ClickButton(note, "OK");
 				Assert.True(note.Visible);
-				note.SetSubfield('d', "20240105");
+				Find(note, "Subfieldd").Text = "20240105";
 				((ComboBox)Find(note, "PrivacyCombo")).SelectedIndex = 2;
 				ClickButton(note, "OK");
 			});
@@ -386,8 +386,8 @@ namespace Connex.Tests
 
 			m_DialogAction = dlg =>
 			{
-				((InsertNoteFieldDlg)dlg).SetSubfield('a', "Microfilmed");
-				((InsertNoteFieldDlg)dlg).SetSubfield('c', "2023");
+				Find(dlg, "Subfielda").Text = "Microfilmed";
+				Find(dlg, "Subfieldc").Text = "2023";
 				ClickButton(dlg, "OK");
 			};
 			app.EditGuidedEntryInsert583Menu.PerformClick();
