@@ -1274,7 +1274,31 @@ namespace Connex
 		/// </summary>
 		private void Process006Action(Utility.RecordMediaType eMediaType, bool bInsert)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertEdit006Dlg dlg = new InsertEdit006Dlg();
+			dlg.appDesktop = this;
+			dlg.fieldType = eMediaType;
+			dlg.Set006DialogType(bInsert);
+			dlg.Initialize006Variables();
+			// Editing, the dialog shows the 006 at the caret and makes it the active field.
+			dlg.Prepare006EditDlg();
+			if (dlg.ShowDialog(this) == DialogResult.OK && dlg.bOKClicked)
+			{
+				string sData = dlg.GetDialogData();
+				if (bInsert)
+				{
+					rec.EditorInsertNewField(true, "2006  " + sData);
+				}
+				else
+				{
+					rec.EditorEditField(rec.GetEditorActiveIndex(), sData);
+				}
+			}
+			dlg.Dispose();
 		}
 
 		private void PrintAlignmentLabel()
@@ -1705,44 +1729,217 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Enter in the CJK entry toolbar looks the input code up.
+		/// </summary>
 		private void CJKInputCode_KeyDown(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
 		private void CJKInputCombo_Enter(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CJKInputCombo.SelectAll();
 		}
 
+		/// <summary>
+		/// A code typed anew makes the characters found for the last one stale.
+		/// </summary>
 		private void CJKInputCombo_KeyUp(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode != Keys.Enter && (Char.IsLetterOrDigit((char)e.KeyValue) || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete))
+			{
+				ClearCJKResults();
+			}
 		}
 
+		/// <summary>
+		/// A code picked from the codes looked up before is looked up again.
+		/// </summary>
 		private void CJKInputCombo_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (CJKInputCombo.SelectedIndex >= 0)
+			{
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
+		/// <summary>
+		/// Looks the input code up with the input method checked, in each script checked: the
+		/// characters found are listed under Results, the first one shown on it.
+		/// </summary>
 		private void CJKEntrySearchButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ClearCJKResults();
+			string sCode = CJKInputCombo.Text.Trim();
+			if (sCode.Length == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("CJKNoInputCode", m_ci), AppName);
+				return;
+			}
+			string sMethod = "PY";
+			ToolStripMenuItem[] aMethods = { tsangChienTCToolStripMenuItem, wadeGilesWGToolStripMenuItem, pinyinPYToolStripMenuItem,
+				modifiedHepburnHPToolStripMenuItem, mcCuneReischauerMRToolStripMenuItem };
+			string[] asMethods = { "TC", "WG", "PY", "HP", "MR" };
+			for (int i = 0; i < aMethods.Length; i++)
+			{
+				if (aMethods[i].Checked)
+				{
+					sMethod = asMethods[i];
+				}
+			}
+			ToolStripMenuItem[] aScripts = { chineseCCToolStripMenuItem, hirakanaJHToolStripMenuItem, katakanaJKToolStripMenuItem, hangulKHToolStripMenuItem };
+			string[] asScripts = { "CC", "JH", "JK", "KH" };
+			for (int i = 0; i < aScripts.Length; i++)
+			{
+				if (!aScripts[i].Checked)
+				{
+					continue;
+				}
+				foreach (string sCharacters in CJKCharacterLookup.Find(sCode, sMethod, asScripts[i], m_sAppExePath))
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(sCharacters);
+					item.Click += new EventHandler(CJKResultItem_Click);
+					ResultsSplitButton.DropDownItems.Add(item);
+				}
+			}
+			if (ResultsSplitButton.DropDownItems.Count == 0)
+			{
+				MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("CJKNoCharacters", m_ci), sCode), AppName);
+				return;
+			}
+			if (m_CJKResultsText == null)
+			{
+				m_CJKResultsText = ResultsSplitButton.Text;
+			}
+			ResultsSplitButton.Text = ResultsSplitButton.DropDownItems[0].Text;
+			if (!CJKInputCombo.Items.Contains(sCode))
+			{
+				CJKInputCombo.Items.Insert(0, sCode);
+			}
 		}
 
+		private void ClearCJKResults()
+		{
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				ResultsSplitButton.DropDownItems.Clear();
+				ResultsSplitButton.Text = m_CJKResultsText;
+			}
+		}
+
+		/// <summary>
+		/// The Results button's own text, shown while it lists no characters.
+		/// </summary>
+		private string m_CJKResultsText = null;
+
+		/// <summary>
+		/// The Results button inserts the characters it shows into the active record.
+		/// </summary>
 		private void CJKInputCodeClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				InsertCJKCharacters(ResultsSplitButton.Text);
+			}
 		}
 
+		private void CJKResultItem_Click(object sender, System.EventArgs e)
+		{
+			ResultsSplitButton.Text = ((ToolStripItem)sender).Text;
+			InsertCJKCharacters(ResultsSplitButton.Text);
+		}
+
+		private void InsertCJKCharacters(string sCharacters)
+		{
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			TemplateEditor.MarcTextBoxBase box = (rec != null) ? rec.GetEditorActiveControl() : null;
+			if (box != null && !box.ReadOnly)
+			{
+				box.SelectedText = sCharacters;
+			}
+		}
+
+		/// <summary>
+		/// One input method is checked at a time.
+		/// </summary>
 		private void CJKEntryInputMethod_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripMenuItem method = sender as ToolStripMenuItem;
+			if (method == null)
+			{
+				return;
+			}
+			foreach (ToolStripItem item in InputMethodDropButton.DropDownItems)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					((ToolStripMenuItem)item).Checked = (item == method);
+				}
+			}
+			ClearCJKResults();
 		}
 
+		/// <summary>
+		/// The ALA button of the quick search and CJK toolbars: a drop-down list of the ALA
+		/// characters inserts the one clicked into the toolbar's box. The quick search button
+		/// keeps the characters inserted in its own drop-down, to insert again.
+		/// </summary>
 		private void tsALAEntryButton_ButtonClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripSplitButton button = (ToolStripSplitButton)sender;
+			ToolStripComboBox combo = (button == WCQuickTSALAEntryButton) ? tsWCSearchQueryBox : CJKInputCombo;
+			ToolStripALAEntry entry = new ToolStripALAEntry(m_sAppExePath, combo, combo.SelectionStart, this, m_ProfileSettings);
+			ToolStripDropDown dropDown = new ToolStripDropDown();
+			m_ALADropDown = dropDown;
+			dropDown.Items.Add(entry);
+			dropDown.Closed += delegate
+			{
+				if (button == WCQuickTSALAEntryButton)
+				{
+					AddALAHistory(entry.ListOfInsertedCharacters);
+				}
+			};
+			dropDown.Show(button.Owner, button.Bounds.Left, button.Bounds.Bottom);
+		}
+
+		/// <summary>
+		/// The drop-down of the ALA button last clicked.
+		/// </summary>
+		private ToolStripDropDown m_ALADropDown = null;
+
+		/// <summary>
+		/// Adds the characters not yet in it to the quick search ALA button's history.
+		/// </summary>
+		private void AddALAHistory(string sCharacters)
+		{
+			foreach (char ch in sCharacters)
+			{
+				bool bFound = false;
+				foreach (ToolStripItem item in WCQuickTSALAEntryButton.DropDownItems)
+				{
+					bFound = bFound || ch.Equals(item.Tag);
+				}
+				if (!bFound)
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(Char.GetUnicodeCategory(ch) == System.Globalization.UnicodeCategory.NonSpacingMark ? "\u25CC" + ch : ch.ToString());
+					item.Tag = ch;
+					item.Click += new EventHandler(ALAHistoryItem_Click);
+					WCQuickTSALAEntryButton.DropDownItems.Add(item);
+				}
+			}
+		}
+
+		private void ALAHistoryItem_Click(object sender, System.EventArgs e)
+		{
+			int nPos = Math.Min(tsWCSearchQueryBox.SelectionStart, tsWCSearchQueryBox.Text.Length);
+			tsWCSearchQueryBox.Text = tsWCSearchQueryBox.Text.Insert(nPos, ((char)((ToolStripItem)sender).Tag).ToString());
+			tsWCSearchQueryBox.SelectionStart = nPos + 1;
 		}
 
 		private void tsWCSearchQueryBox_KeyDown(object sender, KeyEventArgs e)
@@ -1837,7 +2034,11 @@ namespace Connex
 
 		private void clearWCQuickALAHistoryToolStripMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The history is what follows the clear item and its separator.
+			while (WCQuickTSALAEntryButton.DropDownItems.Count > 2)
+			{
+				WCQuickTSALAEntryButton.DropDownItems.RemoveAt(2);
+			}
 		}
 
 		private void SplitJoinToolbarsButton_Click(object sender, System.EventArgs e)
@@ -2267,19 +2468,39 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Shows in red the characters of the active record that MARC-8 can't code, and says
+		/// whether there are any.
+		/// </summary>
 		private void EditMARC8CharactersVerifyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				bool bValid = rec.ValidateVernacularText("Red");
+				MessageBox.Show(this, m_MessageResourceMgr.GetString(bValid ? "Marc8AllValid" : "Marc8InvalidShown", m_ci), AppName);
+			}
 		}
 
 		private void EditMARC8CharactersClearMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ClearValidateText();
+			}
 		}
 
+		/// <summary>
+		/// Replaces the CJK characters MARC-8 lacks by their MARC-8 equivalents, shown in blue.
+		/// </summary>
 		private void EditMARC8CharactersConvertToMARC8CJKMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ConvertToMARC8CJK(Color.Blue);
+			}
 		}
 
 		private void EditControlHeadingsAllMenu_Click(object sender, System.EventArgs e)
@@ -2302,14 +2523,25 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Links the two selected fields (a field and its non-Latin script pair).
+		/// </summary>
 		private void EditLinkingFieldsLinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorLinkFields();
+			}
 		}
 
 		private void EditLinkingFieldsUnlinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUnlinkFields();
+			}
 		}
 
 		private void EditCutCopyPasteMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2319,52 +2551,96 @@ namespace Connex
 
 		private void EditCutCopyPasteUndoMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUndo();
+			}
 		}
 
 		private void EditCutCopyPasteCutMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCut();
+			}
 		}
 
 		private void EditCutCopyPasteCopyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopy();
+			}
 		}
 
 		private void EditCutCopyPasteCopyAsTextMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyAsText();
+			}
 		}
 
 		private void EditCutCopyPastePasteMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPaste();
+			}
 		}
 
 		private void EditCutCopyPastePasteUnformattedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPasteUnformatted();
+			}
 		}
 
+		/// <summary>
+		/// Shows the record again as it was last read from the editor (opened, saved or reformatted), dropping the changes since.
+		/// </summary>
 		private void EditCutCopyPasteCancelChangesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ResetEditorFields(false);
+				rec.Modified = false;
+			}
 		}
 
 		private void EditCutCopyPasteDeleteFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorDeleteCurrentField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyActiveField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyControlNumberMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyControlNumber();
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldMenu_Popup(object sender, System.EventArgs e)
@@ -2374,12 +2650,20 @@ namespace Connex
 
 		private void EditCutCopyPasteInsertBlankFieldAboveCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(false);
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldBelowCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(true);
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2389,12 +2673,20 @@ namespace Connex
 
 		private void EditCutCopyPasteMoveFieldUpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldUp();
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldDownMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldDown();
+			}
 		}
 
 		private void EditInsertFromCitedRecordMenu_Click(object sender, System.EventArgs e)
@@ -2402,19 +2694,42 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Writes the romanized Arabic of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliterateArabicMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliterateArabicFields();
+			}
 		}
 
+		/// <summary>
+		/// Writes the romanized Persian of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliteratePersianMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliteratePersianFields();
+			}
 		}
 
+		/// <summary>
+		/// Finds and replaces text in the fields of the active record.
+		/// </summary>
 		private void EditFindReplaceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				FindReplaceDlg dlg = new FindReplaceDlg(rec);
+				dlg.ShowDialog(this);
+				dlg.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -2484,34 +2799,108 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Edits the field with the caret in its guided form.
+		/// </summary>
 		private void EditGuidedEntryEditMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			// A 006 is edited in its dialog; the 008 is edited in the fixed fields.
+			string sField = rec.GetEditorFieldText(rec.GetEditorActiveIndex());
+			if (sField != null && sField.Length >= 7 && sField.Substring(1, 3) == "006")
+			{
+				Process006Action(Utility.RecordMediaType.NotSpecified, false);
+			}
+			else if (sField != null && sField.Length >= 4 && sField.Substring(1, 3) == "008"
+				&& m_RecordManager.GetFixedEditorViewType() != TemplateEditor.RecordEditor.FixedEditorViewTypes.VarFieldOnly)
+			{
+				rec.SetEditorNextRecordArea();
+			}
+			else
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("GuidedEntryNoForm", m_ci), AppName);
+			}
 		}
 
 		private void EditGuidedEntryInsert006BooksMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006BooksMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.Book, true);
 		}
 
 		private void EditGuidedEntryInsert006ComputerFilesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006ComputerFilesMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.ComputerFile, true);
 		}
 
+		/// <summary>
+		/// Inserts a 541 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert541Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("541");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// Inserts a 583 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert583Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("583");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// The ALA character picker; the characters picked are inserted at the caret of the
+		/// active record.
+		/// </summary>
 		private void EditEnterDiacriticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			TemplateEditor.MarcTextBoxBase box = rec.GetEditorActiveControl();
+			ALACharacterSelection dlg = new ALACharacterSelection(m_sAppExePath, (ComboBox)null, 0, this, m_ProfileSettings);
+			dlg.ShowDialog(this);
+			if (box != null && !box.ReadOnly && dlg.ListOfInsertedCharacters.Length > 0)
+			{
+				box.SelectedText = dlg.ListOfInsertedCharacters;
+			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -2532,12 +2921,20 @@ namespace Connex
 
 		private void EditPreviousRecordArea_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorPreviousRecordArea();
+			}
 		}
 
 		private void EditNextRecordAreaMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorNextRecordArea();
+			}
 		}
 
 		private void EditClassifyMenu_Click(object sender, System.EventArgs e)
@@ -2726,6 +3123,7 @@ namespace Connex
 			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
 			CatRecord activeRecord = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
 			ViewPinnedMenu.Checked = (activeRecord != null) && activeRecord.Pinned;
+			ViewAlignRightMenu.Checked = (m_RecordManager != null) && m_RecordManager.RightToLeftEditing;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -2862,9 +3260,16 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Turns right-to-left reading of Arabic and Hebrew fields on or off in every record.
+		/// </summary>
 		private void ViewAlignRightMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.SetRecordReadingOrder(!m_RecordManager.RightToLeftEditing);
+				ViewAlignRightMenu.Checked = m_RecordManager.RightToLeftEditing;
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsBackMenu_Click(object sender, System.EventArgs e)
@@ -3075,9 +3480,19 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Checks the spelling of the active record's fields against the word list and the
+		/// profile's user dictionary. Words in capitals, with digits and web or mail addresses
+		/// are not checked.
+		/// </summary>
 		private void ToolsCheckSpellingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SpellCheck(new System.Collections.Specialized.StringCollection(), false, true, true, true, false,
+					m_SystemResourceMgr.GetString("SpellUserDictionaryName", m_ci), m_sAppCurrentProfilePath);
+			}
 		}
 
 		private void ToolsRDAToolkitMenu_Click(object sender, System.EventArgs e)
