@@ -2156,12 +2156,20 @@ namespace Connex
 
 		private void CatalogingSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchOnlineSaveFileMenu))
+			{
+				return;
+			}
+			SearchOnlineFile(CatalogingSearchOnlineSaveFileMenu, "SearchSaveFileDlg", ConnexionUISchema.databaseId.savefile, m_saBibSaveFileIndexes);
 		}
 
 		private void CatalogingSearchOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchOnlineConstantDataMenu))
+			{
+				return;
+			}
+			SearchOnlineFile(CatalogingSearchOnlineConstantDataMenu, "SearchConstantDataDlg", ConnexionUISchema.databaseId.extended, m_saConstantDataIndexes);
 		}
 
 		private void CatalogingSearchLocalSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -2229,14 +2237,25 @@ namespace Connex
 			CreateWorkform(Utility.RecordMediaType.VisualMaterial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.VisualMaterial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
+		/// <summary>
+		/// Opens a new constant data record from the workform, to be saved online or locally.
+		/// </summary>
 		private void CatalogingCreateConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingCreateConstantDataMenu))
+			{
+				return;
+			}
+			m_RecordManager.AddRecord(m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Book));
 		}
 
 		private void CatalogingShowByOnlineSaveFileStatusMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingShowByOnlineSaveFileStatusMenu))
+			{
+				return;
+			}
+			ShowByOnlineSaveFileStatus(ConnexionUISchema.databaseId.savefile);
 		}
 
 		private void CatalogingShowByLocalSaveFileStatusMenu_Click(object sender, System.EventArgs e)
@@ -2246,7 +2265,11 @@ namespace Connex
 
 		private void CatalogingShowDefaultOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingShowDefaultOnlineConstantDataMenu))
+			{
+				return;
+			}
+			ShowDefaultOnlineConstantData(false);
 		}
 
 		private void CatalogingShowDefaultLocalConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2295,12 +2318,20 @@ namespace Connex
 
 		private void AuthoritiesSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchOnlineSaveFileMenu))
+			{
+				return;
+			}
+			SearchOnlineFile(AuthoritiesSearchOnlineSaveFileMenu, "SearchAuthSaveFileDlg", ConnexionUISchema.databaseId.authSavefile, m_saAuthSaveFileIndexes);
 		}
 
 		private void AuthoritiesSearchOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchOnlineConstantDataMenu))
+			{
+				return;
+			}
+			SearchOnlineFile(AuthoritiesSearchOnlineConstantDataMenu, "SearchAuthConstantDataDlg", ConnexionUISchema.databaseId.authExtended, m_saConstantDataIndexes);
 		}
 
 		private void AuthoritiesSearchLocalSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -2395,14 +2426,25 @@ namespace Connex
 			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.UniformTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
+		/// <summary>
+		/// Opens a new constant data record from the workform, to be saved online or locally.
+		/// </summary>
 		private void AuthoritiesCreateConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesCreateConstantDataMenu))
+			{
+				return;
+			}
+			m_RecordManager.AddRecord(m_RecordManager.CreateAuthCDRecord(Utility.AuthorityWorkformTypes.Blank));
 		}
 
 		private void AuthoritiesShowByOnlineSaveFileStatusMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesShowByOnlineSaveFileStatusMenu))
+			{
+				return;
+			}
+			ShowByOnlineSaveFileStatus(ConnexionUISchema.databaseId.authSavefile);
 		}
 
 		private void AuthoritiesShowByLocalSaveFileStatusMenu_Click(object sender, System.EventArgs e)
@@ -2412,7 +2454,11 @@ namespace Connex
 
 		private void AuthoritiesShowDefaultOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesShowDefaultOnlineConstantDataMenu))
+			{
+				return;
+			}
+			ShowDefaultOnlineConstantData(true);
 		}
 
 		private void AuthoritiesShowDefaultLocalConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2761,22 +2807,43 @@ namespace Connex
 
 		private void EditConstantDataOnlineApplyDefaultMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataOnlineApplyDefaultMenu))
+			{
+				return;
+			}
+			bool bAuth = m_RecordManager.GetActiveRecord().IsAuthRecord();
+			string sName = GetDefaultOnlineCDName(bAuth);
+			if (sName != null)
+			{
+				ApplyOnlineCD(GetOnlineCD(bAuth, sName));
+			}
 		}
 
 		private void EditConstantDataOnlineApplyByNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataOnlineApplyByNameMenu))
+			{
+				return;
+			}
+			ApplyOnlineCDByName();
 		}
 
 		private void EditConstantDataOnlineApplyFromListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataOnlineApplyFromListMenu))
+			{
+				return;
+			}
+			ApplyOnlineCDFromList();
 		}
 
 		private void EditConstantDataOnlineSetAsDefaultMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataOnlineSetAsDefaultMenu))
+			{
+				return;
+			}
+			SetOnlineCDAsDefault();
 		}
 
 		private void EditConstantDataLocalApplyDefaultMenu_Click(object sender, System.EventArgs e)
@@ -3012,9 +3079,25 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Saves the active record to the online save file, or a constant data record to the online
+		/// constant data.
+		/// </summary>
 		private void ActionSaveRecordToOnlineFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionSaveRecordToOnlineFileMenu))
+			{
+				return;
+			}
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			if (rec.IsConstantDataRecord())
+			{
+				SaveOnlineCD(rec, false);
+			}
+			else
+			{
+				m_HostSession.SaveOnline(rec, true);
+			}
 		}
 
 		private void ActionSaveRecordToLocalFileMenu_Click(object sender, System.EventArgs e)

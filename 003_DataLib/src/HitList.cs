@@ -46,7 +46,8 @@ namespace DataLib
 			CONTENTSCD,
 			ClassifyForeignRecords,
 			DuplicateCheck,
-			FULLRECORD,
+			// 28: a record opened from this list is locked for a merge (CatRecord.LockedForMerge)
+			OnlineLinkedBibsWindow,
 			GROUPCD,
 			GetInfoCenter,
 			HOLDINGBRIEF,
@@ -65,7 +66,7 @@ namespace DataLib
 			ONLINEMINIREC,
 			ONLINEOTHER,
 			ONLINEWORK,
-			OnlineLinkedBibsWindow,
+			FULLRECORD,
 			RECORD_OBJ,
 			REVIEWCD,
 			SAVED_FILE_BRIEF_LIST,

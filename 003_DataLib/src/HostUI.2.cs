@@ -489,7 +489,15 @@ namespace DataLib
 			out long lRecordNumber,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			saveRecordRequest requestBody = NewSaveRequest(nDatabaseId, lRequestRecordNumber, record, sCheckSum, sEditSessionID,
+				bWorkformRecord, eSourceStatus, eWorkflowStatus, sMyStatus, bSetAsDefaultCD);
+			requestBody.importValue = sImportValue;
+			requestBody.cdRule = eCDRule;
+			requestBody.cdRuleSpecified = bSetAsDefaultCD;
+			lRecordNumber = -1;
+			scErrList = null;
+			return SendSaveRequest(sSessionID, requestBody, ref nDatabaseId, ref sCheckSum, ref sEditSessionID, ref lHoldings, ref nHoldingCount,
+				ref bHeld, ref bLocalHoldings, ref bLocked, ref lRecordNumber, ref scErrList);
 		}
 
 		/// <summary>
@@ -516,7 +524,110 @@ namespace DataLib
 			ref long lRecordNumber,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			saveRecordRequest requestBody = NewSaveRequest(nDatabaseId, lRequestRecordNumber, record, sCheckSum, sEditSessionID,
+				bWorkformRecord, eSourceStatus, eWorkflowStatus, sMyStatus, bSetAsDefaultCD);
+			requestBody.authCDRule = eAuthCDRule;
+			requestBody.authCDRuleSpecified = bSetAsDefaultCD;
+			bool bLocalHoldings = false;
+			return SendSaveRequest(sSessionID, requestBody, ref nDatabaseId, ref sCheckSum, ref sEditSessionID, ref lHoldings, ref nHoldingCount,
+				ref bHeld, ref bLocalHoldings, ref bLocked, ref lRecordNumber, ref scErrList);
+			}
+
+			/// <summary>
+			/// A save request of the record and its statuses.
+			/// </summary>
+			private static saveRecordRequest NewSaveRequest(databaseId nDatabaseId, long lRequestRecordNumber, object record, string sCheckSum,
+				string sEditSessionID, bool bWorkformRecord, Utility.SourceStatus eSourceStatus, Utility.WorkflowStatus eWorkflowStatus,
+				string sMyStatus, bool bSetAsDefaultCD)
+			{
+				saveRecordRequest requestBody = new saveRecordRequest();
+				requestBody.databaseId = nDatabaseId;
+				requestBody.recordNumber = lRequestRecordNumber;
+				requestBody.record = RecordItems(record);
+				requestBody.checkSum = sCheckSum;
+				requestBody.editSessionId = sEditSessionID;
+				requestBody.isWorkform = bWorkformRecord;
+				requestBody.sourceStatus = SourceStatusName(eSourceStatus);
+				requestBody.workflowStatus = WorkflowStatusName(eWorkflowStatus);
+				requestBody.myStatus = sMyStatus;
+				requestBody.setAsDefault = bSetAsDefaultCD;
+				return requestBody;
+			}
+
+			/// <summary>
+			/// Sends a save request; on success the database, number, checksum, edit session, holdings
+			/// and lock are those the host gives the record saved.
+			/// </summary>
+			private static statusCode SendSaveRequest(string sSessionID, saveRecordRequest requestBody, ref databaseId nDatabaseId,
+				ref string sCheckSum, ref string sEditSessionID, ref long lHoldings, ref int nHoldingCount, ref bool bHeld,
+				ref bool bLocalHoldings, ref bool bLocked, ref long lRecordNumber, ref StringCollection scErrList)
+			{
+				statusCode statCode;
+				saveRecordResponse response = (saveRecordResponse)SendRequest(sSessionID, RequestType.saveRecordRequest, requestBody,
+					nDatabaseId, typeof(saveRecordResponse), out statCode, ref scErrList);
+				if (response != null)
+				{
+					statCode = response.statusCode;
+					GetErrorList(ref scErrList, response.ErrorsList, false);
+					if (statCode == statusCode.ok)
+					{
+						nDatabaseId = response.databaseId;
+						lRecordNumber = response.recordNumber;
+						sCheckSum = response.checkSum;
+						sEditSessionID = response.editSessionId;
+						lHoldings = response.holdingsCount;
+						nHoldingCount = response.holdingsCount;
+						bHeld = response.isHeld;
+						bLocalHoldings = response.hasLocalHoldings;
+						bLocked = response.isLocked;
+					}
+				}
+				return statCode;
+			}
+
+			/// <summary>
+			/// A record to send, as the one item of a CDFRecs.
+			/// </summary>
+			private static CDFRecs RecordItems(object record)
+			{
+				CDFRecs recs = new CDFRecs();
+				recs.Items = new object[] { record };
+				return recs;
+			}
+
+			/// <summary>
+			/// The source status as the host keeps it; null for a record of no source the host knows.
+			/// </summary>
+			private static string SourceStatusName(Utility.SourceStatus eSourceStatus)
+			{
+				switch (eSourceStatus)
+				{
+					case Utility.SourceStatus.DeriveRecord: return "derived";
+					case Utility.SourceStatus.EnumExtracted: return "extracted";
+					case Utility.SourceStatus.Import: return "imported";
+					case Utility.SourceStatus.Workform: return "workform";
+					case Utility.SourceStatus.VELTARIX: return "veltarix";
+				}
+				return null;
+			}
+
+			/// <summary>
+			/// The workflow status as the host keeps it (as the save file records read it back); null
+			/// for a status it does not keep.
+			/// </summary>
+			private static string WorkflowStatusName(Utility.WorkflowStatus eWorkflowStatus)
+			{
+				switch (eWorkflowStatus)
+				{
+					case Utility.WorkflowStatus.EnumNew: return "new";
+					case Utility.WorkflowStatus.EnumInProcess: return "in-process";
+					case Utility.WorkflowStatus.EnumInReview: return "in-review";
+					case Utility.WorkflowStatus.EnumCompleted: return "completed";
+					case Utility.WorkflowStatus.EnumNeedsDARecord: return "needs-da-record";
+					case Utility.WorkflowStatus.EnumDARecordComplete: return "da-record-complete";
+					case Utility.WorkflowStatus.STAT_CAT: return "imported";
+				}
+				return null;
 		}
 
 		/// <summary>
@@ -538,7 +649,25 @@ namespace DataLib
 			ref bool bLocalLocked,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			deleteRecordRequest requestBody = new deleteRecordRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordNumber = lRecordNumber;
+			requestBody.record = RecordItems(record);
+			requestBody.editSessionId = sEditSessionID;
+			requestBody.releaseMasterLock = bReleaseMasterLock;
+			deleteRecordResponse response = (deleteRecordResponse)SendRequest(sSessionID, RequestType.deleteRecordRequest, requestBody,
+				nDatabaseId, typeof(deleteRecordResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				if (statCode == statusCode.ok)
+				{
+					bLocked = response.isLocked;
+				}
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -568,7 +697,19 @@ namespace DataLib
 			ref byStatusDouble byDouble,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			showByStatusRequest requestBody = new showByStatusRequest();
+			requestBody.databaseId = nDatabaseId;
+			showByStatusResponse response = (showByStatusResponse)SendRequest(sSessionID, RequestType.showByStatusRequest, requestBody,
+				nDatabaseId, typeof(showByStatusResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				bySingle = response.byStatusSingle;
+				byDouble = response.byStatusDouble;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -690,7 +831,11 @@ namespace DataLib
 			CDRule eCDRule,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			setDefaultCDRequest requestBody = new setDefaultCDRequest();
+			requestBody.myStatus = sMyStatus;
+			requestBody.cdRule = eCDRule;
+			requestBody.cdRuleSpecified = true;
+			return SendSetDefaultCD(sSessionID, nDatabaseId, record, requestBody, ref sEditSessionID, ref scErrList);
 		}
 
 		/// <summary>
@@ -704,7 +849,34 @@ namespace DataLib
 			AuthCDRule eAuthCDRule,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			setDefaultCDRequest requestBody = new setDefaultCDRequest();
+			requestBody.authCDRule = eAuthCDRule;
+			requestBody.authCDRuleSpecified = true;
+			return SendSetDefaultCD(sSessionID, nDatabaseId, record, requestBody, ref sEditSessionID, ref scErrList);
+			}
+
+			/// <summary>
+			/// Sends the request that makes the constant data record the user's default.
+			/// </summary>
+			private static statusCode SendSetDefaultCD(string sSessionID, databaseId nDatabaseId, object record, setDefaultCDRequest requestBody,
+				ref string sEditSessionID, ref StringCollection scErrList)
+			{
+				statusCode statCode;
+				requestBody.databaseId = nDatabaseId;
+				requestBody.record = RecordItems(record);
+				requestBody.editSessionId = sEditSessionID;
+				setDefaultCDResponse response = (setDefaultCDResponse)SendRequest(sSessionID, RequestType.setDefaultCDRequest, requestBody,
+					nDatabaseId, typeof(setDefaultCDResponse), out statCode, ref scErrList);
+				if (response != null)
+				{
+					statCode = response.statusCode;
+					GetErrorList(ref scErrList, response.ErrorsList, false);
+					if (response.editSessionId != null)
+					{
+						sEditSessionID = response.editSessionId;
+					}
+				}
+				return statCode;
 		}
 
 		/// <summary>
@@ -880,7 +1052,23 @@ namespace DataLib
 			ref HitList hitList,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			linkBibsRequest requestBody = new linkBibsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordNumber = saRecordNumbers;
+			searchResponse response = (searchResponse)SendRequest(sSessionID, RequestType.linkBibsRequest, requestBody,
+				nDatabaseId, typeof(searchResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				if (statCode == statusCode.ok && response.findData != null && response.findData.recordData != null)
+				{
+					hitList = new OnlineLinkedBibsList(sSessionID, nDatabaseId, response.findData.hitListID, response.findData.originalQuery,
+						response.findData.recordData.Items);
+				}
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -899,9 +1087,58 @@ namespace DataLib
 			out string sEditSessionID,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			record = null;
+			nHoldings = 0;
+			bHeld = false;
+			sMergeStatus = null;
+			sCheckSum = null;
+			bLocked = false;
+			sEditSessionID = null;
+			scErrList = null;
+			statusCode statCode;
+			mergeRecordsRequest requestBody = new mergeRecordsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.records = new CDFRecs();
+			requestBody.records.Items = aMergeRecords;
+			mergeRecordsResponse response = (mergeRecordsResponse)SendRequest(sSessionID, RequestType.mergeRecordsRequest, requestBody,
+				nDatabaseId, typeof(mergeRecordsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				sMergeStatus = response.mergeStatus;
+				if (response.record != null && response.record.Items != null && response.record.Items.Length == 1)
+				{
+					record = response.record.Items[0];
+					nHoldings = response.holdingsCount;
+					bHeld = response.isHeld;
+					sCheckSum = response.checkSum;
+					bLocked = response.isLocked;
+					sEditSessionID = response.editSessionId;
+				}
+			}
+			return statCode;
 		}
 
+
+		/// <summary>
+		/// Cancels the merge of the linked records of the host's list sHitListID.
+		/// </summary>
+		internal static statusCode CancelMerge(string sSessionID, databaseId nDatabaseId, string sHitListID, ref StringCollection scErrList)
+		{
+			statusCode statCode;
+			cancelMergeRequest requestBody = new cancelMergeRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.hitListID = sHitListID;
+			cancelMergeResponse response = (cancelMergeResponse)SendRequest(sSessionID, RequestType.cancelMergeRequest, requestBody,
+				nDatabaseId, typeof(cancelMergeResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
+		}
 		/// <summary>
 		/// Searches the host's user information (staff).
 		/// </summary>
@@ -914,7 +1151,21 @@ namespace DataLib
 			ref UserInfo[] userInfoList,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			searchUserInfoRequest requestBody = new searchUserInfoRequest();
+			requestBody.query = sQuery;
+			requestBody.index = sIndex;
+			requestBody.sortOrder = sSortOrder;
+			searchUserInfoResponse response = (searchUserInfoResponse)SendRequest(sSessionID, RequestType.searchUserInfoRequest, requestBody,
+				databaseId.oluc, typeof(searchUserInfoResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				lHits = response.hits;
+				userInfoList = response.UserInfo;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -929,7 +1180,21 @@ namespace DataLib
 			ref LocksInfo[] activeLocksInfoList,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			searchActiveLocksRequest requestBody = new searchActiveLocksRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.query = sQuery;
+			requestBody.index = eIndex;
+			searchActiveLocksResponse response = (searchActiveLocksResponse)SendRequest(sSessionID, RequestType.searchActiveLocksRequest, requestBody,
+				nDatabaseId, typeof(searchActiveLocksResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				lHits = response.hits;
+				activeLocksInfoList = response.LocksInfo;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -943,7 +1208,20 @@ namespace DataLib
 			alIndex eIndex,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			unlockRecordsRequest requestBody = new unlockRecordsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.locks = saLocks;
+			requestBody.users = saUsers;
+			requestBody.index = eIndex;
+			unlockRecordsResponse response = (unlockRecordsResponse)SendRequest(sSessionID, RequestType.unlockRecordsRequest, requestBody,
+				nDatabaseId, typeof(unlockRecordsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>

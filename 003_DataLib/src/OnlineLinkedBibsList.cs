@@ -14,6 +14,21 @@ namespace DataLib
 		protected bool m_bMergeCanceled;
 		protected bool m_bMergeCompleted;
 
+		/// <summary>
+		/// The host's list sHitListID of the linked records, from the brief entries of its first
+		/// page (all of them: a link is never longer).
+		/// </summary>
+		public OnlineLinkedBibsList(string sSessionID, databaseId nDatabaseId, string sHitListID, string sOriginalQuery, object[] oaItems)
+			: base(sSessionID, nDatabaseId, ListType.OnlineLinkedBibsWindow, sHitListID, oaItems.Length, sOriginalQuery)
+		{
+			m_saVELTARIXNums = new string[oaItems.Length];
+			for (int i = 0; i < oaItems.Length; i++)
+			{
+				m_saVELTARIXNums[i] = ((OLUCBriefList)oaItems[i]).recordNumber;
+				AddItem(oaItems[i]);
+			}
+		}
+
 		public string[] VELTARIXNums
 		{
 			get { return m_saVELTARIXNums; }
@@ -36,7 +51,7 @@ namespace DataLib
 		/// </summary>
 		public statusCode CancelMerge(ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			return HostUI.CancelMerge(m_sSessionID, m_nDatabaseId, m_sId, ref scErrList);
 		}
 	}
 }

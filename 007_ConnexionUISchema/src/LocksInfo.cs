@@ -10,5 +10,28 @@ namespace ConnexionUISchema
 	[XmlType]
 	public class LocksInfo
 	{
+		/// <remarks/>
+		[XmlElement("databaseId")]
+		public databaseId databaseId;
+
+		/// <remarks/>
+		[XmlElement("recordNumber")]
+		public string recordNumber;
+
+		/// <remarks/>
+		[XmlElement("authorization")]
+		public string authorization;
+
+		/// <remarks/>
+		[XmlElement("institutionCode")]
+		public string institutionCode;
+
+		/// <remarks/>
+		[XmlElement("expires")]
+		public DateTime expires;
+
+		/// <remarks/>
+		[XmlElement("longTerm")]
+		public bool longTerm;
 	}
 }

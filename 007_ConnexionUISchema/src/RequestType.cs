@@ -17,6 +17,16 @@ namespace ConnexionUISchema
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
 		getItemRequest,
-		searchNextRequest
+		searchNextRequest,
+		saveRecordRequest,
+		deleteRecordRequest,
+		showByStatusRequest,
+		setDefaultCDRequest,
+		linkBibsRequest,
+		mergeRecordsRequest,
+		cancelMergeRequest,
+		searchUserInfoRequest,
+		searchActiveLocksRequest,
+		unlockRecordsRequest
 	}
 }

@@ -10,6 +10,13 @@ namespace ConnexionUISchema
 	[XmlType]
 	public enum alIndex
 	{
-
+		/// <summary>The authorization that holds the lock.</summary>
+		Autho,
+		/// <summary>The institution of the authorization that holds the lock.</summary>
+		InstSym,
+		/// <summary>Locks on no record the database holds.</summary>
+		NonRecordLocks,
+		/// <summary>The number of the record locked.</summary>
+		OCLCNum
 	}
 }

@@ -20,6 +20,16 @@ namespace ConnexionUISchema
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
 		[XmlElement("getItemRequest", typeof(getItemRequest))]
 		[XmlElement("searchNextRequest", typeof(searchNextRequest))]
+		[XmlElement("saveRecordRequest", typeof(saveRecordRequest))]
+		[XmlElement("deleteRecordRequest", typeof(deleteRecordRequest))]
+		[XmlElement("showByStatusRequest", typeof(showByStatusRequest))]
+		[XmlElement("setDefaultCDRequest", typeof(setDefaultCDRequest))]
+		[XmlElement("linkBibsRequest", typeof(linkBibsRequest))]
+		[XmlElement("mergeRecordsRequest", typeof(mergeRecordsRequest))]
+		[XmlElement("cancelMergeRequest", typeof(cancelMergeRequest))]
+		[XmlElement("searchUserInfoRequest", typeof(searchUserInfoRequest))]
+		[XmlElement("searchActiveLocksRequest", typeof(searchActiveLocksRequest))]
+		[XmlElement("unlockRecordsRequest", typeof(unlockRecordsRequest))]
 		public object Item;
 
 		/// <remarks/>

@@ -18,6 +18,15 @@ namespace ConnexionUISchema
 		[XmlElement("browseResponse", typeof(browseResponse))]
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
+		[XmlElement("saveRecordResponse", typeof(saveRecordResponse))]
+		[XmlElement("deleteRecordResponse", typeof(deleteRecordResponse))]
+		[XmlElement("showByStatusResponse", typeof(showByStatusResponse))]
+		[XmlElement("setDefaultCDResponse", typeof(setDefaultCDResponse))]
+		[XmlElement("mergeRecordsResponse", typeof(mergeRecordsResponse))]
+		[XmlElement("cancelMergeResponse", typeof(cancelMergeResponse))]
+		[XmlElement("searchUserInfoResponse", typeof(searchUserInfoResponse))]
+		[XmlElement("searchActiveLocksResponse", typeof(searchActiveLocksResponse))]
+		[XmlElement("unlockRecordsResponse", typeof(unlockRecordsResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

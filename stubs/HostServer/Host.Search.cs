@@ -60,6 +60,8 @@ namespace HostServer
 			public long lNumber;
 			public string sXml;
 			public XmlElement root;
+			// a record of an institution's file: the keys of its row (index -> text, Host.Files.cs)
+			public Hashtable htFileKeys;
 
 			/// <summary>
 			/// The fields of the record whose tags the pattern matches ("1..", "245").
@@ -111,14 +113,27 @@ namespace HostServer
 
 		/// <summary>
 		/// The stored records of a database, in number order; the history file's versions by
-		/// record, newest first.
+		/// record, newest first; the records of the session's institution in a save file or
+		/// constant data file (Host.Files.cs).
 		/// </summary>
-		private ArrayList RecordsOf(databaseId nDatabaseId)
+		private ArrayList RecordsOf(databaseId nDatabaseId, Session session)
 		{
+			if (IsFileDb(nDatabaseId))
+			{
+				return FileRecords(nDatabaseId, session);
+			}
 			// A version of the history file goes by its row, as a record goes by its number.
 			DataTable table = (nDatabaseId == databaseId.AuthHistory)
 				? m_Store.Query("SELECT rowid AS key, xml FROM history ORDER BY number, replaced DESC")
 				: m_Store.Query("SELECT number AS key, xml FROM records WHERE db = @p0 ORDER BY number", (int)nDatabaseId);
+			return ReadRecords(table);
+		}
+
+		/// <summary>
+		/// The records of the rows of a query of key and xml.
+		/// </summary>
+		private static ArrayList ReadRecords(DataTable table)
+		{
 			ArrayList alRecords = new ArrayList();
 			foreach (DataRow row in table.Rows)
 			{
@@ -140,6 +155,11 @@ namespace HostServer
 		/// </summary>
 		private static string[] IndexFields(string sIndex, bool bAuthority)
 		{
+			string[] saFileIndex = FileIndex(sIndex);
+			if (saFileIndex != null)
+			{
+				return saFileIndex;
+			}
 			if (bAuthority)
 			{
 				switch (sIndex)
@@ -201,6 +221,16 @@ namespace HostServer
 		private static ArrayList Keys(FoundRecord record, string[] saIndex, bool bPhrase, bool bDisplay)
 		{
 			ArrayList alKeys = new ArrayList();
+			if (saIndex[0] == FILE_KEY)
+			{
+				// an index of a file's row: its one key, when the record has it
+				string sKey = (record.htFileKeys == null) ? null : (string)record.htFileKeys[saIndex[1]];
+				if (sKey != null)
+				{
+					alKeys.AddRange(bDisplay ? new string[] { sKey } : bPhrase ? new string[] { Normalize(sKey) } : Normalize(sKey).Split(' '));
+				}
+				return alKeys;
+			}
 			foreach (XmlElement field in record.Fields(saIndex[0]))
 			{
 				string sText = FoundRecord.Text(field, saIndex[1]);
@@ -317,7 +347,7 @@ namespace HostServer
 			string sQuery = (request.query == null || request.query.Item == null) ? "" : request.query.Item.ToString();
 			bool bAuthority = IsAuthority(request.databaseId);
 			ArrayList alClauses = ParseQuery(sQuery);
-			ArrayList alRecords = RecordsOf(request.databaseId);
+			ArrayList alRecords = RecordsOf(request.databaseId, session);
 			ArrayList alHits = new ArrayList();
 			componentPostings[] aPostings = new componentPostings[alClauses.Count];
 			for (int i = 0; i < alClauses.Count; i++)
@@ -481,6 +511,12 @@ namespace HostServer
 				OLUCBriefList entry = new OLUCBriefList();
 				entry.recordNumber = record.First("001", null).Trim();
 				entry.name = record.First("1..", IsAuthority(nDatabaseId) ? "abcdqtvxyz" : "abcdq");
+				if (IsFileDb(nDatabaseId))
+				{
+					// a record of a file: its number there; a constant data record by its name
+					entry.recordNumber = record.lNumber.ToString();
+					entry.name = (string)record.htFileKeys["nm"] ?? entry.name;
+				}
 				if (nDatabaseId == databaseId.AuthHistory)
 				{
 					entry.date = record.First("005", null);
@@ -525,7 +561,9 @@ namespace HostServer
 			response.findData.checkSum = CheckSum(record.sXml);
 			if (nDatabaseId != databaseId.AuthHistory)
 			{
-				response.findData.editsessionid = NewEditSession(session, nDatabaseId, Convert.ToInt64(Digits(record.First("001", null))));
+				// A record of a file goes by its number in the file, as it has no 001 of its own.
+				response.findData.editsessionid = NewEditSession(session, nDatabaseId,
+					IsFileDb(nDatabaseId) ? record.lNumber : Convert.ToInt64(Digits(record.First("001", null))));
 			}
 			return response;
 		}
@@ -573,10 +611,10 @@ namespace HostServer
 		/// <summary>
 		/// The records of a list of record numbers, in its order.
 		/// </summary>
-		private ArrayList RecordsByNumbers(databaseId nDatabaseId, string sNumbers)
+		private ArrayList RecordsByNumbers(databaseId nDatabaseId, string sNumbers, Session session)
 		{
 			Hashtable htRecords = new Hashtable();
-			foreach (FoundRecord record in RecordsOf(nDatabaseId))
+			foreach (FoundRecord record in RecordsOf(nDatabaseId, session))
 			{
 				htRecords[record.lNumber] = record;
 			}
@@ -605,9 +643,9 @@ namespace HostServer
 				}
 				string[] asGroup = asItems[nOffset - 1].Split(new char[] { ':' }, 2);
 				return HitsResponse(session, request.databaseId, (string)row["query"] + " (" + asGroup[0] + ")",
-					RecordsByNumbers(request.databaseId, asGroup[1]), false);
+					RecordsByNumbers(request.databaseId, asGroup[1], session), false);
 			}
-			ArrayList alHits = RecordsByNumbers(request.databaseId, asItems[0]);
+			ArrayList alHits = RecordsByNumbers(request.databaseId, asItems[0], session);
 			if (nOffset < 1 || nOffset > alHits.Count)
 			{
 				throw new ApplicationException("The hit list has no item " + nOffset + ".");
@@ -621,7 +659,7 @@ namespace HostServer
 		private object Answer(searchNextRequest request, Session session)
 		{
 			DataRow row = HitListRow(session, request.hitListID);
-			ArrayList alHits = RecordsByNumbers(request.databaseId, (string)row["items"]);
+			ArrayList alHits = RecordsByNumbers(request.databaseId, (string)row["items"], session);
 			searchResponse response = new searchResponse();
 			response.statusCode = statusCode.ok;
 			response.findData = new searchResponseFindData();
@@ -776,7 +814,7 @@ namespace HostServer
 			}
 			saIndex = new string[] { saIndex[0].Replace("[14]", "[145]"), saIndex[1] };
 			Hashtable htHeadings = new Hashtable();
-			foreach (FoundRecord record in RecordsOf(nDatabaseId))
+			foreach (FoundRecord record in RecordsOf(nDatabaseId, null))
 			{
 				ArrayList alDisplays = Keys(record, saIndex, bPhrase, bPhrase);
 				ArrayList alKeys = Keys(record, saIndex, bPhrase, false);

@@ -1,0 +1,456 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using ConnexionUISchema;
+
+namespace HostServer
+{
+	/// <summary>
+	/// The online files of an institution: its save files (bibliographic and authority records
+	/// numbered in the file, with their workflow status, My Status and source) and its constant
+	/// data files (records kept under a name). Saving, deleting, counting by status and the
+	/// user's default constant data; the records are found by a search of the file's database
+	/// (Host.Search.cs reads them through FileRecords and the file indexes). Also the staff's
+	/// search of the users.
+	/// </summary>
+	internal partial class Host
+	{
+		// Host.Search.cs: the index names a row's keys of a file's record (FileIndex)
+		private const string FILE_KEY = "#file";
+
+		private void CreateFileTables()
+		{
+			// One row a record of an institution's file: db is the file's (int)databaseId,
+			// number its number in the file, xml the record as the program reads it (its Admin
+			// holds the number, name and statuses), master the number of the master record it was
+			// saved from, name a constant data record's name; saved is UTC ticks.
+			m_Store.Execute("CREATE TABLE IF NOT EXISTS savefile (inst_code TEXT NOT NULL, db INTEGER NOT NULL, number INTEGER NOT NULL, "
+				+ "xml TEXT NOT NULL, master INTEGER, name TEXT, workflow TEXT, my_status TEXT, source TEXT, saved INTEGER NOT NULL, "
+				+ "PRIMARY KEY (inst_code, db, number))");
+		}
+
+		#region The files' records
+		private static bool IsFileDb(databaseId nDatabaseId)
+		{
+			return nDatabaseId == databaseId.corc3Save || nDatabaseId == databaseId.CorcAuthDBSave || IsConstantDataDb(nDatabaseId);
+		}
+
+		private static bool IsConstantDataDb(databaseId nDatabaseId)
+		{
+			return nDatabaseId == databaseId.corc3constantData || nDatabaseId == databaseId.corcauthconstantData;
+		}
+
+		/// <summary>
+		/// The file indexes: a row's save file number (sf), constant data name (nm), workflow
+		/// status (ws) and My Status (ms); null for another index.
+		/// </summary>
+		private static string[] FileIndex(string sIndex)
+		{
+			switch (sIndex)
+			{
+				case "sf":
+				case "nm":
+				case "ws":
+				case "ms":
+					return new string[] { FILE_KEY, sIndex };
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The records of the session's institution in a file, in number order, with the keys of
+		/// their rows.
+		/// </summary>
+		private ArrayList FileRecords(databaseId nDatabaseId, Session session)
+		{
+			DataTable table = m_Store.Query("SELECT number AS key, xml, name, workflow, my_status FROM savefile "
+				+ "WHERE inst_code = @p0 AND db = @p1 ORDER BY number", session.InstitutionCode, (int)nDatabaseId);
+			ArrayList alRecords = ReadRecords(table);
+			for (int i = 0; i < alRecords.Count; i++)
+			{
+				Hashtable htKeys = new Hashtable();
+				htKeys["sf"] = table.Rows[i]["key"].ToString();
+				htKeys["nm"] = table.Rows[i]["name"] as string;
+				htKeys["ws"] = table.Rows[i]["workflow"] as string;
+				htKeys["ms"] = table.Rows[i]["my_status"] as string;
+				((FoundRecord)alRecords[i]).htFileKeys = htKeys;
+			}
+			return alRecords;
+		}
+
+		/// <summary>
+		/// The file a record sent is kept in, by its type: the save file of its kind, or the
+		/// constant data file.
+		/// </summary>
+		private static databaseId FileOf(object record)
+		{
+			if (record is CDFRecType2)
+			{
+				return databaseId.corc3constantData;
+			}
+			if (record is CDFRecType5)
+			{
+				return databaseId.corcauthconstantData;
+			}
+			return (record is CDFRecType3 || record is CDFRecType4) ? databaseId.CorcAuthDBSave : databaseId.corc3Save;
+		}
+
+		/// <summary>
+		/// The number in its file of a save file record sent (0 when it has none), or the name
+		/// of a constant data record (after the institution in its key).
+		/// </summary>
+		private static string FileKey(object record)
+		{
+			string sKey = null;
+			if (record is CDFRecType1)
+			{
+				AdminType1 admin = ((CDFRecType1)record).Admin;
+				sKey = (admin == null || admin.SaveFile == null) ? null : admin.SaveFile.Slot;
+			}
+			else if (record is CDFRecType4)
+			{
+				AdminType4 admin = ((CDFRecType4)record).Admin;
+				sKey = (admin == null || admin.SaveFile == null) ? null : admin.SaveFile.Slot;
+			}
+			else if (record is CDFRecType2 || record is CDFRecType5)
+			{
+				ConstantDataType cd2 = (record is CDFRecType2 && ((CDFRecType2)record).Admin != null) ? ((CDFRecType2)record).Admin.ConstantData : null;
+				ConstantDataType1 cd5 = (record is CDFRecType5 && ((CDFRecType5)record).Admin != null) ? ((CDFRecType5)record).Admin.ConstantData : null;
+				string sFullKey = (cd2 != null) ? cd2.Key : (cd5 != null) ? cd5.Key : null;
+				return (sFullKey == null) ? "" : sFullKey.Substring(sFullKey.IndexOf(':') + 1).Trim();
+			}
+			long lNumber;
+			return long.TryParse(sKey, out lNumber) ? lNumber.ToString() : "0";
+		}
+
+		/// <summary>
+		/// The row of a record sent in the session's institution's file, null when there is none.
+		/// </summary>
+		private DataRow FileRow(Session session, databaseId nFileDb, string sKey)
+		{
+			return IsConstantDataDb(nFileDb)
+				? m_Store.Row("SELECT * FROM savefile WHERE inst_code = @p0 AND db = @p1 AND name = @p2", session.InstitutionCode, (int)nFileDb, sKey)
+				: m_Store.Row("SELECT * FROM savefile WHERE inst_code = @p0 AND db = @p1 AND number = @p2", session.InstitutionCode, (int)nFileDb, long.Parse(sKey));
+		}
+
+		/// <summary>
+		/// A record as the file's type reads it: its XML under the type's root, without the
+		/// admin data the program sent.
+		/// </summary>
+		private object AsFileRecord(object record, databaseId nFileDb)
+		{
+			XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+			namespaces.Add("", "");
+			StringWriter writer = new StringWriter();
+			new XmlSerializer(record.GetType()).Serialize(writer, record, namespaces);
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(writer.ToString());
+			XmlElement root = doc.CreateElement(RecordType(nFileDb).Name);
+			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+			{
+				if (node.Name != "Admin")
+				{
+					root.AppendChild(node.CloneNode(true));
+				}
+			}
+			return RecordSerializer(nFileDb).Deserialize(new XmlNodeReader(root));
+		}
+
+		private string FileXml(object record, databaseId nFileDb)
+		{
+			XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
+			namespaces.Add("", "");
+			StringWriter writer = new StringWriter();
+			RecordSerializer(nFileDb).Serialize(writer, record, namespaces);
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(writer.ToString());
+			return doc.DocumentElement.OuterXml;
+		}
+
+		/// <summary>
+		/// Sets the admin data of a file's record: its number or name, and its statuses.
+		/// </summary>
+		private static void SetAdmin(object record, Session session, long lNumber, string sName, string sWorkflow, string sMyStatus, string sSource)
+		{
+			string sSaveKey = session.InstitutionCode + ":" + lNumber;
+			if (record is CDFRecType1)
+			{
+				AdminType1 admin = new AdminType1();
+				admin.SaveFile = new SaveFileType1();
+				admin.SaveFile.SaveKey = sSaveKey;
+				admin.SaveFile.Slot = lNumber.ToString();
+				admin.CORCInfo = new CORCInfoType1();
+				admin.CORCInfo.StatusData = new StatusDataType1();
+				admin.CORCInfo.StatusData.LocalData = new LocalDataType1();
+				admin.CORCInfo.StatusData.LocalData.Status = sWorkflow;
+				admin.CORCInfo.StatusData.LocalData.CompMyStatus = sMyStatus;
+				admin.CORCInfo.StatusData.LocalData.SourceStatus = sSource;
+				((CDFRecType1)record).Admin = admin;
+			}
+			else if (record is CDFRecType4)
+			{
+				AdminType4 admin = new AdminType4();
+				admin.SaveFile = new SaveFileType2();
+				admin.SaveFile.SaveKey = sSaveKey;
+				admin.SaveFile.Slot = lNumber.ToString();
+				admin.CORCInfo = new CORCInfoType3();
+				admin.CORCInfo.StatusData = new StatusDataType3();
+				admin.CORCInfo.StatusData.LocalData = new LocalDataType3();
+				admin.CORCInfo.StatusData.LocalData.Institution = session.InstitutionCode;
+				admin.CORCInfo.StatusData.LocalData.Status = sWorkflow;
+				((CDFRecType4)record).Admin = admin;
+			}
+			else if (record is CDFRecType2)
+			{
+				AdminType2 admin = new AdminType2();
+				admin.ConstantData = new ConstantDataType();
+				admin.ConstantData.Key = session.InstitutionCode + ":" + sName;
+				admin.CORCInfo = new CORCInfoType2();
+				admin.CORCInfo.StatusData = new StatusDataType2();
+				admin.CORCInfo.StatusData.LocalData = new LocalDataType2();
+				admin.CORCInfo.StatusData.LocalData.CompMyStatus = sMyStatus;
+				((CDFRecType2)record).Admin = admin;
+			}
+			else if (record is CDFRecType5)
+			{
+				AdminType5 admin = new AdminType5();
+				admin.ConstantData = new ConstantDataType1();
+				admin.ConstantData.Key = session.InstitutionCode + ":" + sName;
+				admin.ConstantData.Inst = session.InstitutionCode;
+				((CDFRecType5)record).Admin = admin;
+			}
+		}
+		#endregion
+
+		#region Save and delete
+		/// <summary>
+		/// Saves a record to the institution's file of its kind: a save file record sent back
+		/// replaces its row, another record gets the next number; a constant data record is kept
+		/// under its name, which a new one may not share. A record changed since it was read
+		/// (its checksum) is outdated.
+		/// </summary>
+		private object Answer(saveRecordRequest request, Session session)
+		{
+			saveRecordResponse response = new saveRecordResponse();
+			object sent = (request.record == null || request.record.Items == null || request.record.Items.Length != 1) ? null : request.record.Items[0];
+			if (sent == null)
+			{
+				return FileRefusal(response, statusCode.failure, "No record was sent to save.");
+			}
+			databaseId nFileDb = FileOf(sent);
+			bool bConstantData = IsConstantDataDb(nFileDb);
+			string sKey = FileKey(sent);
+			DataRow row = (sKey == "" || sKey == "0") ? null : FileRow(session, nFileDb, sKey);
+			if (bConstantData && sKey == "")
+			{
+				return FileRefusal(response, statusCode.failure, "A constant data record needs a name.");
+			}
+			if (bConstantData && row != null && request.isWorkform)
+			{
+				return FileRefusal(response, statusCode.outdatedRecord, "A constant data record named " + sKey + " is already in the file.");
+			}
+			if (!bConstantData && sKey != "0" && row == null && (sent is CDFRecType1 || sent is CDFRecType4))
+			{
+				return FileRefusal(response, statusCode.failure, "Save file record " + sKey + " is not in the save file.");
+			}
+			if (row != null && request.checkSum != null && request.checkSum != CheckSum((string)row["xml"]))
+			{
+				return FileRefusal(response, statusCode.outdatedRecord, "The record was changed in another session since it was read.");
+			}
+
+			long lNumber = (row != null) ? Convert.ToInt64(row["number"])
+				: Convert.ToInt64(m_Store.Scalar("SELECT COALESCE(MAX(number), 0) + 1 FROM savefile WHERE inst_code = @p0 AND db = @p1",
+					session.InstitutionCode, (int)nFileDb));
+			// The program's rule: a new record is "new" while a workform, "in-process" once
+			// taken from elsewhere; a status not sent stays as it was.
+			string sWorkflow = bConstantData ? null
+				: request.workflowStatus ?? ((row != null) ? row["workflow"] as string : (request.isWorkform ? "new" : "in-process"));
+			string sMyStatus = request.myStatus ?? ((row != null) ? row["my_status"] as string : null);
+			string sSource = request.sourceStatus ?? ((row != null) ? row["source"] as string : null);
+			object master = (request.recordNumber > 0) ? (object)request.recordNumber : ((row != null) ? row["master"] : null);
+			object record = AsFileRecord(sent, nFileDb);
+			SetAdmin(record, session, lNumber, sKey, sWorkflow, sMyStatus, sSource);
+			string sXml = FileXml(record, nFileDb);
+			m_Store.Execute("INSERT OR REPLACE INTO savefile (inst_code, db, number, xml, master, name, workflow, my_status, source, saved) "
+				+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)", session.InstitutionCode, (int)nFileDb, lNumber, sXml, master,
+				bConstantData ? sKey : null, sWorkflow, sMyStatus, sSource, DateTime.UtcNow.Ticks);
+			if (bConstantData && request.setAsDefault)
+			{
+				SetDefaultCD(session, nFileDb, sKey, request.cdRuleSpecified ? request.cdRule.ToString() : null,
+					request.authCDRuleSpecified ? request.authCDRule.ToString() : null);
+			}
+
+			response.statusCode = statusCode.ok;
+			response.databaseId = nFileDb;
+			response.recordNumber = lNumber;
+			response.checkSum = CheckSum(sXml);
+			response.editSessionId = request.editSessionId ?? NewEditSession(session, nFileDb, lNumber);
+			return response;
+		}
+
+		private static saveRecordResponse FileRefusal(saveRecordResponse response, statusCode eStatus, string sMessage)
+		{
+			response.statusCode = eStatus;
+			response.ErrorsList = new string[] { sMessage };
+			return response;
+		}
+
+		/// <summary>
+		/// Deletes a record of the institution's files: the save file record of its number, or
+		/// the constant data record of its name.
+		/// </summary>
+		private object Answer(deleteRecordRequest request, Session session)
+		{
+			deleteRecordResponse response = new deleteRecordResponse();
+			object sent = (request.record == null || request.record.Items == null || request.record.Items.Length != 1) ? null : request.record.Items[0];
+			if (sent == null || !IsFileDb(request.databaseId))
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "Only a record of the online save file or constant data can be deleted." };
+				return response;
+			}
+			databaseId nFileDb = FileOf(sent);
+			string sKey = FileKey(sent);
+			DataRow row = (sKey == "" || sKey == "0") ? null : FileRow(session, nFileDb, sKey);
+			if (row == null)
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "Record " + sKey + " is not in the institution's " + nFileDb + " file." };
+				return response;
+			}
+			m_Store.Execute("DELETE FROM savefile WHERE inst_code = @p0 AND db = @p1 AND number = @p2",
+				session.InstitutionCode, (int)nFileDb, row["number"]);
+			response.statusCode = statusCode.ok;
+			return response;
+		}
+		#endregion
+
+		#region Status and default constant data
+		/// <summary>
+		/// Counts the institution's save file records by workflow status and by My Status.
+		/// </summary>
+		private object Answer(showByStatusRequest request, Session session)
+		{
+			showByStatusResponse response = new showByStatusResponse();
+			if (request.databaseId != databaseId.corc3Save && request.databaseId != databaseId.CorcAuthDBSave)
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "Only a save file is counted by status." };
+				return response;
+			}
+			response.statusCode = statusCode.ok;
+			response.byStatusSingle = StatusCounts(session, request.databaseId, "workflow");
+			response.byStatusDouble = new byStatusDouble();
+			response.byStatusDouble.myStatus = StatusCounts(session, request.databaseId, "my_status");
+			return response;
+		}
+
+		/// <summary>
+		/// The institution's records of a file by the values of a status column (sColumn is one
+		/// of the table's own names); records without one are not counted.
+		/// </summary>
+		private byStatusSingle[] StatusCounts(Session session, databaseId nFileDb, string sColumn)
+		{
+			DataTable table = m_Store.Query("SELECT " + sColumn + " AS status, COUNT(*) AS count FROM savefile WHERE inst_code = @p0 AND db = @p1 "
+				+ "AND " + sColumn + " IS NOT NULL AND " + sColumn + " <> '' GROUP BY " + sColumn + " ORDER BY " + sColumn,
+				session.InstitutionCode, (int)nFileDb);
+			byStatusSingle[] aCounts = new byStatusSingle[table.Rows.Count];
+			for (int i = 0; i < aCounts.Length; i++)
+			{
+				aCounts[i] = new byStatusSingle();
+				aCounts[i].status = (string)table.Rows[i]["status"];
+				aCounts[i].count = Convert.ToInt32(table.Rows[i]["count"]);
+			}
+			return aCounts;
+		}
+
+		/// <summary>
+		/// Makes a constant data record of the institution the user's default (returned at the
+		/// next logon).
+		/// </summary>
+		private object Answer(setDefaultCDRequest request, Session session)
+		{
+			setDefaultCDResponse response = new setDefaultCDResponse();
+			object sent = (request.record == null || request.record.Items == null || request.record.Items.Length != 1) ? null : request.record.Items[0];
+			if (sent == null || !IsConstantDataDb(FileOf(sent)) || FileRow(session, FileOf(sent), FileKey(sent)) == null)
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "Only a constant data record saved online can be the default." };
+				return response;
+			}
+			SetDefaultCD(session, FileOf(sent), FileKey(sent), request.cdRuleSpecified ? request.cdRule.ToString() : null,
+				request.authCDRuleSpecified ? request.authCDRule.ToString() : null);
+			response.statusCode = statusCode.ok;
+			response.editSessionId = request.editSessionId;
+			return response;
+		}
+
+		/// <summary>
+		/// Keeps the default constant data name and rule of the file's kind on the user.
+		/// </summary>
+		private void SetDefaultCD(Session session, databaseId nFileDb, string sName, string sBibRule, string sAuthRule)
+		{
+			if (nFileDb == databaseId.corc3constantData)
+			{
+				m_Store.Execute("UPDATE users SET bib_cd_name = @p0, bib_cd_rule = @p1 WHERE authorization = @p2", sName, sBibRule, session.Authorization);
+			}
+			else
+			{
+				m_Store.Execute("UPDATE users SET auth_cd_name = @p0, auth_cd_rule = @p1 WHERE authorization = @p2", sName, sAuthRule, session.Authorization);
+			}
+		}
+		#endregion
+
+		#region Staff
+		/// <summary>
+		/// The users whose authorization (index Autho) or institution symbol (InstSym) is the
+		/// query, or starts with it when it ends in *, sorted by that index.
+		/// </summary>
+		private object Answer(searchUserInfoRequest request, Session session)
+		{
+			searchUserInfoResponse response = new searchUserInfoResponse();
+			string sColumn = (request.index == "Autho") ? "authorization" : (request.index == "InstSym") ? "inst_code" : null;
+			if (sColumn == null)
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "The user index " + request.index + " is not known." };
+				return response;
+			}
+			string sQuery = (request.query ?? "").Trim();
+			string sPattern = sQuery.EndsWith("*") ? sQuery.TrimEnd('*') + "%" : sQuery;
+			string sOrder = (request.sortOrder == "InstSym") ? "u.inst_code, u.authorization" : "u.authorization";
+			DataTable table = m_Store.Query("SELECT u.*, (SELECT COUNT(*) FROM sessions s WHERE s.authorization = u.authorization AND s.ended IS NULL) AS active, "
+				+ "(SELECT MAX(started) FROM sessions s WHERE s.authorization = u.authorization) AS last_logon "
+				+ "FROM users u WHERE u." + sColumn + " LIKE @p0 ORDER BY " + sOrder, sPattern);
+			response.UserInfo = new UserInfo[table.Rows.Count];
+			for (int i = 0; i < table.Rows.Count; i++)
+			{
+				DataRow row = table.Rows[i];
+				UserInfo user = new UserInfo();
+				user.authorization = (string)row["authorization"];
+				user.institutionCode = (string)row["inst_code"];
+				user.institutionNumber = row["inst_number"].ToString();
+				user.authorizationLevel = (string)row["level"];
+				user.holdingLibrary = row["holding_library"] as string;
+				user.activeSessions = Convert.ToInt32(row["active"]);
+				user.lastLogonSpecified = !(row["last_logon"] is DBNull);
+				if (user.lastLogonSpecified)
+				{
+					user.lastLogon = new DateTime(Convert.ToInt64(row["last_logon"]), DateTimeKind.Utc).ToLocalTime();
+				}
+				response.UserInfo[i] = user;
+			}
+			response.hits = table.Rows.Count;
+			response.statusCode = (table.Rows.Count > 0) ? statusCode.ok : statusCode.NOHITS;
+			if (table.Rows.Count == 0)
+			{
+				response.ErrorsList = new string[] { "No users found for " + sQuery + "." };
+			}
+			return response;
+		}
+		#endregion
+	}
+}
