@@ -3250,7 +3250,11 @@ namespace Connex
 
 		private void ViewVELTARIXUsageStatisticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			string sStatistics = MenuItemEnabled(ViewVELTARIXUsageStatisticsMenu) ? m_HostSession.UsageStatistics(true) : null;
+			if (sStatistics != null)
+			{
+				MessageBox.Show(this, sStatistics, ViewVELTARIXUsageStatisticsMenu.Text.Replace("&", ""));
+			}
 		}
 
 
@@ -3743,17 +3747,35 @@ namespace Connex
 
 		private void VELTARIXSearchUserInformationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(VELTARIXSearchUserInformationMenu))
+			{
+				return;
+			}
+			using (UserInformationDlg dlg = new UserInformationDlg(this))
+			{
+				dlg.ShowDialog(this);
+			}
 		}
 
 		private void VELTARIXActiveLockInformationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(VELTARIXActiveLockInformationMenu))
+			{
+				return;
+			}
+			using (ActiveLocksDlg dlg = new ActiveLocksDlg(this))
+			{
+				dlg.ShowDialog(this);
+			}
 		}
 
 		private void VELTARIXDumpCDFMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(VELTARIXDumpCDFMenu))
+			{
+				return;
+			}
+			DumpCDF(m_RecordManager.GetActiveRecordFromEditor());
 		}
 
 		private void ECSCatalogingMenu_Popup(object sender, System.EventArgs e)

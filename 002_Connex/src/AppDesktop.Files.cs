@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using CatRecordLib;
 using ConnexionUISchema;
 using DataLib;
@@ -197,6 +199,26 @@ namespace Connex
 					}
 				}
 			}
+		}
+		/// <summary>
+		/// Shows the record as the host reads it (its CDF, the XML of its schema record) in a
+		/// window beside it.
+		/// </summary>
+		private void DumpCDF(CatRecord rec)
+		{
+			object schemaRecord = (rec == null) ? null : m_RecordManager.GetSchemaObjectFromCatRecord(rec, false);
+			if (schemaRecord == null)
+			{
+				return;
+			}
+			StringWriter writer = new StringWriter();
+			new XmlSerializer(schemaRecord.GetType()).Serialize(writer, schemaRecord);
+			StringCollection scLines = new StringCollection();
+			scLines.AddRange(writer.ToString().Replace("\r", "").Split('\n'));
+			ErrorMessageDlg dlg = new ErrorMessageDlg(this, scLines);
+			dlg.Text = VELTARIXDumpCDFMenu.Text.Replace("&", "") + ": " + rec.GetControlNumber();
+			dlg.MdiParent = this;
+			dlg.Show();
 		}
 	}
 }

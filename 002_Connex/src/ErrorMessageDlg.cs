@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Connex
 {
 	/// <summary>
-	/// Shows a list of validation errors in a window beside the record.
+	/// Shows lines of text in a window beside the record: validation errors, or the record's CDF.
 	/// </summary>
 	internal class ErrorMessageDlg : Form
 	{

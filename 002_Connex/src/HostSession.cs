@@ -6160,5 +6160,55 @@ ConnexionUISchema.statusCode rescode =
 			return bResult;
 		}
 
+		/// <returns>the usage statistics of the user and the user's institution, one line a
+		/// figure; null if the request failed</returns>
+		public string UsageStatistics(bool bDisplayMessages)
+		{
+			string sStatistics = null;
+			ConnexionUISchema.usageStatisticsResponseStatistic[] aStatistics = null;
+			StringCollection scMsgList = null;
+
+			if(!LoggedOn || (m_parentForm == null))
+				return null;
+
+			try
+			{
+				m_parentForm.DisableAllMenuItems();
+
+				ConnexionUISchema.statusCode retCode = DataLib.HostUI.UsageStatistics(m_parentForm.m_UserInfo.SessionID,
+					out aStatistics, ref scMsgList);
+
+				AppDesktop.m_nInactivityTimerTicks = 0;
+
+				switch(retCode)
+				{
+					case ConnexionUISchema.statusCode.ok:
+						System.Text.StringBuilder sb = new System.Text.StringBuilder();
+						foreach(ConnexionUISchema.usageStatisticsResponseStatistic statistic in aStatistics)
+						{
+							sb.Append(statistic.name + ": " + statistic.count + "\r\n");
+						}
+						sStatistics = sb.ToString();
+						break;
+
+					case ConnexionUISchema.statusCode.network_failed:
+						ProcessWebErrors(bDisplayMessages);
+						break;
+
+					default:
+						if(bDisplayMessages)
+						{
+							DisplayErrorMessage(scMsgList);
+						}
+						break;
+				}
+			}
+			finally
+			{
+				m_parentForm.EnableMenuItems();
+			}
+
+			return sStatistics;
+		}
 	}
 }

@@ -1225,6 +1225,27 @@ namespace DataLib
 		}
 
 		/// <summary>
+		/// Gets the usage statistics of the user and the user's institution: the name and the
+		/// figure of each.
+		/// </summary>
+		public static statusCode UsageStatistics(
+			string sSessionID,
+			out usageStatisticsResponseStatistic[] aStatistics,
+			ref StringCollection scErrList)
+		{
+			statusCode statCode;
+			aStatistics = null;
+			usageStatisticsResponse response = (usageStatisticsResponse)SendRequest(sSessionID, RequestType.usageStatisticsRequest,
+				new usageStatisticsRequest(), databaseId.oluc, typeof(usageStatisticsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				aStatistics = response.statistic;
+			}
+			return statCode;
+		}
+		/// <summary>
 		/// Gets the field to insert from a cited record.
 		/// </summary>
 		public static statusCode GetCitedRecordData(

@@ -27,6 +27,7 @@ namespace ConnexionUISchema
 		cancelMergeRequest,
 		searchUserInfoRequest,
 		searchActiveLocksRequest,
-		unlockRecordsRequest
+		unlockRecordsRequest,
+		usageStatisticsRequest
 	}
 }

@@ -30,6 +30,7 @@ namespace ConnexionUISchema
 		[XmlElement("searchUserInfoRequest", typeof(searchUserInfoRequest))]
 		[XmlElement("searchActiveLocksRequest", typeof(searchActiveLocksRequest))]
 		[XmlElement("unlockRecordsRequest", typeof(unlockRecordsRequest))]
+		[XmlElement("usageStatisticsRequest", typeof(usageStatisticsRequest))]
 		public object Item;
 
 		/// <remarks/>

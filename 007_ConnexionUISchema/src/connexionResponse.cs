@@ -27,6 +27,7 @@ namespace ConnexionUISchema
 		[XmlElement("searchUserInfoResponse", typeof(searchUserInfoResponse))]
 		[XmlElement("searchActiveLocksResponse", typeof(searchActiveLocksResponse))]
 		[XmlElement("unlockRecordsResponse", typeof(unlockRecordsResponse))]
+		[XmlElement("usageStatisticsResponse", typeof(usageStatisticsResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

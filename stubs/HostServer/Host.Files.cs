@@ -318,7 +318,7 @@ namespace HostServer
 			if (row == null)
 			{
 				response.statusCode = statusCode.failure;
-				response.ErrorsList = new string[] { "Record " + sKey + " is not in the institution's " + nFileDb + " file." };
+				response.ErrorsList = new string[] { "Record " + sKey + " is not in the " + FileName(nFileDb) + " of " + session.InstitutionCode + "." };
 				return response;
 			}
 			m_Store.Execute("DELETE FROM savefile WHERE inst_code = @p0 AND db = @p1 AND number = @p2",
@@ -450,6 +450,102 @@ namespace HostServer
 				response.ErrorsList = new string[] { "No users found for " + sQuery + "." };
 			}
 			return response;
+		}
+		/// <summary>
+		/// The locks in force on the records of a database (Host.Records.cs keeps them): those of
+		/// an authorization (index Autho), of the authorizations of an institution (InstSym), on a
+		/// record (OCLCNum), or on no record the database holds (NonRecordLocks).
+		/// </summary>
+		private object Answer(searchActiveLocksRequest request, Session session)
+		{
+			searchActiveLocksResponse response = new searchActiveLocksResponse();
+			string sQuery = (request.query ?? "").Trim();
+			string sWhere = (request.index == alIndex.Autho) ? "l.authorization = @p2"
+				: (request.index == alIndex.InstSym) ? "u.inst_code = @p2"
+				: (request.index == alIndex.OCLCNum) ? "l.number = @p2"
+				: "NOT EXISTS (SELECT 1 FROM records r WHERE r.db = l.db AND r.number = l.number)";
+			object value = (request.index == alIndex.OCLCNum) ? (object)Convert.ToInt64("0" + Digits(sQuery)) : sQuery;
+			DataTable table = m_Store.Query("SELECT l.*, u.inst_code FROM locks l JOIN users u ON u.authorization = l.authorization "
+				+ "WHERE l.db = @p0 AND l.expires >= @p1 AND (l.long_term = 1 OR EXISTS (SELECT 1 FROM sessions s WHERE s.id = l.session_id "
+				+ "AND s.ended IS NULL)) AND " + sWhere + " ORDER BY l.number", (int)request.databaseId, DateTime.UtcNow.Ticks, value);
+			response.LocksInfo = new LocksInfo[table.Rows.Count];
+			for (int i = 0; i < table.Rows.Count; i++)
+			{
+				DataRow row = table.Rows[i];
+				LocksInfo info = new LocksInfo();
+				info.databaseId = (databaseId)Convert.ToInt32(row["db"]);
+				info.recordNumber = row["number"].ToString();
+				info.authorization = (string)row["authorization"];
+				info.institutionCode = (string)row["inst_code"];
+				info.expires = new DateTime(Convert.ToInt64(row["expires"]), DateTimeKind.Utc).ToLocalTime();
+				info.longTerm = Convert.ToInt32(row["long_term"]) == 1;
+				response.LocksInfo[i] = info;
+			}
+			response.hits = table.Rows.Count;
+			response.statusCode = statusCode.ok;
+			return response;
+		}
+
+		/// <summary>
+		/// Releases the locks of the records given, each held by the authorization given with it.
+		/// </summary>
+		private object Answer(unlockRecordsRequest request, Session session)
+		{
+			unlockRecordsResponse response = new unlockRecordsResponse();
+			ArrayList alErrors = new ArrayList();
+			string[] saLocks = request.locks ?? new string[0];
+			for (int i = 0; i < saLocks.Length; i++)
+			{
+				string sUser = (request.users != null && i < request.users.Length) ? request.users[i] : null;
+				if (m_Store.Execute("DELETE FROM locks WHERE db = @p0 AND number = @p1 AND authorization = @p2",
+					(int)request.databaseId, Convert.ToInt64("0" + Digits(saLocks[i])), sUser) == 0)
+				{
+					alErrors.Add("Record " + saLocks[i] + " is not locked by " + sUser + ".");
+				}
+			}
+			response.statusCode = (alErrors.Count == 0) ? statusCode.ok : statusCode.failure;
+			response.ErrorsList = (string[])alErrors.ToArray(typeof(string));
+			return response;
+		}
+		/// <summary>
+		/// The user's logons and time logged on, and the records of the institution's online
+		/// files.
+		/// </summary>
+		private object Answer(usageStatisticsRequest request, Session session)
+		{
+			usageStatisticsResponse response = new usageStatisticsResponse();
+			DataRow logons = m_Store.Row("SELECT COUNT(*) AS logons, COALESCE(SUM(COALESCE(ended, last_used) - started), 0) AS ticks "
+				+ "FROM sessions WHERE authorization = @p0", session.Authorization);
+			ArrayList alStatistics = new ArrayList();
+			alStatistics.Add(Statistic("Logons of " + session.Authorization, Convert.ToInt64(logons["logons"])));
+			alStatistics.Add(Statistic("Minutes logged on", Convert.ToInt64(logons["ticks"]) / TimeSpan.TicksPerMinute));
+			foreach (databaseId nFileDb in new databaseId[] { databaseId.corc3Save, databaseId.CorcAuthDBSave, databaseId.corc3constantData, databaseId.corcauthconstantData })
+			{
+				alStatistics.Add(Statistic(session.InstitutionCode + " records in the " + FileName(nFileDb), Convert.ToInt64(m_Store.Scalar(
+					"SELECT COUNT(*) FROM savefile WHERE inst_code = @p0 AND db = @p1", session.InstitutionCode, (int)nFileDb))));
+			}
+			response.statistic = (usageStatisticsResponseStatistic[])alStatistics.ToArray(typeof(usageStatisticsResponseStatistic));
+			response.statusCode = statusCode.ok;
+			return response;
+		}
+
+		private static usageStatisticsResponseStatistic Statistic(string sName, long lCount)
+		{
+			usageStatisticsResponseStatistic statistic = new usageStatisticsResponseStatistic();
+			statistic.name = sName;
+			statistic.count = lCount;
+			return statistic;
+		}
+
+		private static string FileName(databaseId nFileDb)
+		{
+			switch (nFileDb)
+			{
+				case databaseId.corc3Save: return "bibliographic save file";
+				case databaseId.CorcAuthDBSave: return "authority save file";
+				case databaseId.corc3constantData: return "bibliographic constant data";
+			}
+			return "authority constant data";
 		}
 		#endregion
 	}
