@@ -3798,24 +3798,73 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Links the bibliographic records of the numbers asked for, to merge them: the first is the
+		/// record kept.
+		/// </summary>
 		private void MergeLinkBibDialogMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(MergeLinkBibDialogMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, MergeLinkBibDialogMenu.Text.Replace("&", ""), "LinkBibDlg", new string[,] { { "OCLCControlNumber", "" } });
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				m_HostSession.VELTARIXLinkBibs(dlg.Term.Split(new char[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries), true);
+			}
 		}
 
+		/// <summary>
+		/// Adds the active record to the linked records.
+		/// </summary>
 		private void MergeAddToLinkBibMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(MergeAddToLinkBibMenu))
+			{
+				return;
+			}
+			OnlineLinkedBibsList list = GetLinkedBibsList();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (list != null && rec != null && rec.GetVELTARIXNumber() > 0)
+			{
+				ArrayList alNumbers = new ArrayList(list.VELTARIXNums);
+				alNumbers.Add(rec.GetVELTARIXNumber().ToString());
+				m_HostSession.VELTARIXLinkBibs((string[])alNumbers.ToArray(typeof(string)), true);
+			}
 		}
 
+		/// <summary>
+		/// Merges the linked records into the first of them, which opens.
+		/// </summary>
 		private void MergeMergeMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(MergeMergeMenu))
+			{
+				return;
+			}
+			OnlineLinkedBibsList list = GetLinkedBibsList();
+			CatRecord rec;
+			if (list != null)
+			{
+				m_HostSession.VELTARIXMergeRecords(list, true, out rec);
+			}
 		}
 
+		/// <summary>
+		/// Cancels the merge of the linked records.
+		/// </summary>
 		private void MergeCancelMergeMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(MergeCancelMergeMenu))
+			{
+				return;
+			}
+			OnlineLinkedBibsList list = GetLinkedBibsList();
+			if (list != null)
+			{
+				m_HostSession.VELTARIXCancelMerge(list, true);
+			}
 		}
 
 		private void AppDesktop_Closing(object sender, CancelEventArgs e)

@@ -220,5 +220,17 @@ namespace Connex
 			dlg.MdiParent = this;
 			dlg.Show();
 		}
+		/// <summary>
+		/// The list of the linked records of a merge; after saying so, null when none is open.
+		/// </summary>
+		private OnlineLinkedBibsList GetLinkedBibsList()
+		{
+			OnlineLinkedBibsList list = (OnlineLinkedBibsList)m_ListManager.GetHitList(HitList.ListType.OnlineLinkedBibsWindow);
+			if (list == null)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("MergeNoLinkedList", m_ci), AppName);
+			}
+			return list;
+		}
 	}
 }
