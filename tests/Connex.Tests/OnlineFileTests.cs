@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CatRecordLib;
@@ -134,6 +135,137 @@ namespace Connex.Tests
 			app.CatalogingSearchOnlineConstantDataMenu.PerformClick();
 			Assert.Equal("Book notes", ActiveRecord(app).CDName);
 			Assert.True(ActiveRecord(app).IsOnline());
+
+			// The usage statistics count the logons and the records of the files.
+			m_asShown.Clear();
+			Answer();
+			app.ViewVELTARIXUsageStatisticsMenu.PerformClick();
+			Assert.Contains("Logons of 100-200-300: 2", m_asShown[0]);
+			Assert.Contains("ABC records in the bibliographic constant data: 1", m_asShown[0]);
+			Exit(app);
+		}
+		/// <summary>
+		/// The cells of a list view's rows, a row's cells joined by "|".
+		/// </summary>
+		private static string[] Rows(ListView list)
+		{
+			string[] asRows = new string[list.Items.Count];
+			for (int i = 0; i < asRows.Length; i++)
+			{
+				string[] asCells = new string[list.Items[i].SubItems.Count];
+				for (int j = 0; j < asCells.Length; j++)
+				{
+					asCells[j] = list.Items[i].SubItems[j].Text;
+				}
+				asRows[i] = String.Join("|", asCells);
+			}
+			return asRows;
+		}
+
+		/// <summary>
+		/// Answers a staff dialog: sets its fields, searches, keeps the rows found and closes it.
+		/// </summary>
+		private void Search(Action<Form> fill, string sListName, List<string> found)
+		{
+			m_DialogAction = dlg =>
+			{
+				fill(dlg);
+				ClickButton(dlg, "Search");
+				found.AddRange(Rows((ListView)dlg.Controls[sListName]));
+				dlg.DialogResult = DialogResult.Cancel;
+			};
+		}
+
+		/// <summary>
+		/// Creates a constant data record with a 500 note and saves it online under a name.
+		/// </summary>
+		private MarcRecord SaveNewCD(AppDesktop app, string sName, string sNote)
+		{
+			app.CatalogingCreateConstantDataMenu.PerformClick();
+			MarcRecord cd = (MarcRecord)ActiveRecord(app);
+			cd.AddField(new VarField("500", sNote));
+			cd.SetEditorFields();
+			Answer(dlg => dlg.Controls["NameText"].Text = sName);
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			return cd;
+		}
+
+		private static Action<Form> IndexAndTerm(string sIndex, string sTerm)
+		{
+			return dlg =>
+			{
+				ComboBox index = (ComboBox)dlg.Controls["IndexComboBox"];
+				index.SelectedIndex = index.FindStringExact(new System.Resources.ResourceManager("Connex.DialogStrings", typeof(AppDesktop).Assembly).GetString(sIndex));
+				dlg.Controls["TermComboBox"].Text = sTerm;
+			};
+		}
+
+		[Fact]
+		public void J12OnlineConstantDataNamesAreTheInstitutionsOwnAndApplyFromTheListOrByName()
+		{
+			AppDesktop app = LogOn();
+			SaveNewCD(app, "Serials", "Note A");
+			// A new record may not take the name of one in the file: the name is asked again.
+			MarcRecord second = SaveNewCD(app, "Serials", "Note B");
+			Assert.Equal(new string[] { "A constant data record named Serials is already in the file." }, m_asShown.ToArray());
+			Assert.Equal("", second.CDName);
+			Answer(dlg => dlg.Controls["NameText"].Text = "Maps");
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			Assert.Equal("Maps", second.CDName);
+
+			Answer(IndexAndTerm("KWIndexKW:", "note"));
+			app.CatalogingSearchOnlineConstantDataMenu.PerformClick();
+			ListBase list = app.m_ListManager.GetList(HitList.ListType.BibConstantData);
+			Assert.IsType<CatListCD>(list);
+			Assert.Equal(new string[] { "Serials", "Maps" }, Enumerable.Range(0, list.RowCount).Select(i =>
+				list.GetCellText(AppDesktop.m_MessageResourceMgr.GetString("ListHeadingDescription"), i)).ToArray());
+
+			// The row chosen in the list, then a record asked for by name.
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			list.SetCurrentRow(1);
+			app.EditConstantDataOnlineApplyFromListMenu.PerformClick();
+			Assert.Equal(1, CountFields(app.m_RecordManager.GetActiveRecordFromEditor(), "500", "Note B"));
+			Answer(Term("serials"));
+			app.EditConstantDataOnlineApplyByNameMenu.PerformClick();
+			Assert.Equal(1, CountFields(app.m_RecordManager.GetActiveRecordFromEditor(), "500", "Note A"));
+
+			// An online constant data record opened from the file becomes the default.
+			Answer(IndexAndTerm("Name", "maps"));
+			app.CatalogingSearchOnlineConstantDataMenu.PerformClick();
+			Answer(dlg => ((RadioButton)dlg.Controls["Choice2"]).Checked = true);
+			app.EditConstantDataOnlineSetAsDefaultMenu.PerformClick();
+			Assert.Equal("Maps", app.m_UserInfo.DefaultBibConstantDataName);
+			Assert.Equal(UtilityLib.Utility.ApplyConstantDataFields.eApplyAll, app.m_UserInfo.ApplyBibConstantDataRule);
+
+			// The other institution has none of them.
+			Answer();
+			app.FileLogoffMenu.PerformClick();
+			LogOn(app, "100-200-301", "cat2");
+			Answer(IndexAndTerm("Name", "serials"));
+			app.CatalogingSearchOnlineConstantDataMenu.PerformClick();
+			Assert.Contains("No records found for nm:serials.", m_asShown[0]);
+			Exit(app);
+		}
+
+		[Fact]
+		public void J30StaffSearchUsersAndDumpTheRecordsCDF()
+		{
+			AppDesktop app = LogOn();
+			List<string> found = new List<string>();
+			Search(dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo"]).SelectedIndex = 1;
+				dlg.Controls["QueryText"].Text = "XY*";
+			}, "UserList", found);
+			app.VELTARIXSearchUserInformationMenu.PerformClick();
+			Assert.Single(found);
+			Assert.StartsWith("100-200-301|XYZ|1002|full|XYZB|0|", found[0]);
+			found.Clear();
+			Search(dlg => dlg.Controls["QueryText"].Text = "100-200-300", "UserList", found);
+			app.VELTARIXSearchUserInformationMenu.PerformClick();
+			// the user's own session is open
+			Assert.StartsWith("100-200-300|ABC|1001|full|ABCA|1|", found[0]);
+
 			Exit(app);
 		}
 	}
