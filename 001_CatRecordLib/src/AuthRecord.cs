@@ -192,6 +192,49 @@ namespace CatRecordLib
 			return GetOCLCNumber();
 		}
 
+		/// <summary>
+		/// The record as the host reads an authority record: the leader, the control fields but
+		/// 005 (the host keeps it) and a new record's 001, and the variable fields.
+		/// </summary>
+		protected override CDFRecType3 GetSchemaCDFRec3()
+		{
+			CDFRecType3 schemaRec = new CDFRecType3();
+			System.Collections.ArrayList alItems = new System.Collections.ArrayList();
+			System.Collections.ArrayList alNames = new System.Collections.ArrayList();
+			bool bNew = GetVELTARIXNumber() <= 0;
+			foreach (FixedField fixedField in (m_fixedFieldList ?? new System.Collections.ArrayList()))
+			{
+				if (fixedField == null || fixedField.Tag == "005" || (fixedField.Tag == "001" && bNew))
+					continue;
+				string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
+				if (fixedField.Tag == "000")
+				{
+					schemaRec.a = new leaderFieldType3();
+					schemaRec.a.Value = sData;
+					continue;
+				}
+				controlFieldType3 control = new controlFieldType3();
+				control.Value = sData;
+				alItems.Add(control);
+				alNames.Add(CatRecordScriptUtil.NameToItemsChoiceType8("c" + fixedField.Tag));
+			}
+			schemaRec.Items = (controlFieldType3[])alItems.ToArray(typeof(controlFieldType3));
+			schemaRec.ItemsElementName = (ItemsChoiceType8[])alNames.ToArray(typeof(ItemsChoiceType8));
+			alItems.Clear();
+			alNames.Clear();
+			foreach (VarField varField in (m_varFieldList ?? new System.Collections.ArrayList()))
+			{
+				if (varField != null)
+				{
+					alItems.Add(varField.GetVariableFieldType3());
+					alNames.Add(CatRecordScriptUtil.NameToItems1ChoiceType3("v" + varField.Tag));
+				}
+			}
+			schemaRec.Items1 = (variableFieldType3[])alItems.ToArray(typeof(variableFieldType3));
+			schemaRec.Items1ElementName = (Items1ChoiceType3[])alNames.ToArray(typeof(Items1ChoiceType3));
+			return schemaRec;
+		}
+
 		public override bool IsAuthRecord()
 		{
 			return true;

@@ -430,6 +430,55 @@ namespace CatRecordLib
 		}
 
 		/// <summary>
+		/// The record as the host reads a bibliographic record (a WorldCat record, or a workform or
+		/// local record going online): the leader, the control fields but 005 (the host keeps it)
+		/// and a new record's 001, whose 008 takes today's date, and the variable fields.
+		/// </summary>
+		public override CDFRecType GetSchemaCDFRec()
+		{
+			CDFRecType schemaRec = new CDFRecType();
+			ArrayList alItems = new ArrayList();
+			ArrayList alNames = new ArrayList();
+			bool bNew = GetVELTARIXNumber() <= 0;
+			foreach (FixedField fixedField in (m_fixedFieldList ?? new ArrayList()))
+			{
+				if (fixedField == null || fixedField.Tag == "005" || (fixedField.Tag == "001" && bNew))
+					continue;
+				string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
+				if (fixedField.Tag == "000")
+				{
+					schemaRec.a = new leaderFieldType();
+					schemaRec.a.Value = sData;
+					continue;
+				}
+				if (fixedField.Tag == "008" && bNew && sData.Length >= 6)
+				{
+					string sToday = GetTodayDate();
+					sData = sToday.Substring(sToday.Length - 6) + sData.Substring(6);
+				}
+				controlFieldType control = new controlFieldType();
+				control.Value = sData;
+				alItems.Add(control);
+				alNames.Add(CatRecordScriptUtil.NameToItemsChoiceType2("c" + fixedField.Tag));
+			}
+			schemaRec.Items = (controlFieldType[])alItems.ToArray(typeof(controlFieldType));
+			schemaRec.ItemsElementName = (ItemsChoiceType2[])alNames.ToArray(typeof(ItemsChoiceType2));
+			alItems.Clear();
+			alNames.Clear();
+			foreach (VarField varField in (m_varFieldList ?? new ArrayList()))
+			{
+				if (varField != null)
+				{
+					alItems.Add(varField.GetVariableFieldType());
+					alNames.Add(CatRecordScriptUtil.NameToItems1ChoiceType("v" + varField.Tag));
+				}
+			}
+			schemaRec.Items1 = alItems.ToArray();
+			schemaRec.Items1ElementName = (Items1ChoiceType[])alNames.ToArray(typeof(Items1ChoiceType));
+			return schemaRec;
+		}
+
+		/// <summary>
 		/// Holdings of a bibliographic record from its admin data.
 		/// </summary>
 		public virtual void AddHoldingsInfo(CDFRecType cdfrec)
@@ -442,6 +491,23 @@ namespace CatRecordLib
 		{
 			if (cdfrec != null && cdfrec.Admin != null)
 				AddHoldingsInfo(cdfrec.Admin.SaveFile);
+		}
+
+		/// <summary>
+		/// A master record (one with a number) shows whether the institution holds it and how
+		/// many do, in the editor and in m_sHoldingsDisplay.
+		/// </summary>
+		protected override void SetHoldings()
+		{
+			m_sHoldingsDisplay = "";
+			if (m_varFieldList != null && GetVELTARIXNumber() > 0)
+			{
+				m_sHoldingsDisplay = String.Format(Resources.LoadString(Resources.Type.eMessage, Held ? "strHoldingsHeld" : "strHoldingsNotHeld"), HoldingsCount);
+			}
+			if (m_editor != null)
+			{
+				m_editor.SetHoldingsDisplay(m_sHoldingsDisplay);
+			}
 		}
 
 		private void AddHoldingsInfo(SaveFileType1 saveFile)

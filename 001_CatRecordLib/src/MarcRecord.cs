@@ -629,6 +629,31 @@ namespace CatRecordLib
         {
         }
 
+        /// <summary>
+        /// The active field as the editor holds it: a change digit, the tag, both indicators and
+        /// the field text.
+        /// </summary>
+        public override string GetEditorActiveFieldData()
+        {
+            return (m_editor == null) ? null : m_editor.GetFieldText(m_editor.CurrentVarField);
+        }
+
+        /// <summary>
+        /// Puts a field (a change digit, tag, indicators and text) in the active line, which
+        /// is marked modified.
+        /// </summary>
+        public override void SetEditorActiveFieldData(string sFieldText)
+        {
+            int nIdx = (m_editor == null) ? -1 : m_editor.CurrentVarField;
+            if (nIdx >= 0 && sFieldText != null && sFieldText.Length >= 6)
+            {
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, nIdx).Text = sFieldText.Substring(1, 3);
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eInd1, nIdx).Text = sFieldText.Substring(4, 1).Trim();
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eInd2, nIdx).Text = sFieldText.Substring(5, 1).Trim();
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, nIdx).Text = sFieldText.Substring(6);
+            }
+        }
+
         protected void SetReviewStatusAndInsts()
         {
             if (m_editor != null)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
@@ -2092,7 +2093,14 @@ namespace Connex
 
 		private void EditValidateMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			// Errors are shown by the host session, beside the record.
+			if (rec != null && m_HostSession.Validate(ref rec, true, out scErrors) == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("ValidateNoErrors", m_ci), AppName);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void EditMARC8CharactersVerifyMenu_Click(object sender, System.EventArgs e)
@@ -2112,22 +2120,81 @@ namespace Connex
 
 		private void EditControlHeadingsAllMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_HostSession.ControlAllHeadings(true);
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
+		/// <summary>
+		/// Controls the active heading: the host lists the authority headings that match it.
+		/// </summary>
 		private void EditControlHeadingsSingleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			string sField = rec.GetEditorActiveFieldData();
+			if (sField == null || sField.Length <= 6 || !rec.IsActiveFieldControllable(m_saControllableTags))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("HeadingNotControllable", m_ci), AppName);
+				return;
+			}
+			ConnexionUISchema.AuthControlRecType heading = new ConnexionUISchema.AuthControlRecType();
+			heading.tag = sField.Substring(1, 3);
+			heading.ind1 = sField.Substring(4, 1);
+			heading.ind2 = sField.Substring(5, 1);
+			heading.fieldText = sField.Substring(6);
+			ConnexionUISchema.AuthControlRowType[] rows;
+			string sBaseURL, sURL;
+			bool bExactMatch, bUnqualifiedName;
+			if (!m_HostSession.ControlHeading(true, ref heading, out rows, out sBaseURL, out sURL, out bExactMatch, out bUnqualifiedName)
+				|| rows == null || rows.Length == 0)
+			{
+				return;
+			}
+			// One exact match is taken; otherwise the user picks the authority heading.
+			int nChoice = 0;
+			if (!bExactMatch || rows.Length > 1)
+			{
+				string[] saChoices = new string[rows.Length];
+				for (int i = 0; i < rows.Length; i++)
+				{
+					saChoices[i] = rows[i].tag + " " + rows[i].heading.Replace("\t", "") + ((rows[i].seeFrom != null) ? "  (" + rows[i].seeFrom + ")" : "")
+						+ "  [" + rows[i].authorityNumber + "]";
+				}
+				ChooseFromListDlg dlg = new ChooseFromListDlg(this, m_MessageResourceMgr.GetString(bUnqualifiedName ? "ChooseHeadingUnqualified" : "ChooseHeading", m_ci), saChoices);
+				if (dlg.ShowDialog(this) != DialogResult.OK || dlg.Choice < 0)
+				{
+					return;
+				}
+				nChoice = dlg.Choice;
+			}
+			ConnexionUISchema.AuthControlFinalizeType finalize = new ConnexionUISchema.AuthControlFinalizeType();
+			finalize.authorityNumber = rows[nChoice].authorityNumber;
+			if (m_HostSession.FinalizeHeading(true, ref heading, ref finalize))
+			{
+				rec.EditorControlActiveField(finalize.fieldText);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void EditControlHeadingsUncontrolSingleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.UncontrolActiveField();
+			}
 		}
 
 		private void EditControlHeadingsUncontrolAllMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.UncontrolAllFields();
+			}
 		}
 
 		private void EditLinkingFieldsLinkFieldsMenu_Click(object sender, System.EventArgs e)
@@ -2225,9 +2292,19 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// The control number typed in a 670 or a 76X-78X field is replaced by the data of
+		/// the record it cites.
+		/// </summary>
 		private void EditInsertFromCitedRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null && !rec.InsertFromCitedRecordTag())
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("NotACitingField", m_ci), AppName);
+				return;
+			}
+			m_HostSession.InsertCitedRecordData(true);
 		}
 
 		private void EditTransliterateArabicMenu_Click(object sender, System.EventArgs e)
@@ -2357,9 +2434,35 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Offers the class numbers of the host's records that are like the active one and adds
+		/// the one chosen.
+		/// </summary>
 		private void EditClassifyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			ConnexionUISchema.classifyResponseClassNumber[] numbers = m_HostSession.Classify(rec, true);
+			if (numbers == null || numbers.Length == 0)
+			{
+				return;
+			}
+			string[] saChoices = new string[numbers.Length];
+			for (int i = 0; i < numbers.Length; i++)
+			{
+				saChoices[i] = String.Format(m_MessageResourceMgr.GetString("ClassNumberChoice", m_ci), numbers[i].scheme, numbers[i].number, numbers[i].count);
+			}
+			ChooseFromListDlg dlg = new ChooseFromListDlg(this, m_MessageResourceMgr.GetString("ChooseClassNumber", m_ci), saChoices);
+			if (dlg.ShowDialog(this) == DialogResult.OK && dlg.Choice >= 0 && rec is MarcRecord)
+			{
+				// An LC number goes in 050, a Dewey number in 082, both as assigned by this library.
+				ConnexionUISchema.classifyResponseClassNumber number = numbers[dlg.Choice];
+				bool bLC = number.scheme == "LC";
+				VarField field = new VarField(bLC ? "050" : "082", number.number, bLC ? ' ' : '0', '4', false);
+				field.IsCreated = true;
+				((MarcRecord)rec).AddField(field);
+				rec.SetEditorFields();
+				rec.Modified = true;
+			}
 		}
 
 		private void ActionMenu_Popup(object sender, System.EventArgs e)
@@ -2369,67 +2472,168 @@ namespace Connex
 
 		private void ActionHoldingsUpdateHoldingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.UpdateHoldings(ref rec, true, false, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionHoldingsProduceAndUpdateHoldingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.ProduceAndUpdateHoldings(ref rec, false, false, 0, true, false, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionHoldingsAlternateProduceAndUpdateMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			AlternateProduceDlg dlg = new AlternateProduceDlg(this);
+			if (rec != null && dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				BatchAltProduce produce = dlg.Produce;
+				m_HostSession.ProduceAndUpdateHoldings(ref rec, produce.bAdProduce, produce.bAllProduce, produce.nExtraCards, true, false, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionHoldingsDeleteHoldingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.DeleteHoldings(ref rec, true, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionAddToAuthorityFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.AddToAuthorityFile(ref rec, true, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionReportErrorMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ReportErrorDlg dlg = new ReportErrorDlg(this, m_UserInfo.InstCode);
+			if (dlg.ShowDialog(this) == DialogResult.OK && m_HostSession.ReportError(dlg, true))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("ReportErrorSent", m_ci), AppName);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionSubmitForReviewMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			StringCollection scErrors;
+			SubmitForReviewDlg dlg = new SubmitForReviewDlg(this, (rec.SubmittedInsts != "") ? rec.SubmittedInsts : m_UserInfo.InstCode);
+			if (dlg.ShowDialog(this) == DialogResult.OK && m_HostSession.SubmitForReview(ref rec, dlg.Symbols, true, out scErrors) > 0)
+			{
+				// The record shows who it is submitted to until it is recalled.
+				rec.SubmittedInsts = dlg.Symbols;
+				rec.ReviewStatus = Utility.ReviewStatus.Submitted;
+				rec.editor.RefreshLayout();
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionRecallSubmittedRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null && m_HostSession.RecallSubmitted(rec, true) && rec.editor != null)
+			{
+				rec.editor.RefreshLayout();
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionLockWorldCatRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				m_HostSession.LockMaster(ref rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionReleaseRecordLockMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				m_HostSession.Release(rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionReplaceRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.ReplaceAndUpdateHoldings(ref rec, false, true, false, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionReplaceAndUpdateHoldingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			StringCollection scErrors;
+			if (rec != null)
+			{
+				m_HostSession.ReplaceAndUpdateHoldings(ref rec, true, true, false, out scErrors);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
+		/// <summary>
+		/// Opens the authority record the active controlled heading is linked to, locked.
+		/// </summary>
 		private void ActionLockLinkedAuthorityRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			TemplateEditor.MarcTextBox text = (rec == null || rec.editor == null) ? null
+				: rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, rec.editor.CurrentVarField);
+			if (text == null || !text.ControlledHeading)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("HeadingNotLinked", m_ci), AppName);
+				return;
+			}
+			// The link between the first two tabs names the authority record; it opens in a
+			// window of its own, which the lock fills with the stored record.
+			ConnexionUISchema.CDFRecType3 linked = new ConnexionUISchema.CDFRecType3();
+			linked.Items = new ConnexionUISchema.controlFieldType3[] { new ConnexionUISchema.controlFieldType3() };
+			linked.Items[0].Value = text.RawHeadingFieldText.Split('\t')[1];
+			linked.ItemsElementName = new ConnexionUISchema.ItemsChoiceType8[] { ConnexionUISchema.ItemsChoiceType8.c001 };
+			CatRecord authRec = m_RecordManager.CreateRecord(linked);
+			m_RecordManager.AddRecord(authRec);
+			if (!m_HostSession.LockMaster(ref authRec, true))
+			{
+				m_RecordManager.RemoveRecordNoSavedPrompt(authRec);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void ActionSaveRecordToOnlineFileMenu_Click(object sender, System.EventArgs e)
@@ -2552,22 +2756,46 @@ namespace Connex
 
 		private void ViewHoldingsDefaultMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ShowHoldings(ConnexionUISchema.holdingsType._default);
 		}
 
 		private void ViewHoldingsAllMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ShowHoldings(ConnexionUISchema.holdingsType.all);
 		}
 
 		private void ViewHoldingsStateMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ShowHoldings(ConnexionUISchema.holdingsType.state);
 		}
 
 		private void ViewHoldingsRegionalMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ShowHoldings(ConnexionUISchema.holdingsType.regional);
+		}
+
+		/// <summary>
+		/// Bibliographic heading fields that can be controlled to the authority file.
+		/// </summary>
+		private static readonly string[] m_saControllableTags = { "100", "110", "111", "130", "600", "610", "611", "630",
+			"650", "651", "700", "710", "711", "730", "800", "810", "811", "830" };
+
+		/// <summary>
+		/// Shows the holdings of the active record; the record takes the host's count and held state.
+		/// </summary>
+		private void ShowHoldings(ConnexionUISchema.holdingsType eType)
+		{
+			string sBibText;
+			int nHoldings;
+			bool bHeld, bLocalHoldings;
+			ConnexionUISchema.displayHoldingsResponseHoldingsInfo[] holdingsInfo;
+			if (m_HostSession.GetHoldingsInfo(eType, true, out sBibText, out nHoldings, out bHeld, out bLocalHoldings, out holdingsInfo))
+			{
+				CatRecord rec = m_RecordManager.GetActiveRecord();
+				rec.HoldingsCount = nHoldings;
+				rec.Held = bHeld;
+				new HoldingsDlg(this, sBibText, nHoldings, bHeld, holdingsInfo).ShowDialog(this);
+			}
 		}
 
 		private void ViewUserInformationMenu_Click(object sender, System.EventArgs e)

@@ -6150,5 +6150,55 @@ ConnexionUISchema.statusCode rescode =
 			return bResult;
 		}
 
+		/// <returns>the class numbers of records like the active one, the most used first; null
+		/// if the request failed</returns>
+		public ConnexionUISchema.classifyResponseClassNumber[] Classify(CatRecord catRecord, bool bDisplayMessages)
+		{
+			ConnexionUISchema.classifyResponseClassNumber[] classNumbers = null;
+			HostRecordData hostRecordData = new HostRecordData();
+			StringCollection scMsgList = null;
+
+			if(!LoggedOn || (m_parentForm == null) || (m_parentForm.m_RecordManager == null) || (catRecord == null))
+				return null;
+
+			try
+			{
+				m_parentForm.DisableAllMenuItems();
+
+				m_parentForm.m_RecordManager.GetSchemaRecord(catRecord, ref hostRecordData);
+				ConnexionUISchema.statusCode retCode = DataLib.HostUI.Classify(
+					m_parentForm.m_UserInfo.SessionID,
+					Db.GetHostDbType(catRecord.DatabaseID),
+					hostRecordData,
+					out classNumbers,
+					out scMsgList);
+
+				AppDesktop.m_nInactivityTimerTicks = 0;
+
+				switch(retCode)
+				{
+					case ConnexionUISchema.statusCode.ok:
+						break;
+
+					case ConnexionUISchema.statusCode.network_failed:
+						ProcessWebErrors(bDisplayMessages);
+						break;
+
+					default:
+						classNumbers = null;
+						if(bDisplayMessages)
+						{
+							DisplayErrorMessage(scMsgList);
+						}
+						break;
+				}
+			}
+			finally
+			{
+				m_parentForm.EnableMenuItems();
+			}
+
+			return classNumbers;
+		}
 	}
 }

@@ -288,6 +288,22 @@ namespace DataLib
 			out statusCode statCode,
 			ref StringCollection scErrList)
 		{
+			return SendRequest(m_sBaseURI, sSessionID, eRequestType, requestBody, nDatabaseId, expectedType, out statCode, ref scErrList);
+		}
+
+		/// <summary>
+		/// SendRequest to the host at sBaseURI.
+		/// </summary>
+		private static object SendRequest(
+			string sBaseURI,
+			string sSessionID,
+			RequestType eRequestType,
+			object requestBody,
+			databaseId nDatabaseId,
+			Type expectedType,
+			out statusCode statCode,
+			ref StringCollection scErrList)
+		{
 			statCode = statusCode.UNKNOWNRESPONSESTATUS;
 			if (scErrList == null)
 			{
@@ -304,7 +320,7 @@ namespace DataLib
 			LogTransactionRequest(request, sSessionID);
 
 			object response = null;
-			HTTPConnect httpConnect = new HTTPConnect(m_sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
+			HTTPConnect httpConnect = new HTTPConnect(sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
 			object responseObject = null;
 			Type responseType = expectedType;
 			if (httpConnect.GetResponse(ref responseType, out responseObject))
@@ -329,6 +345,98 @@ namespace DataLib
 		}
 
 		/// <summary>
+		/// The record and its state as the host reads them.
+		/// </summary>
+		private static hostRecordType GetHostRecord(HostRecordData hostRecordData)
+		{
+			hostRecordType recordData = new hostRecordType();
+			recordData.record = hostRecordData.record;
+			recordData.recordNumber = hostRecordData.lRecordNumber;
+			recordData.dateReplaced = hostRecordData.sDateReplaced;
+			recordData.checkSum = hostRecordData.sCheckSum;
+			recordData.editSessionId = hostRecordData.sEditSessionID;
+			recordData.isModified = hostRecordData.bModified;
+			recordData.holdingsCount = hostRecordData.nHoldings;
+			recordData.isHeld = hostRecordData.bHeld;
+			recordData.hasLocalHoldings = hostRecordData.bHasLocalHoldings;
+			recordData.isLocked = hostRecordData.bLocked;
+			recordData.checkDateReplaced = hostRecordData.bCheckDateReplaced;
+			recordData.validationLevel = hostRecordData.ValLevel;
+			recordData.validationLevelSpecified = true;
+			return recordData;
+		}
+
+		/// <summary>
+		/// The record data of the transactions that take a record's number and state one by one.
+		/// </summary>
+		private static HostRecordData GetHostRecordData(object record, long lRecordNumber, string sDateReplaced,
+			string sCheckSum, string sEditSessionID, int nHoldings, bool bHeld, bool bLocalHoldings, bool bLocked)
+		{
+			HostRecordData hostRecordData = new HostRecordData();
+			hostRecordData.record = record;
+			hostRecordData.lRecordNumber = lRecordNumber;
+			hostRecordData.sDateReplaced = sDateReplaced;
+			hostRecordData.sCheckSum = sCheckSum;
+			hostRecordData.sEditSessionID = sEditSessionID;
+			hostRecordData.nHoldings = nHoldings;
+			hostRecordData.bHeld = bHeld;
+			hostRecordData.bHasLocalHoldings = bLocalHoldings;
+			hostRecordData.bLocked = bLocked;
+			return hostRecordData;
+		}
+
+		/// <summary>
+		/// Sends a record transaction. The host's copy of the record (null when it sent none back)
+		/// and the state it returns go into hostRecordData, a duplicate master into its
+		/// masterRecord.
+		/// </summary>
+		private static recordActionResponse SendRecordRequest(
+			string sSessionID,
+			RequestType eRequestType,
+			object requestBody,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			out statusCode statCode,
+			out bool bStatusMessage,
+			out StringCollection scValidationErrList,
+			out StringCollection scErrList)
+		{
+			scErrList = null;
+			scValidationErrList = new StringCollection();
+			bStatusMessage = false;
+			recordActionResponse response = (recordActionResponse)SendRequest(sSessionID, eRequestType, requestBody,
+				nDatabaseId, typeof(recordActionResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				bStatusMessage = response.statusMessage;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				GetErrorList(ref scValidationErrList, response.ValidationErrorsList, false);
+				hostRecordData.record = null;
+				hostRecordType recordData = response.recordData;
+				if (recordData != null)
+				{
+					hostRecordData.record = recordData.record;
+					hostRecordData.lRecordNumber = recordData.recordNumber;
+					hostRecordData.sDateReplaced = recordData.dateReplaced;
+					hostRecordData.sCheckSum = recordData.checkSum;
+					hostRecordData.sEditSessionID = recordData.editSessionId;
+					hostRecordData.bModified = recordData.isModified;
+					hostRecordData.nHoldings = recordData.holdingsCount;
+					hostRecordData.bHeld = recordData.isHeld;
+					hostRecordData.bHasLocalHoldings = recordData.hasLocalHoldings;
+					hostRecordData.bLocked = recordData.isLocked;
+				}
+				if (response.masterRecordData != null)
+				{
+					hostRecordData.masterRecord = response.masterRecordData.record;
+					hostRecordData.bMasterRecReturned = true;
+				}
+			}
+			return response;
+		}
+
+		/// <summary>
 		/// Validates a record on the host.
 		/// </summary>
 		public static statusCode Validate(
@@ -338,7 +446,24 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			// Logged off, the record goes to the validation service.
+			validateRequest requestBody = new validateRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			statusCode statCode;
+			scErrList = null;
+			scValidationErrList = new StringCollection();
+			recordActionResponse response = (recordActionResponse)SendRequest(m_bLoggedOn ? m_sBaseURI : m_sValidationUrl,
+				m_bLoggedOn ? sSessionID : "0", RequestType.validateRequest, requestBody, nDatabaseId,
+				typeof(recordActionResponse), out statCode, ref scErrList);
+			hostRecordData.record = null;
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				GetErrorList(ref scValidationErrList, response.ValidationErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -353,7 +478,14 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			updateHoldingsRequest requestBody = new updateHoldingsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.addIR = bAddIR;
+			statusCode statCode;
+			SendRecordRequest(sSessionID, RequestType.updateHoldingsRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			return statCode;
 		}
 
 		/// <summary>
@@ -371,7 +503,18 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			updateHoldingsRequest requestBody = new updateHoldingsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.addIR = bAddIR;
+			requestBody.produceCards = true;
+			requestBody.produceForAdditionalSymbols = bAdFlag;
+			requestBody.produceForAllSymbols = bAllFlag;
+			requestBody.extraCards = nExtraCards;
+			statusCode statCode;
+			SendRecordRequest(sSessionID, RequestType.updateHoldingsRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			return statCode;
 		}
 
 		/// <summary>
@@ -391,7 +534,19 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			deleteHoldingsRequest requestBody = new deleteHoldingsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.deleteLBDsSpecified = bDeleteLBDsSpecified;
+			requestBody.deleteLBDs = bDeleteLBDs;
+			requestBody.deleteLDRsSpecified = bDeleteLDRsSpecified;
+			requestBody.deleteLDRs = bDeleteLDRs;
+			requestBody.deleteUCL = bUCL;
+			requestBody.deleteLCL = bLCL;
+			statusCode statCode;
+			SendRecordRequest(sSessionID, RequestType.deleteHoldingsRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			return statCode;
 		}
 
 		/// <summary>
@@ -414,7 +569,32 @@ namespace DataLib
 			out bool bLocalLocked,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			// The host names no proxy.
+			lProxyID = 0;
+			bLocalLocked = false;
+			HostRecordData hostRecordData = GetHostRecordData(record, lRecordNumber, sDateReplaced, sCheckSum,
+				sEditSessionID, nHoldings, bHeld, bLocalHoldings, bLocked);
+			lockRequest requestBody = new lockRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.recordData.record = null;
+			requestBody.returnRecord = bReturnRecord;
+			statusCode statCode;
+			bool bStatusMessage;
+			StringCollection scValidationErrList;
+			if (SendRecordRequest(sSessionID, RequestType.lockRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList) != null)
+			{
+				if (hostRecordData.record != null)
+					record = hostRecordData.record;
+				sCheckSum = hostRecordData.sCheckSum;
+				sEditSessionID = hostRecordData.sEditSessionID;
+				nHoldings = hostRecordData.nHoldings;
+				bHeld = hostRecordData.bHeld;
+				bLocalHoldings = hostRecordData.bHasLocalHoldings;
+				bLocked = hostRecordData.bLocked;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -438,7 +618,34 @@ namespace DataLib
 			ref bool bLocalLocked,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			HostRecordData hostRecordData = GetHostRecordData(record, lRecordNumber, sDateReplaced, sCheckSum,
+				sEditSessionID, nHoldings, bHeld, bLocalHoldings, bLocked);
+			releaseRequest requestBody = new releaseRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.recordData.record = null;
+			requestBody.returnRecord = bReturnRecord;
+			requestBody.longTermLock = bLongTermLock;
+			requestBody.resetMasterRecordLock = bResetMasterRecordLock;
+			statusCode statCode;
+			bool bStatusMessage;
+			StringCollection scValidationErrList;
+			StringCollection scMsgList;
+			if (SendRecordRequest(sSessionID, RequestType.releaseRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scMsgList) != null)
+			{
+				if (hostRecordData.record != null)
+					record = hostRecordData.record;
+				sCheckSum = hostRecordData.sCheckSum;
+				sEditSessionID = hostRecordData.sEditSessionID;
+				nHoldings = hostRecordData.nHoldings;
+				bHeld = hostRecordData.bHeld;
+				bLocalHoldings = hostRecordData.bHasLocalHoldings;
+				bLocked = hostRecordData.bLocked;
+				bLocalLocked = false;
+			}
+			GetErrorList(ref scErrList, ToArray(scMsgList), false);
+			return statCode;
 		}
 
 		/// <summary>
@@ -458,7 +665,19 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			replaceRequest requestBody = new replaceRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.updateHoldings = bUpdateHoldings;
+			requestBody.longTermLock = bLongTermLock;
+			requestBody.masterRecordLocked = bMasterRecordLocked;
+			requestBody.addIR = bAddIR;
+			statusCode statCode;
+			recordActionResponse response = SendRecordRequest(sSessionID, RequestType.replaceRequest, requestBody, nDatabaseId,
+				hostRecordData, out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			lRecordNumber = (response != null) ? response.recordNumber : -1;
+			bUpdateHoldingsResponse = (response != null) && response.holdingsUpdated;
+			return statCode;
 		}
 
 		/// <summary>
@@ -626,7 +845,30 @@ namespace DataLib
 			ref bool bLocalLocked,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			HostRecordData hostRecordData = GetHostRecordData(record, lRecordNumber, sDateReplaced, sCheckSum,
+				sEditSessionID, nHoldings, bHeld, bLocalHoldings, bLocked);
+			controlAllHeadingsRequest requestBody = new controlAllHeadingsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			statusCode statCode;
+			bool bStatusMessage;
+			StringCollection scValidationErrList;
+			StringCollection scMsgList;
+			if (SendRecordRequest(sSessionID, RequestType.controlAllHeadingsRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scMsgList) != null)
+			{
+				record = hostRecordData.record;
+				sCheckSum = hostRecordData.sCheckSum;
+				sEditSessionID = hostRecordData.sEditSessionID;
+				nHoldings = hostRecordData.nHoldings;
+				bHeld = hostRecordData.bHeld;
+				bLocalHoldings = hostRecordData.bHasLocalHoldings;
+				bLocked = hostRecordData.bLocked;
+				// The messages (headings left uncontrolled) are shown when this is set.
+				bLocalLocked = bStatusMessage;
+			}
+			GetErrorList(ref scErrList, ToArray(scMsgList), false);
+			return statCode;
 		}
 
 		/// <summary>
@@ -643,7 +885,23 @@ namespace DataLib
 			ref bool bUnqualifiedName,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			controlHeadingRequest requestBody = new controlHeadingRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.AuthControlRec = controlRecType;
+			controlHeadingResponse response = (controlHeadingResponse)SendRequest(sSessionID, RequestType.controlHeadingRequest,
+				requestBody, nDatabaseId, typeof(controlHeadingResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				controlRowType = response.AuthControlRows;
+				sBaseURL = response.baseURL;
+				sURL = response.URL;
+				bExactMatch = response.exactMatch;
+				bUnqualifiedName = response.unqualifiedName;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -656,7 +914,22 @@ namespace DataLib
 			ref AuthControlFinalizeType controlFinalizeType,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			finalizeControlledHeadingRequest requestBody = new finalizeControlledHeadingRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.AuthControlRec = controlRecType;
+			requestBody.AuthControlFinalize = controlFinalizeType;
+			finalizeControlledHeadingResponse response = (finalizeControlledHeadingResponse)SendRequest(sSessionID,
+				RequestType.finalizeControlledHeadingRequest, requestBody, nDatabaseId, typeof(finalizeControlledHeadingResponse),
+				out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				if (response.AuthControlFinalize != null)
+					controlFinalizeType = response.AuthControlFinalize;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -673,7 +946,23 @@ namespace DataLib
 			ref displayHoldingsResponseHoldingsInfo[] holdingsInfo,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			displayHoldingsRequest requestBody = new displayHoldingsRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.holdingsType = eHoldingsType;
+			requestBody.recordNumber = lRecordNumber;
+			displayHoldingsResponse response = (displayHoldingsResponse)SendRequest(sSessionID, RequestType.displayHoldingsRequest,
+				requestBody, nDatabaseId, typeof(displayHoldingsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				sBibText = response.bibText;
+				nHoldings = response.holdingsCount;
+				bHeld = response.isHeld;
+				holdingsInfo = response.holdingsInfo;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -803,7 +1092,21 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			reportErrorRequest requestBody = new reportErrorRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.longTermLock = bLongTermLock;
+			requestBody.resetMasterRecordLock = bResetMasterRecordLock;
+			requestBody.institutionSymbol = sVELTARIXSymbol;
+			requestBody.userName = sUserName;
+			requestBody.userEmail = sUserEmail;
+			requestBody.copyMe = bCopyMe;
+			requestBody.message = sMessage;
+			statusCode statCode;
+			bool bStatusMessage;
+			SendRecordRequest(sSessionID, RequestType.reportErrorRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			return statCode;
 		}
 
 		/// <summary>
@@ -817,7 +1120,17 @@ namespace DataLib
 			ref StringCollection scValidationErrList,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			addToAuthorityFileRequest requestBody = new addToAuthorityFileRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			statusCode statCode;
+			StringCollection scValidationErrors;
+			StringCollection scMsgList;
+			SendRecordRequest(sSessionID, RequestType.addToAuthorityFileRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrors, out scMsgList);
+			GetErrorList(ref scValidationErrList, ToArray(scValidationErrors), false);
+			GetErrorList(ref scErrList, ToArray(scMsgList), false);
+			return statCode;
 		}
 
 		/// <summary>
@@ -838,7 +1151,20 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			submitForReviewRequest requestBody = new submitForReviewRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			requestBody.longTermLock = bLongTermLock;
+			requestBody.resetMasterRecordLock = bResetMasterRecordLock;
+			requestBody.workflowStatus = eWorkflowStatus.ToString();
+			requestBody.myStatus = sMyStatus;
+			requestBody.sourceStatus = eSourceStatus.ToString();
+			requestBody.institutionCodes = sInstCodes;
+			statusCode statCode;
+			recordActionResponse response = SendRecordRequest(sSessionID, RequestType.submitForReviewRequest, requestBody,
+				nDatabaseId, hostRecordData, out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			lRecordNumber = (response != null && statCode == statusCode.ok) ? response.recordNumber : -1;
+			return statCode;
 		}
 
 		/// <summary>
@@ -852,7 +1178,13 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			recallSubmittedRequest requestBody = new recallSubmittedRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			statusCode statCode;
+			SendRecordRequest(sSessionID, RequestType.recallSubmittedRequest, requestBody, nDatabaseId, hostRecordData,
+				out statCode, out bStatusMessage, out scValidationErrList, out scErrList);
+			return statCode;
 		}
 
 		/// <summary>
@@ -867,7 +1199,22 @@ namespace DataLib
 			ref DateTime dtMasterLockExpireDate,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			longTermLockRequest requestBody = new longTermLockRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordNumber = lRecordNumber;
+			requestBody.editSessionId = sEditSessionID;
+			longTermLockResponse response = (longTermLockResponse)SendRequest(sSessionID, RequestType.longTermLockRequest,
+				requestBody, nDatabaseId, typeof(longTermLockResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				sEditSessionID = response.editSessionId;
+				bLocked = response.isLocked;
+				dtMasterLockExpireDate = response.lockExpireDate;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -958,7 +1305,62 @@ namespace DataLib
 			ref string sFieldText,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			citedRecordRequest requestBody = new citedRecordRequest();
+			requestBody.tag = sTag;
+			requestBody.indicators = sIndicators;
+			requestBody.data = sData;
+			requestBody.catalogingLanguage = sCatL;
+			citedRecordResponse response = (citedRecordResponse)SendRequest(sSessionID, RequestType.citedRecordRequest,
+				requestBody, databaseId.oluc, typeof(citedRecordResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				if (statCode == statusCode.ok)
+				{
+					sTag = response.tag;
+					sIndicators = response.indicators;
+					sFieldText = response.fieldText;
+				}
+			}
+			return statCode;
+		}
+
+		/// <summary>
+		/// Gets the class numbers of the records on the host that are like the record sent, the
+		/// most used first.
+		/// </summary>
+		public static statusCode Classify(
+			string sSessionID,
+			databaseId nDatabaseId,
+			HostRecordData hostRecordData,
+			out classifyResponseClassNumber[] classNumbers,
+			out StringCollection scErrList)
+		{
+			statusCode statCode;
+			scErrList = null;
+			classNumbers = null;
+			classifyRequest requestBody = new classifyRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.recordData = GetHostRecord(hostRecordData);
+			classifyResponse response = (classifyResponse)SendRequest(sSessionID, RequestType.classifyRequest,
+				requestBody, nDatabaseId, typeof(classifyResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				classNumbers = response.classNumbers;
+			}
+			return statCode;
+		}
+
+		private static string[] ToArray(StringCollection sc)
+		{
+			string[] sa = new string[(sc == null) ? 0 : sc.Count];
+			if (sc != null)
+				sc.CopyTo(sa, 0);
+			return sa;
 		}
 	}
 }

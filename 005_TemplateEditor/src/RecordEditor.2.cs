@@ -397,7 +397,12 @@ namespace TemplateEditor
 		/// </summary>
 		public bool InsertFromCitedRecordTag
 		{
-			get{throw new NotImplementedException();}
+			get
+			{
+				// A 670 cites the source of a heading, a 76X-78X linking entry a related record.
+				string sTag = ActiveFieldTag;
+				return sTag != null && (sTag == "670" || (String.CompareOrdinal(sTag, "760") >= 0 && String.CompareOrdinal(sTag, "787") <= 0));
+			}
 		}
 
 		/// <summary>
@@ -431,12 +436,20 @@ namespace TemplateEditor
 		}
 
 		/// <summary>
-		/// The record is shown as locked.
+		/// The record is shown as locked: the constant area's "Locked" label.
 		/// </summary>
 		public bool LockedStatusDisplay
 		{
 			get{return m_bLockedStatusDisplay;}
-			set{m_bLockedStatusDisplay = value;}
+			set
+			{
+				m_bLockedStatusDisplay = value;
+				if(m_ConstLabelArray != null)
+				{
+					((Control)m_ConstLabelArray[1]).Visible = value;
+					ResizeControls();
+				}
+			}
 		}
 
 		public bool LongTermLock
@@ -584,7 +597,7 @@ namespace TemplateEditor
 				{
 					if(!clrBack.IsEmpty)
 						ctl.BackColor = clrBack;
-					if(!clrText.IsEmpty)
+					if(!clrText.IsEmpty && !((MarcTextBox)ctl).ControlledHeading)
 						ctl.ForeColor = clrText;
 				}
 			}
@@ -662,6 +675,10 @@ namespace TemplateEditor
 		/// </summary>
 		private static readonly string[] m_saConstLabels = { "ConstControlNumber", "ConstLocked", "ConstStatus", "ConstSaveFile", "ConstHeld", "ConstExpires", "ConstSubmitted" };
 		private const int m_cnMARGIN = 4;
+		/// <summary>
+		/// Text colour of a controlled heading.
+		/// </summary>
+		private static readonly Color m_clrControlled = Color.Blue;
 
 		private static bool IsAuthorityLayout(Utility.RecordMediaType mediaType)
 		{
@@ -925,6 +942,18 @@ namespace TemplateEditor
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Shows the holdings of a master record in the constant area; an empty text hides them.
+		/// </summary>
+		public void SetHoldingsDisplay(string sText)
+		{
+			if(m_ConstEditArray != null)
+			{
+				((MarcTextBox)m_ConstEditArray[4]).Text = sText ?? "";
+				ShowPair(m_ConstLabelArray, m_ConstEditArray, 4, !String.IsNullOrEmpty(sText));
+			}
+		}
+
 		public void HideVELTARIXField(bool bHide)
 		{
 			ShowPair(m_ConstLabelArray, m_ConstEditArray, 0, !bHide);
@@ -1119,7 +1148,7 @@ namespace TemplateEditor
 			MarcTextBox text = (MarcTextBox)m_MarcTextArray[nIdx];
 			text.DeweyTypeLink = bDeweyLink;
 			foreach(EditorControlArray column in new EditorControlArray[] { m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
-				((MarcTextBox)column[nIdx]).ReadOnly = bReadOnly || m_bReadOnly;
+				((MarcTextBox)column[nIdx]).ReadOnly = bReadOnly || m_bReadOnly || (column == m_MarcTextArray && text.ControlledHeading);
 		}
 
 		/// <summary>
@@ -1197,8 +1226,35 @@ namespace TemplateEditor
 			((MarcTextBox)m_MarcTagArray[nIdx]).Text = (sTag == null) ? "" : sTag.ToUpper();
 			((MarcTextBox)m_Indicator1Array[nIdx]).Text = (sInd1 == null) ? "" : sInd1.Trim();
 			((MarcTextBox)m_Indicator2Array[nIdx]).Text = (sInd2 == null) ? "" : sInd2.Trim();
-			((MarcTextBox)m_MarcTextArray[nIdx]).Text = (sText == null) ? "" : sText;
+			SetHeadingText((MarcTextBox)m_MarcTextArray[nIdx], (sText == null) ? "" : sText);
 			ChangeEvent = bChangeEvent;
+		}
+
+		/// <summary>
+		/// Text with authority links between tabs is a controlled heading: the box shows it
+		/// without the links, in the controlled colour and read only, and keeps the text with them
+		/// (RawHeadingFieldText, which GetVarFields reads back).
+		/// </summary>
+		private void SetHeadingText(MarcTextBox box, string sText)
+		{
+			box.ControlledHeading = sText.IndexOf('\t') >= 0;
+			box.RawHeadingFieldText = box.ControlledHeading ? sText : "";
+			if(box.ControlledHeading)
+			{
+				StringBuilder sb = new StringBuilder();
+				string[] saParts = sText.Split('\t');
+				for(int i = 0; i < saParts.Length; i += 2)
+					sb.Append(saParts[i]);
+				box.Text = sb.ToString();
+				box.ForeColor = m_clrControlled;
+			}
+			else
+			{
+				box.Text = sText;
+				Color clrText = (m_saColors == null) ? Color.Empty : ParseColor(m_saColors[IsAuthorityLayout(m_RecordMediaType) ? 5 : 2]);
+				box.ForeColor = clrText.IsEmpty ? SystemColors.WindowText : clrText;
+			}
+			box.ReadOnly = box.ControlledHeading || m_bReadOnly;
 		}
 
 		public MarcTextBox GetVarControl(MarcColumn column, int nIdx)
@@ -1450,39 +1506,93 @@ namespace TemplateEditor
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// True when the active line's tag is one of saTags.
+		/// </summary>
 		public bool ActiveIsControllableField(string[] saTags)
 		{
-			throw new NotImplementedException();
+			return saTags != null && Array.IndexOf(saTags, ActiveFieldTag) >= 0;
 		}
 
+		/// <summary>
+		/// True when a line's tag is one of saTags.
+		/// </summary>
 		public bool ContainsControllableField(string[] saTags)
 		{
-			throw new NotImplementedException();
+			for(int i = 0; saTags != null && i < FieldCount; i++)
+			{
+				if(Array.IndexOf(saTags, ((MarcTextBox)m_MarcTagArray[i]).Text) >= 0)
+					return true;
+			}
+			return false;
 		}
 
 		public bool IsActiveControlled()
 		{
-			throw new NotImplementedException();
+			MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, CurrentVarField);
+			return text != null && text.ControlledHeading;
 		}
 
 		public bool HasControlledField()
 		{
-			throw new NotImplementedException();
+			for(int i = 0; i < FieldCount; i++)
+			{
+				if(((MarcTextBox)m_MarcTextArray[i]).ControlledHeading)
+					return true;
+			}
+			return false;
 		}
 
+		/// <summary>
+		/// Puts a heading's controlled field text (with its authority links) in the active line.
+		/// </summary>
 		public void ControlActiveField(string sNewText)
 		{
-			throw new NotImplementedException();
+			MarcTextBox text = GetVarControl(MarcColumn.eFieldContent, CurrentVarField);
+			if(text != null && sNewText != null)
+			{
+				SetHeadingText(text, sNewText);
+				MarkLineModified(CurrentVarField);
+			}
 		}
 
+		/// <summary>
+		/// The active line's heading drops its authority links and can be edited again; false
+		/// when it was not controlled.
+		/// </summary>
 		public bool UncontrolActiveField()
 		{
-			throw new NotImplementedException();
+			if(!IsActiveControlled())
+				return false;
+			Uncontrol(CurrentVarField);
+			return true;
 		}
 
 		public void UncontrolAllFields()
 		{
-			throw new NotImplementedException();
+			for(int i = 0; i < FieldCount; i++)
+			{
+				if(((MarcTextBox)m_MarcTextArray[i]).ControlledHeading)
+					Uncontrol(i);
+			}
+		}
+
+		private void Uncontrol(int nIdx)
+		{
+			MarcTextBox text = (MarcTextBox)m_MarcTextArray[nIdx];
+			bool bChangeEvent = ChangeEvent;
+			ChangeEvent = false;
+			SetHeadingText(text, text.Text);
+			ChangeEvent = bChangeEvent;
+			MarkLineModified(nIdx);
+		}
+
+		private void MarkLineModified(int nIdx)
+		{
+			((ModMarcBox)m_ModIndicatorArray[nIdx]).Modified = true;
+			ModifiedInternal = true;
+			ResizeControls();
+			PaintHighLight();
 		}
 		#endregion
 

@@ -15,6 +15,23 @@ namespace ConnexionUISchema
 		searchRequest,
 		browseRequest,
 		resetSessionTimerRequest,
-		cancelEditSessionRequest
+		cancelEditSessionRequest,
+		validateRequest,
+		updateHoldingsRequest,
+		deleteHoldingsRequest,
+		lockRequest,
+		releaseRequest,
+		replaceRequest,
+		controlAllHeadingsRequest,
+		controlHeadingRequest,
+		finalizeControlledHeadingRequest,
+		displayHoldingsRequest,
+		reportErrorRequest,
+		addToAuthorityFileRequest,
+		submitForReviewRequest,
+		recallSubmittedRequest,
+		longTermLockRequest,
+		citedRecordRequest,
+		classifyRequest
 	}
 }

@@ -18,6 +18,23 @@ namespace ConnexionUISchema
 		[XmlElement("browseRequest", typeof(browseRequest))]
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
+		[XmlElement("validateRequest", typeof(validateRequest))]
+		[XmlElement("updateHoldingsRequest", typeof(updateHoldingsRequest))]
+		[XmlElement("deleteHoldingsRequest", typeof(deleteHoldingsRequest))]
+		[XmlElement("lockRequest", typeof(lockRequest))]
+		[XmlElement("releaseRequest", typeof(releaseRequest))]
+		[XmlElement("replaceRequest", typeof(replaceRequest))]
+		[XmlElement("controlAllHeadingsRequest", typeof(controlAllHeadingsRequest))]
+		[XmlElement("controlHeadingRequest", typeof(controlHeadingRequest))]
+		[XmlElement("finalizeControlledHeadingRequest", typeof(finalizeControlledHeadingRequest))]
+		[XmlElement("displayHoldingsRequest", typeof(displayHoldingsRequest))]
+		[XmlElement("reportErrorRequest", typeof(reportErrorRequest))]
+		[XmlElement("addToAuthorityFileRequest", typeof(addToAuthorityFileRequest))]
+		[XmlElement("submitForReviewRequest", typeof(submitForReviewRequest))]
+		[XmlElement("recallSubmittedRequest", typeof(recallSubmittedRequest))]
+		[XmlElement("longTermLockRequest", typeof(longTermLockRequest))]
+		[XmlElement("citedRecordRequest", typeof(citedRecordRequest))]
+		[XmlElement("classifyRequest", typeof(classifyRequest))]
 		public object Item;
 
 		/// <remarks/>

@@ -18,6 +18,13 @@ namespace ConnexionUISchema
 		[XmlElement("browseResponse", typeof(browseResponse))]
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
+		[XmlElement("recordActionResponse", typeof(recordActionResponse))]
+		[XmlElement("controlHeadingResponse", typeof(controlHeadingResponse))]
+		[XmlElement("finalizeControlledHeadingResponse", typeof(finalizeControlledHeadingResponse))]
+		[XmlElement("displayHoldingsResponse", typeof(displayHoldingsResponse))]
+		[XmlElement("longTermLockResponse", typeof(longTermLockResponse))]
+		[XmlElement("citedRecordResponse", typeof(citedRecordResponse))]
+		[XmlElement("classifyResponse", typeof(classifyResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

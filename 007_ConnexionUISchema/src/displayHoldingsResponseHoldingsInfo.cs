@@ -4,11 +4,18 @@ using System.Xml.Serialization;
 namespace ConnexionUISchema
 {
 	/// <summary>
-	/// Holdings of one institution.
+	/// The institutions of one state that hold the record.
 	/// </summary>
 	[Serializable]
-	[XmlType]
+	[XmlType(AnonymousType = true)]
 	public class displayHoldingsResponseHoldingsInfo
 	{
+		/// <remarks/>
+		[XmlElement("state")]
+		public string state;
+
+		/// <remarks/>
+		[XmlElement("institutionSymbols")]
+		public string institutionSymbols;
 	}
 }

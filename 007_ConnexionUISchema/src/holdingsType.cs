@@ -4,11 +4,16 @@ using System.Xml.Serialization;
 namespace ConnexionUISchema
 {
 	/// <summary>
-	/// Kind of holdings to display.
+	/// Which holdings to display: the default view, all, the user's state or the user's region.
 	/// </summary>
 	[Serializable]
 	[XmlType]
-	public class holdingsType
+	public enum holdingsType
 	{
+		[XmlEnum("default")]
+		_default,
+		all,
+		state,
+		regional
 	}
 }

@@ -86,6 +86,7 @@ namespace HostServer
 						(replaced == null) ? null : replaced.InnerText);
 				}
 			}
+			LoadRecordActionSeed(seed.DocumentElement);
 		}
 	}
 }
