@@ -90,19 +90,24 @@ namespace HostServer
 			return scErrors;
 		}
 
+		/// <summary>
+		/// The leader as the program sends it: leader/05-08, a blank, leader/17-18 and a blank.
+		/// </summary>
 		private static void CheckLeader(XmlElement rec, bool bAuthority, StringCollection scErrors)
 		{
 			string sLeader = RecordXml.Leader(rec) ?? "";
-			if (sLeader.Length != 24)
+			if (sLeader.Length != 8)
 			{
-				scErrors.Add("Leader: the length is " + sLeader.Length + ", not 24.");
+				scErrors.Add("Leader: the length is " + sLeader.Length + ", not 8.");
 				return;
 			}
-			CheckCode("Leader/05 (record status)", sLeader[5], bAuthority ? "acdnosx" : "acdnp", scErrors);
-			CheckCode("Leader/06 (type of record)", sLeader[6], bAuthority ? "z" : "acdefgijkmoprt", scErrors);
+			CheckCode("Leader/05 (record status)", sLeader[0], bAuthority ? "acdnosx" : "acdnp", scErrors);
+			CheckCode("Leader/06 (type of record)", sLeader[1], bAuthority ? "z" : "acdefgijkmoprt", scErrors);
 			if (!bAuthority)
 			{
-				CheckCode("Leader/07 (bibliographic level)", sLeader[7], "abcdims", scErrors);
+				CheckCode("Leader/07 (bibliographic level)", sLeader[2], "abcdims", scErrors);
+				CheckCode("Leader/17 (encoding level)", sLeader[5], " 12345678IKLMuz|", scErrors);
+				CheckCode("Leader/18 (descriptive cataloging form)", sLeader[6], " aciu|", scErrors);
 			}
 		}
 

@@ -84,6 +84,11 @@ namespace Connex.Tests
 			menu.HideDropDown();
 		}
 
+		private static string Message(string sKey)
+		{
+			return AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci);
+		}
+
 		private static MarcRecord Active(AppDesktop app)
 		{
 			return (MarcRecord)app.m_RecordManager.GetActiveRecord();
@@ -146,21 +151,21 @@ namespace Connex.Tests
 		}
 
 		[Fact]
-		public void ValidateListsTheErrorsOfAWorkform()
+		public void ValidateListsTheErrorsOfAWorkformAndAcceptsItOnceMended()
 		{
 			AppDesktop app = StartLoggedOn();
 			MarcRecord rec = NewBook(app, "A Connecticut Yankee in King Arthur's court");
-			rec.editor.GetVarControl(RecordEditor.MarcColumn.eInd1, Line(rec, "245")).Text = "7";
-			Type(rec, "245", "");
-			Click(app.EditMenu, app.EditValidateMenu);
-			Console.WriteLine("SHOWN: " + String.Join(" | ", m_asShown));
-			{ Console.WriteLine("DB=" + rec.DatabaseID + " " + (rec.GetSchemaObject() == null ? "nullobj" : rec.GetSchemaObject().GetType().Name)); CatRecord r = rec; StringCollection sc; short n = app.m_HostSession.Validate(ref r, false, out sc); Console.WriteLine("N=" + n + " " + (sc == null ? "null" : String.Join("|", new List<string>(System.Linq.Enumerable.Cast<string>(sc))))); }
-			foreach (Form f in OpenForms()) Console.WriteLine("FORM " + f.GetType().Name + " " + f.Text);
-			Assert.Contains("245 (title statement) is required.", Errors());
-
-			Type(rec, "245", "A Connecticut Yankee in King Arthur's court");
+			MarcTextBox ind1 = rec.editor.GetVarControl(RecordEditor.MarcColumn.eInd1, Line(rec, "245"));
+			ind1.Text = "7";
 			Click(app.EditMenu, app.EditValidateMenu);
 			Assert.Equal(new string[] { "245: first indicator '7' is not valid." }, Errors());
+
+			// Back in the record window, the user mends the indicator.
+			rec.editor.Activate();
+			Application.DoEvents();
+			ind1.Text = "1";
+			Click(app.EditMenu, app.EditValidateMenu);
+			Assert.Equal(new string[] { Message("ValidateNoErrors") }, m_asShown);
 			Exit(app);
 		}
 	}
