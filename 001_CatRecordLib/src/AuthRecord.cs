@@ -194,17 +194,17 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// The record as the host reads an authority record: the leader, the control fields but
-		/// 005 (the host keeps it) and a new record's 001, and the variable fields.
+		/// 005 (the host keeps it; a new record's 001 holds the new-record marker), and the variable
+		/// fields.
 		/// </summary>
 		protected override CDFRecType3 GetSchemaCDFRec3()
 		{
 			CDFRecType3 schemaRec = new CDFRecType3();
 			System.Collections.ArrayList alItems = new System.Collections.ArrayList();
 			System.Collections.ArrayList alNames = new System.Collections.ArrayList();
-			bool bNew = GetVELTARIXNumber() <= 0;
 			foreach (FixedField fixedField in (m_fixedFieldList ?? new System.Collections.ArrayList()))
 			{
-				if (fixedField == null || fixedField.Tag == "005" || (fixedField.Tag == "001" && bNew))
+				if (fixedField == null || fixedField.Tag == "005")
 					continue;
 				string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
 				if (fixedField.Tag == "000")

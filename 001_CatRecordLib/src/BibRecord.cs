@@ -431,8 +431,9 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// The record as the host reads a bibliographic record (a WorldCat record, or a workform or
-		/// local record going online): the leader, the control fields but 005 (the host keeps it)
-		/// and a new record's 001, whose 008 takes today's date, and the variable fields.
+		/// local record going online): the leader, the control fields but 005 (the host keeps it;
+		/// a new record's 001 holds the new-record marker, its 008 today's date), and the variable
+		/// fields.
 		/// </summary>
 		public override CDFRecType GetSchemaCDFRec()
 		{
@@ -442,7 +443,7 @@ namespace CatRecordLib
 			bool bNew = GetVELTARIXNumber() <= 0;
 			foreach (FixedField fixedField in (m_fixedFieldList ?? new ArrayList()))
 			{
-				if (fixedField == null || fixedField.Tag == "005" || (fixedField.Tag == "001" && bNew))
+				if (fixedField == null || fixedField.Tag == "005")
 					continue;
 				string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
 				if (fixedField.Tag == "000")

@@ -1320,7 +1320,8 @@ namespace DataLib
 				if (statCode == statusCode.ok)
 				{
 					sTag = response.tag;
-					sIndicators = response.indicators;
+					// Blank indicators may come back as an empty element.
+					sIndicators = (response.indicators ?? "").PadRight(2);
 					sFieldText = response.fieldText;
 				}
 			}

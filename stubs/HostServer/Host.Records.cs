@@ -182,12 +182,11 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// The checks a record must pass at its validation level.
+		/// The checks a record must pass at its validation level: none at level none.
 		/// </summary>
 		private static StringCollection Errors(hostRecordType recordData, XmlElement rec)
 		{
-			bool bNone = recordData.validationLevelSpecified && recordData.validationLevel == validationLevel._none;
-			return bNone ? new StringCollection() : RecordRules.Check(rec);
+			return (recordData.validationLevel == validationLevel._none) ? new StringCollection() : RecordRules.Check(rec);
 		}
 		#endregion
 
@@ -531,7 +530,7 @@ namespace HostServer
 			{
 				return Refuse(statusCode.failure, "Record " + RecordXml.Control(rec, "001") + " is in the authority file already.");
 			}
-			StringCollection scErrors = Errors(request.recordData, rec);
+			StringCollection scErrors = RecordRules.Check(rec);
 			if (scErrors.Count > 0)
 			{
 				recordActionResponse invalid = Invalid(scErrors);
