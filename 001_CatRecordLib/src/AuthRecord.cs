@@ -194,14 +194,15 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// The record as the host reads an authority record: the leader, the control fields but
-		/// 005 (the host keeps it; a new record's 001 holds the new-record marker), and the variable
-		/// fields.
+		/// 005 (the host keeps it; a new record's 001 holds the new-record marker, its 008 today's
+		/// date), and the variable fields.
 		/// </summary>
 		protected override CDFRecType3 GetSchemaCDFRec3()
 		{
 			CDFRecType3 schemaRec = new CDFRecType3();
 			System.Collections.ArrayList alItems = new System.Collections.ArrayList();
 			System.Collections.ArrayList alNames = new System.Collections.ArrayList();
+			bool bNew = GetVELTARIXNumber() <= 0;
 			foreach (FixedField fixedField in (m_fixedFieldList ?? new System.Collections.ArrayList()))
 			{
 				if (fixedField == null || fixedField.Tag == "005")
@@ -212,6 +213,11 @@ namespace CatRecordLib
 					schemaRec.a = new leaderFieldType3();
 					schemaRec.a.Value = sData;
 					continue;
+				}
+				if (fixedField.Tag == "008" && bNew && sData.Length >= 6)
+				{
+					string sToday = GetTodayDate();
+					sData = sToday.Substring(sToday.Length - 6) + sData.Substring(6);
 				}
 				controlFieldType3 control = new controlFieldType3();
 				control.Value = sData;

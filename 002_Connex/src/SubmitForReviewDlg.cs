@@ -18,7 +18,7 @@ namespace Connex
 			Text = app.AppName;
 			ClientSize = new Size(320, 100);
 			Label label = new Label();
-			label.Text = "&Institution symbols of the reviewers, separated by blanks:";
+			label.Text = "&Reviewers (institution symbols):";
 			label.Location = new Point(12, 12);
 			label.Size = new Size(296, 20);
 			m_SymbolsTextBox.Name = "SymbolsTextBox";

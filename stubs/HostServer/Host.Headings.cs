@@ -261,7 +261,11 @@ namespace HostServer
 			char[] acTrim = { ' ', '/', ':', ';', ',', '.', '=' };
 			string sTitle = (RecordXml.Text(rec, "245", "ab") ?? "").TrimEnd(acTrim);
 			string s008 = RecordXml.Control(rec, "008") ?? "";
+			// The year is the 008's date 1, else the publication date in 260.
 			string sYear = (s008.Length >= 11) ? s008.Substring(7, 4).Trim() : "";
+			System.Text.RegularExpressions.Match date = System.Text.RegularExpressions.Regex.Match(RecordXml.Text(rec, "260", "c") ?? "", "[0-9]{4}");
+			if (sYear.Length == 0 && date.Success)
+				sYear = date.Value;
 			string sDelimiter = RecordXml.Delimiter.ToString();
 			if (bLinking)
 			{
