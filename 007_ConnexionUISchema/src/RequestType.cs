@@ -16,6 +16,8 @@ namespace ConnexionUISchema
 		browseRequest,
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
+		getItemRequest,
+		searchNextRequest,
 		validateRequest,
 		updateHoldingsRequest,
 		deleteHoldingsRequest,

@@ -18,6 +18,8 @@ namespace ConnexionUISchema
 		[XmlElement("browseRequest", typeof(browseRequest))]
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
+		[XmlElement("getItemRequest", typeof(getItemRequest))]
+		[XmlElement("searchNextRequest", typeof(searchNextRequest))]
 		[XmlElement("validateRequest", typeof(validateRequest))]
 		[XmlElement("updateHoldingsRequest", typeof(updateHoldingsRequest))]
 		[XmlElement("deleteHoldingsRequest", typeof(deleteHoldingsRequest))]

@@ -127,7 +127,7 @@ namespace HostServer
 			if (master != null)
 			{
 				state.dateReplaced = master["replaced"] as string;
-				state.checkSum = RecordXml.Checksum((string)master["xml"]);
+				state.checkSum = CheckSum((string)master["xml"]);
 				if (sRecordType != null)
 				{
 					XmlElement rec = RecordXml.Parse((string)master["xml"]);
@@ -316,7 +316,7 @@ namespace HostServer
 			{
 				return Refuse(statusCode.replaceFailedCheckDate, "Record " + lNumber + " was replaced on " + sStored.Substring(0, 8) + ", after your copy.");
 			}
-			if (!String.IsNullOrEmpty(request.recordData.checkSum) && request.recordData.checkSum != RecordXml.Checksum((string)master["xml"]))
+			if (!String.IsNullOrEmpty(request.recordData.checkSum) && request.recordData.checkSum != CheckSum((string)master["xml"]))
 			{
 				return Refuse(statusCode.outdatedRecord, "Record " + lNumber + " has changed since your copy was taken. Lock it again to get the current record.");
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -227,14 +226,6 @@ namespace HostServer
 			}
 			long lNumber;
 			return (sb.Length > 0 && sb.Length < 19 && long.TryParse(sb.ToString(), out lNumber)) ? lNumber : -1;
-		}
-
-		internal static string Checksum(string sXml)
-		{
-			using (MD5 md5 = MD5.Create())
-			{
-				return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(sXml))).Replace("-", "");
-			}
 		}
 
 		/// <summary>

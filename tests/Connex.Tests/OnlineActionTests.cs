@@ -243,7 +243,7 @@ namespace Connex.Tests
 		public void UpdateHoldingsAddsANewRecordHeldByTheInstitutionAndDeleteHoldingsTakesThemOff()
 		{
 			AppDesktop app = StartLoggedOn();
-			MarcRecord rec = AddBook(app, "Life on the Mississippi");
+			MarcRecord rec = AddBook(app, "The innocents abroad");
 			long lNumber = rec.GetVELTARIXNumber();
 			Assert.True(lNumber > 100003);
 			Assert.True(rec.Held);
@@ -252,7 +252,7 @@ namespace Connex.Tests
 			// Set again, the host refuses; a workform with the same title and author is a duplicate.
 			Click(app.ActionMenu, app.ActionHoldingsUpdateHoldingsMenu);
 			Assert.Equal("Holdings are already set on record " + lNumber + " for ABC.", m_asShown[m_asShown.Count - 1]);
-			NewBook(app, "Life on the Mississippi");
+			NewBook(app, "The innocents abroad");
 			Click(app.ActionMenu, app.ActionHoldingsUpdateHoldingsMenu);
 			Assert.Equal("The record is a duplicate of record " + lNumber + ".", m_asShown[m_asShown.Count - 1]);
 			Assert.True(Active(app).IsWorkform());
@@ -275,8 +275,8 @@ namespace Connex.Tests
 		public void LockEditReplaceAndReleaseAMaster()
 		{
 			AppDesktop app = StartLoggedOn();
-			MarcRecord rec = AddBook(app, "The prince and the pauper");
-			long lNumber = rec.GetVELTARIXNumber();
+			MarcRecord rec = Search(app, 100002);
+			long lNumber = 100002;
 			Click(app.ActionMenu, app.ActionLockWorldCatRecordMenu);
 			rec = Active(app);
 			Assert.True(rec.Locked);
@@ -310,19 +310,13 @@ namespace Connex.Tests
 		}
 
 		/// <summary>
-		/// Opens a stored master in a window of its own: the window the lock fills with the
-		/// stored record, released again.
+		/// Opens a stored master: a quick search for its number.
 		/// </summary>
-		private MarcRecord OpenMaster(AppDesktop app, long lNumber)
+		private static MarcRecord Search(AppDesktop app, long lNumber)
 		{
-			CDFRecType shell = new CDFRecType();
-			shell.Items = new controlFieldType[] { new controlFieldType() };
-			shell.Items[0].Value = lNumber.ToString();
-			shell.ItemsElementName = new ItemsChoiceType2[] { ItemsChoiceType2.c001 };
-			CatRecord rec = app.m_RecordManager.CreateRecord(shell);
-			app.m_RecordManager.AddRecord(rec);
-			Assert.True(app.m_HostSession.LockMaster(ref rec, false));
-			Assert.True(app.m_HostSession.Release(rec, false));
+			app.tsWCSearchQueryBox.Text = "no:" + lNumber;
+			app.tsWCSearchSplitButton.PerformButtonClick();
+			Assert.Equal(lNumber, Active(app).GetVELTARIXNumber());
 			return Active(app);
 		}
 
@@ -330,7 +324,7 @@ namespace Connex.Tests
 		public void DeleteHoldingsAsksBeforeTheLocalDataGoesToo()
 		{
 			AppDesktop app = StartLoggedOn();
-			MarcRecord rec = OpenMaster(app, 100003);
+			MarcRecord rec = Search(app, 100003);
 			Assert.Contains("Held Yes (2 in all)", Shown(rec));
 			m_sAnswer = "No";
 			Click(app.ActionMenu, app.ActionHoldingsDeleteHoldingsMenu);
@@ -379,7 +373,7 @@ namespace Connex.Tests
 			AppDesktop app = StartLoggedOn();
 			MarcRecord rec = NewBook(app, "Following the equator");
 			// A see-from heading is controlled to the authorized form.
-			Type(rec, "100", "Clemens, Samuel Langhorne, \u01C2d 1835-1910");
+			Type(rec, "650", "Cetacea \u01C2v Fiction.");
 			Click(app.EditMenu, app.EditControlHeadingsAllMenu);
 			rec = Active(app);
 			Assert.True(Text(rec, "100").ControlledHeading);
@@ -394,7 +388,7 @@ namespace Connex.Tests
 			Assert.True(rec.HasControlledField());
 			Click(app.EditMenu, app.EditControlHeadingsSingleMenu);
 			Assert.True(Text(rec, "650").ControlledHeading);
-			Assert.Contains("\toca00000002\tWhales", Text(rec, "650").RawHeadingFieldText);
+			Assert.Contains("\toca90000002\tWhales", Text(rec, "650").RawHeadingFieldText);
 
 			rec.editor.SetActiveRow(Line(rec, "100"));
 			Click(app.ActionMenu, app.ActionLockLinkedAuthorityRecordMenu);
@@ -424,10 +418,10 @@ namespace Connex.Tests
 			Assert.Equal("The adventures of Tom Sawyer, 1876: \u01C2b t.p. (by Mark Twain)", Text(rec, "670").Text);
 
 			Click(app.ActionMenu, app.ActionAddToAuthorityFileMenu);
-			Assert.Equal("Record oca00000003 added to the authority file.", m_asShown[m_asShown.Count - 1]);
+			Assert.Equal("Record oca90000006 added to the authority file.", m_asShown[m_asShown.Count - 1]);
 			rec = Active(app);
 			Assert.False(rec.IsWorkform());
-			Assert.Equal(3, rec.GetVELTARIXNumber());
+			Assert.Equal(90000006, rec.GetVELTARIXNumber());
 
 			// A heading the file has already is refused.
 			app.AuthoritiesCreateSingleRecordPersonalNameMenu.PerformClick();
@@ -435,7 +429,7 @@ namespace Connex.Tests
 			Type(rec, "100", "Twain, Mark, \u01C2d 1835-1910");
 			Type(rec, "670", "Tom Sawyer, 1876.");
 			Click(app.ActionMenu, app.ActionAddToAuthorityFileMenu);
-			Assert.Equal("The heading is in the authority file already: oca00000001.", m_asShown[m_asShown.Count - 1]);
+			Assert.Equal("The heading is in the authority file already: oca90000001.", m_asShown[m_asShown.Count - 1]);
 			Assert.True(Active(app).IsWorkform());
 			Exit(app);
 		}
