@@ -1289,6 +1289,7 @@ namespace TemplateEditor
 		/// </summary>
 		private void SetHeadingText(MarcTextBox box, string sText)
 		{
+			bool bWasControlled = box.ControlledHeading;
 			box.ControlledHeading = sText.IndexOf('\t') >= 0;
 			box.RawHeadingFieldText = box.ControlledHeading ? sText : "";
 			if(box.ControlledHeading)
@@ -1306,7 +1307,8 @@ namespace TemplateEditor
 				Color clrText = (m_saColors == null) ? Color.Empty : ParseColor(m_saColors[IsAuthorityLayout(m_RecordMediaType) ? 5 : 2]);
 				box.ForeColor = clrText.IsEmpty ? SystemColors.WindowText : clrText;
 			}
-			box.ReadOnly = box.ControlledHeading || m_bReadOnly;
+			if(box.ControlledHeading || bWasControlled)
+				box.ReadOnly = box.ControlledHeading || m_bReadOnly;
 		}
 
 		public MarcTextBox GetVarControl(MarcColumn column, int nIdx)
