@@ -132,7 +132,7 @@ namespace HostServer
 		private DataRow FileRow(Session session, databaseId nFileDb, string sKey)
 		{
 			return IsConstantDataDb(nFileDb)
-				? m_Store.Row("SELECT * FROM savefile WHERE inst_code = @p0 AND db = @p1 AND name = @p2", session.InstitutionCode, (int)nFileDb, sKey)
+				? m_Store.Row("SELECT * FROM savefile WHERE inst_code = @p0 AND db = @p1 AND name = @p2 COLLATE NOCASE", session.InstitutionCode, (int)nFileDb, sKey)
 				: m_Store.Row("SELECT * FROM savefile WHERE inst_code = @p0 AND db = @p1 AND number = @p2", session.InstitutionCode, (int)nFileDb, long.Parse(sKey));
 		}
 
