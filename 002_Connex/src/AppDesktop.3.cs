@@ -3968,9 +3968,16 @@ namespace Connex
 			EnableDropDownItems(VELTARIXMenu);
 		}
 
+		/// <summary>
+		/// Deletes the active master record from its database; its window closes.
+		/// </summary>
 		private void VELTARIXDeleteRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = MenuItemEnabled(VELTARIXDeleteRecordMenu) ? m_RecordManager.GetActiveRecordFromEditor() : null;
+			if (rec != null && m_HostSession.Delete(rec, true, false))
+			{
+				m_RecordManager.RemoveRecordNoSavedPrompt(rec);
+			}
 		}
 
 		private void VELTARIXSearchUserInformationMenu_Click(object sender, System.EventArgs e)

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using ConnexionUISchema;
@@ -66,7 +68,7 @@ namespace HostServer
 		/// </summary>
 		private ArrayList FileRecords(databaseId nDatabaseId, Session session)
 		{
-			DataTable table = m_Store.Query("SELECT number AS key, xml, name, workflow, my_status FROM savefile "
+			DataTable table = m_Store.Query("SELECT number AS key, xml, name, workflow, my_status, master FROM savefile "
 				+ "WHERE inst_code = @p0 AND db = @p1 ORDER BY number", session.InstitutionCode, (int)nDatabaseId);
 			ArrayList alRecords = ReadRecords(table);
 			for (int i = 0; i < alRecords.Count; i++)
@@ -76,9 +78,34 @@ namespace HostServer
 				htKeys["nm"] = table.Rows[i]["name"] as string;
 				htKeys["ws"] = table.Rows[i]["workflow"] as string;
 				htKeys["ms"] = table.Rows[i]["my_status"] as string;
+				htKeys["master"] = table.Rows[i]["master"].ToString();
 				((FoundRecord)alRecords[i]).htFileKeys = htKeys;
 			}
 			return alRecords;
+		}
+
+		/// <summary>
+		/// The state of the master record a save file record found was saved from: the
+		/// institution's holdings on it, in the record's save file data, and the session's lock.
+		/// </summary>
+		private void SetMasterState(Session session, databaseId nFileDb, string sMaster, searchResponseFindData findData)
+		{
+			object record = ((CDFRecs)findData.recordData.Items[0]).Items[0];
+			if (String.IsNullOrEmpty(sMaster) || IsConstantDataDb(nFileDb))
+			{
+				return;
+			}
+			hostRecordType state = MasterState(session, MasterDb(nFileDb), Convert.ToInt64(sMaster), null);
+			if (record is CDFRecType1)
+			{
+				SaveFileType1 saveFile = ((CDFRecType1)record).Admin.SaveFile;
+				saveFile.HoldCount = state.holdingsCount.ToString();
+				saveFile.HeldFlag = state.isHeld;
+				saveFile.HeldFlagSpecified = true;
+				saveFile.LHRHeldFlag = state.hasLocalHoldings ? "Y" : "N";
+			}
+			findData.isMasterRecordLocked = state.isLocked;
+			findData.isMasterRecordLockedSpecified = true;
 		}
 
 		/// <summary>
@@ -137,28 +164,18 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// A record as the file's type reads it: its XML under the type's root, without the
-		/// admin data the program sent.
+		/// A record as the file's type reads it, without the admin data the program sent.
 		/// </summary>
-		private object AsFileRecord(object record, databaseId nFileDb)
+		private static object AsFileRecord(object record, databaseId nFileDb)
 		{
-			XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
-			namespaces.Add("", "");
-			StringWriter writer = new StringWriter();
-			new XmlSerializer(record.GetType()).Serialize(writer, record, namespaces);
-			XmlDocument doc = new XmlDocument();
-			doc.LoadXml(writer.ToString());
-			XmlElement root = doc.CreateElement(RecordType(nFileDb).Name);
-			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
-			{
-				if (node.Name != "Admin")
-				{
-					root.AppendChild(node.CloneNode(true));
-				}
-			}
-			return RecordSerializer(nFileDb).Deserialize(new XmlNodeReader(root));
+			XmlElement rec = RecordXml.Read(record);
+			string sType = RecordType(nFileDb).Name;
+			return RecordXml.ToObject((rec.Name == sType) ? rec : RecordXml.Rename(rec, sType));
 		}
 
+		/// <summary>
+		/// The XML of a file's record as it is stored, with its admin data.
+		/// </summary>
 		private string FileXml(object record, databaseId nFileDb)
 		{
 			XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
@@ -288,6 +305,15 @@ namespace HostServer
 			response.recordNumber = lNumber;
 			response.checkSum = CheckSum(sXml);
 			response.editSessionId = request.editSessionId ?? NewEditSession(session, nFileDb, lNumber);
+			if (master != null)
+			{
+				// the holdings and the lock of the master record (Host.Records.cs)
+				hostRecordType state = MasterState(session, MasterDb(nFileDb), Convert.ToInt64(master), null);
+				response.holdingsCount = state.holdingsCount;
+				response.isHeld = state.isHeld;
+				response.hasLocalHoldings = state.hasLocalHoldings;
+				response.isLocked = state.isLocked;
+			}
 			return response;
 		}
 
@@ -299,31 +325,70 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// Deletes a record of the institution's files: the save file record of its number, or
-		/// the constant data record of its name.
+		/// Deletes a record of the institution's files (the save file record of its number, or
+		/// the constant data record of its name), releasing the session's lock on its master
+		/// record when asked; or a master record (staff) that no other session has locked and no
+		/// other institution holds.
 		/// </summary>
 		private object Answer(deleteRecordRequest request, Session session)
 		{
 			deleteRecordResponse response = new deleteRecordResponse();
 			object sent = (request.record == null || request.record.Items == null || request.record.Items.Length != 1) ? null : request.record.Items[0];
-			if (sent == null || !IsFileDb(request.databaseId))
+			if (!IsFileDb(request.databaseId))
 			{
-				response.statusCode = statusCode.failure;
-				response.ErrorsList = new string[] { "Only a record of the online save file or constant data can be deleted." };
-				return response;
+				return DeleteMaster(request, session);
 			}
 			databaseId nFileDb = FileOf(sent);
 			string sKey = FileKey(sent);
 			DataRow row = (sKey == "" || sKey == "0") ? null : FileRow(session, nFileDb, sKey);
 			if (row == null)
 			{
-				response.statusCode = statusCode.failure;
-				response.ErrorsList = new string[] { "Record " + sKey + " is not in the " + FileName(nFileDb) + " of " + session.InstitutionCode + "." };
-				return response;
+				return DeleteRefusal(response, "Record " + sKey + " is not in the " + FileName(nFileDb) + " of " + session.InstitutionCode + ".");
 			}
 			m_Store.Execute("DELETE FROM savefile WHERE inst_code = @p0 AND db = @p1 AND number = @p2",
 				session.InstitutionCode, (int)nFileDb, row["number"]);
+			DataRow lockRow = (row["master"] is DBNull) ? null : ActiveLock(MasterDb(nFileDb), Convert.ToInt64(row["master"]));
+			if (lockRow != null && IsOurs(lockRow, session) && request.releaseMasterLock)
+			{
+				m_Store.Execute("DELETE FROM locks WHERE db = @p0 AND number = @p1", lockRow["db"], lockRow["number"]);
+				lockRow = null;
+			}
+			response.isLocked = lockRow != null && IsOurs(lockRow, session);
 			response.statusCode = statusCode.ok;
+			return response;
+		}
+
+		private object DeleteMaster(deleteRecordRequest request, Session session)
+		{
+			deleteRecordResponse response = new deleteRecordResponse();
+			databaseId nDatabaseId = MasterDb(request.databaseId);
+			long lNumber = request.recordNumber;
+			DataRow lockRow = ActiveLock(nDatabaseId, lNumber);
+			if (Master(nDatabaseId, lNumber) == null)
+			{
+				return DeleteRefusal(response, "Record " + lNumber + " is not in the " + nDatabaseId + " database.");
+			}
+			if (lockRow != null && !IsOurs(lockRow, session))
+			{
+				return DeleteRefusal(response, LockedMessage(lockRow, lNumber));
+			}
+			if (Convert.ToInt64(m_Store.Scalar("SELECT COUNT(*) FROM holdings WHERE db = @p0 AND number = @p1 AND inst_code <> @p2",
+				(int)nDatabaseId, lNumber, session.InstitutionCode)) > 0)
+			{
+				return DeleteRefusal(response, "Record " + lNumber + " is held by other institutions and can't be deleted.");
+			}
+			foreach (string sTable in new string[] { "records", "holdings", "local_data", "locks" })
+			{
+				m_Store.Execute("DELETE FROM " + sTable + " WHERE db = @p0 AND number = @p1", (int)nDatabaseId, lNumber);
+			}
+			response.statusCode = statusCode.ok;
+			return response;
+		}
+
+		private static deleteRecordResponse DeleteRefusal(deleteRecordResponse response, string sMessage)
+		{
+			response.statusCode = statusCode.failure;
+			response.ErrorsList = new string[] { sMessage };
 			return response;
 		}
 		#endregion
@@ -401,6 +466,186 @@ namespace HostServer
 			{
 				m_Store.Execute("UPDATE users SET auth_cd_name = @p0, auth_cd_rule = @p1 WHERE authorization = @p2", sName, sAuthRule, session.Authorization);
 			}
+		}
+		#endregion
+
+		#region Merge
+		/// <summary>
+		/// Links WorldCat records to merge them: each must be stored and not locked by another
+		/// session; the session locks those it does not hold yet, and the records are answered as
+		/// a hit list in the order given (the merge keeps the first).
+		/// </summary>
+		private object Answer(linkBibsRequest request, Session session)
+		{
+			ArrayList alNumbers = new ArrayList();
+			foreach (string sNumber in request.recordNumber ?? new string[0])
+			{
+				long lNumber = RecordXml.Number(sNumber);
+				DataRow lockRow = ActiveLock(databaseId.oluc, lNumber);
+				if (Master(databaseId.oluc, lNumber) == null)
+				{
+					return LinkRefusal("Record " + sNumber + " is not in WorldCat.");
+				}
+				if (lockRow != null && !IsOurs(lockRow, session))
+				{
+					return LinkRefusal(LockedMessage(lockRow, lNumber));
+				}
+				if (!alNumbers.Contains(lNumber))
+				{
+					alNumbers.Add(lNumber);
+				}
+			}
+			if (alNumbers.Count < 2)
+			{
+				return LinkRefusal("Link two records or more to merge them.");
+			}
+			StringBuilder sbNumbers = new StringBuilder();
+			foreach (long lNumber in alNumbers)
+			{
+				if (ActiveLock(databaseId.oluc, lNumber) == null)
+				{
+					m_Store.Execute("INSERT INTO locks (db, number, authorization, session_id, edit_session, expires, long_term) "
+						+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 0)", (int)databaseId.oluc, lNumber, session.Authorization, session.ID,
+						NewEditSession(session, databaseId.oluc, lNumber), DateTime.UtcNow.AddMinutes(m_cnLockMinutes).Ticks);
+				}
+				sbNumbers.Append(lNumber).Append(' ');
+			}
+			return HitsResponse(session, databaseId.oluc, "link " + sbNumbers.ToString().Trim(),
+				RecordsByNumbers(databaseId.oluc, sbNumbers.ToString(), session), false);
+		}
+
+		private static searchResponse LinkRefusal(string sMessage)
+		{
+			searchResponse response = new searchResponse();
+			response.statusCode = statusCode.failure;
+			response.ErrorsList = new string[] { sMessage };
+			return response;
+		}
+
+		/// <summary>
+		/// Merges linked records into the first, as the program sent them: the variable fields of
+		/// the others that it lacks are added to it (not their main entry and title), their
+		/// numbers go into its 019, their holdings and local data move to it, and they leave
+		/// WorldCat. Each record must be locked by the session (linked); the merge releases them.
+		/// </summary>
+		private object Answer(mergeRecordsRequest request, Session session)
+		{
+			mergeRecordsResponse response = new mergeRecordsResponse();
+			object[] aoRecords = (request.records == null || request.records.Items == null) ? new object[0] : request.records.Items;
+			ArrayList alRecords = new ArrayList();
+			foreach (object record in aoRecords)
+			{
+				XmlElement rec = RecordXml.Read(record);
+				long lNumber = RecordXml.Number(RecordXml.Control(rec, "001"));
+				DataRow lockRow = ActiveLock(databaseId.oluc, lNumber);
+				if (Master(databaseId.oluc, lNumber) == null || lockRow == null || !IsOurs(lockRow, session))
+				{
+					response.statusCode = statusCode.failure;
+					response.ErrorsList = new string[] { "Record " + lNumber + " is not linked for a merge in this session." };
+					return response;
+				}
+				alRecords.Add(rec);
+			}
+			if (alRecords.Count < 2)
+			{
+				response.statusCode = statusCode.failure;
+				response.ErrorsList = new string[] { "Link two records or more to merge them." };
+				return response;
+			}
+			XmlElement kept = (XmlElement)alRecords[0];
+			long lKept = RecordXml.Number(RecordXml.Control(kept, "001"));
+			ArrayList alMerged = new ArrayList();
+			for (int i = 1; i < alRecords.Count; i++)
+			{
+				XmlElement other = (XmlElement)alRecords[i];
+				long lMerged = RecordXml.Number(RecordXml.Control(other, "001"));
+				foreach (XmlElement field in RecordXml.Fields(other))
+				{
+					if (!RecordXml.Tag(field).StartsWith("1") && RecordXml.Tag(field) != "245" && !HasField(kept, field))
+					{
+						kept.AppendChild(kept.OwnerDocument.ImportNode(field, true));
+					}
+				}
+				m_Store.Execute("INSERT OR IGNORE INTO holdings (db, number, inst_code) SELECT db, @p1, inst_code FROM holdings WHERE db = @p0 AND number = @p2",
+					(int)databaseId.oluc, lKept, lMerged);
+				m_Store.Execute("UPDATE local_data SET number = @p1 WHERE db = @p0 AND number = @p2", (int)databaseId.oluc, lKept, lMerged);
+				foreach (string sTable in new string[] { "records", "holdings", "locks" })
+				{
+					m_Store.Execute("DELETE FROM " + sTable + " WHERE db = @p0 AND number = @p1", (int)databaseId.oluc, lMerged);
+				}
+				alMerged.Add(lMerged.ToString());
+			}
+			Add019(kept, alMerged);
+			StoreMaster(databaseId.oluc, lKept, kept);
+			m_Store.Execute("DELETE FROM locks WHERE db = @p0 AND number = @p1", (int)databaseId.oluc, lKept);
+
+			hostRecordType state = MasterState(session, databaseId.oluc, lKept, typeof(CDFRecType).Name);
+			response.statusCode = statusCode.ok;
+			response.mergeStatus = "Records " + String.Join(", ", (string[])alMerged.ToArray(typeof(string))) + " were merged into " + lKept + ".";
+			response.record = new CDFRecs();
+			response.record.Items = new object[] { state.record };
+			response.checkSum = state.checkSum;
+			response.holdingsCount = state.holdingsCount;
+			response.isHeld = state.isHeld;
+			response.editSessionId = NewEditSession(session, databaseId.oluc, lKept);
+			return response;
+		}
+
+		/// <summary>
+		/// True when the record has a field of the tag with the same text.
+		/// </summary>
+		private static bool HasField(XmlElement rec, XmlElement field)
+		{
+			foreach (XmlElement own in RecordXml.Fields(rec))
+			{
+				if (own.Name == field.Name && RecordXml.Normalize(own.InnerText) == RecordXml.Normalize(field.InnerText))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Adds the numbers of the records merged into the record to its 019 (kept before the
+		/// fields of higher tags).
+		/// </summary>
+		private static void Add019(XmlElement rec, ArrayList alNumbers)
+		{
+			XmlElement f019 = (XmlElement)rec.SelectSingleNode("v019");
+			if (f019 == null)
+			{
+				f019 = rec.OwnerDocument.CreateElement("v019");
+				f019.SetAttribute("i1", " ");
+				f019.SetAttribute("i2", " ");
+				XmlElement after = null;
+				foreach (XmlElement field in RecordXml.Fields(rec))
+				{
+					after = (String.CompareOrdinal(field.Name, "v019") < 0) ? field : after;
+				}
+				XmlNode before = (after != null) ? after.NextSibling : (XmlNode)RecordXml.Fields(rec).FirstOrDefault();
+				rec.InsertBefore(f019, before);
+			}
+			foreach (string sNumber in alNumbers)
+			{
+				RecordXml.AddSubfield(f019, 'a', sNumber);
+			}
+		}
+
+		/// <summary>
+		/// Cancels a merge: the session's locks on the linked records of the hit list are released.
+		/// </summary>
+		private object Answer(cancelMergeRequest request, Session session)
+		{
+			DataRow row = HitListRow(session, request.hitListID);
+			foreach (string sNumber in ((string)row["items"]).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				m_Store.Execute("DELETE FROM locks WHERE db = @p0 AND number = @p1 AND session_id = @p2 AND long_term = 0",
+					(int)databaseId.oluc, long.Parse(sNumber), session.ID);
+			}
+			cancelMergeResponse response = new cancelMergeResponse();
+			response.statusCode = statusCode.ok;
+			return response;
 		}
 		#endregion
 

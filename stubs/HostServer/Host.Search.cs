@@ -575,6 +575,11 @@ namespace HostServer
 				response.findData.hasLocalHoldings = state.hasLocalHoldings;
 				response.findData.hasLocalHoldingsSpecified = true;
 			}
+			else if (IsFileDb(nDatabaseId))
+			{
+				// The state of the master record of a save file record (Host.Files.cs).
+				SetMasterState(session, nDatabaseId, (string)record.htFileKeys["master"], response.findData);
+			}
 			return response;
 		}
 

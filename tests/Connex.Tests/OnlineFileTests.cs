@@ -99,6 +99,61 @@ namespace Connex.Tests
 		}
 
 		[Fact]
+		public void J13RecordsSavedToTheOnlineFileAreFoundByNumberAndStatusAfterTheNextLogon()
+		{
+			AppDesktop app = LogOn();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			MarcRecord rec = (MarcRecord)ActiveRecord(app);
+			rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			Answer();
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			Assert.Equal(new string[] { "Bibliographic record saved to the online save file. Save file number: 1" }, m_asShown.ToArray());
+			// A WorldCat record is saved as a copy that keeps the holdings of its master.
+			Answer(Term("Moby-Dick"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			m_asShown.Clear();
+			Answer();
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			Assert.Equal(new string[] { "Bibliographic record saved to the online save file. Save file number: 2" }, m_asShown.ToArray());
+
+			Answer();
+			app.FileLogoffMenu.PerformClick();
+			LogOn(app, "100-200-300", "cat1");
+			Answer(IndexAndTerm("SaveFileNumber", "1"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			MarcRecord saved = (MarcRecord)ActiveRecord(app);
+			Assert.True(saved.IsSavefileRecord());
+			Assert.Equal(1, saved.SavefileNumber);
+			Assert.Equal("Whaling voyages /", ((VarField)saved.GetFirstField("245")).GetSubfield('a').Data.Trim());
+
+			// The counts by status; the status chosen lists its records.
+			List<string> rows = new List<string>();
+			m_DialogAction = dlg =>
+			{
+				ListView list = (ListView)dlg.Controls["StatusList"];
+				rows.AddRange(Rows(list));
+				list.Items[rows.FindIndex(s => s.Contains("in-process"))].Selected = true;
+				ClickButton(dlg, "OK");
+			};
+			app.CatalogingShowByOnlineSaveFileStatusMenu.PerformClick();
+			Assert.Contains("Workflow Status|new|1", rows);
+			Assert.Contains("Workflow Status|in-process|1", rows);
+			MarcRecord copy = (MarcRecord)ActiveRecord(app);
+			Assert.Equal(2, copy.SavefileNumber);
+			Assert.True(copy.Held);
+			Assert.Equal(2, copy.HoldingsCount);
+
+			// Another institution's save file holds none of them.
+			Answer();
+			app.FileLogoffMenu.PerformClick();
+			LogOn(app, "100-200-301", "cat2");
+			Answer(IndexAndTerm("SaveFileNumber", "1"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			Assert.Contains("No records found for sf:1.", m_asShown[0]);
+			Exit(app);
+		}
+
+		[Fact]
 		public void J12ConstantDataSavedOnlineAsTheDefaultIsAppliedAfterTheNextLogon()
 		{
 			AppDesktop app = LogOn();
@@ -248,7 +303,7 @@ namespace Connex.Tests
 		}
 
 		[Fact]
-		public void J30StaffSearchUsersAndDumpTheRecordsCDF()
+		public void J30StaffSearchUsersDumpTheCDFUnlockAndDeleteRecords()
 		{
 			AppDesktop app = LogOn();
 			List<string> found = new List<string>();
@@ -266,6 +321,87 @@ namespace Connex.Tests
 			// the user's own session is open
 			Assert.StartsWith("100-200-300|ABC|1001|full|ABCA|1|", found[0]);
 
+			Answer(Term("Moby-Dick"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			app.VELTARIXDumpCDFMenu.PerformClick();
+			ErrorMessageDlg dump = app.MdiChildren.OfType<ErrorMessageDlg>().Single();
+			string sDump = String.Join("\n", ((ListBox)dump.Controls["ErrorsListBox"]).Items.Cast<string>());
+			Assert.Contains("<CDFRecType", sDump);
+			Assert.Contains("Moby-Dick, or, The whale /", sDump);
+			dump.Close();
+
+			// The lock of the record open is listed with the institution's locks, and unlocked.
+			app.ActionLockWorldCatRecordMenu.PerformClick();
+			Assert.True(ActiveRecord(app).Locked);
+			List<string> unlocked = new List<string>();
+			found.Clear();
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo"]).SelectedIndex = (int)ConnexionUISchema.alIndex.InstSym;
+				dlg.Controls["QueryText"].Text = "ABC";
+				ClickButton(dlg, "Search");
+				ListView locks = (ListView)dlg.Controls["LockList"];
+				found.AddRange(Rows(locks));
+				locks.Items[0].Checked = true;
+				ClickButton(dlg, "Unlock");
+				unlocked.AddRange(Rows(locks));
+				dlg.DialogResult = DialogResult.Cancel;
+			};
+			app.VELTARIXActiveLockInformationMenu.PerformClick();
+			Assert.Single(found);
+			Assert.StartsWith("100003|100-200-300|ABC|", found[0]);
+			Assert.Empty(unlocked);
+
+			// A record other institutions hold stays; one no other holds is deleted.
+			Answer();
+			app.VELTARIXDeleteRecordMenu.PerformClick();
+			Assert.Equal(new string[] { "Record 100003 is held by other institutions and can't be deleted." }, m_asShown.ToArray());
+			Answer(Term("huckleberry"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			CatRecord huck = ActiveRecord(app);
+			Assert.Equal("100004", huck.GetControlNumber());
+			app.VELTARIXDeleteRecordMenu.PerformClick();
+			Assert.DoesNotContain(huck, Enumerable.Range(0, app.m_RecordManager.RecordCount).Select(i => app.m_RecordManager.GetRecordByIndex(i)));
+			m_asShown.Clear();
+			Answer(Term("no:100004"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			Assert.Contains("No records found for no:100004.", m_asShown[0]);
+
+			Exit(app);
+		}
+		[Fact]
+		public void J31LinkedRecordsAreMergedIntoTheFirstOrTheMergeIsCanceled()
+		{
+			AppDesktop app = LogOn();
+			Answer(Term("100004 100005"));
+			app.MergeLinkBibDialogMenu.PerformClick();
+			OnlineLinkedBibsList linked = (OnlineLinkedBibsList)app.m_ListManager.GetHitList(HitList.ListType.OnlineLinkedBibsWindow);
+			Assert.Equal(new string[] { "100004", "100005" }, linked.VELTARIXNums);
+			Assert.Equal(2, app.m_ListManager.GetList(HitList.ListType.OnlineLinkedBibsWindow).RowCount);
+
+			// The record open joins the link; cancel releases them all.
+			Answer(Term("no:100006"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			app.MergeAddToLinkBibMenu.PerformClick();
+			linked = (OnlineLinkedBibsList)app.m_ListManager.GetHitList(HitList.ListType.OnlineLinkedBibsWindow);
+			Assert.Equal(new string[] { "100004", "100005", "100006" }, linked.VELTARIXNums);
+			app.MergeCancelMergeMenu.PerformClick();
+			Assert.True(linked.MergeCanceled);
+			Assert.Null(app.m_ListManager.GetList(HitList.ListType.OnlineLinkedBibsWindow));
+
+			Answer(Term("100004, 100005"));
+			app.MergeLinkBibDialogMenu.PerformClick();
+			app.MergeMergeMenu.PerformClick();
+			MarcRecord merged = (MarcRecord)ActiveRecord(app);
+			Assert.Equal("100004", merged.GetControlNumber());
+			Assert.Equal("100005", ((VarField)merged.GetFirstField("019")).GetSubfield('a').Data);
+			// 100005's imprint joins the record kept; its title does not.
+			Assert.Equal(2, merged.GetFields("260").Length);
+			Assert.Single(merged.GetFields("245"));
+			m_asShown.Clear();
+			Answer(Term("no:100005"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			Assert.Contains("No records found for no:100005.", m_asShown[0]);
 			Exit(app);
 		}
 	}
