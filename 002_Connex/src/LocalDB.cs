@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Windows.Forms;
 using DataLib;
 using CatRecordLib;
@@ -11,7 +12,7 @@ namespace Connex
 	/// <summary>
 	/// Base of the local save-file databases (bibliographic, authority and their constant data).
 	/// </summary>
-	internal class LocalDB
+	internal abstract class LocalDB
 	{
 		protected AppDesktop m_App;
 		/// <summary>
@@ -37,20 +38,73 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Searches the open local file.
+		/// Kind of list the searches of this database open.
+		/// </summary>
+		internal abstract HitList.ListType ListType { get; }
+
+		/// <summary>
+		/// Kind of the records of this database.
+		/// </summary>
+		internal abstract Db.Type DatabaseType { get; }
+
+		/// <summary>
+		/// Message keys of the headings of the list columns, in the order of CreateListRow.
+		/// </summary>
+		protected abstract string[] ListHeadingKeys { get; }
+
+		/// <summary>
+		/// The texts shown in the list columns for a record of the file; the save file number
+		/// comes first.
+		/// </summary>
+		protected abstract StringCollection CreateListRow(LocalRecord localRec);
+
+		/// <summary>
+		/// A new, closed local file of the kind of this database.
+		/// </summary>
+		protected abstract LocalFile CreateLocalFile();
+
+		/// <summary>
+		/// Searches the open local file. 'hits' holds one row per record found (none when the
+		/// search fails or finds nothing; the messages say so when bDisplayMessages is true).
 		/// </summary>
 		internal void Search(string[] saIndexList, string[] saTermList, string[] saOperatorList, string sOrder,
 			bool bDisplayMessages, out HitList hits)
 		{
-			throw new NotImplementedException();
+			StringCollection scHeadings = new StringCollection();
+			foreach (string sKey in ListHeadingKeys)
+			{
+				scHeadings.Add(AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci));
+			}
+			LocalHitList localHits = new LocalHitList(ListType, DatabaseType, m_LocalFile, scHeadings);
+			hits = localHits;
+
+			ArrayList alRecords;
+			Db.Status status = m_LocalFile.Search(saIndexList, saTermList, saOperatorList, sOrder, out alRecords);
+			if (status != Db.Status.OK)
+			{
+				if (bDisplayMessages)
+				{
+					LocalDBUI.DisplayError(status);
+				}
+				return;
+			}
+			foreach (LocalRecord localRec in alRecords)
+			{
+				localHits.AddItem(CreateListRow(localRec));
+			}
+			if (localHits.Count == 0 && bDisplayMessages)
+			{
+				MessageBox.Show(m_App, AppDesktop.m_MessageResourceMgr.GetString("LocalSearchNoHits", AppDesktop.m_ci), m_App.AppName);
+			}
 		}
 
 		/// <summary>
-		/// Gets the export data of the open local file, one row per exported record.
+		/// Takes the export data of the open local file, one row per exported record (null when
+		/// there is none): 4 columns in a bibliographic file, 3 in an authority file.
 		/// </summary>
 		internal void GetExportData(out string[,] sExportData)
 		{
-			throw new NotImplementedException();
+			sExportData = m_LocalFile.GetExportData(m_LocalFile.FileType == LocalFileBase.Type.BIB ? 4 : 3);
 		}
 
 		/// <summary>
@@ -72,54 +126,247 @@ namespace Connex
 			return bSuccess;
 		}
 
+		/// <summary>
+		/// Takes the default constant data of the open file into the user info; only the constant
+		/// data databases have one, the others give false.
+		/// </summary>
 		internal virtual bool SwitchCDDefault()
 		{
-			throw new NotImplementedException();
+			return false;
 		}
 
-		internal virtual Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out int nSaveFileNum)
-		{
-			throw new NotImplementedException();
-		}
+		internal abstract Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out int nSaveFileNum);
 
-		internal virtual CatRecord CreateCatRecord(LocalRecord localRec)
-		{
-			throw new NotImplementedException();
-		}
+		internal abstract CatRecord CreateCatRecord(LocalRecord localRec);
 
-		internal virtual void SaveNewDefaultToDialogSettings(string sNewDefault)
-		{
-			throw new NotImplementedException();
-		}
+		internal abstract void SaveNewDefaultToDialogSettings(string sNewDefault);
 
+		/// <summary>
+		/// Counts the records of the local file at 'filePath' by status; false (after the
+		/// message) when it is not a local file of this kind.
+		/// </summary>
 		internal virtual bool GetStatistics(string filePath, out byStatusSingle[] bySingle, out Db.byStatusDouble[] byDouble, out int nRecordCount)
 		{
-			throw new NotImplementedException();
+			Db.Status status = Db.Status.ERROR;
+			bySingle = null;
+			byDouble = null;
+			nRecordCount = 0;
+
+			LocalFile tempLocalFile = OpenLocalFile(filePath);
+			if (tempLocalFile != null)
+			{
+				status = tempLocalFile.GetStatistics(out bySingle, out byDouble);
+				nRecordCount = tempLocalFile.RecordCount;
+				tempLocalFile.Close();
+				if (status != Db.Status.OK)
+				{
+					LocalDBUI.DisplayError(status);
+				}
+			}
+			return status == Db.Status.OK;
 		}
 
+		/// <summary>
+		/// Closes the lists of this database and, if bCloseRecords, its record windows.
+		/// </summary>
 		internal virtual void CloseListsAndRecords(bool bCloseRecords)
 		{
-			throw new NotImplementedException();
+			if (bCloseRecords)
+			{
+				m_App.m_RecordManager.CloseLocalFileWindows(DatabaseType);
+			}
+			m_App.m_ListManager.CloseLists(ListType);
 		}
 
-		internal virtual void AssembleSearchMacroCookie(ref MacroCookie cookie, LocalQuery query)
-		{
-			throw new NotImplementedException();
-		}
+		/// <summary>
+		/// Writes the search 'query' of this database into a macro step.
+		/// </summary>
+		internal abstract void AssembleSearchMacroCookie(ref MacroCookie cookie, LocalQuery query);
 
+		/// <summary>
+		/// Stores batch search keys in the local file at 'sFilePath'.
+		/// </summary>
 		internal virtual bool SetBatchSearchInfo(string sFilePath, Db.BatchSearchInfo info)
 		{
-			throw new NotImplementedException();
+			Db.Status status = Db.Status.ERROR;
+			LocalFile tempLocalFile = OpenLocalFile(sFilePath);
+			if (tempLocalFile != null)
+			{
+				status = tempLocalFile.SetBatchSearchInfo(info);
+				tempLocalFile.Close();
+				if (status != Db.Status.OK)
+				{
+					LocalDBUI.DisplayError(status);
+				}
+			}
+			return status == Db.Status.OK;
 		}
 
+		/// <summary>
+		/// Reads the batch search keys of the local file at 'sFilePath'.
+		/// </summary>
 		internal virtual bool GetBatchSearchInfo(string sFilePath, out Db.BatchSearchInfo info)
 		{
-			throw new NotImplementedException();
+			Db.Status status = Db.Status.ERROR;
+			info = null;
+			LocalFile tempLocalFile = OpenLocalFile(sFilePath);
+			if (tempLocalFile != null)
+			{
+				status = tempLocalFile.GetBatchSearchInfo(out info);
+				tempLocalFile.Close();
+				if (status != Db.Status.OK)
+				{
+					LocalDBUI.DisplayError(status);
+				}
+			}
+			return status == Db.Status.OK;
 		}
 
+		/// <summary>
+		/// Keeps the export of 'record' in the open file, to be reported to the host at the next
+		/// logon: its number, import value and institution symbol.
+		/// </summary>
 		internal virtual Db.Status SaveExportData(CatRecord record)
 		{
-			throw new NotImplementedException();
+			Db.Status status = Db.Status.ERROR;
+			if (record != null && m_LocalFile != null)
+			{
+				status = m_LocalFile.SaveExportData(record.GetVELTARIXNumber().ToString(), record.ImportValue, record.InstSymbol, null);
+			}
+			return status;
+		}
+
+		/// <summary>
+		/// Makes the local file at 'sFilePath' the open default file of this database, created
+		/// when it does not exist, and stores it in the dialog settings. The lists and record
+		/// windows of the file open before are closed first. False (after the message) when the
+		/// file can't be opened as a file of this kind; the file open before stays open then.
+		/// </summary>
+		internal virtual bool SetDefault(string sFilePath)
+		{
+			LocalFile newFile = CreateLocalFile();
+			Db.Status status = newFile.Open(sFilePath, true, false);
+			if (status != Db.Status.OK)
+			{
+				LocalDBUI.DisplayError(status);
+				return false;
+			}
+			CloseListsAndRecords(true);
+			if (m_LocalFile != null)
+			{
+				m_LocalFile.Close();
+			}
+			m_LocalFile = newFile;
+			m_sCurrentDefault = newFile.FileName;
+			SaveNewDefaultToDialogSettings(m_sCurrentDefault);
+			SwitchCDDefault();
+			return true;
+		}
+
+		/// <summary>
+		/// Opens the local file of this kind at 'sFilePath' apart from the default one; null
+		/// (after the message) when it can't be opened.
+		/// </summary>
+		internal LocalFile OpenLocalFile(string sFilePath)
+		{
+			LocalFile tempLocalFile = CreateLocalFile();
+			Db.Status status = tempLocalFile.Open(sFilePath, false, false);
+			if (status != Db.Status.OK)
+			{
+				LocalDBUI.DisplayError(status);
+				return null;
+			}
+			return tempLocalFile;
+		}
+
+		/// <summary>
+		/// Display text of an action status kept by name, as the lists show it.
+		/// </summary>
+		protected static string GetActionStatusText(string sStatus)
+		{
+			UtilityLib.Utility.ActionsStatus eStatus = UtilityLib.Utility.ActionsStatus.None;
+			if (sStatus != null && sStatus != "")
+			{
+				try
+				{
+					eStatus = (UtilityLib.Utility.ActionsStatus)Enum.Parse(typeof(UtilityLib.Utility.ActionsStatus), sStatus, true);
+				}
+				catch (ArgumentException)
+				{
+				}
+			}
+			return UtilityLib.Utility.GetStatusName(eStatus);
+		}
+
+		/// <summary>
+		/// Display text of a workflow status kept by name.
+		/// </summary>
+		protected static string GetWorkflowStatusText(string sStatus)
+		{
+			string sText = "";
+			if (sStatus != null && sStatus != "")
+			{
+				try
+				{
+					sText = UtilityLib.Utility.GetStatusName((UtilityLib.Utility.WorkflowStatus)Enum.Parse(typeof(UtilityLib.Utility.WorkflowStatus), sStatus, true));
+				}
+				catch (ArgumentException)
+				{
+					sText = sStatus;
+				}
+			}
+			return sText;
+		}
+
+		/// <summary>
+		/// The value of the enum 'type' named 'sName' (case ignored); 'oDefault' when the name is
+		/// empty or names none.
+		/// </summary>
+		protected static object ParseStatus(Type type, string sName, object oDefault)
+		{
+			if (sName != null && sName != "")
+			{
+				try
+				{
+					return Enum.Parse(type, sName, true);
+				}
+				catch (ArgumentException)
+				{
+				}
+			}
+			return oDefault;
+		}
+
+		/// <summary>
+		/// Display name of a record format kept by name.
+		/// </summary>
+		protected static string GetFormatText(string sFormat)
+		{
+			object oType = ParseStatus(typeof(UtilityLib.Utility.RecordMediaType), sFormat, null);
+			return (oType == null) ? sFormat : UtilityLib.Utility.GetFormatName((UtilityLib.Utility.RecordMediaType)oType);
+		}
+
+		/// <summary>
+		/// The list columns of a constant data record: save file number, name, format, My Status
+		/// and the time of its first save.
+		/// </summary>
+		protected static StringCollection CreateCDListRow(LocalCDRecord rec)
+		{
+			StringCollection scRow = new StringCollection();
+			scRow.Add(rec.ID.ToString());
+			scRow.Add(rec.Name);
+			scRow.Add(GetFormatText(rec.m_sFormat));
+			scRow.Add(rec.MyStatus);
+			scRow.Add(GetDateText(rec.DateSaved));
+			return scRow;
+		}
+
+		/// <summary>
+		/// Text of a date kept in a row, empty when it has none.
+		/// </summary>
+		protected static string GetDateText(DateTime dt)
+		{
+			return dt == DateTime.MinValue ? "" : dt.ToString("g", AppDesktop.m_ci);
 		}
 	}
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Specialized;
 using DataLib;
+using CatRecordLib;
+using MacroEventLib;
 using UtilityLib;
 
 namespace Connex
@@ -9,9 +12,43 @@ namespace Connex
 	/// </summary>
 	internal class LocalDBAuthCD : LocalDB
 	{
+		/// <summary>
+		/// Message keys of the list columns.
+		/// </summary>
+		private static readonly string[] m_saListHeadingKeys = new string[]
+		{
+			"ListHeadingRecord", "ListHeadingName", "ListHeadingFormat", "ListHeadingMyStatus",
+			"ListHeadingDateTimeAdded"
+		};
+
 		public LocalDBAuthCD(AppDesktop app) : base (app)
 		{
 			m_LocalFile = new AuthCDLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
+		}
+
+		internal override HitList.ListType ListType
+		{
+			get { return HitList.ListType.SUMMARYCD; }
+		}
+
+		internal override Db.Type DatabaseType
+		{
+			get { return Db.Type.CD_Auth; }
+		}
+
+		protected override string[] ListHeadingKeys
+		{
+			get { return m_saListHeadingKeys; }
+		}
+
+		protected override LocalFile CreateLocalFile()
+		{
+			return new AuthCDLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
+		}
+
+		protected override StringCollection CreateListRow(LocalRecord localRec)
+		{
+			return CreateCDListRow((LocalCDRecord)localRec);
 		}
 
 		/// <summary>
@@ -60,6 +97,73 @@ namespace Connex
 			}
 
 			return bSuccess;
+		}
+
+		/// <summary>
+		/// Saves an authority constant data record in the local file under its name.
+		/// </summary>
+		internal override Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out int nSaveFileNum)
+		{
+			Db.Status status = Db.Status.ERROR;
+			returnRec = null;
+			nSaveFileNum = 0;
+			if (record != null && m_LocalFile != null)
+			{
+				AuthCDLocalRecord savedRecord = new AuthCDLocalRecord(m_App, record);
+				savedRecord.CreateXMLNodes();
+
+				LocalCDRecord saveRecord = new LocalCDRecord(savedRecord.SavefileNumber, savedRecord.OuterXml);
+				saveRecord.MyStatus = savedRecord.MyStatus;
+				saveRecord.Name = savedRecord.CDName;
+				saveRecord.m_sFormat = savedRecord.GetRecordType().ToString();
+				if (savedRecord.editor != null)
+				{
+					saveRecord.Displayed = true;
+				}
+
+				status = m_LocalFile.Save(saveRecord, out nSaveFileNum);
+				if (status == Db.Status.OK)
+				{
+					savedRecord.SavefileNumber = nSaveFileNum;
+					savedRecord.LocalFilePath = m_sCurrentDefault;
+					returnRec = savedRecord;
+				}
+				else if (status == Db.Status.DUPLICATE_NAME)
+				{
+					// the name is taken: a new one is asked for before the next save
+					record.CDName = "";
+				}
+			}
+			return status;
+		}
+
+		/// <summary>
+		/// Creates an authority constant data record from a row of the local file.
+		/// </summary>
+		internal override CatRecord CreateCatRecord(LocalRecord localRec)
+		{
+			CatRecord record = null;
+			LocalCDRecord localCDRec = localRec as LocalCDRecord;
+			if (localCDRec != null)
+			{
+				record = m_App.m_RecordManager.CreateAuthRecordFromXMLData(Db.Type.CD_Auth, localCDRec.RecordXML);
+				if (record != null)
+				{
+					record.SavefileNumber = localCDRec.ID;
+					record.MyStatus = localCDRec.MyStatus;
+					record.CDName = localCDRec.Name;
+				}
+			}
+			return record;
+		}
+
+		internal override void AssembleSearchMacroCookie(ref MacroCookie cookie, LocalQuery query)
+		{
+			if (cookie != null && query != null)
+			{
+				cookie.AddParameter("AC", MacroCookie.Type.PORTION);
+				cookie.AddParameter(query.CommandLine, MacroCookie.Type.PORTION);
+			}
 		}
 	}
 }

@@ -36,6 +36,69 @@ namespace Connex
 		}
 
 		/// <summary>
+		/// Message keys of the list columns. The batch reads the action statuses by position:
+		/// 13 delete holdings, 14 export, 15 label, 16 produce, 17 replace, 18 update holdings,
+		/// 20 submit.
+		/// </summary>
+		private static readonly string[] m_saListHeadingKeys = new string[]
+		{
+			"ListHeadingRecord", "ListHeadingTitle", "ListHeadingName", "ListHeadingControlNumber",
+			"ListHeadingDate", "ListHeadingHoldingLibraryCode", "ListHeadingCallNumber", "ListHeadingFormat",
+			"ListHeadingMyStatus", "ListHeadingWorkflow", "ListHeadingHeld", "ListHeadingDateTimeAdded",
+			"ListHeadingModified", "ListHeadingDelHoldings", "ListHeadingExport", "ListHeadingLabel",
+			"ListHeadingProduce", "ListHeadingReplace", "ListHeadingUpdateHoldings", "ListHeadingValidate",
+			"ListHeadingSubmit"
+		};
+
+		internal override HitList.ListType ListType
+		{
+			get { return HitList.ListType.LOCALBOOKSCD; }
+		}
+
+		internal override Db.Type DatabaseType
+		{
+			get { return Db.Type.FILE_MANAGER_BIB; }
+		}
+
+		protected override string[] ListHeadingKeys
+		{
+			get { return m_saListHeadingKeys; }
+		}
+
+		protected override LocalFile CreateLocalFile()
+		{
+			return new BibLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
+		}
+
+		protected override System.Collections.Specialized.StringCollection CreateListRow(DataLib.LocalRecord localRec)
+		{
+			DataLib.BibLocalRecord rec = (DataLib.BibLocalRecord)localRec;
+			System.Collections.Specialized.StringCollection scRow = new System.Collections.Specialized.StringCollection();
+			scRow.Add(rec.ID.ToString());
+			scRow.Add(rec.Title);
+			scRow.Add(rec.Name);
+			scRow.Add(rec.ControlNumber);
+			scRow.Add(rec.m_sRecordDate);
+			scRow.Add(rec.m_sHoldLibCode);
+			scRow.Add(rec.m_sCallNumber);
+			scRow.Add(GetFormatText(rec.m_sFormat));
+			scRow.Add(rec.MyStatus);
+			scRow.Add(GetWorkflowStatusText(rec.m_sWorkflowStatus));
+			scRow.Add(rec.m_bHeld ? UtilityLib.Utility.GetHeldName() : "");
+			scRow.Add(GetDateText(rec.DateSaved));
+			scRow.Add(GetDateText(rec.m_DateTimeResaved));
+			scRow.Add(GetActionStatusText(rec.m_sDeleteHoldStatus));
+			scRow.Add(GetActionStatusText(rec.m_sExportStatus));
+			scRow.Add(GetActionStatusText(rec.m_sLabelStatus));
+			scRow.Add(GetActionStatusText(rec.m_sProduceStatus));
+			scRow.Add(GetActionStatusText(rec.m_sReplaceStatus));
+			scRow.Add(GetActionStatusText(rec.m_sUpdateHoldStatus));
+			scRow.Add(GetActionStatusText(rec.m_sValidateStatus));
+			scRow.Add(GetActionStatusText(rec.m_sSubmitStatus));
+			return scRow;
+		}
+
+		/// <summary>
 		/// Save a catalog record in the database.
 		/// </summary>
 		/// 

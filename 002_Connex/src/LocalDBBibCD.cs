@@ -18,6 +18,40 @@ namespace Connex
 		}
 
 		/// <summary>
+		/// Message keys of the list columns.
+		/// </summary>
+		private static readonly string[] m_saListHeadingKeys = new string[]
+		{
+			"ListHeadingRecord", "ListHeadingName", "ListHeadingFormat", "ListHeadingMyStatus",
+			"ListHeadingDateTimeAdded"
+		};
+
+		internal override HitList.ListType ListType
+		{
+			get { return HitList.ListType.CONTENTSCD; }
+		}
+
+		internal override Db.Type DatabaseType
+		{
+			get { return Db.Type.FILE_MANAGER_CD; }
+		}
+
+		protected override string[] ListHeadingKeys
+		{
+			get { return m_saListHeadingKeys; }
+		}
+
+		protected override LocalFile CreateLocalFile()
+		{
+			return new BibCDLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
+		}
+
+		protected override System.Collections.Specialized.StringCollection CreateListRow(LocalRecord localRec)
+		{
+			return CreateCDListRow((LocalCDRecord)localRec);
+		}
+
+		/// <summary>
 		/// Saves the new default local file in the dialog settings.
 		/// </summary>
 		/// 

@@ -12,7 +12,13 @@ namespace DataLib
 		/// </summary>
 		public enum m_SearchIndexList
 		{
-			ActionFlags
+			ActionFlags,
+			SaveFileNumber,
+			Heading,
+			ControlNumber,
+			MyStatus,
+			WorkflowStatus,
+			SourceStatus
 		}
 
 		public AuthLocalFile(string sAppPath, int nMaxRecordID)

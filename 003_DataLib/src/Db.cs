@@ -162,10 +162,14 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Statistics row of a local file, counted by two statuses.
+		/// Statistics row of a local file: the number of records with one value of a status,
+		/// the status named by the search index that finds those records.
 		/// </summary>
 		public class byStatusDouble
 		{
+			public string sIndex;
+			public string sStatus;
+			public int nCount;
 		}
 
 		/// <summary>

@@ -70,7 +70,8 @@ namespace DataLib
 				"hold_lib_code TEXT, library TEXT, workflow_status TEXT, source_status TEXT, " +
 				"import_value TEXT, catl TEXT, produce_status TEXT, replace_status TEXT, " +
 				"update_hold_status TEXT, validate_status TEXT, delete_hold_status TEXT, " +
-				"export_status TEXT, label_status TEXT, submit_status TEXT, action_flags TEXT, " +
+				"export_status TEXT, label_status TEXT, submit_status TEXT, add_to_af_status TEXT, " +
+				"action_flags TEXT, " +
 				"submit_inst_codes TEXT, reserve_xml TEXT, inst_symbol TEXT, " +
 				"title TEXT, name TEXT, title_vernacular TEXT, name_vernacular TEXT, " +
 				"control_number TEXT, record_date TEXT, call_number TEXT, " +
@@ -398,6 +399,45 @@ namespace DataLib
 						"@hold_code_words", bibRec.m_sHoldCodeWordList, "@st_num_words", bibRec.m_sStNumWordList,
 						"@date_resaved", bibRec.m_DateTimeResaved == DateTime.MinValue ? null : bibRec.m_DateTimeResaved.ToString("s"),
 						"@id", lID);
+					ExecuteNonQuery("UPDATE records SET action_flags = @flags WHERE id = @id",
+						"@flags", GetActionFlags(
+							bibRec.m_sDeleteHoldStatus, Utility.actionStatusEnum.DelHoldReadyToProcess,
+							bibRec.m_sUpdateHoldStatus, Utility.actionStatusEnum.UploadReadyToProcess,
+							bibRec.m_sSubmitStatus, Utility.actionStatusEnum.SubmitReadyToProcess,
+							bibRec.m_sReplaceStatus, Utility.actionStatusEnum.ReplaceReadyToProcess,
+							bibRec.m_sProduceStatus, Utility.actionStatusEnum.ProduceReadyToProcess,
+							bibRec.m_sExportStatus, Utility.actionStatusEnum.ExportReadyToProcess,
+							bibRec.m_sLabelStatus, Utility.actionStatusEnum.PrintLabelReadyToProcess),
+						"@id", lID);
+				}
+
+				AuthLocalRecord authRec = record as AuthLocalRecord;
+				if (authRec != null)
+				{
+					// the heading is kept in the title columns, the MARC code in library
+					ExecuteNonQuery("UPDATE records SET title = @heading, title_words = @heading_words, " +
+						"control_number = @control_number, ctrl_num_words = @control_number, library = @marc_code, " +
+						"workflow_status = @workflow_status, source_status = @source_status, " +
+						"import_value = @import_value, inst_symbol = @inst_symbol, " +
+						"add_to_af_status = @add_to_af_status, export_status = @export_status, " +
+						"replace_status = @replace_status, submit_status = @submit_status, " +
+						"validate_status = @validate_status, submit_inst_codes = @submit_inst_codes, " +
+						"reserve_xml = @reserve_xml, date_resaved = @date_resaved, action_flags = @flags WHERE id = @id",
+						"@heading", authRec.Heading, "@heading_words", authRec.HeadingWordList,
+						"@control_number", authRec.ControlNumber, "@marc_code", authRec.MARCCode,
+						"@workflow_status", authRec.m_sWorkflowStatus, "@source_status", authRec.m_sSourceStatus,
+						"@import_value", authRec.m_sImportValue, "@inst_symbol", authRec.m_sInstSymbol,
+						"@add_to_af_status", authRec.m_sAddToAFStatus, "@export_status", authRec.m_sExportStatus,
+						"@replace_status", authRec.m_sReplaceStatus, "@submit_status", authRec.m_sSubmitStatus,
+						"@validate_status", authRec.m_sValidateStatus, "@submit_inst_codes", authRec.SubmitInstCodes,
+						"@reserve_xml", authRec.ReserveXML,
+						"@date_resaved", authRec.m_DateTimeResaved == DateTime.MinValue ? null : authRec.m_DateTimeResaved.ToString("s"),
+						"@flags", GetActionFlags(
+							authRec.m_sAddToAFStatus, Utility.actionStatusEnum.AddToAFReadyToProcess,
+							authRec.m_sSubmitStatus, Utility.actionStatusEnum.SubmitReadyToProcess,
+							authRec.m_sReplaceStatus, Utility.actionStatusEnum.ReplaceReadyToProcess,
+							authRec.m_sExportStatus, Utility.actionStatusEnum.ExportReadyToProcess),
+						"@id", lID);
 				}
 				tran.Commit();
 				nSaveFileNum = (int)lID;
@@ -477,6 +517,25 @@ namespace DataLib
 		}
 
 		#region Storage helpers
+		/// <summary>
+		/// The batch terms of the actions that wait to be processed, as the ActionFlags column
+		/// keeps them: " term term ". The arguments are pairs of a stored action status (an
+		/// ActionsStatus name) and the term it gives when the action is ready (RUNNING).
+		/// </summary>
+		protected static string GetActionFlags(params object[] aoStatusAndTerm)
+		{
+			string sFlags = " ";
+			string sReady = Utility.ActionsStatus.RUNNING.ToString();
+			for (int i = 0; i + 1 < aoStatusAndTerm.Length; i += 2)
+			{
+				if ((string)aoStatusAndTerm[i] == sReady)
+				{
+					sFlags += aoStatusAndTerm[i + 1].ToString() + " ";
+				}
+			}
+			return sFlags;
+		}
+
 		/// <summary>
 		/// Creates the tables a local file needs, where missing.
 		/// </summary>

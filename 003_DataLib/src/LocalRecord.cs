@@ -15,6 +15,8 @@ namespace DataLib
 		protected string m_sMyStatus;
 		// true when the record is open in a window
 		protected bool m_bDisplayed;
+		// time of the first save in the file
+		protected DateTime m_dtSaved;
 		/// <summary>
 		/// Format (record media type name) of the record.
 		/// </summary>
@@ -48,6 +50,15 @@ namespace DataLib
 		{
 			get { return m_bDisplayed; }
 			set { m_bDisplayed = value; }
+		}
+
+		/// <summary>
+		/// When the record was first saved in the file.
+		/// </summary>
+		public DateTime DateSaved
+		{
+			get { return m_dtSaved; }
+			set { m_dtSaved = value; }
 		}
 	}
 }

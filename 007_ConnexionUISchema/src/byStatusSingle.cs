@@ -10,5 +10,14 @@ namespace ConnexionUISchema
 	[XmlType]
 	public class byStatusSingle
 	{
+		/// <summary>
+		/// The status counted.
+		/// </summary>
+		public string status;
+
+		/// <summary>
+		/// Number of records with the status.
+		/// </summary>
+		public int count;
 	}
 }

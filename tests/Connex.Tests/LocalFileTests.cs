@@ -1,0 +1,151 @@
+using System;
+using System.Collections;
+using System.IO;
+using ConnexionUISchema;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests
+{
+	/// <summary>
+	/// Local save files: the rules of the store, and the jobs on them from the running program.
+	/// </summary>
+	public class LocalFileTests : AppTestBase
+	{
+		private string TempFile(string sName)
+		{
+			Directory.CreateDirectory(m_sDataDir);
+			return Path.Combine(m_sDataDir, sName);
+		}
+
+		private static BibLocalRecord BibRow(string sTitle, string sName, string sMyStatus)
+		{
+			BibLocalRecord rec = new BibLocalRecord(0, "<record/>");
+			rec.m_sTitleWordList = sTitle;
+			rec.Title = sTitle;
+			rec.m_sNameWordList = sName;
+			rec.MyStatus = sMyStatus;
+			rec.m_sWorkflowStatus = Utility.WorkflowStatus.EnumInProcess.ToString();
+			rec.m_sExportStatus = Utility.ActionsStatus.None.ToString();
+			return rec;
+		}
+
+		private static int Save(LocalFileBase file, LocalRecord rec)
+		{
+			int nID;
+			Assert.Equal(Db.Status.OK, file.Save(rec, out nID));
+			return nID;
+		}
+
+		private static ArrayList Search(LocalFile file, string[] saIndex, string[] saTerm, string[] saOp)
+		{
+			ArrayList alRecords;
+			Assert.Equal(Db.Status.OK, file.Search(saIndex, saTerm, saOp, "Title", out alRecords));
+			return alRecords;
+		}
+
+		[Fact]
+		public void SaveNumbersAreGivenUpToTheCeilingAndFreedNumbersAreReused()
+		{
+			BibLocalFile file = new BibLocalFile("", 3);
+			Assert.Equal(Db.Status.OK, file.Open(TempFile("ceiling.db"), true, false));
+			Assert.Equal(1, Save(file, BibRow("one", "", "")));
+			Assert.Equal(2, Save(file, BibRow("two", "", "")));
+			Assert.Equal(3, Save(file, BibRow("three", "", "")));
+
+			// a row saved again keeps its number
+			BibLocalRecord again = BibRow("two again", "", "");
+			again.ID = 2;
+			Assert.Equal(2, Save(file, again));
+
+			int nID;
+			Assert.Equal(Db.Status.ERROR, file.Save(BibRow("four", "", ""), out nID));
+			Assert.Equal(Db.Status.OK, file.Delete(2));
+			Assert.Equal(2, Save(file, BibRow("four", "", "")));
+			Assert.Equal(3, file.RecordCount);
+			file.Close();
+
+			// an authority file is not opened as a bibliographic one
+			Assert.Equal(Db.Status.ERROR, new AuthLocalFile("", 0).Open(TempFile("ceiling.db"), true, false));
+			Assert.Equal(LocalFileBase.Type.BIB, LocalFileBase.GetFileType(TempFile("ceiling.db")));
+		}
+
+		[Fact]
+		public void SearchMatchesEveryWordOfTheTermAndJoinsTermsByTheirOperators()
+		{
+			BibLocalFile file = new BibLocalFile("", 0);
+			Assert.Equal(Db.Status.OK, file.Open(TempFile("search.db"), true, false));
+			Save(file, BibRow("The history of Rome", "Gibbon, Edward", "todo"));
+			BibLocalRecord ready = BibRow("Rome and its roads", "Smith, Anne", "");
+			ready.m_sExportStatus = Utility.ActionsStatus.RUNNING.ToString();
+			Save(file, ready);
+			Save(file, BibRow("A history of Paris", "Gibbon, Edward", ""));
+
+			Assert.Single(Search(file, new[] { "Title" }, new[] { "history ROME" }, null));
+			Assert.Equal(2, Search(file, new[] { "Title" }, new[] { "rome" }, null).Count);
+			ArrayList alFound = Search(file, new[] { "Title", "Name" }, new[] { "rome", "gibbon" }, new[] { "AND" });
+			Assert.Single(alFound);
+			Assert.Equal("The history of Rome", ((BibLocalRecord)alFound[0]).Title);
+			Assert.Equal(3, Search(file, new[] { "Title", "Name" }, new[] { "rome", "gibbon" }, new[] { "OR" }).Count);
+			alFound = Search(file, new[] { "Name", "Title" }, new[] { "gibbon", "rome" }, new[] { "NOT" });
+			Assert.Equal("A history of Paris", ((BibLocalRecord)Assert.Single(alFound)).Title);
+			Assert.Equal("todo", ((LocalRecord)Assert.Single(Search(file, new[] { "MyStatus" }, new[] { "TODO" }, null))).MyStatus);
+
+			// the batch finds the records whose actions are ready by their action flags
+			alFound = Search(file, new[] { "ActionFlags", "ActionFlags" },
+				new[] { Utility.actionStatusEnum.ExportReadyToProcess.ToString(), Utility.actionStatusEnum.ProduceReadyToProcess.ToString() },
+				new[] { "OR" });
+			Assert.Equal("Rome and its roads", ((BibLocalRecord)Assert.Single(alFound)).Title);
+
+			// an empty term finds all, in the order asked for; an unknown index is refused
+			alFound = Search(file, new[] { "Title" }, new[] { "" }, null);
+			Assert.Equal("A history of Paris", ((BibLocalRecord)alFound[0]).Title);
+			Assert.Equal(3, alFound.Count);
+			Assert.Equal(Db.Status.ERROR, file.Search(new[] { "Nothing" }, new[] { "x" }, null, null, out alFound));
+			file.Close();
+		}
+
+		[Fact]
+		public void StatisticsCountTheRecordsByEachStatus()
+		{
+			BibLocalFile file = new BibLocalFile("", 0);
+			Assert.Equal(Db.Status.OK, file.Open(TempFile("stats.db"), true, false));
+			Save(file, BibRow("a", "", "todo"));
+			Save(file, BibRow("b", "", "todo"));
+			BibLocalRecord done = BibRow("c", "", "");
+			done.m_sWorkflowStatus = Utility.WorkflowStatus.EnumCompleted.ToString();
+			done.m_sExportStatus = Utility.ActionsStatus.COMPLETE.ToString();
+			Save(file, done);
+
+			byStatusSingle[] bySingle;
+			Db.byStatusDouble[] byDouble;
+			Assert.Equal(Db.Status.OK, file.GetStatistics(out bySingle, out byDouble));
+			Assert.Equal(2, Array.Find(bySingle, s => s.status == Utility.WorkflowStatus.EnumInProcess.ToString()).count);
+			Assert.Equal(1, Array.Find(bySingle, s => s.status == Utility.WorkflowStatus.EnumCompleted.ToString()).count);
+			Assert.Equal(2, Array.Find(byDouble, d => d.sIndex == "MyStatus" && d.sStatus == "todo").nCount);
+			// an action that was not asked for is not counted
+			Db.byStatusDouble export = Assert.Single(Array.FindAll(byDouble, d => d.sIndex == "ExportStatus"));
+			Assert.Equal(Utility.ActionsStatus.COMPLETE.ToString(), export.sStatus);
+			Assert.Equal(1, export.nCount);
+			file.Close();
+		}
+
+		[Fact]
+		public void ExportDataIsTakenOnceInTheColumnsOfItsKind()
+		{
+			BibLocalFile file = new BibLocalFile("", 0);
+			Assert.Equal(Db.Status.OK, file.Open(TempFile("exports.db"), true, false));
+			Assert.Null(file.GetExportData(4));
+			file.SaveExportData("123", "imp", "ABC", "scipio");
+			file.SaveExportData("456", "", "ABC", null);
+			string[,] asData = file.GetExportData(4);
+			Assert.Equal(2, asData.GetLength(0));
+			Assert.Equal(4, asData.GetLength(1));
+			Assert.Equal("scipio", asData[0, 3]);
+			Assert.Equal("456", asData[1, 0]);
+			Assert.Null(file.GetExportData(4));
+			file.Close();
+		}
+	}
+}
