@@ -794,9 +794,12 @@ namespace Connex
 			m_RemotingMgr = new RemotingMgr();
 		}
 
+		/// <summary>
+		/// Points the remote services at the host address of the options.
+		/// </summary>
 		private void ResetRemotingServiceDirectory()
 		{
-			throw new NotImplementedException();
+			m_RemotingMgr.ServiceURL = m_Options.URLGeneral;
 		}
 
 		private void InitInstHT()
@@ -1268,9 +1271,12 @@ namespace Connex
 			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
+		/// <summary>
+		/// Shows the local file manager over 'parent'.
+		/// </summary>
 		internal void LaunchLocalFileManager(Form parent)
 		{
-			throw new NotImplementedException();
+			m_LocalFileManager.ShowDialog(parent);
 		}
 		#endregion
 
@@ -1789,12 +1795,33 @@ namespace Connex
 
 		private void FileLocalFileManagerMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchLocalFileManager(this);
 		}
 
+		/// <summary>
+		/// Imports the records of a file into the online save file or the default local files.
+		/// </summary>
 		private void FileImportRecordsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(FileImportRecordsMenu))
+			{
+				return;
+			}
+			using (ImportDlg dlg = new ImportDlg(this))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				if (dlg.Online)
+				{
+					m_HostSession.ImportAFile(dlg.ImportFile, dlg.ApplyAuthCD, dlg.ApplyBibCD, dlg.BibMyStatus, true);
+				}
+				else
+				{
+					ImportLocalFile(dlg);
+				}
+			}
 		}
 
 		private void FileExitMenu_Click(object sender, System.EventArgs e)
@@ -1825,12 +1852,20 @@ namespace Connex
 
 		private void CatalogingSearchLocalSaveFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchLocalSaveFileMenu))
+			{
+				return;
+			}
+			SearchLocalFile(m_LocalDbUI.m_LocalDBBib);
 		}
 
 		private void CatalogingSearchLocalConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchLocalConstantDataMenu))
+			{
+				return;
+			}
+			SearchLocalFile(m_LocalDbUI.m_LocalDBBibCD);
 		}
 
 		private void CatalogingBrowseWorldCatMenu_Click(object sender, System.EventArgs e)
@@ -1890,7 +1925,11 @@ namespace Connex
 
 		private void CatalogingShowByLocalSaveFileStatusMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingShowByLocalSaveFileStatusMenu))
+			{
+				return;
+			}
+			ShowByLocalSaveFileStatus(m_LocalDbUI.m_LocalDBBib);
 		}
 
 		private void CatalogingShowDefaultOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -1900,7 +1939,11 @@ namespace Connex
 
 		private void CatalogingShowDefaultLocalConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingShowDefaultLocalConstantDataMenu))
+			{
+				return;
+			}
+			ShowDefaultLocalConstantData(false);
 		}
 
 		private void AuthoritiesMenu_Popup(object sender, System.EventArgs e)
@@ -1930,12 +1973,20 @@ namespace Connex
 
 		private void AuthoritiesSearchLocalSaveFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLocalSaveFileMenu))
+			{
+				return;
+			}
+			SearchLocalFile(m_LocalDbUI.m_LocalDBAuth);
 		}
 
 		private void AuthoritiesSearchLocalConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLocalConstantDataMenu))
+			{
+				return;
+			}
+			SearchLocalFile(m_LocalDbUI.m_LocalDBAuthCD);
 		}
 
 		private void AuthoritiesBrowseLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
@@ -2005,7 +2056,11 @@ namespace Connex
 
 		private void AuthoritiesShowByLocalSaveFileStatusMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesShowByLocalSaveFileStatusMenu))
+			{
+				return;
+			}
+			ShowByLocalSaveFileStatus(m_LocalDbUI.m_LocalDBAuth);
 		}
 
 		private void AuthoritiesShowDefaultOnlineConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2015,7 +2070,11 @@ namespace Connex
 
 		private void AuthoritiesShowDefaultLocalConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesShowDefaultLocalConstantDataMenu))
+			{
+				return;
+			}
+			ShowDefaultLocalConstantData(true);
 		}
 
 		private void AuthoritiesShowLCDistributedVersionMenu_Click(object sender, System.EventArgs e)
@@ -2220,22 +2279,38 @@ namespace Connex
 
 		private void EditConstantDataLocalApplyDefaultMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataLocalApplyDefaultMenu))
+			{
+				return;
+			}
+			ApplyLocalCD(GetDefaultLocalCD(m_RecordManager.GetActiveRecord().IsAuthRecord()));
 		}
 
 		private void EditConstantDataLocalApplyByNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataLocalApplyByNameMenu))
+			{
+				return;
+			}
+			ApplyLocalCDByName();
 		}
 
 		private void EditConstantDataLocalApplyFromListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataLocalApplyFromListMenu))
+			{
+				return;
+			}
+			ApplyLocalCDFromList();
 		}
 
 		private void EditConstantDataLocalSetAsDefaultMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditConstantDataLocalSetAsDefaultMenu))
+			{
+				return;
+			}
+			SetLocalCDAsDefault();
 		}
 
 		private void EditGuidedEntryEditMenu_Click(object sender, System.EventArgs e)
@@ -2365,32 +2440,67 @@ namespace Connex
 
 		private void ActionSaveRecordToLocalFileMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionSaveRecordToLocalFileMenu))
+			{
+				return;
+			}
+			m_FinalActions.SaveToLocalFile(true, false, false, false);
 		}
 
+		/// <summary>
+		/// Deletes the active record from the online save file, or from its local file.
+		/// </summary>
 		private void ActionDeleteRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionDeleteRecordMenu))
+			{
+				return;
+			}
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec.IsOnline())
+			{
+				m_HostSession.Delete(rec, true);
+			}
+			else if (rec.IsSavedLocally())
+			{
+				DeleteLocalRecord(rec);
+			}
 		}
 
 		private void ActionCopyRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionCopyRecordMenu))
+			{
+				return;
+			}
+			CopyOrMoveLocalRecord(false);
 		}
 
 		private void ActionMoveRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionMoveRecordMenu))
+			{
+				return;
+			}
+			CopyOrMoveLocalRecord(true);
 		}
 
 		private void ActionExportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionExportMenu))
+			{
+				return;
+			}
+			ExportActiveRecord();
 		}
 
 		private void ActionSetStatusMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ActionSetStatusMenu))
+			{
+				return;
+			}
+			SetRecordStatus();
 		}
 
 		private void BatchMenu_Popup(object sender, System.EventArgs e)

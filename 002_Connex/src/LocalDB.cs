@@ -59,9 +59,29 @@ namespace Connex
 		protected abstract StringCollection CreateListRow(LocalRecord localRec);
 
 		/// <summary>
+		/// The search indexes a user searches the file by.
+		/// </summary>
+		internal abstract string[] SearchIndexes { get; }
+
+		/// <summary>
+		/// The names of an enum of search indexes, but ActionFlags, which only the batch uses.
+		/// </summary>
+		protected static string[] GetSearchIndexes(Type indexList)
+		{
+			ArrayList alIndexes = new ArrayList(Enum.GetNames(indexList));
+			alIndexes.Remove("ActionFlags");
+			return (string[])alIndexes.ToArray(typeof(string));
+		}
+
+		/// <summary>
+		/// The search indexes of the constant data files.
+		/// </summary>
+		protected static readonly string[] m_saCDSearchIndexes = new string[] { "CDName", "MyStatus", "Format", "SaveFileNumber" };
+
+		/// <summary>
 		/// A new, closed local file of the kind of this database.
 		/// </summary>
-		protected abstract LocalFile CreateLocalFile();
+		internal abstract LocalFile CreateLocalFile();
 
 		/// <summary>
 		/// Searches the open local file. 'hits' holds one row per record found (none when the
@@ -322,7 +342,7 @@ namespace Connex
 		/// The value of the enum 'type' named 'sName' (case ignored); 'oDefault' when the name is
 		/// empty or names none.
 		/// </summary>
-		protected static object ParseStatus(Type type, string sName, object oDefault)
+		internal static object ParseEnum(Type type, string sName, object oDefault)
 		{
 			if (sName != null && sName != "")
 			{
@@ -342,7 +362,7 @@ namespace Connex
 		/// </summary>
 		protected static string GetFormatText(string sFormat)
 		{
-			object oType = ParseStatus(typeof(UtilityLib.Utility.RecordMediaType), sFormat, null);
+			object oType = ParseEnum(typeof(UtilityLib.Utility.RecordMediaType), sFormat, null);
 			return (oType == null) ? sFormat : UtilityLib.Utility.GetFormatName((UtilityLib.Utility.RecordMediaType)oType);
 		}
 

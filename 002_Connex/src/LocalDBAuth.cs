@@ -33,6 +33,11 @@ namespace Connex
 			get { return HitList.ListType.ASFLIST; }
 		}
 
+		internal override string[] SearchIndexes
+		{
+			get { return GetSearchIndexes(typeof(AuthLocalFile.m_SearchIndexList)); }
+		}
+
 		internal override Db.Type DatabaseType
 		{
 			get { return Db.Type.SaveFile_Auth; }
@@ -43,7 +48,7 @@ namespace Connex
 			get { return m_saListHeadingKeys; }
 		}
 
-		protected override LocalFile CreateLocalFile()
+		internal override LocalFile CreateLocalFile()
 		{
 			return new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 		}
@@ -155,13 +160,13 @@ namespace Connex
 					record.ReserveXML = localAuthRec.ReserveXML;
 					record.DateTimeResaved = localAuthRec.m_DateTimeResaved;
 					// the statuses are kept by name; an empty one leaves the record's own
-					record.WorkflowStatus = (Utility.WorkflowStatus)ParseStatus(typeof(Utility.WorkflowStatus), localAuthRec.m_sWorkflowStatus, record.WorkflowStatus);
-					record.SourceStatus = (Utility.SourceStatus)ParseStatus(typeof(Utility.SourceStatus), localAuthRec.m_sSourceStatus, record.SourceStatus);
-					record.AddToAFStatus = (Utility.ActionsStatus)ParseStatus(typeof(Utility.ActionsStatus), localAuthRec.m_sAddToAFStatus, record.AddToAFStatus);
-					record.ExportStatus = (Utility.ActionsStatus)ParseStatus(typeof(Utility.ActionsStatus), localAuthRec.m_sExportStatus, record.ExportStatus);
-					record.ReplaceStatus = (Utility.ActionsStatus)ParseStatus(typeof(Utility.ActionsStatus), localAuthRec.m_sReplaceStatus, record.ReplaceStatus);
-					record.SubmitStatus = (Utility.ActionsStatus)ParseStatus(typeof(Utility.ActionsStatus), localAuthRec.m_sSubmitStatus, record.SubmitStatus);
-					record.ValidateStatus = (Utility.ActionsStatus)ParseStatus(typeof(Utility.ActionsStatus), localAuthRec.m_sValidateStatus, record.ValidateStatus);
+					record.WorkflowStatus = (Utility.WorkflowStatus)ParseEnum(typeof(Utility.WorkflowStatus), localAuthRec.m_sWorkflowStatus, record.WorkflowStatus);
+					record.SourceStatus = (Utility.SourceStatus)ParseEnum(typeof(Utility.SourceStatus), localAuthRec.m_sSourceStatus, record.SourceStatus);
+					record.AddToAFStatus = (Utility.ActionsStatus)ParseEnum(typeof(Utility.ActionsStatus), localAuthRec.m_sAddToAFStatus, record.AddToAFStatus);
+					record.ExportStatus = (Utility.ActionsStatus)ParseEnum(typeof(Utility.ActionsStatus), localAuthRec.m_sExportStatus, record.ExportStatus);
+					record.ReplaceStatus = (Utility.ActionsStatus)ParseEnum(typeof(Utility.ActionsStatus), localAuthRec.m_sReplaceStatus, record.ReplaceStatus);
+					record.SubmitStatus = (Utility.ActionsStatus)ParseEnum(typeof(Utility.ActionsStatus), localAuthRec.m_sSubmitStatus, record.SubmitStatus);
+					record.ValidateStatus = (Utility.ActionsStatus)ParseEnum(typeof(Utility.ActionsStatus), localAuthRec.m_sValidateStatus, record.ValidateStatus);
 				}
 			}
 			return record;

@@ -55,6 +55,11 @@ namespace Connex
 			get { return HitList.ListType.LOCALBOOKSCD; }
 		}
 
+		internal override string[] SearchIndexes
+		{
+			get { return GetSearchIndexes(typeof(BibLocalFile.m_SearchIndexList)); }
+		}
+
 		internal override Db.Type DatabaseType
 		{
 			get { return Db.Type.FILE_MANAGER_BIB; }
@@ -65,7 +70,7 @@ namespace Connex
 			get { return m_saListHeadingKeys; }
 		}
 
-		protected override LocalFile CreateLocalFile()
+		internal override LocalFile CreateLocalFile()
 		{
 			return new BibLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 		}

@@ -31,6 +31,11 @@ namespace Connex
 			get { return HitList.ListType.CONTENTSCD; }
 		}
 
+		internal override string[] SearchIndexes
+		{
+			get { return m_saCDSearchIndexes; }
+		}
+
 		internal override Db.Type DatabaseType
 		{
 			get { return Db.Type.FILE_MANAGER_CD; }
@@ -41,7 +46,7 @@ namespace Connex
 			get { return m_saListHeadingKeys; }
 		}
 
-		protected override LocalFile CreateLocalFile()
+		internal override LocalFile CreateLocalFile()
 		{
 			return new BibCDLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 		}

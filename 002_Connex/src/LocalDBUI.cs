@@ -49,6 +49,72 @@ namespace Connex
 		}
 
 		/// <summary>
+		/// Display text of the kind of status a statistics row counts (the search index that
+		/// finds its records): My Status, workflow, source or action status.
+		/// </summary>
+		internal static string GetStatusTypeText(string sIndex)
+		{
+			string sKey = (sIndex == "MyStatus" || sIndex == "WorkflowStatus" || sIndex == "SourceStatus") ? sIndex : "ActionStatus";
+			return DialogStrings.ResourceManager.GetString(sKey, AppDesktop.m_ci);
+		}
+
+		/// <summary>
+		/// Display text of a status value kept by name in a local file, for the status counted
+		/// by the search index 'sIndex'.
+		/// </summary>
+		internal static string GetStatusText(string sIndex, string sStatus)
+		{
+			string sKey = null;
+			switch (sIndex)
+			{
+				case "MyStatus":
+					return sStatus;
+				case "WorkflowStatus":
+					object oStatus = LocalDB.ParseEnum(typeof(Utility.WorkflowStatus), sStatus, null);
+					return (oStatus == null) ? sStatus : Utility.GetStatusName((Utility.WorkflowStatus)oStatus);
+				case "SourceStatus":
+					object oSource = LocalDB.ParseEnum(typeof(Utility.SourceStatus), sStatus, null);
+					switch (oSource == null ? Utility.SourceStatus.Initial : (Utility.SourceStatus)oSource)
+					{
+						case Utility.SourceStatus.Import:
+							sKey = "Imported";
+							break;
+						case Utility.SourceStatus.DeriveRecord:
+							sKey = "Derived";
+							break;
+						case Utility.SourceStatus.EnumExtracted:
+							sKey = "Extracted";
+							break;
+						case Utility.SourceStatus.Workform:
+							sKey = "Workform";
+							break;
+					}
+					break;
+				default:
+					// the action (the index without "Status") and its outcome
+					object oAction = LocalDB.ParseEnum(typeof(Utility.ActionsStatus), sStatus, null);
+					string sOutcome = "NotSet";
+					if (oAction != null && (Utility.ActionsStatus)oAction == Utility.ActionsStatus.RUNNING)
+					{
+						sOutcome = "Ready";
+					}
+					else if (oAction != null && (Utility.ActionsStatus)oAction == Utility.ActionsStatus.COMPLETE)
+					{
+						sOutcome = "Completed";
+					}
+					else if (oAction != null && (Utility.ActionsStatus)oAction == Utility.ActionsStatus.IsFailed)
+					{
+						sOutcome = "Failed";
+					}
+					string sAction = sIndex.Replace("Status", "");
+					sKey = (sAction == "AddToAF" ? "Add" : sAction) + sOutcome;
+					break;
+			}
+			string sText = (sKey != null) ? DialogStrings.ResourceManager.GetString(sKey, AppDesktop.m_ci) : null;
+			return (sText != null) ? sText : sStatus;
+		}
+
+		/// <summary>
 		/// Gets the type of the local file at 'sFilePath'.
 		/// </summary>
 		internal LocalFileBase.Type GetFileType(string sFilePath)

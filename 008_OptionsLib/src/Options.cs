@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Resources;
 using System.Windows.Forms;
+using System.Xml;
 using UtilityLib;
 using ConnexionUISchema;
 
@@ -46,6 +49,10 @@ namespace OptionsLib
 		private const string DEFAULT_FONT_NAME = "Arial";
 		private const float DEFAULT_FONT_SIZE = 10;
 		private const int DEFAULT_LOCAL_FILE_MAX_RECORD_ID = 9999999;
+		/// <summary>
+		/// The file in the data folder that lists the output formats.
+		/// </summary>
+		private const string OUTPUT_FORMATS_FILE = "OutputFormats.xml";
 
 		private ProfileSettings m_ProfileSettings;
 		private ResourceManager m_SystemResourceMgr;
@@ -499,19 +506,89 @@ namespace OptionsLib
 		}
 
 		/// <summary>
-		/// The name of the format records are kept in, for the crosswalk service.
+		/// The name of the format records are kept in, for the crosswalk service: the default of
+		/// the output formats file.
 		/// </summary>
 		public string GetDefaultFormat()
 		{
-			throw new NotImplementedException();
+			XmlElement root = LoadOutputFormats();
+			return (root == null) ? null : root.GetAttribute("default");
 		}
 
 		/// <summary>
-		/// The crosswalk service's name of the output format sFormatName.
+		/// The crosswalk service's name of the output format sFormatName (its name as the options
+		/// show it) for export or import of bibliographic or authority records; null when the
+		/// output formats file has no such format.
 		/// </summary>
 		public string GetOutputFormat(string sFormatName, bool bExport, bool bBib)
 		{
-			throw new NotImplementedException();
+			foreach (XmlElement format in GetOutputFormatElements(bExport, bBib))
+			{
+				if (String.Compare(format.GetAttribute("name"), sFormatName, true, CultureInfo.InvariantCulture) == 0)
+				{
+					return format.GetAttribute("service");
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The names of the output formats for export or import of bibliographic or authority
+		/// records, as the output formats file lists them.
+		/// </summary>
+		public StringCollection GetOutputFormatNames(bool bExport, bool bBib)
+		{
+			StringCollection scNames = new StringCollection();
+			foreach (XmlElement format in GetOutputFormatElements(bExport, bBib))
+			{
+				scNames.Add(format.GetAttribute("name"));
+			}
+			return scNames;
+		}
+
+		/// <summary>
+		/// The formats of the output formats file marked for export or import (attribute "export"
+		/// or "import") and for bibliographic or authority records ("bib" or "auth").
+		/// </summary>
+		private ArrayList GetOutputFormatElements(bool bExport, bool bBib)
+		{
+			ArrayList alFormats = new ArrayList();
+			XmlElement root = LoadOutputFormats();
+			if (root != null)
+			{
+				foreach (XmlNode node in root.SelectNodes("Format"))
+				{
+					XmlElement format = (XmlElement)node;
+					if (format.GetAttribute(bExport ? "export" : "import") == "true"
+						&& format.GetAttribute(bBib ? "bib" : "auth") == "true")
+					{
+						alFormats.Add(format);
+					}
+				}
+			}
+			return alFormats;
+		}
+
+		/// <summary>
+		/// The root of the output formats file in the data folder; null when it can't be read.
+		/// </summary>
+		private XmlElement LoadOutputFormats()
+		{
+			string sFile = Path.Combine(m_sAppDataPath == null ? "" : m_sAppDataPath, OUTPUT_FORMATS_FILE);
+			if (!File.Exists(sFile))
+			{
+				return null;
+			}
+			XmlDocument doc = new XmlDocument();
+			try
+			{
+				doc.Load(sFile);
+			}
+			catch (XmlException)
+			{
+				return null;
+			}
+			return doc.DocumentElement;
 		}
 		#endregion
 

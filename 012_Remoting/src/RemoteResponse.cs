@@ -13,7 +13,8 @@ namespace Remoting
 		/// </summary>
 		public enum Status
 		{
-			SUCCESS = 0
+			SUCCESS = 0,
+			ERROR = 1
 		}
 
 		public Status status;

@@ -57,11 +57,28 @@ namespace Remoting
 		}
 
 		/// <summary>
-		/// Calls the service; the service's answer is put in options.response.
+		/// Calls the service; the service's answer is put in options.response and handed to
+		/// RemoteRequestComplete. The crosswalk answers with the one record converted from
+		/// options.sourceFormat to options.targetFormat, or with the error.
 		/// </summary>
 		public void StartService(Service eService, CrosswalkOptions options)
 		{
-			throw new NotImplementedException();
+			RemoteResponse response = new RemoteResponse();
+			string sError;
+			byte[] abRecord = CrosswalkService.Convert(options.record, options.sourceFormat, options.targetFormat, out sError);
+			if (abRecord != null)
+			{
+				response.status = RemoteResponse.Status.SUCCESS;
+				response.crosswalkResponse = new CrosswalkResponse();
+				response.crosswalkResponse.records = new byte[][] { abRecord };
+			}
+			else
+			{
+				response.status = RemoteResponse.Status.ERROR;
+				response.sError = sError;
+			}
+			options.response = response;
+			OnRemoteRequestComplete(response);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Windows.Forms;
 using ConnexionUISchema;
 using DataLib;
 using UtilityLib;
@@ -146,6 +147,40 @@ namespace Connex.Tests
 			Assert.Equal("456", asData[1, 0]);
 			Assert.Null(file.GetExportData(4));
 			file.Close();
+		}
+
+		[Fact]
+		public void FileManagerCreatesAFileMakesItTheDefaultAndCountsItsRecords()
+		{
+			AppDesktop app = Start();
+			string sNewFile = TempFile("second.db");
+			bool bCounted = false;
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["TypeCombo"]).SelectedIndex = 0;
+				dlg.Controls["FileText"].Text = sNewFile;
+				((Button)dlg.Controls["CreateButton"]).PerformClick();
+				((Button)dlg.Controls["SetDefaultButton"]).PerformClick();
+				Assert.Equal(sNewFile, dlg.Controls["DefaultText"].Text);
+				m_DialogAction = stats =>
+				{
+					ListView list = (ListView)stats.Controls["StatusList"];
+					bCounted = list.Items[0].SubItems[2].Text == "0";
+					stats.Close();
+				};
+				((Button)dlg.Controls["StatisticsButton"]).PerformClick();
+				((Button)dlg.Controls["CompactButton"]).PerformClick();
+				dlg.Close();
+			};
+			app.FileLocalFileManagerMenu.PerformClick();
+			Assert.True(bCounted);
+			Assert.Equal(sNewFile, app.m_LocalDbUI.m_LocalDBBib.CurrentDefault);
+			Assert.Equal(LocalFileBase.Type.BIB, LocalFileBase.GetFileType(sNewFile));
+			Exit(app);
+
+			AppDesktop second = Start();
+			Assert.Equal(sNewFile, second.m_LocalDbUI.m_LocalDBBib.CurrentDefault);
+			Exit(second);
 		}
 	}
 }
