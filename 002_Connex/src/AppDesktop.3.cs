@@ -831,6 +831,12 @@ namespace Connex
 			m_RecordManager.ForwardKey = m_ForwardKeyHandler;
 			m_RecordManager.ContextMenuEvent = new ContextMenuEventReceiver(OnContextMenuHandler);
 			m_RecordManager.SetFixedEditorViewTypes(m_nViewVELTARIXFixedFieldState);
+			m_RecordManager.ChildClosingEvent = new WindowClosingEventReceiver(OnRecordWindowClosing);
+			// The field groups Derive copies (RecordManager.DeriveRecordFields, one digit a group):
+			// all but the local 9xx fields, unless the profile names others.
+			string sDeriveFields = "1111111111111111110";
+			m_DialogSettings.GetSetting("DeriveRecord", "Fields", ref sDeriveFields);
+			m_RecordManager.DeriveRecordFields = sDeriveFields;
 			// The logon state and the user's symbols follow the session (this runs again after
 			// every logon and logoff).
 			m_RecordManager.LoggedOn = LoggedOn;
@@ -1243,6 +1249,29 @@ namespace Connex
 
 		#region Record actions
 		/// <summary>
+		/// Opens a new record from a workform file beside the program (Create > Single Record).
+		/// </summary>
+		private void CreateWorkform(Utility.RecordMediaType eMediaType, string sWorkformFile)
+		{
+			if (m_RecordManager != null && sWorkformFile != null)
+			{
+				m_RecordManager.AddWorkform(eMediaType, Path.Combine(m_sAppExePath, sWorkformFile), Db.Type.Unknown);
+				SetMenuEnableStates(m_RecordManager.GetActiveRecord());
+			}
+		}
+
+		/// <summary>
+		/// The user closed a record window: the record closes it, and leaves the open records.
+		/// </summary>
+		private void OnRecordWindowClosing(object sender, EventArgs e)
+		{
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord(sender) : null;
+			if (rec != null)
+			{
+				rec.Close(false);
+			}
+		}
+		/// <summary>
 		/// Inserts (bInsert true) or edits a 006 field of the given material type in the active record.
 		/// </summary>
 		private void Process006Action(Utility.RecordMediaType eMediaType, bool bInsert)
@@ -1652,10 +1681,19 @@ namespace Connex
 			if (!m_bProfileLoaded || m_Options == null || !LoggedOn)
 			{
 				m_nInactivityTimerTicks = 0;
+				// The session has just ended, by whichever path: the status bar shows it.
+				if (StatusTimeOut.Text != "")
+				{
+					StatusTimeOut.Text = "";
+					InitInstHT();
+				}
 				return;
 			}
 			m_nInactivityTimerTicks++;
 			int nLimit = m_Options.TimeoutMinutes * 60;
+			// The minutes left before the time-out.
+			StatusTimeOut.Text = (nLimit > 0) ? String.Format(m_MessageResourceMgr.GetString("StatusBarTimeOut", m_ci),
+				(nLimit - m_nInactivityTimerTicks + 59) / 60) : "";
 			if (nLimit > 0 && m_nInactivityTimerTicks >= nLimit)
 			{
 				m_nInactivityTimerTicks = 0;
@@ -1765,12 +1803,31 @@ namespace Connex
 
 		private void FileLogonMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Fields left blank go on blank: HostSession.Logon then takes the stored default account.
+			OnlineLogonDlg logonDlg = new OnlineLogonDlg(this, m_MessageResourceMgr.GetString("LogonDlgTitle", m_ci),
+				m_MessageResourceMgr.GetString("LogonDlgMessage", m_ci));
+			if (logonDlg.ShowDialog(this) != DialogResult.OK)
+			{
+				return;
+			}
+			string sAuthoLevel = null;
+			try
+			{
+				m_HostSession.Logon(logonDlg.Authorization, logonDlg.Password, ref sAuthoLevel, true);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
+			m_nInactivityTimerTicks = 0;
+			InitInstHT();
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
 		private void FileLogoffMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			Logoff(true);
+			InitInstHT();
 		}
 
 		private void OnFilePrint(object sender, System.EventArgs e)
@@ -1875,42 +1932,42 @@ namespace Connex
 
 		private void CatalogingCreateSingleRecordBooksMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Book, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Book, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordComputerFilesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.ComputerFile, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.ComputerFile, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordContinuingResourcesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Serial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Serial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordMapsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Maps, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Maps, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordMixedMaterialsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.MixedMaterials, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.MixedMaterials, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordScoresMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Scores, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.Scores, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordSoundRecordingsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.SoundRecordings, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.SoundRecordings, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateSingleRecordVisualMaterialsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.VisualMaterial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.VisualMaterial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void CatalogingCreateConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2001,47 +2058,47 @@ namespace Connex
 
 		private void AuthoritiesCreateSingleRecordBlankRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Blank, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordConferenceNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Conference, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordCorporateNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Corporate, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordFamilyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Family, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordGeographicsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Geographic, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordNameTitleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.NameTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordPersonalNameMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Personal, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordSeriesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.Series, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateSingleRecordUniformTitleMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.UniformTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
 		private void AuthoritiesCreateConstantDataMenu_Click(object sender, System.EventArgs e)
@@ -2247,14 +2304,31 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// A new record of the open record's format, with the open record's fixed fields and the
+		/// variable fields of the field groups Derive copies.
+		/// </summary>
 		private void EditDeriveNewWorldCatRecordMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			if (rec != null)
+			{
+				m_RecordManager.DeriveNewRecord(rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
+		/// <summary>
+		/// A new constant data record with the open record's fields.
+		/// </summary>
 		private void EditDeriveNewConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
+			if (rec != null)
+			{
+				m_RecordManager.DeriveNewCDRecord(rec, true);
+			}
+			SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 		}
 
 		private void EditConstantDataOnlineApplyDefaultMenu_Click(object sender, System.EventArgs e)
@@ -2577,6 +2651,8 @@ namespace Connex
 			ViewToolbarsWorldCatQuickSearchMenu.Checked = m_bShowToolbarWCQuickSearch;
 			ViewToolbarsQuickToolsMenu.Checked = m_bShowToolbarQuickTools;
 			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
+			CatRecord activeRecord = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			ViewPinnedMenu.Checked = (activeRecord != null) && activeRecord.Pinned;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -2606,12 +2682,16 @@ namespace Connex
 
 		private void ViewUserInformationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The host's time-out is kept in seconds.
+			MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("UserInformation", m_ci),
+				m_UserInfo.Authorization, m_UserInfo.LongAuthoLevel, m_UserInfo.InstCode, m_UserInfo.InstNum,
+				m_UserInfo.HoldLibCode, m_UserInfo.NUCSymbol, m_UserInfo.DefClassScheme, m_UserInfo.LocalLogonTime,
+				m_UserInfo.InactivityTimeout / 60), AppName);
 		}
 
 		private void ViewWelcomeMessageMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			m_HostSession.DisplayWelcomeMessage();
 		}
 
 		private void ViewVELTARIXUsageStatisticsMenu_Click(object sender, System.EventArgs e)
@@ -2687,9 +2767,26 @@ namespace Connex
 			SaveViewSetting("ViewToolbarCJKEntry", m_bShowToolbarCJKEntry);
 		}
 
+		/// <summary>
+		/// A pinned record window stays open when another record of its kind opens; its title
+		/// says so.
+		/// </summary>
 		private void ViewPinnedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.Pinned = ViewPinnedMenu.Checked;
+				MarcRecord marcRec = rec as MarcRecord;
+				if (marcRec != null && rec.IsWorkform() && !rec.IsSavedLocally() && !rec.IsOnline())
+				{
+					marcRec.SetWorkformTitle();
+				}
+				else
+				{
+					rec.SetTitle();
+				}
+			}
 		}
 
 		private void ViewAlignRightMenu_Click(object sender, System.EventArgs e)
