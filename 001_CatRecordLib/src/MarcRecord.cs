@@ -1890,10 +1890,26 @@ namespace CatRecordLib
             }
         }
 
+        /// <summary>
+        /// The record as the host's WorldCat record form: the record's own XML (leader "a",
+        /// control fields "cNNN", variable fields "vNNN") read as a CDFRecType.
+        /// </summary>
         public override CDFRecType GetSchemaCDFRec()
         {
-            return null;
+            CreateXMLNodes();
+            XmlNode recordNode = GetFirstRecordfield();
+            if (m_CDFRecSerializer == null)
+            {
+                m_CDFRecSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CDFRecType));
+            }
+            return (CDFRecType)m_CDFRecSerializer.Deserialize(new System.IO.StringReader(
+                "<CDFRecType>" + recordNode.InnerXml + "</CDFRecType>"));
         }
+
+        /// <summary>
+        /// Built once, because building a serializer of the record form is costly.
+        /// </summary>
+        private static System.Xml.Serialization.XmlSerializer m_CDFRecSerializer = null;
 
         protected override CDFRecType1 GetSchemaCDFRec1()
         {
@@ -3421,7 +3437,7 @@ namespace CatRecordLib
 
             // The classification scheme sets which call-number tags are tried and in what order.
             // The first tag that has a non-empty subfield a or b wins. Any scheme not listed
-            // leaves tags null.
+            // (none before logon) leaves tags null and finds no call number.
             string[] lcTags = { "099", "098", "090", "050", "092" };
             string[] deweyTags = { "099", "098", "092", "090", "050" };
             string[] nlmTags = { "099", "098", "096", "060", "090", "050" };
@@ -3460,7 +3476,7 @@ namespace CatRecordLib
             int n049Index = GetVarFieldIndex(field049);
             Field[] fields = null;
 
-            for (int i = 0; i < tags.GetLength(0) && sCallTag == ""; i++)
+            for (int i = 0; tags != null && i < tags.GetLength(0) && sCallTag == ""; i++)
             {
                 fields = GetFields(tags[i]);
                 if (fields != null)

@@ -333,13 +333,13 @@ namespace Connex
                         CWOptions.ndatabaseId = Db.GetHostDbType(rec.DatabaseID);
 
                         // For a MARCXML bibliographic export, a prefix is added to the 001 field
-                        // of the schema object. The cast depends on where the record lives. A
-                        // save-file record that has not been saved locally uses CDFRecType1, and
-                        // every other record uses CDFRecType.
+                        // of the schema object. The cast follows the form the record gave: an
+                        // online save-file record gives CDFRecType1, every other record
+                        // CDFRecType.
                         if ((sFormatName.StartsWith("MARCXML", true, CultureInfo.CurrentCulture)) && (rec.IsBibRecord()))
                         {
                           
-                          if (!rec.IsSavedLocally() && rec.IsSavefileRecord())
+                          if (CWOptions.record is ConnexionUISchema.CDFRecType1)
                           {
                             CatRecordUtil.AddPrefixToBib001ForExport((ConnexionUISchema.CDFRecType1)CWOptions.record);
                           }

@@ -582,7 +582,24 @@ namespace DataLib
 			out StringCollection scValidationErrList,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			abMarcRecord = null;
+			scValidationErrList = null;
+			scErrList = null;
+			statusCode statCode;
+			exportRequest requestBody = new exportRequest();
+			requestBody.databaseId = nDatabaseId;
+			requestBody.editSessionId = hostRecordData.sEditSessionID;
+			requestBody.record = hostRecordData.record;
+			exportResponse response = (exportResponse)SendRequest(sSessionID, RequestType.exportRequest, requestBody,
+				nDatabaseId, typeof(exportResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				GetErrorList(ref scValidationErrList, response.validationErrors, false);
+				abMarcRecord = response.marcRecord;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -718,7 +735,11 @@ namespace DataLib
 			string sInstSymbol,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			// an authority record is reported in the three columns of the authority exports
+			setExportStatRequest requestBody = (nDatabaseId == databaseId.CorcAuthDB || nDatabaseId == databaseId.CorcAuthDBSave)
+				? InitExportBilling(null, new string[,] { { sRecordNumber, sImportValue, sInstSymbol } })
+				: InitExportBilling(new string[,] { { sRecordNumber, sImportValue, sInstSymbol, null } }, null);
+			return SendExportStat(sSessionID, requestBody, ref scErrList);
 		}
 
 		/// <summary>
@@ -730,7 +751,30 @@ namespace DataLib
 			string[,] asExportAuthData,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			scErrList = null;
+			setExportStatRequest requestBody = InitExportBilling(asExportBibData, asExportAuthData);
+			// nothing is sent when no record was exported
+			if (requestBody == null)
+			{
+				return statusCode.ok;
+			}
+			return SendExportStat(sSessionID, requestBody, ref scErrList);
+		}
+
+		/// <summary>
+		/// Sends the exported records of 'requestBody' to the host.
+		/// </summary>
+		private static statusCode SendExportStat(string sSessionID, setExportStatRequest requestBody, ref StringCollection scErrList)
+		{
+			statusCode statCode;
+			setExportStatResponse response = (setExportStatResponse)SendRequest(sSessionID, RequestType.setExportStatRequest,
+				requestBody, databaseId.oluc, typeof(setExportStatResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -764,7 +808,35 @@ namespace DataLib
 			ref int nBibCount,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			importRequest requestBody = new importRequest();
+			requestBody.fileName = Path.GetFileName(sFileName);
+			try
+			{
+				requestBody.fileData = File.ReadAllBytes(sFileName);
+			}
+			catch (IOException e)
+			{
+				if (scErrList == null)
+				{
+					scErrList = new StringCollection();
+				}
+				scErrList.Add(e.Message);
+				return statusCode.identifiedError;
+			}
+			requestBody.applyBibCD = bApplyBibCD;
+			requestBody.applyAuthCD = bApplyAuthCD;
+			requestBody.myStatus = sMyStatus;
+			importResponse response = (importResponse)SendRequest(sSessionID, RequestType.importRequest, requestBody,
+				databaseId.oluc, typeof(importResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				nBibCount = response.bibCount;
+				nAuthCount = response.authCount;
+			}
+			return statCode;
 		}
 
 		/// <summary>

@@ -15,6 +15,9 @@ namespace ConnexionUISchema
 		searchRequest,
 		browseRequest,
 		resetSessionTimerRequest,
-		cancelEditSessionRequest
+		cancelEditSessionRequest,
+		exportRequest,
+		setExportStatRequest,
+		importRequest
 	}
 }

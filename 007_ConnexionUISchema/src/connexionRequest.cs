@@ -18,6 +18,9 @@ namespace ConnexionUISchema
 		[XmlElement("browseRequest", typeof(browseRequest))]
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
+		[XmlElement("exportRequest", typeof(exportRequest))]
+		[XmlElement("setExportStatRequest", typeof(setExportStatRequest))]
+		[XmlElement("importRequest", typeof(importRequest))]
 		public object Item;
 
 		/// <remarks/>

@@ -18,6 +18,9 @@ namespace ConnexionUISchema
 		[XmlElement("browseResponse", typeof(browseResponse))]
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
+		[XmlElement("exportResponse", typeof(exportResponse))]
+		[XmlElement("setExportStatResponse", typeof(setExportStatResponse))]
+		[XmlElement("importResponse", typeof(importResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

@@ -53,6 +53,13 @@ namespace LabelEditorLib
 		private string m_sPrintConst2 = "";
 		private string m_sNumbers1 = "";
 		private string m_sNumbers2 = "";
+
+		/// <summary>
+		/// The holding codes of the record, and its stamps: holding code, lines, automatic,
+		/// above the call number.
+		/// </summary>
+		private StringCollection m_scHoldingLibCodes = new StringCollection();
+		private System.Collections.ArrayList m_alStamps = new System.Collections.ArrayList();
 		#endregion data
 
 		#region Constructors
@@ -244,12 +251,13 @@ namespace LabelEditorLib
 		#region Stamps
 		public void ClearStamps()
 		{
-			throw new NotImplementedException();
+			m_scHoldingLibCodes.Clear();
+			m_alStamps.Clear();
 		}
 
 		public void AddHoldingLibCode(string sHoldingLibCode)
 		{
-			throw new NotImplementedException();
+			m_scHoldingLibCodes.Add(sHoldingLibCode);
 		}
 
 		/// <summary>
@@ -258,7 +266,26 @@ namespace LabelEditorLib
 		/// </summary>
 		public void AddStamp(string sHoldingCode, StringCollection scLines, bool bAutoStamp, bool bAboveCallNumber)
 		{
-			throw new NotImplementedException();
+			string[] saLines = new string[scLines.Count];
+			scLines.CopyTo(saLines, 0);
+			m_alStamps.Add(new object[] { sHoldingCode, saLines, bAutoStamp, bAboveCallNumber });
+		}
+
+		/// <summary>
+		/// The stamp lines of a holding code above (bAbove) or below the call number; the
+		/// automatic ones only when ApplyAutoStamps.
+		/// </summary>
+		private StringCollection GetStampLines(string sHoldingCode, bool bAbove)
+		{
+			StringCollection scLines = new StringCollection();
+			foreach (object[] aoStamp in m_alStamps)
+			{
+				if ((string)aoStamp[0] == sHoldingCode && (bool)aoStamp[3] == bAbove && (m_bApplyAutoStamps || !(bool)aoStamp[2]))
+				{
+					scLines.AddRange((string[])aoStamp[1]);
+				}
+			}
+			return scLines;
 		}
 		#endregion Stamps
 
@@ -281,9 +308,26 @@ namespace LabelEditorLib
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// The pocket call number with the stamp lines of the holding code (the user's, when set)
+		/// above and below it, on one line. Returns true when there is any.
+		/// </summary>
 		public bool GetCallNumber(string sHoldingCode, ref string sCallNumber)
 		{
-			throw new NotImplementedException();
+			string sCode = (m_sUserHoldingCode != null && m_sUserHoldingCode != "") ? m_sUserHoldingCode : sHoldingCode;
+			StringCollection scParts = GetStampLines(sCode, true);
+			if (m_sPocket1CallNumber != null && m_sPocket1CallNumber.Trim() != "")
+			{
+				scParts.Add(m_sPocket1CallNumber.Trim());
+			}
+			foreach (string sLine in GetStampLines(sCode, false))
+			{
+				scParts.Add(sLine);
+			}
+			string[] saParts = new string[scParts.Count];
+			scParts.CopyTo(saParts, 0);
+			sCallNumber = String.Join(" ", saParts);
+			return sCallNumber != "";
 		}
 
 		/// <summary>

@@ -1,7 +1,11 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using CatRecordLib;
+using TemplateEditor;
 using ConnexionUISchema;
 using DataLib;
 using UtilityLib;
@@ -181,6 +185,142 @@ namespace Connex.Tests
 			AppDesktop second = Start();
 			Assert.Equal(sNewFile, second.m_LocalDbUI.m_LocalDBBib.CurrentDefault);
 			Exit(second);
+		}
+
+		private static MarcRecord Active(AppDesktop app)
+		{
+			return (MarcRecord)app.m_RecordManager.GetActiveRecord();
+		}
+
+		/// <summary>
+		/// Types the text into the first line of the editor with the tag.
+		/// </summary>
+		private static void TypeField(AppDesktop app, string sTag, string sText)
+		{
+			RecordEditor editor = Active(app).editor;
+			for (int i = 0; i < editor.FieldCount; i++)
+				if (editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, i).Text == sTag)
+				{
+					editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, i).Text = sText;
+					return;
+				}
+		}
+
+		private static string SubfieldA(MarcRecord rec, string sTag)
+		{
+			VarField vf = (VarField)rec.GetFirstField(sTag);
+			return (vf == null || vf.GetSubfield('a') == null) ? null : vf.GetSubfield('a').Data;
+		}
+
+		/// <summary>
+		/// Answers the local search dialog with one term in an index.
+		/// </summary>
+		private void AnswerSearch(string sIndexText, string sTerm)
+		{
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo0"]).SelectedItem = sIndexText;
+				dlg.Controls["TermText0"].Text = sTerm;
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+		}
+
+		[Fact]
+		public void ARecordSavedToTheLocalFileIsFoundAgainAfterARestart()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			TypeField(app, "245", "Local rivers of the north");
+			TypeField(app, "100", "Ferrand, Ada.");
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			MarcRecord saved = Active(app);
+			Assert.Equal(1, saved.SavefileNumber);
+			Assert.True(saved.IsSavedLocally());
+			Assert.False(saved.Modified);
+			Exit(app);
+
+			AppDesktop second = Start();
+			AnswerSearch("Title", "rivers north");
+			second.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			MarcRecord found = Active(second);
+			Assert.Equal(1, found.SavefileNumber);
+			Assert.Equal("Local rivers of the north", SubfieldA(found, "245"));
+			Assert.Equal("Ferrand, Ada.", SubfieldA(found, "100"));
+			Exit(second);
+		}
+
+		private static string DataFile(string sName)
+		{
+			return Path.Combine(Path.GetDirectoryName(typeof(LocalFileTests).Assembly.Location), "data", sName);
+		}
+
+		[Fact]
+		public void ImportPutsEachRecordOfAMarcFileInTheLocalFileOfItsKind()
+		{
+			AppDesktop app = Start();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FilePathTextBox"].Text = DataFile("import3.mrc");
+				((RadioButton)dlg.Controls["groupBox2"].Controls["panel2"].Controls["ImportToLocalRadioButton"]).Checked = true;
+				dlg.GetType().GetField("m_sMyStatus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, "imported");
+				m_DialogAction = message => message.Close();
+				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
+			};
+			app.FileImportRecordsMenu.PerformClick();
+
+			HitList hits;
+			app.m_LocalDbUI.m_LocalDBBib.Search(new[] { "Title" }, new[] { "" }, null, "Title", false, out hits);
+			Assert.Equal(2, hits.Count);
+			string sNote;
+			CatRecord rec;
+			Assert.Equal(2, app.m_LocalDbUI.GetItem(hits, 1, out sNote, out rec));
+			Assert.Equal("Roads of the empire.", SubfieldA((MarcRecord)rec, "245"));
+			Assert.Equal("imported", rec.MyStatus);
+			Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 2, out sNote, out rec));
+			Assert.Equal("The history of Rome /", SubfieldA((MarcRecord)rec, "245"));
+			Assert.Equal("Gibbon, Edward.", SubfieldA((MarcRecord)rec, "100"));
+
+			app.m_LocalDbUI.m_LocalDBAuth.Search(new[] { "Heading" }, new[] { "gibbon" }, null, null, false, out hits);
+			Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, out sNote, out rec));
+			Assert.True(rec.IsAuthRecord());
+			Assert.Equal("Gibbon, Edward,", SubfieldA((MarcRecord)rec, "100"));
+			Exit(app);
+		}
+
+		[Fact]
+		public void ExportWritesAMarcRecordThatImportsBackAndAMarcXmlRecord()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			TypeField(app, "245", "Maps of the coast");
+			TypeField(app, "100", "Ortiz, Lena.");
+			m_DialogAction = message => message.Close();
+			app.ActionExportMenu.PerformClick();
+			byte[] abExported = File.ReadAllBytes(Path.Combine(app.AppDataPath, "export.dat"));
+			MarcRecord again = (MarcRecord)app.m_RecordManager.CreateImportRecord(abExported, "");
+			Assert.Equal("Maps of the coast", SubfieldA(again, "245"));
+			Assert.Equal("Ortiz, Lena.", SubfieldA(again, "100"));
+			Assert.Equal(Utility.ActionsStatus.COMPLETE, Active(app).ExportStatus);
+
+			// Other standards go through the crosswalk, which asks for a logon when there is none.
+			app.m_Options.BibExportStandard = "MARCXML";
+			m_DialogAction = logon =>
+			{
+				logon.Controls["AuthorizationTextBox"].Text = "100-200-300";
+				logon.Controls["PasswordTextBox"].Text = "cat1";
+				m_DialogAction = message => message.Close();
+				ClickButton(logon, "OK");
+			};
+			app.ActionExportMenu.PerformClick();
+			XmlDocument marcXml = new XmlDocument();
+			marcXml.Load(Path.Combine(app.AppDataPath, "export.xml"));
+			XmlNamespaceManager ns = new XmlNamespaceManager(marcXml.NameTable);
+			ns.AddNamespace("m", "http://www.loc.gov/MARC21/slim");
+			Assert.Equal("Maps of the coast", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='245']/m:subfield[@code='a']", ns).InnerText);
+			Assert.Equal("Ortiz, Lena.", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='100']/m:subfield[@code='a']", ns).InnerText);
+			// Offline, both exports wait in the local file to be reported at the next logon.
+			Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4).GetLength(0));
+			Exit(app);
 		}
 	}
 }
