@@ -1970,9 +1970,16 @@ namespace Connex
 			CreateWorkform(Utility.RecordMediaType.VisualMaterial, CatRecordUtil.GetXMLFilenameFromType(Utility.RecordMediaType.VisualMaterial, m_Options.RDAUseWorkformsBib, m_Options.RDAUseWorkformsAuth));
 		}
 
+		/// <summary>
+		/// Opens a new constant data record from the workform, to be saved online or locally.
+		/// </summary>
 		private void CatalogingCreateConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingCreateConstantDataMenu))
+			{
+				return;
+			}
+			m_RecordManager.AddRecord(m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Book));
 		}
 
 		private void CatalogingShowByOnlineSaveFileStatusMenu_Click(object sender, System.EventArgs e)
@@ -2101,9 +2108,16 @@ namespace Connex
 			CreateWorkform(Utility.RecordMediaType.Authorities, CatRecordUtil.GetXMLFilenameFromWorkformType(Utility.AuthorityWorkformTypes.UniformTitle, m_Options.RDAUseWorkformsAuth));
 		}
 
+		/// <summary>
+		/// Opens a new constant data record from the workform, to be saved online or locally.
+		/// </summary>
 		private void AuthoritiesCreateConstantDataMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesCreateConstantDataMenu))
+			{
+				return;
+			}
+			m_RecordManager.AddRecord(m_RecordManager.CreateAuthCDRecord(Utility.AuthorityWorkformTypes.Blank));
 		}
 
 		private void AuthoritiesShowByOnlineSaveFileStatusMenu_Click(object sender, System.EventArgs e)

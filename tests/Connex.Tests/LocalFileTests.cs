@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using CatRecordLib;
 using TemplateEditor;
 using ConnexionUISchema;
 using DataLib;
+using Mono.Data.Sqlite;
 using UtilityLib;
 using Xunit;
 
@@ -320,6 +322,229 @@ namespace Connex.Tests
 			Assert.Equal("Ortiz, Lena.", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='100']/m:subfield[@code='a']", ns).InnerText);
 			// Offline, both exports wait in the local file to be reported at the next logon.
 			Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4).GetLength(0));
+			Exit(app);
+		}
+
+		[Fact]
+		public void LocalConstantDataSavedAsTheDefaultIsAppliedToANewRecord()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateConstantDataMenu.PerformClick();
+			Assert.True(Active(app).IsConstantDataRecord());
+			Active(app).AddField(new VarField("500", "Local note"));
+			Active(app).SetEditorFields();
+			m_DialogAction = name =>
+			{
+				name.Controls["NameText"].Text = "N1";
+				((CheckBox)name.Controls["DefaultCheck"]).Checked = true;
+				m_DialogAction = rule => ((Button)rule.Controls["OKButton"]).PerformClick();
+				((Button)name.Controls["OKButton"]).PerformClick();
+			};
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			Assert.Equal("N1", app.m_UserInfo.DefaultLocalBibConstantDataName);
+			Assert.Equal(Utility.ApplyConstantDataFields.eApplyBlanks, app.m_UserInfo.ApplyLocalBibConstantDataRule);
+
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			app.EditConstantDataLocalApplyDefaultMenu.PerformClick();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+			Assert.Equal("Local note", SubfieldA(rec, "500"));
+
+			app.CatalogingShowDefaultLocalConstantDataMenu.PerformClick();
+			Assert.Equal("N1", Active(app).CDName);
+			Exit(app);
+		}
+
+		/// <summary>
+		/// A new workform with its title, saved to the default local file.
+		/// </summary>
+		private static MarcRecord SaveNewRecord(AppDesktop app, string sTitle)
+		{
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			TypeField(app, "245", sTitle);
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			return Active(app);
+		}
+
+		[Fact]
+		public void MyStatusSetOnALocalRecordIsSavedAndItsRecordsAreShownByStatus()
+		{
+			AppDesktop app = Start();
+			SaveNewRecord(app, "First draft");
+			SaveNewRecord(app, "Second draft");
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["MyStatusText"].Text = "todo";
+				((ComboBox)dlg.Controls["WorkflowCombo"]).SelectedIndex = 2;
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.ActionSetStatusMenu.PerformClick();
+			Assert.Equal("todo", app.StatusMyStatus.Text);
+			Exit(app);
+
+			AppDesktop second = Start();
+			m_DialogAction = dlg =>
+			{
+				ListView list = (ListView)dlg.Controls["StatusList"];
+				foreach (ListViewItem item in list.Items)
+					item.Selected = (item.SubItems[1].Text == "todo");
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			second.CatalogingShowByLocalSaveFileStatusMenu.PerformClick();
+			MarcRecord rec = Active(second);
+			Assert.Equal("Second draft", SubfieldA(rec, "245"));
+			Assert.Equal("todo", rec.MyStatus);
+			Assert.Equal(Utility.WorkflowStatus.EnumInReview, rec.WorkflowStatus);
+			Exit(second);
+		}
+
+		[Fact]
+		public void ALocalRecordIsCopiedAndMovedToAnotherFileAndDeleted()
+		{
+			AppDesktop app = Start();
+			string sOther = TempFile("other.db");
+			SaveNewRecord(app, "Kept here");
+			MarcRecord moved = SaveNewRecord(app, "Moved away");
+			Assert.Equal(2, moved.SavefileNumber);
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FileText"].Text = sOther;
+				m_DialogAction = message => message.Close();
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.ActionCopyRecordMenu.PerformClick();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FileText"].Text = sOther;
+				m_DialogAction = message => message.Close();
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.ActionMoveRecordMenu.PerformClick();
+			// the moved record's window is closed
+			Assert.Equal(1, app.m_RecordManager.RecordCount);
+
+			BibLocalFile other = new BibLocalFile("", 0);
+			Assert.Equal(DataLib.Db.Status.OK, other.Open(sOther, false, true));
+			Assert.Equal(2, other.RecordCount);
+			other.Close();
+			Assert.Equal(1, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.RecordCount);
+
+			AnswerSearch("Title", "kept");
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			m_DialogAction = confirm => ClickButton(confirm, "Yes");
+			app.ActionDeleteRecordMenu.PerformClick();
+			Assert.Equal(0, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.RecordCount);
+			Assert.Equal(0, app.m_RecordManager.RecordCount);
+			Exit(app);
+		}
+
+		/// <summary>
+		/// A count of the host stand-in's store.
+		/// </summary>
+		private long HostCount(string sSql)
+		{
+			using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(m_Host.DataFolder, "host.db")))
+			{
+				conn.Open();
+				using (SqliteCommand cmd = new SqliteCommand(sSql, conn))
+					return Convert.ToInt64(cmd.ExecuteScalar());
+			}
+		}
+
+		[Fact]
+		public void ExportsAreReportedToTheHostAndAFileImportsIntoTheOnlineSaveFile()
+		{
+			AppDesktop app = StartOnHost();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			TypeField(app, "245", "Exported offline");
+			m_DialogAction = message => message.Close();
+			app.ActionExportMenu.PerformClick();
+
+			// The logon reports the export kept in the local file.
+			m_DialogAction = logon =>
+			{
+				logon.Controls["AuthorizationTextBox"].Text = "100-200-300";
+				logon.Controls["PasswordTextBox"].Text = "cat1";
+				m_DialogAction = welcome =>
+				{
+					m_DialogAction = report => report.Close();
+					welcome.Close();
+				};
+				ClickButton(logon, "OK");
+			};
+			app.FileLogonMenu.PerformClick();
+			Assert.True(app.LoggedOn);
+			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM exports WHERE authorization = '100-200-300'"));
+			Assert.Null(app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4));
+
+			// Logged on, an export is reported at once.
+			m_DialogAction = message => message.Close();
+			app.ActionExportMenu.PerformClick();
+			Assert.Equal(2, HostCount("SELECT COUNT(*) FROM exports"));
+
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FilePathTextBox"].Text = DataFile("import3.mrc");
+				m_DialogAction = message => message.Close();
+				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
+			};
+			app.FileImportRecordsMenu.PerformClick();
+			Assert.Equal(2, HostCount("SELECT COUNT(*) FROM records WHERE db = " + (int)databaseId.corc3Save));
+			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM records WHERE db = " + (int)databaseId.CorcAuthDBSave));
+
+			// The host gives the MARC 21 export data of a record it is sent.
+			HostRecordData data = new HostRecordData();
+			data.record = ((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor()).GetSchemaCDFRec();
+			byte[] abMarc;
+			StringCollection scValidation, scErrors;
+			Assert.Equal(statusCode.ok, HostUI.Export(app.m_UserInfo.SessionID, databaseId.oluc, data, out abMarc, out scValidation, out scErrors));
+			Assert.Equal("Exported offline", SubfieldA((MarcRecord)app.m_RecordManager.CreateImportRecord(abMarc, ""), "245"));
+			Exit(app);
+		}
+
+		[Fact]
+		public void CrosswalkGivesDublinCoreAndRefusesAConversionItDoesNotOffer()
+		{
+			AppDesktop app = Start();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.CreateImportRecord(
+				(byte[])AppDesktop.SplitMarcRecords(File.ReadAllBytes(DataFile("import3.mrc")))[0], "");
+			Assert.Equal("DC", app.m_Options.GetOutputFormat("veltarix dublin core", true, true));
+			Assert.Null(app.m_Options.GetOutputFormat("MARCXML", true, false));
+
+			OptionsLib.CrosswalkOptions options = new OptionsLib.CrosswalkOptions();
+			options.record = rec.GetSchemaCDFRec();
+			options.sourceFormat = app.m_Options.GetDefaultFormat();
+			options.targetFormat = "DC";
+			new Remoting.RemotingMgr().StartService(Remoting.RemotingMgr.Service.Crosswalk, options);
+			XmlDocument dc = new XmlDocument();
+			dc.LoadXml(System.Text.Encoding.UTF8.GetString((byte[])((Array)options.response.crosswalkResponse.records).GetValue(0)));
+			XmlNamespaceManager ns = new XmlNamespaceManager(dc.NameTable);
+			ns.AddNamespace("dc", "http://purl.org/dc/elements/1.1/");
+			Assert.Equal("The history of Rome", dc.SelectSingleNode("//dc:title", ns).InnerText);
+			Assert.Equal("Gibbon, Edward", dc.SelectSingleNode("//dc:creator", ns).InnerText);
+			Assert.Equal("Rome History", dc.SelectSingleNode("//dc:subject", ns).InnerText);
+
+			options.targetFormat = "UNIMARC";
+			new Remoting.RemotingMgr().StartService(Remoting.RemotingMgr.Service.Crosswalk, options);
+			Assert.Equal(Remoting.RemoteResponse.Status.ERROR, options.response.status);
+			Exit(app);
+		}
+
+		[Fact]
+		public void TheDefaultConstantDataFollowsTheDefaultConstantDataFile()
+		{
+			AppDesktop app = Start();
+			LocalDB cdDB = app.m_LocalDbUI.m_LocalDBBibCD;
+			string sFirst = cdDB.CurrentDefault;
+			Assert.Equal(DataLib.Db.Status.OK, cdDB.m_LocalFile.SetDefaultCDInfo("N1", (int)Utility.ApplyConstantDataFields.eApplyAll));
+			Assert.True(cdDB.SetDefault(TempFile("second-cd.db")));
+			Assert.Equal("", app.m_UserInfo.DefaultLocalBibConstantDataName);
+			Assert.Equal(Utility.ApplyConstantDataFields.DoNotAdd, app.m_UserInfo.ApplyLocalBibConstantDataRule);
+			// a file of another kind can't be the default; the default stays
+			m_DialogAction = message => message.Close();
+			Assert.False(app.m_LocalDbUI.m_LocalDBAuthCD.SetDefault(sFirst));
+			Assert.True(cdDB.SetDefault(sFirst));
+			Assert.Equal("N1", app.m_UserInfo.DefaultLocalBibConstantDataName);
+			Assert.Equal(Utility.ApplyConstantDataFields.eApplyAll, app.m_UserInfo.ApplyLocalBibConstantDataRule);
 			Exit(app);
 		}
 	}
