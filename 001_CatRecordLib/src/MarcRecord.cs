@@ -1897,7 +1897,13 @@ namespace CatRecordLib
         public override CDFRecType GetSchemaCDFRec()
         {
             CreateXMLNodes();
-            XmlNode recordNode = GetFirstRecordfield();
+            XmlNode recordNode = GetFirstRecordfield().CloneNode(true);
+            // as in the other record forms, a new record's 001 (the new marker) is left out
+            XmlNode node001 = recordNode.SelectSingleNode("c001");
+            if (node001 != null && (node001.InnerText == m_sNew || node001.InnerText == ""))
+            {
+                recordNode.RemoveChild(node001);
+            }
             if (m_CDFRecSerializer == null)
             {
                 m_CDFRecSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CDFRecType));
