@@ -110,7 +110,16 @@ namespace Connex
 			}
 			foreach (LocalRecord localRec in alRecords)
 			{
-				localHits.AddItem(CreateListRow(localRec));
+				// a value the record lacks shows as an empty cell
+				StringCollection scRow = CreateListRow(localRec);
+				for (int i = 0; i < scRow.Count; i++)
+				{
+					if (scRow[i] == null)
+					{
+						scRow[i] = "";
+					}
+				}
+				localHits.AddItem(scRow);
 			}
 			if (localHits.Count == 0 && bDisplayMessages)
 			{
@@ -304,18 +313,8 @@ namespace Connex
 		/// </summary>
 		protected static string GetActionStatusText(string sStatus)
 		{
-			UtilityLib.Utility.ActionsStatus eStatus = UtilityLib.Utility.ActionsStatus.None;
-			if (sStatus != null && sStatus != "")
-			{
-				try
-				{
-					eStatus = (UtilityLib.Utility.ActionsStatus)Enum.Parse(typeof(UtilityLib.Utility.ActionsStatus), sStatus, true);
-				}
-				catch (ArgumentException)
-				{
-				}
-			}
-			return UtilityLib.Utility.GetStatusName(eStatus);
+			return UtilityLib.Utility.GetStatusName((UtilityLib.Utility.ActionsStatus)ParseEnum(
+				typeof(UtilityLib.Utility.ActionsStatus), sStatus, UtilityLib.Utility.ActionsStatus.None));
 		}
 
 		/// <summary>
@@ -323,19 +322,15 @@ namespace Connex
 		/// </summary>
 		protected static string GetWorkflowStatusText(string sStatus)
 		{
-			string sText = "";
-			if (sStatus != null && sStatus != "")
-			{
-				try
-				{
-					sText = UtilityLib.Utility.GetStatusName((UtilityLib.Utility.WorkflowStatus)Enum.Parse(typeof(UtilityLib.Utility.WorkflowStatus), sStatus, true));
-				}
-				catch (ArgumentException)
-				{
-					sText = sStatus;
-				}
-			}
-			return sText;
+			return LocalDBUI.GetStatusText("WorkflowStatus", sStatus);
+		}
+
+		/// <summary>
+		/// Text of a date kept in a row, empty when it has none.
+		/// </summary>
+		protected static string GetDateText(DateTime dt)
+		{
+			return dt == DateTime.MinValue ? "" : dt.ToString("g", AppDesktop.m_ci);
 		}
 
 		/// <summary>
@@ -379,14 +374,6 @@ namespace Connex
 			scRow.Add(rec.MyStatus);
 			scRow.Add(GetDateText(rec.DateSaved));
 			return scRow;
-		}
-
-		/// <summary>
-		/// Text of a date kept in a row, empty when it has none.
-		/// </summary>
-		protected static string GetDateText(DateTime dt)
-		{
-			return dt == DateTime.MinValue ? "" : dt.ToString("g", AppDesktop.m_ci);
 		}
 	}
 }
