@@ -728,6 +728,10 @@ ConnexionUISchema.statusCode rescode =
 								if(nDatabaseId == ConnexionUISchema.databaseId.tiAuth)
 									catRecord.DatabaseID = Db.Type.GetInfoCenterAuthority;
 
+								// A version from the authority history file is not the current record.
+								if(nDatabaseId == ConnexionUISchema.databaseId.VIRTUOSOHISTORY)
+									catRecord.DatabaseID = Db.Type.AuthorityHistory;
+
 								if(bOpenItem)
 									DisplayRecord(catRecord, bDisplayMessages);
 
@@ -1053,6 +1057,11 @@ ConnexionUISchema.statusCode rescode =
 										if(list.DatabaseType == Db.Type.GetInfoCenterAuthority)
 										{
 											catRecord.DatabaseID		= Db.Type.GetInfoCenterAuthority;
+										}
+
+										if(list.DatabaseType == Db.Type.AuthorityHistory)
+										{
+											catRecord.DatabaseID		= Db.Type.AuthorityHistory;
 										}
 
 										// close suspended windows now (based on new environment sensitivities)
@@ -1572,9 +1581,9 @@ ConnexionUISchema.statusCode rescode =
 				switch(retCode)
 				{
 					case ConnexionUISchema.statusCode.ok:
-						// Only the listed list types are redrawn in their existing window. Any
-						// other type, or bOpenItem false, leaves the new list solely in newHitList
-						// for the caller.
+						// Only the listed list types and the paging lists are redrawn in their
+						// existing window. Any other type, or bOpenItem false, leaves the new list
+						// solely in newHitList for the caller.
 						if(        (newHitList != null)
 								&& (newHitList.Count > 0)
 							    && bOpenItem)
@@ -1591,7 +1600,8 @@ ConnexionUISchema.statusCode rescode =
 									|| (newHitList.Type == HitList.ListType.OCLCVIAF)
 									|| (newHitList.Type == HitList.ListType.OCLCVIAFCorporate)
 									|| (newHitList.Type == HitList.ListType.OCLCVIAFPersonal)
-									|| (newHitList.Type == HitList.ListType.goToPageSearchHistory) )
+									|| (newHitList.Type == HitList.ListType.goToPageSearchHistory)
+									|| m_parentForm.m_ListManager.IsPagingType(newHitList.Type) )
 							{
 								m_parentForm.m_ListManager.ReopenList(newHitList, bPageUp);
 							}

@@ -18,6 +18,8 @@ namespace ConnexionUISchema
 		cancelEditSessionRequest,
 		exportRequest,
 		setExportStatRequest,
-		importRequest
+		importRequest,
+		getItemRequest,
+		searchNextRequest
 	}
 }

@@ -21,6 +21,8 @@ namespace ConnexionUISchema
 		[XmlElement("exportRequest", typeof(exportRequest))]
 		[XmlElement("setExportStatRequest", typeof(setExportStatRequest))]
 		[XmlElement("importRequest", typeof(importRequest))]
+		[XmlElement("getItemRequest", typeof(getItemRequest))]
+		[XmlElement("searchNextRequest", typeof(searchNextRequest))]
 		public object Item;
 
 		/// <remarks/>
