@@ -91,6 +91,14 @@ namespace Connex
 				case HitList.ListType.AuthConstantData:
 					OpenBriefList(hitList, "CDListType", "ListTitleSearch", bMaximized);
 					break;
+				case HitList.ListType.CONTENTSCD:
+				case HitList.ListType.SUMMARYCD:
+					OpenLocalList((LocalHitList)hitList, "CDListType", bMaximized);
+					break;
+				case HitList.ListType.LOCALBOOKSCD:
+				case HitList.ListType.ASFLIST:
+					OpenLocalList((LocalHitList)hitList, "BriefListType", bMaximized);
+					break;
 				default:
 					OpenBriefList(hitList, "BriefListType", "ListTitleSearch", bMaximized);
 					break;
@@ -209,6 +217,20 @@ namespace Connex
 		}
 
 		/// <summary>
+		/// Opens a list of a local file search: a column for each value its rows hold.
+		/// </summary>
+		private void OpenLocalList(LocalHitList hitList, string sListTypeKey, bool bMaximized)
+		{
+			ListBase list = CreateGenericList(hitList, sListTypeKey, "ListTitleSearch");
+			list.MultiSelect = true;
+			for (int i = 0; i < hitList.Headings.Count; i++)
+			{
+				list.AddColumn(hitList.Headings[i], i == LocalHitList.SaveFileNumberColumn);
+			}
+			ShowList(list, hitList, bMaximized);
+		}
+
+		/// <summary>
 		/// Fills the rows of 'list', applies its saved settings, shows it with the closest
 		/// term (browse lists) or the first row current.
 		/// </summary>
@@ -245,6 +267,16 @@ namespace Connex
 		private void FillRows(ListBase list, HitList hitList)
 		{
 			list.StartSearchIndex = hitList.StartIndex;
+			if (hitList is LocalHitList)
+			{
+				foreach (StringCollection scRow in hitList.Data)
+				{
+					string[] saCells = new string[scRow.Count];
+					scRow.CopyTo(saCells, 0);
+					list.AddRow(String.Join("\t", saCells));
+				}
+				return;
+			}
 			if (hitList.Type == HitList.ListType.ONLINEMINIREC)
 			{
 				bool bBrief = (list.TruncListType == (int)OLUCBriefTruncListType.TYPEUNKNOWN);
@@ -549,6 +581,22 @@ namespace Connex
 				case HitList.ListType.AUTHORITYHISTORYROOT:
 					sWidthKey = m_sCOL_SZ_AHRBR_KEY; sShowKey = m_sCOL_SW_AHRBR_KEY; sOrderKey = m_sCOL_OR_AHRBR_KEY;
 					sFormKey = m_sFRM_SZ_AHRBR_KEY; sDefaultWidths = m_sCOL_DEFAULT_SZ_AHRBR;
+					break;
+				case HitList.ListType.LOCALBOOKSCD:
+					sWidthKey = m_sCOL_SZ_LFBIB_KEY; sShowKey = m_sCOL_SW_LFBIB_KEY; sOrderKey = m_sCOL_OR_LFBIB_KEY;
+					sFormKey = m_sFRM_SZ_LFBIB_KEY; sDefaultWidths = m_sCOL_DEFAULT_SZ_LFBIB;
+					break;
+				case HitList.ListType.ASFLIST:
+					sWidthKey = m_sCOL_SZ_LFATH_KEY; sShowKey = m_sCOL_SW_LFATH_KEY; sOrderKey = m_sCOL_OR_LFATH_KEY;
+					sFormKey = m_sFRM_SZ_LFATH_KEY; sDefaultWidths = m_sCOL_DEFAULT_SZ_LFATH;
+					break;
+				case HitList.ListType.CONTENTSCD:
+					sWidthKey = m_sCOL_SZ_LFBCD_KEY; sShowKey = m_sCOL_SW_LFBCD_KEY; sOrderKey = m_sCOL_OR_LFBCD_KEY;
+					sFormKey = m_sFRM_SZ_LFBCD_KEY; sDefaultWidths = m_sCOL_DEFAULT_SZ_CONST;
+					break;
+				case HitList.ListType.SUMMARYCD:
+					sWidthKey = m_sCOL_SZ_LFACD_KEY; sShowKey = m_sCOL_SW_LFACD_KEY; sOrderKey = m_sCOL_OR_LFACD_KEY;
+					sFormKey = m_sFRM_SZ_LFACD_KEY; sDefaultWidths = m_sCOL_DEFAULT_SZ_CONST;
 					break;
 				default:
 					// Other lists keep the quick view's settings.

@@ -95,7 +95,13 @@ namespace Connex
 			{
 				scHeadings.Add(AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci));
 			}
-			LocalHitList localHits = new LocalHitList(ListType, DatabaseType, m_LocalFile, scHeadings);
+			string sQuery = "";
+			for (int i = 0; saIndexList != null && saTermList != null && i < saIndexList.Length && i < saTermList.Length; i++)
+			{
+				sQuery += ((i > 0 && saOperatorList != null && saOperatorList.Length >= i) ? " " + saOperatorList[i - 1] + " " : "")
+					+ saIndexList[i] + ": " + saTermList[i];
+			}
+			LocalHitList localHits = new LocalHitList(ListType, DatabaseType, m_LocalFile, scHeadings, sQuery);
 			hits = localHits;
 
 			ArrayList alRecords;

@@ -20,8 +20,12 @@ namespace DataLib
 		// headings of the row's columns
 		private StringCollection m_scHeadings;
 
-		public LocalHitList(ListType eType, Db.Type eDatabaseType, LocalFile localFile, StringCollection scHeadings)
+		/// <summary>
+		/// 'sQuery' is the search as the list's title shows it.
+		/// </summary>
+		public LocalHitList(ListType eType, Db.Type eDatabaseType, LocalFile localFile, StringCollection scHeadings, string sQuery)
 		{
+			m_sOriginalQuery = sQuery;
 			m_eType = eType;
 			m_eDatabaseType = eDatabaseType;
 			m_LocalFile = localFile;

@@ -168,15 +168,19 @@ namespace Connex.Tests
 				((Button)dlg.Controls["CreateButton"]).PerformClick();
 				((Button)dlg.Controls["SetDefaultButton"]).PerformClick();
 				Assert.Equal(sNewFile, dlg.Controls["DefaultText"].Text);
-				m_DialogAction = stats =>
-				{
-					ListView list = (ListView)stats.Controls["StatusList"];
-					bCounted = list.Items[0].SubItems[2].Text == "0";
-					stats.Close();
-				};
-				((Button)dlg.Controls["StatisticsButton"]).PerformClick();
 				((Button)dlg.Controls["CompactButton"]).PerformClick();
-				dlg.Close();
+				// The statistics open over the manager once this answer is done.
+				m_DialogAction = manager =>
+				{
+					foreach (Form stats in OpenForms())
+						if (stats is LocalFileStatusDlg)
+						{
+							bCounted = ((ListView)stats.Controls["StatusList"]).Items[0].SubItems[2].Text == "0";
+							stats.Close();
+						}
+					m_DialogAction = last => last.Close();
+				};
+				dlg.BeginInvoke((Action)(() => ((Button)dlg.Controls["StatisticsButton"]).PerformClick()));
 			};
 			app.FileLocalFileManagerMenu.PerformClick();
 			Assert.True(bCounted);
@@ -248,7 +252,22 @@ namespace Connex.Tests
 			Assert.Equal(1, found.SavefileNumber);
 			Assert.Equal("Local rivers of the north", SubfieldA(found, "245"));
 			Assert.Equal("Ferrand, Ada.", SubfieldA(found, "100"));
+
+			// several records found open a list, whose rows open their records
+			SaveNewRecord(second, "Rivers of the south");
+			AnswerSearch("Title", "rivers");
+			second.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			ListLib.ListBase list = second.m_ListManager.GetActiveList();
+			Assert.Equal(2, list.RowCount);
+			Assert.Equal("Local rivers of the north", list.GetCellText(Message("ListHeadingTitle"), 0));
+			Assert.True(second.m_ListManager.GetItem(2));
+			Assert.Equal("Rivers of the south", SubfieldA(Active(second), "245"));
 			Exit(second);
+		}
+
+		private static string Message(string sKey)
+		{
+			return AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci);
 		}
 
 		private static string DataFile(string sName)
