@@ -370,6 +370,32 @@ namespace Connex.Tests
 
 			app.CatalogingShowDefaultLocalConstantDataMenu.PerformClick();
 			Assert.Equal("N1", Active(app).CDName);
+
+			// a second record, applied by name and from the list of the file's records
+			app.CatalogingCreateConstantDataMenu.PerformClick();
+			Active(app).AddField(new VarField("590", "Second note"));
+			Active(app).SetEditorFields();
+			m_DialogAction = name =>
+			{
+				name.Controls["NameText"].Text = "N2";
+				((Button)name.Controls["OKButton"]).PerformClick();
+			};
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			m_DialogAction = choose =>
+			{
+				choose.Controls["NameCombo"].Text = "N2";
+				((Button)choose.Controls["OKButton"]).PerformClick();
+			};
+			app.EditConstantDataLocalApplyByNameMenu.PerformClick();
+			Assert.Equal("Second note", SubfieldA((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor(), "590"));
+
+			AnswerSearch("Name", "");
+			app.CatalogingSearchLocalConstantDataMenu.PerformClick();
+			app.m_ListManager.GetActiveList().SetCurrentRow(0);
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			app.EditConstantDataLocalApplyFromListMenu.PerformClick();
+			Assert.Equal("Local note", SubfieldA((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor(), "500"));
 			Exit(app);
 		}
 
