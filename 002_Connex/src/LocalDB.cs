@@ -99,7 +99,7 @@ namespace Connex
 			for (int i = 0; saIndexList != null && saTermList != null && i < saIndexList.Length && i < saTermList.Length; i++)
 			{
 				sQuery += ((i > 0 && saOperatorList != null && saOperatorList.Length >= i) ? " " + saOperatorList[i - 1] + " " : "")
-					+ saIndexList[i] + ": " + saTermList[i];
+					+ GetIndexText(saIndexList[i]) + ": " + saTermList[i];
 			}
 			LocalHitList localHits = new LocalHitList(ListType, DatabaseType, m_LocalFile, scHeadings, sQuery);
 			hits = localHits;
@@ -312,6 +312,15 @@ namespace Connex
 				return null;
 			}
 			return tempLocalFile;
+		}
+
+		/// <summary>
+		/// The name of a search index as the user reads it.
+		/// </summary>
+		internal static string GetIndexText(string sIndex)
+		{
+			string sText = DialogStrings.ResourceManager.GetString(sIndex == "CDName" ? "Name" : sIndex, AppDesktop.m_ci);
+			return (sText == null) ? sIndex : sText;
 		}
 
 		/// <summary>

@@ -85,13 +85,13 @@ namespace Connex
 			m_FileText.Size = new Size(296, 20);
 
 			Controls.AddRange(new Control[] { typeLabel, m_TypeCombo, defaultLabel, m_DefaultText, fileLabel, m_FileText,
-				CreateButton("BrowseButton", "Browse...", 410, 70, BrowseButton_Click),
-				CreateButton("CreateButton", "Create", 108, 104, CreateButton_Click),
-				CreateButton("SetDefaultButton", "Set as Default", 189, 104, SetDefaultButton_Click),
-				CreateButton("CompactButton", "Compact", 270, 104, CompactButton_Click),
-				CreateButton("StatisticsButton", "Statistics", 351, 104, StatisticsButton_Click) });
+				CreateButton("BrowseButton", "Browse...", 410, 70, 75, BrowseButton_Click),
+				CreateButton("CreateButton", "Create", 108, 104, 80, CreateButton_Click),
+				CreateButton("SetDefaultButton", "Set as Default", 194, 104, 110, SetDefaultButton_Click),
+				CreateButton("CompactButton", "Compact", 310, 104, 80, CompactButton_Click),
+				CreateButton("StatisticsButton", "Statistics", 396, 104, 89, StatisticsButton_Click) });
 
-			Button closeButton = CreateButton("CloseButton", "Close", 410, 144, null);
+			Button closeButton = CreateButton("CloseButton", "Close", 410, 144, 75, null);
 			closeButton.DialogResult = DialogResult.Cancel;
 			Controls.Add(closeButton);
 			CancelButton = closeButton;
@@ -108,13 +108,13 @@ namespace Connex
 			ResumeLayout(false);
 		}
 
-		private static Button CreateButton(string sName, string sText, int nX, int nY, EventHandler onClick)
+		private static Button CreateButton(string sName, string sText, int nX, int nY, int nWidth, EventHandler onClick)
 		{
 			Button button = new Button();
 			button.Name = sName;
 			button.Text = sText;
 			button.Location = new Point(nX, nY);
-			button.Size = new Size(75, 23);
+			button.Size = new Size(nWidth, 23);
 			if (onClick != null)
 			{
 				button.Click += onClick;

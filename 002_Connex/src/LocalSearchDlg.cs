@@ -54,8 +54,7 @@ namespace Connex
 				m_IndexCombos[i].Size = new Size(160, 21);
 				foreach (string sIndex in m_saIndexes)
 				{
-					string sText = DialogStrings.ResourceManager.GetString(sIndex == "CDName" ? "Name" : sIndex, AppDesktop.m_ci);
-					m_IndexCombos[i].Items.Add(sText == null ? sIndex : sText);
+					m_IndexCombos[i].Items.Add(LocalDB.GetIndexText(sIndex));
 				}
 				m_IndexCombos[i].SelectedIndex = Math.Min(i, m_saIndexes.Length - 1);
 

@@ -13,12 +13,12 @@ namespace DataLib
 		public enum m_SearchIndexList
 		{
 			ActionFlags,
-			SaveFileNumber,
 			Heading,
 			ControlNumber,
 			MyStatus,
 			WorkflowStatus,
-			SourceStatus
+			SourceStatus,
+			SaveFileNumber
 		}
 
 		public AuthLocalFile(string sAppPath, int nMaxRecordID)

@@ -13,7 +13,6 @@ namespace DataLib
 		public enum m_SearchIndexList
 		{
 			ActionFlags,
-			SaveFileNumber,
 			Title,
 			Name,
 			ControlNumber,
@@ -25,7 +24,8 @@ namespace DataLib
 			Date,
 			MyStatus,
 			WorkflowStatus,
-			SourceStatus
+			SourceStatus,
+			SaveFileNumber
 		}
 
 		public BibLocalFile(string sAppPath, int nMaxRecordID)

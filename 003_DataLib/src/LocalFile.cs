@@ -84,7 +84,8 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Counts the records of the file by status: bySingle by workflow status, byDouble by
+		/// Counts the records of the file by status: bySingle by workflow status (those that have
+		/// one), byDouble by
 		/// each other status (the index that searches it and its value). Statuses no record has,
 		/// and the action statuses that mean no action, are left out.
 		/// </summary>
@@ -100,6 +101,11 @@ namespace DataLib
 			ArrayList alSingle = new ArrayList();
 			foreach (object[] aoRow in CountBy("workflow_status"))
 			{
+				// 0: no workflow status
+				if ((string)aoRow[0] == "0")
+				{
+					continue;
+				}
 				byStatusSingle single = new byStatusSingle();
 				single.status = (string)aoRow[0];
 				single.count = (int)aoRow[1];
