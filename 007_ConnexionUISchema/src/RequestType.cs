@@ -20,6 +20,23 @@ namespace ConnexionUISchema
 		setExportStatRequest,
 		importRequest,
 		getItemRequest,
-		searchNextRequest
+		searchNextRequest,
+		validateRequest,
+		updateHoldingsRequest,
+		deleteHoldingsRequest,
+		lockRequest,
+		releaseRequest,
+		replaceRequest,
+		controlAllHeadingsRequest,
+		controlHeadingRequest,
+		finalizeControlledHeadingRequest,
+		displayHoldingsRequest,
+		reportErrorRequest,
+		addToAuthorityFileRequest,
+		submitForReviewRequest,
+		recallSubmittedRequest,
+		longTermLockRequest,
+		citedRecordRequest,
+		classifyRequest
 	}
 }

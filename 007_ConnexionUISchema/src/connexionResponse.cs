@@ -21,6 +21,13 @@ namespace ConnexionUISchema
 		[XmlElement("exportResponse", typeof(exportResponse))]
 		[XmlElement("setExportStatResponse", typeof(setExportStatResponse))]
 		[XmlElement("importResponse", typeof(importResponse))]
+		[XmlElement("recordActionResponse", typeof(recordActionResponse))]
+		[XmlElement("controlHeadingResponse", typeof(controlHeadingResponse))]
+		[XmlElement("finalizeControlledHeadingResponse", typeof(finalizeControlledHeadingResponse))]
+		[XmlElement("displayHoldingsResponse", typeof(displayHoldingsResponse))]
+		[XmlElement("longTermLockResponse", typeof(longTermLockResponse))]
+		[XmlElement("citedRecordResponse", typeof(citedRecordResponse))]
+		[XmlElement("classifyResponse", typeof(classifyResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

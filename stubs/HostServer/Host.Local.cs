@@ -35,9 +35,8 @@ namespace HostServer
 		private object Answer(exportRequest request, Session session)
 		{
 			exportResponse response = new exportResponse();
-			XmlElement form = (request.record == null) ? null : Serialize(request.record);
-			XmlNode leader = (form == null) ? null : form.SelectSingleNode("a");
-			if (leader == null || form.SelectNodes("*[starts-with(local-name(), 'v')]").Count == 0)
+			XmlElement form = (request.record == null) ? null : RecordXml.Read(request.record);
+			if (form == null || RecordXml.Leader(form) == null || RecordXml.Fields(form).Length == 0)
 			{
 				response.statusCode = statusCode.identifiedError;
 				response.validationErrors = new string[] { "The record has no leader or no variable fields." };
@@ -125,18 +124,6 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// The record form of a record object, as the program serializes it.
-		/// </summary>
-		private static XmlElement Serialize(object record)
-		{
-			StringWriter writer = new StringWriter();
-			new XmlSerializer(record.GetType()).Serialize(writer, record);
-			XmlDocument doc = new XmlDocument();
-			doc.LoadXml(writer.ToString());
-			return doc.DocumentElement;
-		}
-
-		/// <summary>
 		/// ISO 2709 of a record form: the leader ("a"), control fields ("cNNN") and variable
 		/// fields ("vNNN", indicators i1 and i2, subfields "sX" holding their data in "d").
 		/// </summary>
@@ -147,36 +134,33 @@ namespace HostServer
 			foreach (XmlNode node in form.ChildNodes)
 			{
 				XmlElement field = node as XmlElement;
-				if (field == null || !Regex.IsMatch(field.LocalName, "^[cv][0-9]{3}$"))
+				bool bControl = field != null && Regex.IsMatch(field.Name, "^c[0-9]{3}$");
+				if (!bControl && Array.IndexOf(RecordXml.Fields(form), field) < 0)
 				{
 					continue;
 				}
 				MemoryStream fieldData = new MemoryStream();
-				if (field.LocalName[0] == 'c')
+				if (bControl)
 				{
 					Write(fieldData, field.InnerText);
 				}
 				else
 				{
 					Write(fieldData, Indicator(field.GetAttribute("i1")) + Indicator(field.GetAttribute("i2")));
-					foreach (XmlNode sub in field.ChildNodes)
+					foreach (XmlElement subfield in RecordXml.Subfields(field))
 					{
-						if (sub is XmlElement && Regex.IsMatch(sub.LocalName, "^s[0-9a-z]$"))
-						{
-							fieldData.WriteByte(SUBFIELD_DELIMITER);
-							XmlNode d = sub.SelectSingleNode("d");
-							Write(fieldData, sub.LocalName.Substring(1) + ((d != null) ? d.InnerText : sub.InnerText));
-						}
+						fieldData.WriteByte(SUBFIELD_DELIMITER);
+						Write(fieldData, RecordXml.Code(subfield) + RecordXml.Data(subfield));
 					}
 				}
 				fieldData.WriteByte(FIELD_TERMINATOR);
-				Write(directory, field.LocalName.Substring(1) + fieldData.Length.ToString("0000") + data.Length.ToString("00000"));
+				Write(directory, field.Name.Substring(1) + fieldData.Length.ToString("0000") + data.Length.ToString("00000"));
 				fieldData.WriteTo(data);
 			}
 			directory.WriteByte(FIELD_TERMINATOR);
 			int nBase = 24 + (int)directory.Length;
 			int nLength = nBase + (int)data.Length + 1;
-			string sLeader = form.SelectSingleNode("a").InnerText.PadRight(24).Substring(0, 24);
+			string sLeader = RecordXml.Leader(form).PadRight(24).Substring(0, 24);
 			// record length, UTF-8 (position 9), base address of the data, entry map
 			sLeader = nLength.ToString("00000") + sLeader.Substring(5, 4) + "a22" + nBase.ToString("00000") + sLeader.Substring(17, 3) + "4500";
 			MemoryStream record = new MemoryStream();
