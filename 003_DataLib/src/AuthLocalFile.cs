@@ -12,7 +12,13 @@ namespace DataLib
 		/// </summary>
 		public enum m_SearchIndexList
 		{
-			ActionFlags
+			ActionFlags,
+			Heading,
+			ControlNumber,
+			MyStatus,
+			WorkflowStatus,
+			SourceStatus,
+			SaveFileNumber
 		}
 
 		public AuthLocalFile(string sAppPath, int nMaxRecordID)
