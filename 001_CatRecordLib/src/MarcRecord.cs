@@ -678,9 +678,9 @@ namespace CatRecordLib
             if (f001 != null)
             {
                 string sNumber = f001.GetOCLCNumber();
-                // The placeholder for a new record gives -1. Any other value must be numeric, or
-                // long.Parse throws.
-                if (sNumber != null && sNumber != m_sNew)
+                // The placeholder for a new record, or the empty 001 of a record read without
+                // one, gives -1. Any other value must be numeric, or long.Parse throws.
+                if (sNumber != null && sNumber != "" && sNumber != m_sNew)
                     lNumber = long.Parse(sNumber);
             }
             return lNumber;

@@ -287,7 +287,7 @@ namespace HostServer
 				: request.workflowStatus ?? ((row != null) ? row["workflow"] as string : (request.isWorkform ? "new" : "in-process"));
 			string sMyStatus = request.myStatus ?? ((row != null) ? row["my_status"] as string : null);
 			string sSource = request.sourceStatus ?? ((row != null) ? row["source"] as string : null);
-			object master = (request.recordNumber > 0) ? (object)request.recordNumber : ((row != null) ? row["master"] : null);
+			object master = (request.recordNumber > 0) ? (object)request.recordNumber : ((row != null && !(row["master"] is DBNull)) ? row["master"] : null);
 			object record = AsFileRecord(sent, nFileDb);
 			SetAdmin(record, session, lNumber, sKey, sWorkflow, sMyStatus, sSource);
 			string sXml = FileXml(record, nFileDb);

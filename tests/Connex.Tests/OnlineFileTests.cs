@@ -143,6 +143,12 @@ namespace Connex.Tests
 			Assert.True(copy.Held);
 			Assert.Equal(2, copy.HoldingsCount);
 
+			// Deleted from the save file, the record is found no more.
+			app.ActionDeleteRecordMenu.PerformClick();
+			Answer(IndexAndTerm("SaveFileNumber", "2"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			Assert.Contains("No records found for sf:2.", m_asShown[0]);
+
 			// Another institution's save file holds none of them.
 			Answer();
 			app.FileLogoffMenu.PerformClick();
@@ -299,6 +305,38 @@ namespace Connex.Tests
 			Answer(IndexAndTerm("Name", "serials"));
 			app.CatalogingSearchOnlineConstantDataMenu.PerformClick();
 			Assert.Contains("No records found for nm:serials.", m_asShown[0]);
+			Exit(app);
+		}
+
+		[Fact]
+		public void J17MyStatusSetOnASaveFileRecordIsKeptOnTheHost()
+		{
+			AppDesktop app = LogOn();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			((MarcRecord)ActiveRecord(app)).editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling voyages";
+			Answer();
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			Answer(IndexAndTerm("SaveFileNumber", "1"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			Assert.True(ActiveRecord(app).IsOnline());
+			Answer(dlg =>
+			{
+				dlg.Controls["MyStatusText"].Text = "ready to check";
+				((ComboBox)dlg.Controls["WorkflowCombo"]).SelectedIndex = 3;
+			});
+			m_asShown.Clear();
+			app.ActionSetStatusMenu.PerformClick();
+			Assert.Empty(m_asShown);
+			Assert.Equal("ready to check", app.StatusMyStatus.Text);
+
+			app.m_RecordManager.RemoveRecordNoSavedPrompt(ActiveRecord(app));
+			m_asShown.Clear();
+			Answer(IndexAndTerm("MyStatus", "ready"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			CatRecord saved = ActiveRecord(app);
+			Assert.Equal(1, saved.SavefileNumber);
+			Assert.Equal("ready to check", saved.MyStatus);
+			Assert.Equal(UtilityLib.Utility.WorkflowStatus.EnumCompleted, saved.WorkflowStatus);
 			Exit(app);
 		}
 
