@@ -4130,17 +4130,29 @@ namespace Connex
 
 		private void ECSCatalogingIngestRecordsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ECSCatalogingIngestRecordsMenu))
+			{
+				return;
+			}
+			IngestEcsRecords();
 		}
 
 		private void ECSCatalogingReturnRecordsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ECSCatalogingReturnRecordsMenu))
+			{
+				return;
+			}
+			ReturnEcsRecords();
 		}
 
 		private void ECSCatalogingOptionsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ECSCatalogingOptionsMenu))
+			{
+				return;
+			}
+			SetEcsOptions();
 		}
 
 		/// <summary>

@@ -232,5 +232,117 @@ namespace Connex
 			}
 			return list;
 		}
+		// the dialog settings section of ECS cataloging: the statuses ingested records take
+		private const string ECS_SECTION = "ECSCataloging";
+
+		/// <summary>
+		/// The My Status of ingested records (ECS Cataloging > Options).
+		/// </summary>
+		private string EcsMyStatus
+		{
+			get
+			{
+				string sMyStatus = "ECS";
+				m_DialogSettings.GetSetting(ECS_SECTION, "MyStatus", ref sMyStatus);
+				return sMyStatus;
+			}
+		}
+
+		/// <summary>
+		/// The workflow status of ingested records (ECS Cataloging > Options).
+		/// </summary>
+		private Utility.WorkflowStatus EcsWorkflowStatus
+		{
+			get
+			{
+				int nStatus = (int)Utility.WorkflowStatus.EnumNew;
+				m_DialogSettings.GetSetting(ECS_SECTION, "WorkflowStatus", ref nStatus);
+				return (Utility.WorkflowStatus)nStatus;
+			}
+		}
+
+		/// <summary>
+		/// Asks the My Status and workflow status ingested records take.
+		/// </summary>
+		private void SetEcsOptions()
+		{
+			using (MyStatusDlg dlg = new MyStatusDlg(EcsMyStatus, EcsWorkflowStatus))
+			{
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+				{
+					m_DialogSettings.SaveSetting(ECS_SECTION, "MyStatus", dlg.MyStatus);
+					m_DialogSettings.SaveSetting(ECS_SECTION, "WorkflowStatus", (int)dlg.WorkflowStatus);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Ingests the records of a MARC 21 file chosen: each becomes a record of the default
+		/// local bibliographic save file, with the statuses of the ECS options.
+		/// </summary>
+		private void IngestEcsRecords()
+		{
+			string sFile;
+			using (OpenFileDialog dlg = new OpenFileDialog())
+			{
+				dlg.Title = ECSCatalogingIngestRecordsMenu.Text.Replace("&", "");
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				sFile = dlg.FileName;
+			}
+			byte[] abFile;
+			try
+			{
+				abFile = File.ReadAllBytes(sFile);
+			}
+			catch (IOException e)
+			{
+				MessageBox.Show(this, e.Message, AppName);
+				return;
+			}
+			InitRecordManager();
+			int nIngested = 0;
+			foreach (byte[] abRecord in SplitMarcRecords(abFile))
+			{
+				CatRecord rec = m_RecordManager.CreateLocalIngestECSRecord(abRecord, EcsMyStatus);
+				CatRecord savedRec;
+				int nSaveFileNum;
+				rec.WorkflowStatus = EcsWorkflowStatus;
+				if (m_LocalDbUI.m_LocalDBBib.SaveRecord(rec, out savedRec, out nSaveFileNum) == Db.Status.OK)
+				{
+					nIngested++;
+				}
+			}
+			MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("EcsIngested", m_ci), nIngested), AppName);
+		}
+
+		/// <summary>
+		/// Returns the ingested records (those of the default local bibliographic save file with
+		/// the My Status of the ECS options) to the online save file; each one saved online
+		/// leaves the local file.
+		/// </summary>
+		private void ReturnEcsRecords()
+		{
+			LocalDB localDB = m_LocalDbUI.m_LocalDBBib;
+			HitList hits;
+			localDB.Search(new string[] { "MyStatus" }, new string[] { EcsMyStatus }, null, null, true, out hits);
+			int nReturned = 0;
+			for (int i = 1; i <= hits.Count; i++)
+			{
+				string sNote;
+				CatRecord rec;
+				if (m_LocalDbUI.GetItem(hits, i, out sNote, out rec) > 0 && rec.MyStatus == EcsMyStatus
+					&& m_HostSession.SaveOnline(rec, false) != -1 && localDB.m_LocalFile.Delete(rec.SavefileNumber) == Db.Status.OK)
+				{
+					nReturned++;
+				}
+			}
+			if (hits.Count > 0)
+			{
+				MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("EcsReturned", m_ci), nReturned), AppName);
+			}
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -440,6 +441,44 @@ namespace Connex.Tests
 			Answer(Term("no:100005"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
 			Assert.Contains("No records found for no:100005.", m_asShown[0]);
+			Exit(app);
+		}
+		[Fact]
+		public void J32EcsRecordsAreIngestedIntoTheLocalFileAndReturnedToTheOnlineSaveFile()
+		{
+			AppDesktop app = LogOn();
+			Answer(dlg =>
+			{
+				dlg.Controls["MyStatusText"].Text = "vendor load";
+				((ComboBox)dlg.Controls["WorkflowCombo"]).SelectedIndex = 1;
+			});
+			app.ECSCatalogingOptionsMenu.PerformClick();
+
+			// The two bibliographic records of the test file.
+			string sFile = Path.Combine(m_sDataDir, "ecs.mrc");
+			System.Collections.ArrayList alRecords = AppDesktop.SplitMarcRecords(File.ReadAllBytes(
+				Path.Combine(Path.GetDirectoryName(typeof(OnlineFileTests).Assembly.Location), "data", "import3.mrc")));
+			File.WriteAllBytes(sFile, ((byte[])alRecords[0]).Concat((byte[])alRecords[1]).ToArray());
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+				ClickButton(dlg, "Open");
+				Answer();
+			};
+			app.ECSCatalogingIngestRecordsMenu.PerformClick();
+			Assert.Equal(new string[] { "2 record(s) ingested into the local bibliographic save file." }, m_asShown.ToArray());
+
+			m_asShown.Clear();
+			Answer();
+			app.ECSCatalogingReturnRecordsMenu.PerformClick();
+			Assert.Equal(new string[] { "2 record(s) returned to the online save file." }, m_asShown.ToArray());
+			DataLib.HitList local;
+			app.m_LocalDbUI.m_LocalDBBib.Search(new string[] { "MyStatus" }, new string[] { "vendor load" }, null, null, false, out local);
+			Assert.Equal(0, local.Count);
+
+			Answer(IndexAndTerm("MyStatus", "vendor"));
+			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
+			Assert.Equal(2, app.m_ListManager.GetList(HitList.ListType.SAVED_FILE_LIST_CATALOG).RowCount);
 			Exit(app);
 		}
 	}
