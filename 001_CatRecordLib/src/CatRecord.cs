@@ -1363,6 +1363,7 @@ namespace CatRecordLib
             try
             {
                 printSession = new UtilityLib.PrintingDlg();
+                printSession.PrinterName = sPrinter;
             }
             catch (Exception cnfEx)
             { // error in getting the document to be printed.

@@ -1301,9 +1301,22 @@ namespace Connex
 			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// Prints the alignment label with the label options.
+		/// </summary>
 		private void PrintAlignmentLabel()
 		{
-			throw new NotImplementedException();
+			try
+			{
+				m_RecordManager.PrintAlignmentLabel(m_Options.LabelPrinter, m_Options.LabelUseBold, m_Options.LabelFontName,
+					(short)m_Options.LabelFontSize, LabelPrintFilePath, m_Options.LabelPrintForm, m_Options.LabelPrintFormat,
+					m_Options.LabelPrintTopOffset, m_Options.LabelPrintLeftOffset, m_Options.LabelPrintOutputToFile,
+					m_Options.LabelPrintOffsetUnits);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		internal void Logoff(bool bDisplayMessages)
@@ -1363,7 +1376,12 @@ namespace Connex
 		/// </summary>
 		internal void StartLabelBatch()
 		{
-			throw new NotImplementedException();
+			if (m_BatchLabelPrinter == null)
+			{
+				m_BatchLabelPrinter = CreateLabelPrinter();
+				// a batch prints without asking
+				m_BatchLabelPrinter.PromptForOptions = false;
+			}
 		}
 
 		/// <summary>
@@ -1371,7 +1389,11 @@ namespace Connex
 		/// </summary>
 		internal void EndLabelBatch()
 		{
-			throw new NotImplementedException();
+			if (m_BatchLabelPrinter != null)
+			{
+				m_BatchLabelPrinter.Dispose();
+				m_BatchLabelPrinter = null;
+			}
 		}
 		#endregion
 
@@ -2096,19 +2118,65 @@ namespace Connex
 			InitInstHT();
 		}
 
+		/// <summary>
+		/// Prints the active record, or the active list.
+		/// </summary>
 		private void OnFilePrint(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null)
+			{
+				FilePrintListMenu_Click(sender, e);
+				return;
+			}
+			try
+			{
+				rec.PrintRecord(PrintStyleSheetPath, m_Options.RecFontName, (int)m_Options.RecFontSize, GetPrintStatus(rec),
+					GetPrintLanguage("record"), m_Options.PrintPromptForPrinter, m_Options.Printer,
+					rec.IsSavedLocally() && rec.LocalFilePath != null ? rec.LocalFilePath : "");
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		private void FilePrintListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_ListManager == null || m_ListManager.GetActiveList() == null)
+			{
+				return;
+			}
+			try
+			{
+				m_ListManager.PrintActiveList(GetPrintStyleSheet("list"), (int)m_Options.ListFont.Size, m_Options.Printer,
+					m_Options.PrintPromptForPrinter);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
+		/// <summary>
+		/// Prints the labels of the active bibliographic record, for the holding code of its 049,
+		/// with the label options and the label parameters last used.
+		/// </summary>
 		private void FilePrintLabelsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null || !rec.IsBibRecord())
+			{
+				return;
+			}
+			using (LabelEditView labelPrinter = CreateLabelPrinter())
+			{
+				if (!rec.PrintLabel(labelPrinter, m_sLabelConst1, m_sLabelConst2, m_sLabelNumbers1, m_sLabelNumbers2,
+					m_nLabelCopies, m_Options.AutoStamps, m_Options.TagOnPocketLabel))
+				{
+					ShowLabelNotPrinted(rec);
+				}
+			}
 		}
 
 		private void FilePrintAccessionsListMenu_Click(object sender, System.EventArgs e)
@@ -3126,9 +3194,25 @@ namespace Connex
 			ViewAlignRightMenu.Checked = (m_RecordManager != null) && m_RecordManager.RightToLeftEditing;
 		}
 
+		/// <summary>
+		/// Shows the labels of the active bibliographic record to edit and print.
+		/// </summary>
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null || !rec.IsBibRecord())
+			{
+				return;
+			}
+			if (!rec.ViewLabel(m_Options.LabelPrinter, m_Options.LabelUseBold, m_Options.LabelFontName, (short)m_Options.LabelFontSize,
+				LabelPrintFilePath, m_Options.LabelPrintForm, m_Options.LabelPrintFormat, m_Options.LabelPrintTopOffset,
+				m_Options.LabelPrintLeftOffset, m_Options.LabelPrintOutputToFile, m_Options.LabelPrintOffsetUnits,
+				new LabelSaveSettingsEventReceiver(LabelView_SaveSettings), m_Options.LabelMirrorEdits, m_Options.LabelPromptForOptions,
+				ref m_nLabelCopies, ref m_sLabelConst1, ref m_sLabelNumbers1, ref m_sLabelConst2, ref m_sLabelNumbers2,
+				m_Options.AutoStamps, m_Options.TagOnPocketLabel, null))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("strNoCallNumberMsg", m_ci), AppName);
+			}
 		}
 
 		private void ViewHoldingsDefaultMenu_Click(object sender, System.EventArgs e)

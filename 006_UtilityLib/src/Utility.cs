@@ -100,17 +100,24 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Label print form.
+		/// Label print form: the size of the label stock, which sets the lines and characters a
+		/// label holds.
 		/// </summary>
 		public enum LabelPrintForm
 		{
+			/// <summary>spine 8 lines of 10 characters, pocket 4 lines of 30</summary>
+			Standard = 0,
+			/// <summary>spine 10 lines of 12 characters, pocket 5 lines of 36</summary>
+			Large = 1
 		}
 
 		/// <summary>
-		/// Label print format.
+		/// Label print format: the labels of one label set.
 		/// </summary>
 		public enum LabelPrintFormat
 		{
+			SpineOnly = 0,
+			SpineAndPocket = 1
 		}
 
 		/// <summary>
@@ -118,6 +125,8 @@ namespace UtilityLib
 		/// </summary>
 		public enum LabelPrintOffsetUnits
 		{
+			Inches = 0,
+			Millimeters = 1
 		}
 
 		/// <summary>

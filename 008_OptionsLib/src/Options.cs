@@ -709,6 +709,95 @@ namespace OptionsLib
 			get { return GetEnum(nameof(LabelPrintFormat), (Utility.LabelPrintFormat)0); }
 			set { SaveString(nameof(LabelPrintFormat), value.ToString()); }
 		}
+		/// <summary>
+		/// The printer labels go to; empty for the default printer.
+		/// </summary>
+		public string LabelPrinter
+		{
+			get { return GetString(nameof(LabelPrinter), ""); }
+			set { SaveString(nameof(LabelPrinter), value); }
+		}
+		public string LabelFontName
+		{
+			get { return GetString(nameof(LabelFontName), DEFAULT_FONT_NAME); }
+			set { SaveString(nameof(LabelFontName), value); }
+		}
+		public int LabelFontSize
+		{
+			get { return GetInt(nameof(LabelFontSize), (int)DEFAULT_FONT_SIZE); }
+			set { SaveInt(nameof(LabelFontSize), value); }
+		}
+		public bool LabelUseBold
+		{
+			get { return GetBool(nameof(LabelUseBold), false); }
+			set { SaveBool(nameof(LabelUseBold), value); }
+		}
+		/// <summary>
+		/// True to write labels as text to LabelPrintFile instead of printing them.
+		/// </summary>
+		public bool LabelPrintOutputToFile
+		{
+			get { return GetBool(nameof(LabelPrintOutputToFile), false); }
+			set { SaveBool(nameof(LabelPrintOutputToFile), value); }
+		}
+		/// <summary>
+		/// The file labels are written to; a relative path is taken in the data folder.
+		/// </summary>
+		public string LabelPrintFile
+		{
+			get { return GetString(nameof(LabelPrintFile), "Labels.txt"); }
+			set { SaveString(nameof(LabelPrintFile), value); }
+		}
+		public string LabelPrintTopOffset
+		{
+			get { return GetString(nameof(LabelPrintTopOffset), "0"); }
+			set { SaveString(nameof(LabelPrintTopOffset), value); }
+		}
+		public string LabelPrintLeftOffset
+		{
+			get { return GetString(nameof(LabelPrintLeftOffset), "0"); }
+			set { SaveString(nameof(LabelPrintLeftOffset), value); }
+		}
+		public Utility.LabelPrintOffsetUnits LabelPrintOffsetUnits
+		{
+			get { return GetEnum(nameof(LabelPrintOffsetUnits), (Utility.LabelPrintOffsetUnits)0); }
+			set { SaveString(nameof(LabelPrintOffsetUnits), value.ToString()); }
+		}
+		/// <summary>
+		/// True to copy an edit of one pocket label to the other in the label view.
+		/// </summary>
+		public bool LabelMirrorEdits
+		{
+			get { return GetBool(nameof(LabelMirrorEdits), false); }
+			set { SaveBool(nameof(LabelMirrorEdits), value); }
+		}
+		/// <summary>
+		/// True to ask for the printer and its options before a label prints.
+		/// </summary>
+		public bool LabelPromptForOptions
+		{
+			get { return GetBool(nameof(LabelPromptForOptions), false); }
+			set { SaveBool(nameof(LabelPromptForOptions), value); }
+		}
+		#endregion
+
+		#region Printing
+		/// <summary>
+		/// The printer records and lists go to; empty for the default printer.
+		/// </summary>
+		public string Printer
+		{
+			get { return GetString(nameof(Printer), ""); }
+			set { SaveString(nameof(Printer), value); }
+		}
+		/// <summary>
+		/// True to ask for the printer each time a record or list prints.
+		/// </summary>
+		public bool PrintPromptForPrinter
+		{
+			get { return GetBool(nameof(PrintPromptForPrinter), false); }
+			set { SaveBool(nameof(PrintPromptForPrinter), value); }
+		}
 		#endregion
 
 		#region Local files

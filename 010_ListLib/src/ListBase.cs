@@ -3,7 +3,9 @@ using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using System.Xml;
 using MacroEventLib;
+using UtilityLib;
 
 namespace ListLib
 {
@@ -786,11 +788,55 @@ namespace ListLib
 		}
 
 		/// <summary>
-		/// Prints the list with the template sTemplatePath.
+		/// Prints the list with the template sTemplatePath, a style sheet for a document of the
+		/// list: its title, the headings of the columns shown, in the order shown, and the rows.
 		/// </summary>
 		public void PrintList(string sTemplatePath, int nFontSize, string sPrinter, bool bPromptForPrinter)
 		{
-			throw new NotImplementedException();
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement("list");
+			root.SetAttribute("title", Text);
+			root.SetAttribute("recfont", m_ListView.Font.Name);
+			root.SetAttribute("recsize", nFontSize.ToString(CultureInfo.InvariantCulture));
+			doc.AppendChild(root);
+			ArrayList alColumns = new ArrayList();
+			foreach (ColumnHeader column in m_ListView.Columns)
+			{
+				if (column.Width > 0)
+				{
+					alColumns.Add(column);
+				}
+			}
+			alColumns.Sort(new ColumnOrderComparer());
+			XmlElement heading = doc.CreateElement("heading");
+			root.AppendChild(heading);
+			foreach (ColumnHeader column in alColumns)
+			{
+				heading.AppendChild(doc.CreateElement("cell")).InnerText = column.Text;
+			}
+			foreach (ListViewItem item in m_ListView.Items)
+			{
+				XmlElement row = doc.CreateElement("row");
+				root.AppendChild(row);
+				foreach (ColumnHeader column in alColumns)
+				{
+					row.AppendChild(doc.CreateElement("cell")).InnerText =
+						(column.Index < item.SubItems.Count) ? item.SubItems[column.Index].Text : "";
+				}
+			}
+			using (PrintingDlg printSession = new PrintingDlg())
+			{
+				printSession.PrinterName = sPrinter;
+				printSession.Print(doc, sTemplatePath, bPromptForPrinter);
+			}
+		}
+
+		private class ColumnOrderComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				return ((ColumnHeader)x).DisplayIndex.CompareTo(((ColumnHeader)y).DisplayIndex);
+			}
 		}
 		#endregion
 
