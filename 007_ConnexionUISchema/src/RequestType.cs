@@ -17,6 +17,23 @@ namespace ConnexionUISchema
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
 		getItemRequest,
-		searchNextRequest
+		searchNextRequest,
+		validateRequest,
+		updateHoldingsRequest,
+		deleteHoldingsRequest,
+		lockRequest,
+		releaseRequest,
+		replaceRequest,
+		controlAllHeadingsRequest,
+		controlHeadingRequest,
+		finalizeControlledHeadingRequest,
+		displayHoldingsRequest,
+		reportErrorRequest,
+		addToAuthorityFileRequest,
+		submitForReviewRequest,
+		recallSubmittedRequest,
+		longTermLockRequest,
+		citedRecordRequest,
+		classifyRequest
 	}
 }
