@@ -8,6 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
+using System.Xml;
 using CatRecordLib;
 using DataLib;
 using KeymapsLib;
@@ -1343,9 +1344,18 @@ namespace Connex
 		#endregion
 
 		#region Batch
+		/// <summary>
+		/// Closes the batch report windows.
+		/// </summary>
 		internal void CloseBatchReports()
 		{
-			throw new NotImplementedException();
+			foreach (Form child in MdiChildren)
+			{
+				if (child is BatchReportView)
+				{
+					child.Close();
+				}
+			}
 		}
 
 		/// <summary>
@@ -1353,15 +1363,34 @@ namespace Connex
 		/// </summary>
 		internal void LaunchViewBatchReports(String sFileName, bool bSearches, bool bActions, bool bExports, bool bLabels)
 		{
-			throw new NotImplementedException();
+			foreach (Db.BatchReportType eType in GetBatchReportTypes(bSearches, bActions, bExports, bLabels, false))
+			{
+				LaunchViewBatchReports(eType, sFileName);
+			}
 		}
 
 		/// <summary>
-		/// Shows one kind of batch report of a local file.
+		/// Shows one kind of batch report of a local file, in place of a window that shows it
+		/// already; a message tells when the file has no such report.
 		/// </summary>
 		internal void LaunchViewBatchReports(Db.BatchReportType eReportType, String sFileName)
 		{
-			throw new NotImplementedException();
+			string sText = GetBatchReportText(eReportType, sFileName);
+			if (sText == null)
+			{
+				return;
+			}
+			foreach (Form child in MdiChildren)
+			{
+				BatchReportView shown = child as BatchReportView;
+				if (shown != null && shown.ReportType == eReportType && shown.FileName == sFileName)
+				{
+					shown.Close();
+				}
+			}
+			BatchReportView view = new BatchReportView(eReportType, sFileName, sText);
+			view.MdiParent = this;
+			view.Show();
 		}
 
 		/// <summary>
@@ -1369,7 +1398,26 @@ namespace Connex
 		/// </summary>
 		internal void LaunchPrintBatchReports(String sFileName, bool bSearches, bool bActions, bool bExports, bool bLabels, bool bHoldings)
 		{
-			throw new NotImplementedException();
+			foreach (Db.BatchReportType eType in GetBatchReportTypes(bSearches, bActions, bExports, bLabels, bHoldings))
+			{
+				XmlDocument report = GetBatchReport(eType, sFileName);
+				if (report == null)
+				{
+					continue;
+				}
+				try
+				{
+					using (PrintingDlg printSession = new PrintingDlg())
+					{
+						printSession.PrinterName = m_Options.Printer;
+						printSession.Print(report, GetPrintStyleSheet("batchreport"), false);
+					}
+				}
+				catch (Exception x)
+				{
+					Utility.DisplayExceptionMsg(x, this, AppName);
+				}
+			}
 		}
 
 		/// <summary>
@@ -3326,62 +3374,88 @@ namespace Connex
 
 		private void BatchEnterBibliographicSearchKeysMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnterBatchSearchKeys(m_LocalDbUI.m_LocalDBBib, m_LocalFileManager.DefaultBibFile, BatchEnterBibliographicSearchKeysMenu.Text);
 		}
 
 		private void BatchEnterAuthoritySearchKeysMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnterBatchSearchKeys(m_LocalDbUI.m_LocalDBAuth, m_LocalFileManager.DefaultAuthFile, BatchEnterAuthoritySearchKeysMenu.Text);
 		}
 
+		/// <summary>
+		/// Sets or deletes the holdings of the records whose numbers the user enters, in groups
+		/// sent to the host; the report goes into the default bibliographic local file.
+		/// </summary>
 		private void BatchHoldingsByVELTARIXNumberMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			using (BatchHoldingsDlg dlg = new BatchHoldingsDlg(BatchHoldingsByVELTARIXNumberMenu.Text.Replace("&", "")))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK || dlg.Numbers.Count == 0)
+				{
+					return;
+				}
+				new BatchProcess(this).ProcessHoldingsBatch(dlg.Numbers, dlg.Action, false);
+			}
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
+		/// <summary>
+		/// Runs a batch over the local files the user chooses, with what the user asks for.
+		/// </summary>
 		private void BatchProcessBatchMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			using (BatchProcessDlg dlg = new BatchProcessDlg(BatchProcessBatchMenu.Text.Replace("&", ""),
+				m_LocalFileManager.DefaultBibFile, m_LocalFileManager.DefaultAuthFile))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK || dlg.LocalFiles.Count == 0)
+				{
+					return;
+				}
+				new BatchProcess(this, dlg.LocalFiles, dlg.ProcessSearches, dlg.ProcessActions, dlg.CheckDateReplaced,
+					dlg.ProcessExports, dlg.ProcessLabels, "", "", dlg.ApplyBibMyStatus, dlg.BibMyStatus,
+					dlg.ApplyAuthMyStatus, dlg.AuthMyStatus, dlg.ApplyBibCD, dlg.ApplyAuthCD).ProcessBatch();
+			}
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
 		private void BatchViewReportsBibliographicSearchReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.SEARCH, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsBibliographicRecordActionReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Action, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsBibliographicExportReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Export, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsLabelPrintReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Labels, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsAuthoritySearchReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.SEARCH, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsAuthorityRecordActionReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Action, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsAuthorityExportReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Export, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsHoldingsByVELTARIXNumberReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.HOLDINGS, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void ViewMenu_Popup(object sender, System.EventArgs e)

@@ -53,14 +53,22 @@ namespace DataLib
 			public string sSearchKey;
 			public string sControlNum;
 			public string sError;
+			/// <summary>
+			/// The save number of the record the search saved in the file, 0 for none.
+			/// </summary>
+			public int nSavefileNum;
 		}
 
 		/// <summary>
-		/// Result of one batch search.
+		/// Result of one batch search: an error, no record found, one found and saved, or
+		/// several found (none saved).
 		/// </summary>
 		public enum BatchSearchResult
 		{
-			ERROR
+			ERROR,
+			NOHITS,
+			SAVED,
+			MULTIPLEHITS
 		}
 
 		/// <summary>

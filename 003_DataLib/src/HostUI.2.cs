@@ -774,7 +774,25 @@ namespace DataLib
 			out batchHoldings[] batchHoldingResults,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			batchHoldingResults = null;
+			scErrList = null;
+			batchHoldingsRequest requestBody = new batchHoldingsRequest();
+			requestBody.recordNumbers = saRecordNumbers;
+			requestBody.deleteHoldings = eAction == Utility.FinalActions.DeleteHoldings;
+			requestBody.deleteLBDs = bDeleteLBDs;
+			requestBody.deleteLDRs = bDeleteLDRs;
+			requestBody.deleteUCL = bUCL;
+			requestBody.setHoldingsIfHeld = bSetHoldsIfHeld;
+			statusCode statCode;
+			batchHoldingsResponse response = (batchHoldingsResponse)SendRequest(sSessionID, RequestType.batchHoldingsRequest,
+				requestBody, databaseId.oluc, typeof(batchHoldingsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				batchHoldingResults = response.batchHoldingsList;
+			}
+			return statCode;
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using System.IO;
+using System.Xml;
 using Mono.Data.Sqlite;
 using UtilityLib;
 
@@ -103,6 +104,8 @@ namespace DataLib
 		protected string m_sAppPath;
 		// highest save number the file gives out (0: no limit)
 		protected int m_nMaxRecordID;
+		// the report being written, -1 for none
+		protected long m_lReportRunID = -1;
 
 		/// <summary>
 		/// Path of the open file.
@@ -451,21 +454,54 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Starts a batch report of the given kind.
+		/// Starts a batch report of the given kind; it replaces the file's earlier report of that
+		/// kind, which is deleted.
 		/// </summary>
 		public virtual Db.Status StartReport(Db.BatchReportType eType)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null)
+			{
+				return Db.Status.ERROR;
+			}
+			ExecuteNonQuery("DELETE FROM report_rows WHERE run_id IN (SELECT id FROM report_runs WHERE type = @type)", "@type", (int)eType);
+			ExecuteNonQuery("DELETE FROM report_runs WHERE type = @type", "@type", (int)eType);
+			ExecuteNonQuery("INSERT INTO report_runs (type, start_time) VALUES (@type, @start)",
+				"@type", (int)eType, "@start", DateTime.Now.ToString("s"));
+			m_lReportRunID = (long)ExecuteScalar("SELECT last_insert_rowid()");
+			return Db.Status.OK;
 		}
 
+		/// <summary>
+		/// Adds a line for a record's transaction to the report started last.
+		/// </summary>
 		public virtual Db.Status SaveBatchTranReportInfo(Db.BatchTranReportInfo info)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null || m_lReportRunID < 0)
+			{
+				return Db.Status.ERROR;
+			}
+			ExecuteNonQuery("INSERT INTO report_rows (run_id, transaction_type, result, control_num, title, error, " +
+				"file_path, savefile_num, new_savefile_num) VALUES (@run, @tran, @result, @num, @title, @error, @path, @sf, @newsf)",
+				"@run", m_lReportRunID, "@tran", info.Transaction.ToString(), "@result", info.Result.ToString(),
+				"@num", info.sControlNum, "@title", info.sTitle, "@error", info.sError, "@path", info.sFilePath,
+				"@sf", info.nSavefileNum, "@newsf", info.nNewSavefileNum);
+			return Db.Status.OK;
 		}
 
+		/// <summary>
+		/// Adds a line for a search key to the report started last.
+		/// </summary>
 		public virtual Db.Status SaveBatchSearchReportInfo(Db.BatchSearchReportInfo info)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null || m_lReportRunID < 0)
+			{
+				return Db.Status.ERROR;
+			}
+			ExecuteNonQuery("INSERT INTO report_rows (run_id, result, search_key, control_num, error, savefile_num) " +
+				"VALUES (@run, @result, @key, @num, @error, @sf)",
+				"@run", m_lReportRunID, "@result", info.Result.ToString(), "@key", info.sSearchKey,
+				"@num", info.sControlNum, "@error", info.sError, "@sf", info.nSavefileNum);
+			return Db.Status.OK;
 		}
 
 		/// <summary>
@@ -473,7 +509,62 @@ namespace DataLib
 		/// </summary>
 		public virtual Db.Status FinishReport(Db.BatchReportInfo info)
 		{
-			throw new NotImplementedException();
+			if (m_Connection == null || m_lReportRunID < 0)
+			{
+				return Db.Status.ERROR;
+			}
+			ExecuteNonQuery("UPDATE report_runs SET start_time = @start, duration = @duration, session_id = @session, " +
+				"bibs_exported = @bibs, auths_exported = @auths, finished = 1 WHERE id = @run",
+				"@start", info.sStartTime.ToString("s"), "@duration", info.sDuration.ToString(), "@session", info.sSessionID,
+				"@bibs", info.nBibsExported, "@auths", info.nAuthExported, "@run", m_lReportRunID);
+			m_lReportRunID = -1;
+			return Db.Status.OK;
+		}
+
+		/// <summary>
+		/// The file's report of the given kind as a document: a batchreport element with the
+		/// kind, the file and the header as attributes, and a row element for each line; null
+		/// when the file has none.
+		/// </summary>
+		public virtual XmlDocument GetBatchReport(Db.BatchReportType eType)
+		{
+			CheckOpen();
+			XmlDocument doc = new XmlDocument();
+			XmlElement report = doc.CreateElement("batchreport");
+			long lRun = -1;
+			using (SqliteCommand cmd = CreateCommand("SELECT * FROM report_runs WHERE type = @type ORDER BY id DESC LIMIT 1", "@type", (int)eType))
+			using (SqliteDataReader reader = cmd.ExecuteReader())
+			{
+				if (!reader.Read())
+				{
+					return null;
+				}
+				lRun = Convert.ToInt64(reader["id"]);
+				report.SetAttribute("type", eType.ToString());
+				report.SetAttribute("file", m_sFileName);
+				foreach (string sColumn in new string[] { "start_time", "duration", "session_id", "bibs_exported", "auths_exported" })
+				{
+					report.SetAttribute(sColumn.Replace("_", ""), Convert.ToString(reader[sColumn]));
+				}
+			}
+			doc.AppendChild(report);
+			using (SqliteCommand cmd = CreateCommand("SELECT * FROM report_rows WHERE run_id = @run ORDER BY id", "@run", lRun))
+			using (SqliteDataReader reader = cmd.ExecuteReader())
+			{
+				while (reader.Read())
+				{
+					XmlElement row = doc.CreateElement("row");
+					for (int i = 0; i < reader.FieldCount; i++)
+					{
+						if (reader.GetName(i) != "id" && reader.GetName(i) != "run_id" && !reader.IsDBNull(i))
+						{
+							row.SetAttribute(reader.GetName(i).Replace("_", ""), Convert.ToString(reader.GetValue(i)));
+						}
+					}
+					report.AppendChild(row);
+				}
+			}
+			return doc;
 		}
 
 		#region Storage helpers

@@ -86,7 +86,7 @@ namespace UtilityLib
 		/// <summary>
 		/// The text of the document as the style sheet at sPath makes it.
 		/// </summary>
-		private static string Transform(XmlDocument doc, string sPath)
+		public static string Transform(XmlDocument doc, string sPath)
 		{
 			XslCompiledTransform xslt = new XslCompiledTransform();
 			// read through a stream, so that a path written with backslashes resolves as file

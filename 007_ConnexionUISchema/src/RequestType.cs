@@ -34,6 +34,7 @@ namespace ConnexionUISchema
 		recallSubmittedRequest,
 		longTermLockRequest,
 		citedRecordRequest,
-		classifyRequest
+		classifyRequest,
+		batchHoldingsRequest
 	}
 }

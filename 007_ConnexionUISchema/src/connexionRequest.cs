@@ -37,6 +37,7 @@ namespace ConnexionUISchema
 		[XmlElement("longTermLockRequest", typeof(longTermLockRequest))]
 		[XmlElement("citedRecordRequest", typeof(citedRecordRequest))]
 		[XmlElement("classifyRequest", typeof(classifyRequest))]
+		[XmlElement("batchHoldingsRequest", typeof(batchHoldingsRequest))]
 		public object Item;
 
 		/// <remarks/>

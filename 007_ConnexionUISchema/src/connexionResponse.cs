@@ -25,6 +25,7 @@ namespace ConnexionUISchema
 		[XmlElement("longTermLockResponse", typeof(longTermLockResponse))]
 		[XmlElement("citedRecordResponse", typeof(citedRecordResponse))]
 		[XmlElement("classifyResponse", typeof(classifyResponse))]
+		[XmlElement("batchHoldingsResponse", typeof(batchHoldingsResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

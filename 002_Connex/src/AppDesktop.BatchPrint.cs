@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using CatRecordLib;
+using DataLib;
 using LabelEditorLib;
 using MacroEventLib;
 using UtilityLib;
@@ -10,7 +13,8 @@ namespace Connex
 {
 	/// <summary>
 	/// Printing: the style sheets the print paths read, the status a printed record shows, the
-	/// label printer made from the options and the label parameters kept between labels.
+	/// label printer made from the options and the label parameters kept between labels; the
+	/// batch reports read from the local files and the search keys kept in them.
 	/// </summary>
 	partial class AppDesktop
 	{
@@ -108,6 +112,79 @@ namespace Connex
 			m_Options.LabelPrintFormat = labelView.LabelFormat;
 			m_Options.LabelPrintLeftOffset = labelView.LeftOffset;
 			m_Options.LabelPrintTopOffset = labelView.TopOffset;
+		}
+
+		/// <summary>
+		/// The kinds of batch report asked for, in the order they are shown.
+		/// </summary>
+		private static ArrayList GetBatchReportTypes(bool bSearches, bool bActions, bool bExports, bool bLabels, bool bHoldings)
+		{
+			ArrayList alTypes = new ArrayList();
+			if (bSearches)
+				alTypes.Add(Db.BatchReportType.SEARCH);
+			if (bActions)
+				alTypes.Add(Db.BatchReportType.Action);
+			if (bExports)
+				alTypes.Add(Db.BatchReportType.Export);
+			if (bLabels)
+				alTypes.Add(Db.BatchReportType.Labels);
+			if (bHoldings)
+				alTypes.Add(Db.BatchReportType.HOLDINGS);
+			return alTypes;
+		}
+
+		/// <summary>
+		/// The local file's batch report of the kind, read from the file; null, after a message,
+		/// when the file can't be read or has no such report.
+		/// </summary>
+		private XmlDocument GetBatchReport(Db.BatchReportType eReportType, string sFileName)
+		{
+			LocalFileBase localFile;
+			if (LocalFileBase.GetFileType(sFileName) == LocalFileBase.Type.AUTH)
+				localFile = new AuthLocalFile(AppExePath, m_Options.LocalFileMaxRecordID);
+			else
+				localFile = new BibLocalFile(AppExePath, m_Options.LocalFileMaxRecordID);
+			XmlDocument report = null;
+			if (localFile.Open(sFileName, false, true) == Db.Status.OK)
+			{
+				report = localFile.GetBatchReport(eReportType);
+				localFile.Close();
+			}
+			if (report == null)
+			{
+				MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("BatchNoReport", m_ci), sFileName), AppName);
+			}
+			return report;
+		}
+
+		/// <summary>
+		/// The text of a batch report, as the report style sheet lays it out; null when there is
+		/// no report.
+		/// </summary>
+		private string GetBatchReportText(Db.BatchReportType eReportType, string sFileName)
+		{
+			XmlDocument report = GetBatchReport(eReportType, sFileName);
+			return (report == null) ? null : PrintingDlg.Transform(report, GetPrintStyleSheet("batchreport"));
+		}
+
+		/// <summary>
+		/// Lets the user edit the search keys the local file keeps for the next batch run.
+		/// </summary>
+		private void EnterBatchSearchKeys(LocalDB localDB, string sFileName, string sTitle)
+		{
+			Db.BatchSearchInfo info;
+			if (!localDB.GetBatchSearchInfo(sFileName, out info))
+			{
+				return;
+			}
+			using (BatchSearchKeysDlg dlg = new BatchSearchKeysDlg(sTitle.Replace("&", ""), sFileName, info.scSearchKeys))
+			{
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+				{
+					info.scSearchKeys = dlg.SearchKeys;
+					localDB.SetBatchSearchInfo(sFileName, info);
+				}
+			}
 		}
 
 		/// <summary>
