@@ -47,6 +47,27 @@ namespace CatRecordLib
 		}
 
 		/// <summary>
+		/// The 245 up to its subfield c as the editor shows it (a first subfield a without its
+		/// code), at most nNumChars characters; empty when the record has no 245.
+		/// </summary>
+		public override string GetSubstringOf245(int nNumChars)
+		{
+			VarField vf = (VarField)GetFirstField("245");
+			string sTitle = "";
+			for (int i = 0; vf != null && i < vf.SubfieldCount && vf.GetSubfieldByIndex(i).Code != 'c'; i++)
+			{
+				Subfield sf = vf.GetSubfieldByIndex(i);
+				if (i > 0 || sf.Code != 'a')
+				{
+					sTitle += VarField.SUBFIELD_DELIMITER.ToString() + sf.Code + " ";
+				}
+				sTitle += sf.Data + " ";
+			}
+			sTitle = sTitle.Trim();
+			return (sTitle.Length > nNumChars) ? sTitle.Substring(0, nNumChars) : sTitle;
+		}
+
+		/// <summary>
 		/// Gives the title for a brief list and sets sISBNOrISSN to the record's ISBN or ISSN, or
 		/// leaves it as it is when there is none.
 		/// </summary>

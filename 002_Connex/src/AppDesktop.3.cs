@@ -2234,9 +2234,48 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Prints the accessions list of the records of the active local file list: for each its
+		/// call number, author, title, edition and imprint (and their vernacular forms), and the
+		/// fields of the tag the options name.
+		/// </summary>
 		private void FilePrintAccessionsListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			int[] aSelected;
+			HitList hitList;
+			m_ListManager.GetListSelectedIndexs(out aSelected, out hitList);
+			if (!(hitList is LocalHitList))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("AccessionsListLocalOnly", m_ci), AppName);
+				return;
+			}
+			XmlDataDocument doc = new XmlDataDocument();
+			XmlElement root = doc.CreateElement("Accessions_List");
+			root.SetAttribute("recfont", m_Options.RecFontName);
+			root.SetAttribute("recsize", ((int)m_Options.RecFontSize).ToString());
+			doc.AppendChild(root);
+			for (int i = 1; i <= hitList.Count; i++)
+			{
+				string sNote;
+				CatRecord rec;
+				if (m_LocalDbUI.GetItem(hitList, i, out sNote, out rec) > 0)
+				{
+					rec.AppendXMLAccessionNodes(doc, root, m_Options.TagOnAccessionsList, m_Options.LabelPrintForm,
+						m_Options.LabelPrintFormat, m_Options.AutoStamps);
+				}
+			}
+			try
+			{
+				using (PrintingDlg printSession = new PrintingDlg())
+				{
+					printSession.PrinterName = m_Options.Printer;
+					printSession.Print(doc, GetPrintStyleSheet("accessions"), m_Options.PrintPromptForPrinter);
+				}
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		private void FileLocalFileManagerMenu_Click(object sender, System.EventArgs e)
@@ -3259,7 +3298,7 @@ namespace Connex
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			StringCollection scErrors;
-			if (rec != null)
+			if (rec != null && !MarkForBatch(rec, Utility.FinalActions.Update))
 			{
 				m_HostSession.UpdateHoldings(ref rec, true, false, out scErrors);
 			}
@@ -3294,7 +3333,7 @@ namespace Connex
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			StringCollection scErrors;
-			if (rec != null)
+			if (rec != null && !MarkForBatch(rec, Utility.FinalActions.DeleteHoldings))
 			{
 				m_HostSession.DeleteHoldings(ref rec, true, out scErrors);
 			}

@@ -168,6 +168,25 @@ namespace Connex
 		}
 
 		/// <summary>
+		/// Offline, updating or deleting the holdings of a record of a local file is not sent:
+		/// the record is marked ready for it and saved, and the next batch run does it. True when
+		/// the record was marked.
+		/// </summary>
+		private bool MarkForBatch(CatRecord rec, Utility.FinalActions eAction)
+		{
+			if (LoggedOn || !rec.IsSavedLocally())
+			{
+				return false;
+			}
+			if (eAction == Utility.FinalActions.DeleteHoldings)
+				rec.DeleteHoldingsStatus = Utility.ActionsStatus.RUNNING;
+			else
+				rec.UpdateHoldingsStatus = Utility.ActionsStatus.RUNNING;
+			m_FinalActions.SaveToLocalFile(true, false, false, false);
+			return true;
+		}
+
+		/// <summary>
 		/// Lets the user edit the search keys the local file keeps for the next batch run.
 		/// </summary>
 		private void EnterBatchSearchKeys(LocalDB localDB, string sFileName, string sTitle)

@@ -151,6 +151,13 @@ namespace Connex
 			// are host transactions on the active record.
 			if (sMenuName.StartsWith("Action"))
 			{
+				// offline, updating or deleting the holdings of a record of a local file marks it
+				// for the next batch run
+				if (!bLoggedOn && (sMenuName == "ActionHoldingsMenu" || sMenuName == "ActionHoldingsUpdateHoldingsMenu"
+					|| sMenuName == "ActionHoldingsDeleteHoldingsMenu"))
+				{
+					return bBib && !bCD && rec.IsSavedLocally();
+				}
 				if (sMenuName.StartsWith("ActionHoldings") || sMenuName == "ActionReplaceAndUpdateHoldingsMenu")
 				{
 					return bLoggedOn && bBib && !bCD;

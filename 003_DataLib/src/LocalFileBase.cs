@@ -512,7 +512,8 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Adds a line for a record's transaction to the report started last.
+		/// Adds a line for a record's transaction to the report started last; the transaction is
+		/// kept by number, as several of its names are spellings of one.
 		/// </summary>
 		public virtual Db.Status SaveBatchTranReportInfo(Db.BatchTranReportInfo info)
 		{
@@ -522,7 +523,7 @@ namespace DataLib
 			}
 			ExecuteNonQuery("INSERT INTO report_rows (run_id, transaction_type, result, control_num, title, error, " +
 				"file_path, savefile_num, new_savefile_num) VALUES (@run, @tran, @result, @num, @title, @error, @path, @sf, @newsf)",
-				"@run", m_lReportRunID, "@tran", info.Transaction.ToString(), "@result", info.Result.ToString(),
+				"@run", m_lReportRunID, "@tran", ((int)info.Transaction).ToString(), "@result", info.Result.ToString(),
 				"@num", info.sControlNum, "@title", info.sTitle, "@error", info.sError, "@path", info.sFilePath,
 				"@sf", info.nSavefileNum, "@newsf", info.nNewSavefileNum);
 			return Db.Status.OK;

@@ -860,6 +860,14 @@ namespace OptionsLib
 
 		#region Printing
 		/// <summary>
+		/// The tag whose fields an accessions list prints with each record (empty for none).
+		/// </summary>
+		public string TagOnAccessionsList
+		{
+			get { return GetString(nameof(TagOnAccessionsList), ""); }
+			set { SaveString(nameof(TagOnAccessionsList), value); }
+		}
+		/// <summary>
 		/// The printer records and lists go to; empty for the default printer.
 		/// </summary>
 		public string Printer

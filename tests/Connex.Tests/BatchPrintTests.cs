@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
@@ -95,20 +94,6 @@ namespace Connex.Tests
 		}
 
 		/// <summary>
-		/// Sets an option through Tools > Options, as a user does.
-		/// </summary>
-		private void SetOption(AppDesktop app, string sName, object value)
-		{
-			m_DialogAction = dlg =>
-			{
-				PropertyGrid grid = (PropertyGrid)dlg.Controls["OptionsGrid"];
-				TypeDescriptor.GetProperties(grid.SelectedObject)[sName].SetValue(grid.SelectedObject, value);
-				ClickButton(dlg, "OK");
-			};
-			app.ToolsOptionsMenu.PerformClick();
-		}
-
-		/// <summary>
 		/// Starts the program on the stand-in and logs on; the message boxes that follow are
 		/// answered with OK.
 		/// </summary>
@@ -163,8 +148,8 @@ namespace Connex.Tests
 		{
 			// The classification scheme of a session without logon is read at the start.
 			AppDesktop app = Start();
-			SetOption(app, "OfflineClassificationScheme", "lc");
-			SetOption(app, "LabelPrintFormat", Utility.LabelPrintFormat.SpineAndPocket);
+			app.m_Options.OfflineClassificationScheme = "lc";
+			app.m_Options.LabelPrintFormat = Utility.LabelPrintFormat.SpineAndPocket;
 			Exit(app);
 			app = Start();
 			MarcRecord rec = Book(app, "The whale atlas", "049  [REF]ABCA", "090  QL737.C4 \u01C2b W43 2001", "1001 Melville, Herman.");
@@ -186,11 +171,152 @@ namespace Connex.Tests
 			Assert.Equal(Utility.ActionsStatus.COMPLETE, rec.LabelStatus);
 
 			// File > Print Labels with the output to a file.
-			SetOption(app, "LabelPrintOutputToFile", true);
+			app.m_Options.LabelPrintOutputToFile = true;
 			app.FilePrintLabelsMenu.PerformClick();
 			string sFile = File.ReadAllText(Path.Combine(app.AppDataPath, app.m_Options.LabelPrintFile));
 			Assert.StartsWith("REF\r\nQL\r\n737\r\n.C4\r\nW43\r\n", sFile);
 			Assert.Contains("The whale atlas", sFile);
+
+			// File > Print Accessions List of a local file list: each record's call number and title.
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			Book(app, "Whales of the south", "049  ABCA", "090  QL737.C4 \u01C2b S68 2002");
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo0"]).SelectedItem = "Title";
+				dlg.Controls["TermText0"].Text = "whale";
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			sText = Printed("Whales of the south", () => app.FilePrintAccessionsListMenu.PerformClick());
+			Assert.Contains("REF QL 737 .C4 W43 2001", sText);
+			Assert.Contains("QL 737 .C4 S68 2002", sText);
+			Assert.Contains("The whale atlas", sText);
+			Exit(app);
+		}
+
+		/// <summary>
+		/// The text of the batch report window of the kind.
+		/// </summary>
+		private static string ReportText(AppDesktop app, DataLib.Db.BatchReportType eType)
+		{
+			foreach (Form child in app.MdiChildren)
+				if (child is BatchReportView && ((BatchReportView)child).ReportType == eType)
+					return child.Controls["ReportText"].Text;
+			return null;
+		}
+
+		/// <summary>
+		/// The program on the stand-in, not logged on, whose batch runs log on with the user's
+		/// default authorization.
+		/// </summary>
+		private AppDesktop StartForBatch()
+		{
+			AppDesktop app = StartOnHost();
+			app.m_Options.DefaultAuthorization = "100-200-300";
+			app.m_Options.DefaultPassword = "cat1";
+			return app;
+		}
+
+		/// <summary>
+		/// Batch > Process Batch over the default bibliographic file with what the dialog offers;
+		/// message boxes are answered with OK.
+		/// </summary>
+		private void ProcessBatch(AppDesktop app)
+		{
+			m_DialogAction = dlg =>
+			{
+				ClickButton(dlg, "OK");
+				AnswerOK();
+			};
+			app.BatchProcessBatchMenu.PerformClick();
+			m_DialogAction = null;
+		}
+
+		private static string Message(string sKey)
+		{
+			return AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci);
+		}
+
+		private long HostCount(string sSql)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection conn = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(m_Host.DataFolder, "host.db")))
+			{
+				conn.Open();
+				using (Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand(sSql, conn))
+					return Convert.ToInt64(cmd.ExecuteScalar());
+			}
+		}
+
+		[Fact]
+		public void J20BatchSearchesSaveTheirRecordAndTheHoldingsMarkedOfflineAreSetByTheNextRun()
+		{
+			AppDesktop app = StartForBatch();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["SearchKeysText"].Text = "ti:prince and the pauper\r\nau:twain\r\nti:no such book anywhere";
+				ClickButton(dlg, "OK");
+			};
+			app.BatchEnterBibliographicSearchKeysMenu.PerformClick();
+			ProcessBatch(app);
+			Assert.False(app.LoggedOn);
+			string sReport = ReportText(app, DataLib.Db.BatchReportType.SEARCH);
+			Assert.Contains("ti:prince and the pauper  |  Saved  |  #100006  |  save file 1", sReport);
+			Assert.Contains("au:twain  |  Several records found  |  5 records found", sReport);
+			Assert.Contains("ti:no such book anywhere  |  No record found", sReport);
+			Assert.Equal(1, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.RecordCount);
+
+			// Offline, Update Holdings on the saved record marks it; the next run sets them.
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo0"]).SelectedItem = "Title";
+				dlg.Controls["TermText0"].Text = "prince";
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			app.ActionHoldingsUpdateHoldingsMenu.PerformClick();
+			Assert.Equal(Utility.ActionsStatus.RUNNING, Active(app).UpdateHoldingsStatus);
+			Assert.Equal(0, HostCount("SELECT COUNT(*) FROM holdings WHERE number = 100006 AND inst_code = 'ABC'"));
+			ProcessBatch(app);
+			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM holdings WHERE number = 100006 AND inst_code = 'ABC'"));
+			Assert.Contains("Update holdings  |  Done  |  #100006", ReportText(app, DataLib.Db.BatchReportType.Action));
+			Exit(app);
+		}
+
+		[Fact]
+		public void J20HoldingsByNumberSetsTheHoldingsAndReportsEachNumber()
+		{
+			AppDesktop app = StartForBatch();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["NumbersText"].Text = "100002, 100003\r\n999999";
+				ClickButton(dlg, "OK");
+				AnswerOK();
+			};
+			app.BatchHoldingsByVELTARIXNumberMenu.PerformClick();
+			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM holdings WHERE number = 100002 AND inst_code = 'ABC'"));
+			string sReport = ReportText(app, DataLib.Db.BatchReportType.HOLDINGS);
+			Assert.Contains("Update holdings  |  Done  |  #100002  |  Pride and prejudice : a novel /", sReport);
+			Assert.Contains("Update holdings  |  Failed  |  #100003  |  Moby-Dick, or, The whale /  |  " + Message("BatchHoldingsAlreadySet"), sReport);
+			Assert.Contains("Update holdings  |  Failed  |  #999999", sReport);
+
+			// The report is kept in the local file: View Reports shows it again, and a new run
+			// replaces it.
+			app.CloseBatchReports();
+			app.BatchViewReportsHoldingsByVELTARIXNumberReportMenu.PerformClick();
+			Assert.Equal(sReport, ReportText(app, DataLib.Db.BatchReportType.HOLDINGS));
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["NumbersText"].Text = "100002";
+				((RadioButton)dlg.Controls["DeleteHoldingsRadio"]).Checked = true;
+				ClickButton(dlg, "OK");
+				AnswerOK();
+			};
+			app.BatchHoldingsByVELTARIXNumberMenu.PerformClick();
+			sReport = ReportText(app, DataLib.Db.BatchReportType.HOLDINGS);
+			Assert.Contains("Delete holdings  |  Done  |  #100002", sReport);
+			Assert.DoesNotContain("999999", sReport);
+			Assert.Equal(0, HostCount("SELECT COUNT(*) FROM holdings WHERE number = 100002 AND inst_code = 'ABC'"));
 			Exit(app);
 		}
 
