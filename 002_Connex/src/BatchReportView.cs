@@ -29,6 +29,8 @@ namespace Connex
 			reportText.Font = new Font(FontFamily.GenericMonospace, 9);
 			reportText.Text = sText.Replace("\r\n", "\n").Replace("\n", "\r\n");
 			Controls.Add(reportText);
+			// shown from its start, nothing selected
+			Shown += delegate { reportText.Select(0, 0); };
 		}
 
 		/// <summary>

@@ -124,10 +124,10 @@ namespace LabelEditorLib
 			m_FormatCombo.Items.AddRange(Enum.GetNames(typeof(Utility.LabelPrintFormat)));
 			m_FormatCombo.SelectedIndexChanged += new EventHandler(FormatCombo_SelectedIndexChanged);
 			AddRow("Format:", m_FormatCombo, 8, 10, 160);
-			m_LeftOffsetText = AddTextBox("Left offset:", "LeftOffsetText", 260, 10, 50);
-			m_TopOffsetText = AddTextBox("Top offset:", "TopOffsetText", 400, 10, 50);
+			m_LeftOffsetText = AddTextBox("Left offset:", "LeftOffsetText", 270, 10, 40);
+			m_TopOffsetText = AddTextBox("Top offset:", "TopOffsetText", 420, 10, 40);
 			m_UnitsLabel = new Label();
-			m_UnitsLabel.SetBounds(540, 13, 90, 16);
+			m_UnitsLabel.SetBounds(560, 13, 76, 16);
 			Controls.Add(m_UnitsLabel);
 
 			m_SpineText = AddTextBox("Spine:", "SpineText", 8, 44, 160);
