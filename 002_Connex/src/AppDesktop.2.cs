@@ -198,6 +198,7 @@ namespace Connex
             }
 
             SetBackColor();
+            ClientHelp.BrowserCommand = m_Options.BrowserCommand;
 
             SetInterfaceLanguage(m_Options.InterfaceLanguage);
             // The CJK input box is drawn 2 points larger than the record font. For example, a

@@ -598,6 +598,7 @@ namespace Connex
 			InitializeComponent();
 
 			m_WindowActivationHandler = new WindowActivationEventReceiver(OnWindowActivation);
+			m_MacroEvent = new MacroEventReceiver(OnMacroEvent);
 
 			// The profile is loaded by a one-shot timer that AppDesktop_Load starts, so the
 			// main window is shown before the (long) load runs.
@@ -643,6 +644,7 @@ namespace Connex
 		private void SetupWebLinksFile()
 		{
 			SetupDownloadableFile(WEBLINKS_FILE);
+			Utility.WebLinksFile = Path.Combine(m_sAppDataPath, WEBLINKS_FILE);
 		}
 
 		/// <summary>
@@ -1217,8 +1219,11 @@ namespace Connex
 			if (m_Oml == null)
 			{
 				m_Oml = new MacroEngine();
+				m_Oml.StepHandler = new MacroStepHandler(RunMacroStep);
 			}
-			// The macro books are kept in the Macros folder of the data folder.
+			// The macro books are kept in the Macros folder of the data folder, and so is the
+			// log of the errors raised while macros run.
+			MacroLogger.LogFile = Path.Combine(Path.Combine(m_sAppDataPath, MACROS_FOLDER), MACRO_LOG_FILE);
 			m_macroErrorMessages = m_Oml.CompileMacroBooks(Path.Combine(m_sAppDataPath, MACROS_FOLDER));
 		}
 
@@ -1334,6 +1339,10 @@ namespace Connex
 		/// Folder of the macro books, in the data folder.
 		/// </summary>
 		private const String MACROS_FOLDER = "Macros";
+		/// <summary>
+		/// The log of the errors raised while macros run, in the macros folder.
+		/// </summary>
+		private const String MACRO_LOG_FILE = "MacroErrors.log";
 		/// <summary>
 		/// Dialog settings section of the WorldCat quick search.
 		/// </summary>
@@ -1749,7 +1758,7 @@ namespace Connex
 
 		private void QTUserToolsManageClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolsUserToolsAssignMenu_Click(sender, e);
 		}
 
 		private void FileMenu_Popup(object sender, System.EventArgs e)
@@ -2626,32 +2635,56 @@ namespace Connex
 
 		private void ToolsMacrosManageMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosManageMenu))
+			{
+				return;
+			}
+			ManageMacros();
 		}
 
 		private void ToolsMacrosStopMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosStopMenu))
+			{
+				return;
+			}
+			m_Oml.Stop();
 		}
 
 		private void ToolsMacrosPauseRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosPauseRecordingMenu))
+			{
+				return;
+			}
+			PauseMacroRecording(true);
 		}
 
 		private void ToolsMacrosResumeRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosResumeRecordingMenu))
+			{
+				return;
+			}
+			PauseMacroRecording(false);
 		}
 
 		private void ToolsMacrosStopRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosStopRecordingMenu))
+			{
+				return;
+			}
+			StopMacroRecording();
 		}
 
 		private void ToolsMacrosConverttoVersion3MacroFormatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosConverttoVersion3MacroFormatMenu))
+			{
+				return;
+			}
+			ConvertMacroBooks();
 		}
 
 
@@ -2674,77 +2707,139 @@ namespace Connex
 
 		private void ToolsCJKEDictionaryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsCJKEDictionaryMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "CJKEDictionary", null);
 		}
 
 		private void ToolsFindInALibraryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsFindInALibraryMenu))
+			{
+				return;
+			}
+			// The page of the active record's control number; without one, the page to search from.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			OpenWebLink("ToolsLinks", "FindInALibrary", (rec != null) ? rec.GetControlNumber() : "");
 		}
 
 		private void ToolsLaunchLocalHoldingsMaintenanceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsLaunchLocalHoldingsMaintenanceMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "LocalHoldingsMaintenance", null);
 		}
 
 		private void ToolsLaunchWebDeweyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsLaunchWebDeweyMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "Dewey", null);
 		}
 
 		private void ToolsUserTools1Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools1Menu))
+			{
+				return;
+			}
+			RunUserTool(1);
 		}
 
 		private void ToolsUserTools2Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools2Menu))
+			{
+				return;
+			}
+			RunUserTool(2);
 		}
 
 		private void ToolsUserTools3Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools3Menu))
+			{
+				return;
+			}
+			RunUserTool(3);
 		}
 
 		private void ToolsUserTools4Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools4Menu))
+			{
+				return;
+			}
+			RunUserTool(4);
 		}
 
 		private void ToolsUserTools5Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools5Menu))
+			{
+				return;
+			}
+			RunUserTool(5);
 		}
 
 		private void ToolsUserTools6Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools6Menu))
+			{
+				return;
+			}
+			RunUserTool(6);
 		}
 
 		private void ToolsUserTools7Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools7Menu))
+			{
+				return;
+			}
+			RunUserTool(7);
 		}
 
 		private void ToolsUserTools8Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools8Menu))
+			{
+				return;
+			}
+			RunUserTool(8);
 		}
 
 		private void ToolsUserTools9Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools9Menu))
+			{
+				return;
+			}
+			RunUserTool(9);
 		}
 
 		private void ToolsUserTools10Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools10Menu))
+			{
+				return;
+			}
+			RunUserTool(10);
 		}
 
 		private void ToolsUserToolsAssignMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserToolsAssignMenu))
+			{
+				return;
+			}
+			AssignUserTools();
 		}
 
 		private void ToolsCheckSpellingMenu_Click(object sender, System.EventArgs e)
@@ -2754,7 +2849,11 @@ namespace Connex
 
 		private void ToolsRDAToolkitMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsRDAToolkitMenu))
+			{
+				return;
+			}
+			ClientHelp.OpenURL(this, m_Options.RDAToolkitURL);
 		}
 
 		private void WindowMenu_Popup(object sender, System.EventArgs e)
@@ -2827,82 +2926,146 @@ namespace Connex
 
 		private void HelpClientHelpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpClientHelpMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "ClientHelp", null);
 		}
 
 		private void HelpMARCFieldHelpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpMARCFieldHelpMenu))
+			{
+				return;
+			}
+			ShowMARCFieldHelp();
 		}
 
 		private void HelpTutorialMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpTutorialMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "Tutorial", null);
 		}
 
 		private void HelpContactSupportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpContactSupportMenu))
+			{
+				return;
+			}
+			ContactSupport();
 		}
 
 		private void HelpUsefulWebLinksVELTARIXConnexionMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXConnexionMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ProductHome", null);
 		}
 
 		private void HelpUsefulWebLinksClientDocumentationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksClientDocumentationMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ClientDocumentation", null);
 		}
 
 		private void HelpUsefulWebLinksBibliographicFormatsAndStandardsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksBibliographicFormatsAndStandardsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "FormatsAndStandards", null);
 		}
 
 		private void HelpUsefulWebLinksOCLCMARCRecordsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksOCLCMARCRecordsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "MARCRecords", null);
 		}
 
 		private void HelpUsefulWebLinksVELTARIXClassifyWebServiceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXClassifyWebServiceMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ClassifyService", null);
 		}
 
 		private void HelpUsefulWebLinksClientKnownProblemsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksClientKnownProblemsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "KnownProblems", null);
 		}
 
 		private void HelpUsefulWebLinksWorldCatStatisticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksWorldCatStatisticsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "CatalogStatistics", null);
 		}
 
 		private void HelpUsefulWebLinksRecordChangeRequestMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksRecordChangeRequestMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "RecordChangeRequest", null);
 		}
 
 		private void HelpUsefulWebLinksVELTARIXSystemAlertsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXSystemAlertsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "SystemAlerts", null);
 		}
 
 		private void HelpUsefulWebLinksAccessAndAuthorizationFormMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksAccessAndAuthorizationFormMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "AccessAndAuthorizationForm", null);
 		}
 
 		private void HelpLicenseAgreementMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpLicenseAgreementMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "LicenseAgreement", null);
 		}
 
 		private void HelpAboutVELTARIXConnexionClientMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpAboutVELTARIXConnexionClientMenu))
+			{
+				return;
+			}
+			ShowAbout();
 		}
 
 		private void VELTARIXMenu_Popup(object sender, System.EventArgs e)

@@ -121,8 +121,27 @@ namespace Connex
 				case "ToolsMacrosStopRecordingMenu":
 					return (m_RecordManager != null) && m_RecordManager.MacroRecordingStarted;
 				case "ToolsMacrosStopMenu":
-					// No macro runs with the macro engine stand-in.
-					return false;
+					return (m_App.m_Oml != null) && m_App.m_Oml.Running;
+				case "ToolsUserTools1Menu":
+				case "ToolsUserTools2Menu":
+				case "ToolsUserTools3Menu":
+				case "ToolsUserTools4Menu":
+				case "ToolsUserTools5Menu":
+				case "ToolsUserTools6Menu":
+				case "ToolsUserTools7Menu":
+				case "ToolsUserTools8Menu":
+				case "ToolsUserTools9Menu":
+				case "ToolsUserTools10Menu":
+					// A user tool with nothing assigned has nothing to run.
+					return m_App.GetUserTool(sMenuName) != null;
+				case "ToolsRDAToolkitMenu":
+					return !String.IsNullOrEmpty(m_App.m_Options.RDAToolkitURL);
+
+				// Help
+				case "HelpMARCFieldHelpMenu":
+					return bRec;
+				case "HelpContactSupportMenu":
+					return bLoggedOn;
 				case "ToolsCheckSpellingMenu":
 					return bRec;
 			}

@@ -38,10 +38,10 @@ namespace Connex
 		}
 		public string GetListAllString()
 		{
-			string sType = m_Type.ToString();
+			string sType = Keymaps.TypeToString(m_Type);
 			string sUserToolDefinitionStr = m_sDefinition;
 			if(sType.Length > 0)
-				sUserToolDefinitionStr = sType.Substring(1) + ":" + m_sDefinition;
+				sUserToolDefinitionStr = sType + ":" + m_sDefinition;
 			return sUserToolDefinitionStr;
 		}
 		public Keymaps.Type Type

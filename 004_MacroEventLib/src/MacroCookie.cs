@@ -34,6 +34,38 @@ namespace MacroEventLib
 		}
 
 		/// <summary>
+		/// The command of the step.
+		/// </summary>
+		public string Command
+		{
+			get { return m_sCommand; }
+		}
+
+		/// <summary>
+		/// The object the command belongs to (may be null or empty).
+		/// </summary>
+		public string Object
+		{
+			get { return m_sObject; }
+		}
+
+		/// <summary>
+		/// The parameter values (strings), in order.
+		/// </summary>
+		public ArrayList Parameters
+		{
+			get { return m_alParameters; }
+		}
+
+		/// <summary>
+		/// The MacroCookie.Type of each parameter, in order.
+		/// </summary>
+		public ArrayList ParameterTypes
+		{
+			get { return m_alParameterTypes; }
+		}
+
+		/// <summary>
 		/// Adds a parameter to the step.
 		/// </summary>
 		public void AddParameter(string sValue, Type eType)

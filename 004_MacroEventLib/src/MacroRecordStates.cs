@@ -8,6 +8,8 @@ namespace MacroEventLib
 	/// </summary>
 	public enum MacroRecordStates
 	{
-		Recording = 1
+		NotRecording = 0,
+		Recording = 1,
+		Paused = 2
 	}
 }

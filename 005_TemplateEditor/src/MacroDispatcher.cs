@@ -1,5 +1,7 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
+using MacroEventLib;
 
 namespace TemplateEditor
 {
@@ -9,11 +11,77 @@ namespace TemplateEditor
 	public class MacroDispatcher
 	{
 		/// <summary>
+		/// The macro command of the text typed in a record: TypeText "text".
+		/// </summary>
+		public const string TYPE_TEXT_COMMAND = "TypeText";
+
+		private RecordEditor m_Editor = null;
+		private MacroEventReceiver m_MacroEvent = null;
+		private StringBuilder m_sbKeys = new StringBuilder();
+
+		/// <summary>
+		/// Watches the keys typed in the editor (the editor sees them before its fields do).
+		/// </summary>
+		public MacroDispatcher(RecordEditor editor)
+		{
+			m_Editor = editor;
+			m_Editor.KeyPreview = true;
+			m_Editor.KeyPress += new KeyPressEventHandler(Editor_KeyPress);
+		}
+
+		/// <summary>
+		/// Receives the recorded text (the main window's macro recorder).
+		/// </summary>
+		public MacroEventReceiver MacroEvent
+		{
+			get { return m_MacroEvent; }
+			set { m_MacroEvent = value; }
+		}
+
+		/// <summary>
+		/// Keeps a character typed while recording runs and is not paused; a backspace takes
+		/// back the character typed before it.
+		/// </summary>
+		public void RecordKey(char c)
+		{
+			if (!m_Editor.MacroRecording || m_Editor.MacroRecorderPause)
+			{
+				return;
+			}
+			if (c == '\b')
+			{
+				if (m_sbKeys.Length > 0)
+				{
+					m_sbKeys.Length--;
+				}
+			}
+			else if (!Char.IsControl(c))
+			{
+				m_sbKeys.Append(c);
+			}
+		}
+
+		/// <summary>
 		/// Hands the recorded keys to the macro recorder; called when recording stops.
 		/// </summary>
 		public void SendRecordedKeys()
 		{
-			throw new NotImplementedException();
+			if (m_sbKeys.Length == 0)
+			{
+				return;
+			}
+			MacroCookie cookie = new MacroCookie(TYPE_TEXT_COMMAND, null);
+			cookie.AddParameter(m_sbKeys.ToString(), MacroCookie.Type.STRING);
+			m_sbKeys.Length = 0;
+			if (m_MacroEvent != null)
+			{
+				m_MacroEvent(m_Editor, new MacroEventArgs(cookie));
+			}
+		}
+
+		private void Editor_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			RecordKey(e.KeyChar);
 		}
 	}
 }

@@ -368,6 +368,9 @@ namespace TemplateEditor
 		public void AddMacroEvent(MacroEventReceiver fr)
 		{
 			m_FireMacroEvent = fr; 
+			if(m_MacroDispatcher == null)
+				m_MacroDispatcher = new MacroDispatcher(this);
+			m_MacroDispatcher.MacroEvent = fr;
 		}
 		//pub
 		//Links a delegate in the native app GenStarter to this editor so that the

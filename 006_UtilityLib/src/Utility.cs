@@ -518,12 +518,29 @@ namespace UtilityLib
 			throw new NotImplementedException();
 		}
 
+		private static string m_sWebLinksFile = null;
+
 		/// <summary>
-		/// URL of a web link from the web links file.
+		/// The web links file (set when the program loads a profile).
+		/// </summary>
+		public static string WebLinksFile
+		{
+			get { return m_sWebLinksFile; }
+			set { m_sWebLinksFile = value; }
+		}
+
+		/// <summary>
+		/// URL of a web link from the web links file (&lt;Settings&gt;&lt;section&gt;&lt;key&gt;URL...);
+		/// null when the file has none. A URL may hold {0} for the caller to fill in.
 		/// </summary>
 		public static string GetWebLinksURL(string sSection, string sKey)
 		{
-			throw new NotImplementedException();
+			if (String.IsNullOrEmpty(m_sWebLinksFile))
+			{
+				return null;
+			}
+			string sURL = new ProfileSettings(m_sWebLinksFile).GetSetting(sSection, sKey);
+			return String.IsNullOrEmpty(sURL) ? null : sURL.Trim();
 		}
 
 		/// <summary>

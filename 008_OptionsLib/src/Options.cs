@@ -46,6 +46,9 @@ namespace OptionsLib
 		private const string DEFAULT_FONT_NAME = "Arial";
 		private const float DEFAULT_FONT_SIZE = 10;
 		private const int DEFAULT_LOCAL_FILE_MAX_RECORD_ID = 9999999;
+		private const string DEFAULT_Z3950_HOST = "localhost";
+		private const int DEFAULT_Z3950_PORT = 210;
+		private const string DEFAULT_Z3950_DATABASE = "Sample";
 
 		private ProfileSettings m_ProfileSettings;
 		private ResourceManager m_SystemResourceMgr;
@@ -708,6 +711,51 @@ namespace OptionsLib
 		{
 			get { return GetEnum(nameof(LabelPrintFormat), (Utility.LabelPrintFormat)0); }
 			set { SaveString(nameof(LabelPrintFormat), value.ToString()); }
+		}
+		#endregion
+
+		#region Tools (web links, macros, Z39.50)
+		/// <summary>
+		/// The program that opens web addresses (help, web links); empty: the system's opener.
+		/// </summary>
+		public string BrowserCommand
+		{
+			get { return GetString(nameof(BrowserCommand), ""); }
+			set { SaveString(nameof(BrowserCommand), value); }
+		}
+		/// <summary>
+		/// The RDA Toolkit's address; Tools > RDA Toolkit is offered once it is set.
+		/// </summary>
+		public string RDAToolkitURL
+		{
+			get { return GetString(nameof(RDAToolkitURL), ""); }
+			set { SaveString(nameof(RDAToolkitURL), value); }
+		}
+		/// <summary>
+		/// The macro ("book!macro") run when the program starts; empty: none.
+		/// </summary>
+		public string FavoriteMacro
+		{
+			get { return GetString(nameof(FavoriteMacro), ""); }
+			set { SaveString(nameof(FavoriteMacro), value); }
+		}
+		/// <summary>
+		/// The Z39.50 target Tools > Z39.50 connects to: host, port and database.
+		/// </summary>
+		public string Z3950Host
+		{
+			get { return GetString(nameof(Z3950Host), DEFAULT_Z3950_HOST); }
+			set { SaveString(nameof(Z3950Host), value); }
+		}
+		public int Z3950Port
+		{
+			get { return GetInt(nameof(Z3950Port), DEFAULT_Z3950_PORT); }
+			set { SaveInt(nameof(Z3950Port), value); }
+		}
+		public string Z3950Database
+		{
+			get { return GetString(nameof(Z3950Database), DEFAULT_Z3950_DATABASE); }
+			set { SaveString(nameof(Z3950Database), value); }
 		}
 		#endregion
 

@@ -1,0 +1,327 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.IO;
+using System.Windows.Forms;
+using CatRecordLib;
+using KeymapsLib;
+using MacroEngineLib;
+using MacroEventLib;
+using UtilityLib;
+
+namespace Connex
+{
+	/// <summary>
+	/// The Tools and Help commands of the main window: macros, user tools, web links and help.
+	/// </summary>
+	internal partial class AppDesktop
+	{
+		#region Macros
+		/// <summary>
+		/// A step the program raised goes into the macro being recorded.
+		/// </summary>
+		private void OnMacroEvent(object sender, MacroEventArgs e)
+		{
+			if (m_Oml != null)
+			{
+				m_Oml.RecordStep(e.Cookie);
+			}
+		}
+
+		private void ManageMacros()
+		{
+			string sMacroName = null;
+			MacrosDlg.MacroAction eAction;
+			using (MacrosDlg dlg = new MacrosDlg(m_Oml))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				sMacroName = dlg.MacroName;
+				eAction = dlg.Action;
+			}
+			if (eAction == MacrosDlg.MacroAction.Record)
+			{
+				StartMacroRecording(sMacroName);
+			}
+			else
+			{
+				RunMacro(sMacroName);
+			}
+		}
+
+		/// <summary>
+		/// Runs a macro ("book!macro"); an error stops it and is shown.
+		/// </summary>
+		private void RunMacro(string sMacroName)
+		{
+			string sError = m_Oml.RunMacro(sMacroName);
+			SetMenuEnableStates(null);
+			if (sError != null)
+			{
+				MessageBox.Show(this, sError, AppName);
+			}
+		}
+
+		private void StartMacroRecording(string sMacroName)
+		{
+			string sError = m_Oml.StartRecording(sMacroName);
+			if (sError != null)
+			{
+				MessageBox.Show(this, sError, AppName);
+				return;
+			}
+			// The record windows record the text typed in them while the recording runs.
+			m_RecordManager.MacroRecordingStarted = true;
+			SetMenuEnableStates(null);
+		}
+
+		private void PauseMacroRecording(bool bPause)
+		{
+			if (bPause)
+			{
+				m_Oml.PauseRecording();
+			}
+			else
+			{
+				m_Oml.ResumeRecording();
+			}
+			m_RecordManager.MacroRecordingPaused = bPause;
+			SetMenuEnableStates(null);
+		}
+
+		/// <summary>
+		/// Ends the recording: the record windows hand on the text typed in them, then the
+		/// macro is written into its book.
+		/// </summary>
+		private void StopMacroRecording()
+		{
+			m_Oml.ResumeRecording();
+			m_RecordManager.MacroRecordingPaused = false;
+			m_RecordManager.MacroRecordingStarted = false;
+			m_Oml.StopRecording();
+			SetMenuEnableStates(null);
+		}
+
+		private void ConvertMacroBooks()
+		{
+			string sErrors = null;
+			StringCollection scConverted = m_Oml.ConvertMacroBooks(out sErrors);
+			string[] asConverted = new string[scConverted.Count];
+			scConverted.CopyTo(asConverted, 0);
+			string sMessage = (asConverted.Length == 0)
+				? m_MessageResourceMgr.GetString("MacroBooksNoneConverted", m_ci)
+				: String.Format(m_MessageResourceMgr.GetString("MacroBooksConverted", m_ci), String.Join(", ", asConverted));
+			if (sErrors != null)
+			{
+				sMessage += Environment.NewLine + sErrors;
+			}
+			CompileMacros();
+			MessageBox.Show(this, sMessage, AppName);
+		}
+
+		/// <summary>
+		/// Runs one step of a macro through the command that recorded it. Returns an error
+		/// message, or null when the step was done.
+		/// </summary>
+		private string RunMacroStep(string sCommand, string[] asParameters)
+		{
+			int nItem = 0;
+			switch (sCommand)
+			{
+				case "Logon":
+					if (asParameters.Length < 3)
+					{
+						break;
+					}
+					string sAuthoLevel = asParameters[2];
+					return m_HostSession.Logon(asParameters[0], asParameters[1], ref sAuthoLevel, true)
+						? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "Logoff":
+					Logoff(true);
+					return null;
+				case "GetListItem":
+					if (asParameters.Length < 1 || !int.TryParse(asParameters[0], out nItem))
+					{
+						break;
+					}
+					return m_ListManager.GetItem(nItem) ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "GetNextItem":
+					return m_ListManager.GetNextItem() ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "GetPrevItem":
+					return m_ListManager.GetPrevItem() ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "GetNext100Records":
+					return GetNext100Records(true) ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "GetPrevious100Records":
+					return GetPrevious100Records(true) ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case MacroDispatcherCommand:
+					if (asParameters.Length < 1)
+					{
+						break;
+					}
+					if (m_RecordManager.GetActiveRecord() == null)
+					{
+						return m_MessageResourceMgr.GetString("MacroNoRecordOpen", m_ci);
+					}
+					InsertTextString(asParameters[0]);
+					return null;
+				default:
+					return String.Format(m_MessageResourceMgr.GetString("MacroUnknownCommand", m_ci), sCommand);
+			}
+			return String.Format(m_MessageResourceMgr.GetString("MacroMissingParameters", m_ci), sCommand);
+		}
+
+		/// <summary>
+		/// The command of the text typed in a record window (TemplateEditor.MacroDispatcher).
+		/// </summary>
+		private const string MacroDispatcherCommand = TemplateEditor.MacroDispatcher.TYPE_TEXT_COMMAND;
+		#endregion
+
+		#region User tools
+		/// <summary>
+		/// The tool of a user tool menu item (ToolsUserTools1Menu ...), or null when none is
+		/// assigned to it.
+		/// </summary>
+		internal UserToolDefinition GetUserTool(string sMenuName)
+		{
+			foreach (UserToolDefinition utd in m_UserTools)
+			{
+				if (utd != null && utd.InternalMenuName == sMenuName)
+				{
+					return utd;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Runs user tool nTool (1-based): its menu command, its macro, or its text or character
+		/// typed into the active record.
+		/// </summary>
+		private void RunUserTool(int nTool)
+		{
+			UserToolDefinition utd = m_UserTools[nTool - 1];
+			if (utd == null || utd.Definition == null)
+			{
+				return;
+			}
+			switch (utd.Type)
+			{
+				case Keymaps.Type.Command:
+					ToolStripMenuItem menuItem = FindMenuItem(utd.Definition + "Menu");
+					if (menuItem == null)
+					{
+						menuItem = FindMenuItem(utd.Definition);
+					}
+					if (menuItem != null)
+					{
+						menuItem.Enabled = MenuItemEnabled(menuItem);
+						menuItem.PerformClick();
+					}
+					break;
+				case Keymaps.Type.Macro:
+					RunMacro(utd.Definition);
+					break;
+				case Keymaps.Type.Text:
+					InsertTextString(utd.Definition);
+					break;
+				case Keymaps.Type.Character:
+					// "code\tname\tcharacter": the character is the last part.
+					InsertTextString(utd.Definition.Substring(utd.Definition.LastIndexOf('\t') + 1));
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Assigns the user tools; on OK they are stored in the profile and the menu, the
+		/// quick tools and the tooltips show them.
+		/// </summary>
+		private void AssignUserTools()
+		{
+			ArrayList alMenuItems = new ArrayList();
+			string sToolsUserTools = m_SystemResourceMgr.GetString("ToolsUserTools", m_ci);
+			foreach (string sName in m_asMenuItemEnglishText)
+			{
+				// A user tool runs any command but another user tool.
+				if (FindMenuItem(sName) != null && !sName.StartsWith(sToolsUserTools) && sName.EndsWith("Menu"))
+				{
+					alMenuItems.Add(sName.Substring(0, sName.Length - 4));
+				}
+			}
+			ArrayList alMacros = new ArrayList();
+			foreach (string sBook in m_Oml.GetMacroBooks())
+			{
+				foreach (string sMacro in m_Oml.GetMacros(sBook))
+				{
+					alMacros.Add(sBook + MacroEngine.NAME_SEPARATOR + sMacro);
+				}
+			}
+			using (UserToolsAssignDlg dlg = new UserToolsAssignDlg(m_UserTools, (string[])alMenuItems.ToArray(typeof(string)),
+				(string[])alMacros.ToArray(typeof(string)), Path.Combine(AppDataPath, "alachars.txt"), 1))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				Array.Copy(dlg.Tools, m_UserTools, NUM_USERTOOLS);
+			}
+			foreach (UserToolDefinition utd in m_UserTools)
+			{
+				if (utd != null && utd.ToolTip == null)
+				{
+					utd.ToolTip = BuildDefaultToolTip(utd);
+				}
+			}
+			SaveUserTools();
+			m_ProfileSettings.Serialize();
+			LoadUserToolCustomizedMenuNames();
+			LoadQTUserToolsSplitButton();
+			AssignToolTipsToUserTools();
+			SetMenuEnableStates(null);
+		}
+		#endregion
+
+		#region Web links and help
+		/// <summary>
+		/// Opens the address of the web links file's section and key; sValue, when given, fills
+		/// its {0}.
+		/// </summary>
+		private void OpenWebLink(string sSection, string sKey, string sValue)
+		{
+			string sURL = Utility.GetWebLinksURL(sSection, sKey);
+			if (sURL != null && sValue != null)
+			{
+				sURL = String.Format(sURL, Uri.EscapeDataString(sValue));
+			}
+			ClientHelp.OpenURL(this, sURL);
+		}
+
+		/// <summary>
+		/// Opens the MARC documentation of the active record's current field.
+		/// </summary>
+		private void ShowMARCFieldHelp()
+		{
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			OpenWebLink("FieldHelpLinks", rec.IsAuthRecord() ? "AuthFieldHelpPath" : "BibFieldHelpPath", rec.GetEditorActiveField());
+		}
+
+		private void ShowAbout()
+		{
+			MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("AboutText", m_ci), AppName, m_sClientVersion, m_sOSVersion), AppName);
+		}
+
+		/// <summary>
+		/// Sends the message written in the contact dialog to the host's support staff.
+		/// </summary>
+		private void ContactSupport()
+		{
+			throw new NotImplementedException();
+		}
+		#endregion
+	}
+}
