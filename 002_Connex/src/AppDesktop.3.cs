@@ -2692,17 +2692,29 @@ namespace Connex
 
 		private void ToolsZ3950ConnectMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950ConnectMenu))
+			{
+				return;
+			}
+			Z3950Connect();
 		}
 
 		private void ToolsZ3950SearchMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950SearchMenu))
+			{
+				return;
+			}
+			Z3950Search();
 		}
 
 		private void ToolsZ3950DisconnectMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950DisconnectMenu))
+			{
+				return;
+			}
+			Z3950Disconnect();
 		}
 
 		private void ToolsCJKEDictionaryMenu_Click(object sender, System.EventArgs e)

@@ -8,6 +8,7 @@ using KeymapsLib;
 using MacroEngineLib;
 using MacroEventLib;
 using UtilityLib;
+using Z3950SearchLib;
 
 namespace Connex
 {
@@ -282,6 +283,92 @@ namespace Connex
 		}
 		#endregion
 
+		#region Z39.50
+		/// <summary>
+		/// The connection to the Z39.50 target, while connected.
+		/// </summary>
+		private Z3950Connection m_Z3950Connection = null;
+
+		/// <summary>
+		/// True while connected to a Z39.50 target.
+		/// </summary>
+		internal bool Z3950Connected
+		{
+			get { return m_Z3950Connection != null && m_Z3950Connection.Connected; }
+		}
+
+		/// <summary>
+		/// Connects to the Z39.50 target the options name.
+		/// </summary>
+		private void Z3950Connect()
+		{
+			Z3950Connection connection = new Z3950Connection(m_Options.Z3950Host, m_Options.Z3950Port, m_Options.Z3950Database);
+			try
+			{
+				connection.Connect();
+			}
+			catch (Z3950Exception x)
+			{
+				MessageBox.Show(this, x.Message, AppName);
+				return;
+			}
+			m_Z3950Connection = connection;
+			SetMenuEnableStates(null);
+		}
+
+		/// <summary>
+		/// Searches the connected target; the hits open in a list.
+		/// </summary>
+		private void Z3950Search()
+		{
+			Z3950Connection.UseAttribute eIndex;
+			string sTerm = null;
+			using (Z3950SearchDlg dlg = new Z3950SearchDlg(m_Z3950Connection.Target))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				eIndex = dlg.Index;
+				sTerm = dlg.Term;
+			}
+			if (sTerm.Length == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("WorldCatSearchNoQueryEntered", m_ci), AppName);
+				return;
+			}
+			string[] asRecords = null;
+			try
+			{
+				asRecords = m_Z3950Connection.Search(eIndex, sTerm);
+			}
+			catch (Z3950Exception x)
+			{
+				MessageBox.Show(this, x.Message, AppName);
+				return;
+			}
+			PostZ3950SearchMetricAsync();
+			if (asRecords.Length == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("NOHITS", m_ci), AppName);
+				return;
+			}
+			OpenZ3950Hits(asRecords);
+		}
+
+		private void OpenZ3950Hits(string[] asRecords)
+		{
+			throw new NotImplementedException();
+		}
+
+		private void Z3950Disconnect()
+		{
+			m_Z3950Connection.Disconnect();
+			m_Z3950Connection = null;
+			SetMenuEnableStates(null);
+		}
+		#endregion
+
 		#region Web links and help
 		/// <summary>
 		/// Opens the address of the web links file's section and key; sValue, when given, fills
@@ -320,7 +407,17 @@ namespace Connex
 		/// </summary>
 		private void ContactSupport()
 		{
-			throw new NotImplementedException();
+			using (ContactVELTARIXDlg dlg = new ContactVELTARIXDlg())
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+				if (m_HostSession.ContactVELTARIX(dlg, true))
+				{
+					MessageBox.Show(this, m_MessageResourceMgr.GetString("ContactSupportSent", m_ci), AppName);
+				}
+			}
 		}
 		#endregion
 	}

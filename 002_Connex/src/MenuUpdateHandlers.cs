@@ -134,6 +134,11 @@ namespace Connex
 				case "ToolsUserTools10Menu":
 					// A user tool with nothing assigned has nothing to run.
 					return m_App.GetUserTool(sMenuName) != null;
+				case "ToolsZ3950ConnectMenu":
+					return !m_App.Z3950Connected;
+				case "ToolsZ3950SearchMenu":
+				case "ToolsZ3950DisconnectMenu":
+					return m_App.Z3950Connected;
 				case "ToolsRDAToolkitMenu":
 					return !String.IsNullOrEmpty(m_App.m_Options.RDAToolkitURL);
 
