@@ -92,5 +92,25 @@ namespace Connex.Tests
 			Assert.True(second.AppStatusBar.Visible);
 			Exit(second);
 		}
+
+		[Fact]
+		public void BookOfAnOlderMacroFormatIsReportedAtStartAndConverted()
+		{
+			string sMacros = Path.Combine(m_sDataDir, "Connex", "Macros");
+			Directory.CreateDirectory(sMacros);
+			File.WriteAllText(Path.Combine(sMacros, "Old.mbk"), "Macro Greeting\nTypeText \"say \\\"hi\\\"\"\nEndMacro\n");
+			string sMessage = null;
+			m_DialogAction = dlg => { sMessage = MessageText(dlg); dlg.Close(); };
+			AppDesktop app = Start();
+			Assert.Contains("Old", sMessage);
+			Assert.Contains("Convert", sMessage);
+
+			m_DialogAction = dlg => { sMessage = MessageText(dlg); dlg.Close(); };
+			app.ToolsMacrosConverttoVersion3MacroFormatMenu.PerformClick();
+			Assert.Contains("Old", sMessage);
+			Assert.Equal(new string[] { "MacroBook 3", "Macro Greeting", "TypeText \"say \\\"hi\\\"\"", "EndMacro" },
+				File.ReadAllLines(Path.Combine(sMacros, "Old.mbk")));
+			Exit(app);
+		}
 	}
 }
