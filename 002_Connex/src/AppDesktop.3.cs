@@ -826,6 +826,7 @@ namespace Connex
 			m_RecordManager.Culture = m_ci;
 			m_RecordManager.keymaps = m_Keymaps;
 			m_RecordManager.MacroEvent = m_MacroEvent;
+			m_RecordManager.FieldHelpPath = Utility.GetWebLinksURL("FieldHelpLinks", "MARCFieldHelpPath");
 			m_RecordManager.WindowActivateEvent = m_WindowActivationHandler;
 			m_RecordManager.ForwardKey = m_ForwardKeyHandler;
 			m_RecordManager.ContextMenuEvent = new ContextMenuEventReceiver(OnContextMenuHandler);
@@ -1257,6 +1258,7 @@ namespace Connex
 		{
 			if (m_RecordManager != null && sWorkformFile != null)
 			{
+				RecordMacroStep("CreateWorkform", (int)eMediaType, sWorkformFile);
 				m_RecordManager.AddWorkform(eMediaType, Path.Combine(m_sAppExePath, sWorkformFile), Db.Type.Unknown);
 				SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 			}

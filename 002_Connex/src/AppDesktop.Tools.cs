@@ -23,10 +23,33 @@ namespace Connex
 		/// </summary>
 		private void OnMacroEvent(object sender, MacroEventArgs e)
 		{
-			if (m_Oml != null)
+			if (m_Oml == null)
 			{
-				m_Oml.RecordStep(e.Cookie);
+				return;
 			}
+			// Text typed in the records before this step comes first.
+			if (!(sender is TemplateEditor.RecordEditor) && m_RecordManager != null)
+			{
+				m_RecordManager.SendRecordedEditorKeys();
+			}
+			m_Oml.RecordStep(e.Cookie);
+		}
+
+		/// <summary>
+		/// Raises a step of a command of the main window while a macro is recorded.
+		/// </summary>
+		private void RecordMacroStep(string sCommand, params object[] aoParameters)
+		{
+			if (m_Oml == null || m_Oml.Recording != (int)MacroRecordStates.Recording)
+			{
+				return;
+			}
+			MacroCookie cookie = new MacroCookie(sCommand, null);
+			foreach (object o in aoParameters)
+			{
+				cookie.AddParameter(o.ToString(), (o is int) ? MacroCookie.Type._int : MacroCookie.Type._string);
+			}
+			m_MacroEvent(this, new MacroEventArgs(cookie));
 		}
 
 		private void ManageMacros()
@@ -156,14 +179,29 @@ namespace Connex
 					return GetNext100Records(true) ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
 				case "GetPrevious100Records":
 					return GetPrevious100Records(true) ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
-				case MacroDispatcherCommand:
-					if (asParameters.Length < 1)
+				case "CreateWorkform":
+					if (asParameters.Length < 2 || !int.TryParse(asParameters[0], out nItem))
 					{
 						break;
 					}
-					if (m_RecordManager.GetActiveRecord() == null)
+					CreateWorkform((Utility.RecordMediaType)nItem, asParameters[1]);
+					return null;
+				case MacroDispatcherCommand:
+					if (asParameters.Length < 4)
+					{
+						break;
+					}
+					CatRecord rec = m_RecordManager.GetActiveRecord();
+					if (rec == null || rec.editor == null)
 					{
 						return m_MessageResourceMgr.GetString("MacroNoRecordOpen", m_ci);
+					}
+					// The text is typed where it was typed when recorded: line, column, caret.
+					int nLine, nColumn, nCaret;
+					if (int.TryParse(asParameters[1], out nLine) && int.TryParse(asParameters[2], out nColumn)
+						&& int.TryParse(asParameters[3], out nCaret) && nLine >= 0 && nColumn >= 0)
+					{
+						rec.editor.SetActiveItem((TemplateEditor.RecordEditor.MarcColumn)nColumn, nLine, nCaret, false);
 					}
 					InsertTextString(asParameters[0]);
 					return null;
@@ -385,16 +423,18 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Opens the MARC documentation of the active record's current field.
+		/// Opens the documentation of the active record's current field.
 		/// </summary>
 		private void ShowMARCFieldHelp()
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
-			if (rec == null)
+			if (rec == null || rec.editor == null)
 			{
 				return;
 			}
-			OpenWebLink("FieldHelpLinks", rec.IsAuthRecord() ? "AuthFieldHelpPath" : "BibFieldHelpPath", rec.GetEditorActiveField());
+			// The editor makes the address from the help path: of the variable field whose line
+			// has the focus, else of the fixed field.
+			ClientHelp.OpenURL(this, (rec.editor.GetFocusIndex() >= 0) ? rec.GetEditorVariableFieldHelpLink() : rec.GetEditorFixedFieldHelpLink());
 		}
 
 		private void ShowAbout()

@@ -1369,9 +1369,13 @@ namespace TemplateEditor
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Hands the keys typed while a macro is recorded on to the recorder.
+		/// </summary>
 		public void RecordEnteredText()
 		{
-			throw new NotImplementedException();
+			if(m_MacroDispatcher != null)
+				m_MacroDispatcher.SendRecordedKeys();
 		}
 		#endregion
 

@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using CatRecordLib;
+using TemplateEditor;
+using UtilityLib;
 using Xunit;
 
 namespace Connex.Tests
@@ -33,6 +36,29 @@ namespace Connex.Tests
 		private static string MessageText(Form dlg)
 		{
 			return (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+		}
+
+		/// <summary>
+		/// The editor line of the first field with the tag, -1 for none.
+		/// </summary>
+		private static int FindLine(RecordEditor editor, string sTag)
+		{
+			for (int i = 0; i < editor.FieldCount; i++)
+				if (editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, i).Text == sTag)
+					return i;
+			return -1;
+		}
+
+		/// <summary>
+		/// Types the text into the box as the keyboard does, a character message a key.
+		/// </summary>
+		private static void Type(Control box, string sText)
+		{
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			foreach (char c in sText)
+			{
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+			}
 		}
 
 		private static string[] WaitForLines(string sFile, int nLines)
@@ -110,6 +136,42 @@ namespace Connex.Tests
 			Assert.Contains("Old", sMessage);
 			Assert.Equal(new string[] { "MacroBook 3", "Macro Greeting", "TypeText \"say \\\"hi\\\"\"", "EndMacro" },
 				File.ReadAllLines(Path.Combine(sMacros, "Old.mbk")));
+			Exit(app);
+		}
+
+		[Fact]
+		public void MacroRecordedWhileCreatingARecordPlaysBackToTheSameRecord()
+		{
+			AppDesktop app = Start();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Cataloging";
+				dlg.Controls["NameText"].Text = "NewBook";
+				ClickButton(dlg, "Record");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsMacrosStopRecordingMenu"));
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = app.m_RecordManager.GetActiveRecord().editor;
+			int n245 = FindLine(editor, "245");
+			editor.SetActiveItem(RecordEditor.MarcColumn.eFieldContent, n245, 0, false);
+			Type(editor.GetActiveControl(), "Cats of Rome");
+			app.ToolsMacrosStopRecordingMenu.PerformClick();
+			string s245 = editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, n245).Text;
+			Assert.StartsWith("Cats of Rome", s245);
+
+			// Another workform replaces the record; the macro makes it again, with the title typed.
+			app.CatalogingCreateSingleRecordMapsMenu.PerformClick();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Cataloging";
+				dlg.Controls["NameText"].Text = "NewBook";
+				ClickButton(dlg, "Run");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			CatRecord rec = app.m_RecordManager.GetActiveRecord();
+			Assert.Equal(Utility.RecordMediaType.Book, rec.GetRecordType());
+			Assert.Equal(s245, rec.editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(rec.editor, "245")).Text);
 			Exit(app);
 		}
 	}
