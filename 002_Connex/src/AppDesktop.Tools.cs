@@ -160,10 +160,12 @@ namespace Connex
 						break;
 					}
 					string sAuthoLevel = asParameters[2];
-					return m_HostSession.Logon(asParameters[0], asParameters[1], ref sAuthoLevel, true)
-						? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+					bool bLoggedOn = m_HostSession.Logon(asParameters[0], asParameters[1], ref sAuthoLevel, true);
+					InitInstHT();
+					return bLoggedOn ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
 				case "Logoff":
 					Logoff(true);
+					InitInstHT();
 					return null;
 				case "GetListItem":
 					if (asParameters.Length < 1 || !int.TryParse(asParameters[0], out nItem))

@@ -783,7 +783,25 @@ namespace DataLib
 			string sRecipient,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			contactRequest requestBody = new contactRequest();
+			requestBody.message = sMessage;
+			requestBody.contactEmail = sContactEmail;
+			requestBody.contactName = sContactName;
+			requestBody.contactPhone = sContactPhone;
+			requestBody.copyMe = bCopyMe;
+			requestBody.anyEmail = bAnyEmail;
+			requestBody.phoneMe = bPhoneMe;
+			requestBody.typeOfMessage = sTypeOfMessage;
+			requestBody.recipient = sRecipient;
+			contactResponse response = (contactResponse)SendRequest(sSessionID, RequestType.contactRequest,
+				requestBody, databaseId.oluc, typeof(contactResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>

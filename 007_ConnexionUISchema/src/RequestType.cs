@@ -15,6 +15,7 @@ namespace ConnexionUISchema
 		searchRequest,
 		browseRequest,
 		resetSessionTimerRequest,
-		cancelEditSessionRequest
+		cancelEditSessionRequest,
+		contactRequest
 	}
 }

@@ -18,6 +18,7 @@ namespace ConnexionUISchema
 		[XmlElement("browseRequest", typeof(browseRequest))]
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
+		[XmlElement("contactRequest", typeof(contactRequest))]
 		public object Item;
 
 		/// <remarks/>

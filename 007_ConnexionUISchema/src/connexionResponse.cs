@@ -18,6 +18,7 @@ namespace ConnexionUISchema
 		[XmlElement("browseResponse", typeof(browseResponse))]
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
+		[XmlElement("contactResponse", typeof(contactResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

@@ -174,5 +174,85 @@ namespace Connex.Tests
 			Assert.Equal(s245, rec.editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(rec.editor, "245")).Text);
 			Exit(app);
 		}
+
+		/// <summary>
+		/// Answers the logon dialog with the seed's first user, and every message box with OK,
+		/// keeping its text.
+		/// </summary>
+		private void AnswerLogonAndMessages(System.Collections.Generic.List<string> asShown)
+		{
+			m_DialogAction = dlg =>
+			{
+				if (dlg is OnlineLogonDlg)
+				{
+					dlg.Controls["AuthorizationTextBox"].Text = "100-200-300";
+					dlg.Controls["PasswordTextBox"].Text = "cat1";
+				}
+				else if (!(dlg is WelcomeMessageDlg))
+				{
+					asShown.Add(MessageText(dlg));
+				}
+				ClickButton(dlg, "OK");
+				AnswerLogonAndMessages(asShown);
+			};
+		}
+
+		[Fact]
+		public void MacroRecordedLogonPlaysBackThroughTheHostSession()
+		{
+			AppDesktop app = StartOnHost();
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Session";
+				dlg.Controls["NameText"].Text = "Start";
+				ClickButton(dlg, "Record");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			AnswerLogonAndMessages(new System.Collections.Generic.List<string>());
+			app.FileLogonMenu.PerformClick();
+			Assert.True(app.LoggedOn);
+			app.ToolsMacrosStopRecordingMenu.PerformClick();
+			app.FileLogoffMenu.PerformClick();
+			Assert.False(app.LoggedOn);
+
+			// As the favourite macro it runs at the next start, on the host the profile names.
+			app.m_Options.FavoriteMacro = "Session!Start";
+			Exit(app);
+			AnswerLogonAndMessages(new System.Collections.Generic.List<string>());
+			app = Start();
+			Assert.True(app.LoggedOn);
+			Exit(app);
+		}
+
+		[Fact]
+		public void ContactSupportSendsTheMessageToTheHost()
+		{
+			AppDesktop app = StartOnHost();
+			System.Collections.Generic.List<string> asShown = new System.Collections.Generic.List<string>();
+			AnswerLogonAndMessages(asShown);
+			app.FileLogonMenu.PerformClick();
+			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("HelpContactSupportMenu"));
+
+			// Without an e-mail address the host can't answer by e-mail.
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["MessageText"].Text = "Please add our branch library.";
+				ClickButton(dlg, "Send");
+				AnswerLogonAndMessages(asShown);
+			};
+			app.HelpContactSupportMenu.PerformClick();
+			Assert.Contains("e-mail address", asShown[asShown.Count - 1]);
+
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["MessageText"].Text = "Please add our branch library.";
+				dlg.Controls["EmailText"].Text = "lee@abc.example";
+				ClickButton(dlg, "Send");
+				AnswerLogonAndMessages(asShown);
+			};
+			app.HelpContactSupportMenu.PerformClick();
+			Assert.Equal(AppDesktop.m_MessageResourceMgr.GetString("ContactSupportSent", AppDesktop.m_ci), asShown[asShown.Count - 1]);
+			Exit(app);
+		}
 	}
 }

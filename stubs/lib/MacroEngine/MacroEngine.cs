@@ -224,7 +224,16 @@ namespace MacroEngineLib
 					{
 						return sMacroName + ", step " + (i + 1).ToString() + ": " + sError;
 					}
-					sError = m_StepHandler(sCommand, asParameters);
+					try
+					{
+						sError = m_StepHandler(sCommand, asParameters);
+					}
+					catch (Exception x)
+					{
+						// An error the command raises stops the macro; it is logged and reported.
+						new MacroLogger().LogError(sMacroName + ", step " + (i + 1).ToString(), x);
+						sError = x.Message;
+					}
 					if (sError != null)
 					{
 						return sMacroName + ", step " + (i + 1).ToString() + " (" + sCommand + "): " + sError;
