@@ -743,6 +743,7 @@ namespace Connex
 			{
 				m_bWCSearchSCIPIOOnly = false;
 			}
+			LoadWCSearchHistory();
 		}
 
 		private void SetInterfaceLanguage(String sLanguage)
@@ -1280,7 +1281,31 @@ namespace Connex
 		/// </summary>
 		private void Process006Action(Utility.RecordMediaType eMediaType, bool bInsert)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertEdit006Dlg dlg = new InsertEdit006Dlg();
+			dlg.appDesktop = this;
+			dlg.fieldType = eMediaType;
+			dlg.Set006DialogType(bInsert);
+			dlg.Initialize006Variables();
+			// Editing, the dialog shows the 006 at the caret and makes it the active field.
+			dlg.Prepare006EditDlg();
+			if (dlg.ShowDialog(this) == DialogResult.OK && dlg.bOKClicked)
+			{
+				string sData = dlg.GetDialogData();
+				if (bInsert)
+				{
+					rec.EditorInsertNewField(true, "2006  " + sData);
+				}
+				else
+				{
+					rec.EditorEditField(rec.GetEditorActiveIndex(), sData);
+				}
+			}
+			dlg.Dispose();
 		}
 
 		private void PrintAlignmentLabel()
@@ -1378,6 +1403,8 @@ namespace Connex
 		/// Dialog settings section of the WorldCat quick search.
 		/// </summary>
 		private const String WCSEARCH_DIALOG = "WorldCatQuickSearch";
+		// queries kept in the quick search box's history
+		private const int MAX_WCSEARCH_HISTORY = 10;
 		/// <summary>
 		/// Separates the menu item names in the toolbar setting.
 		/// </summary>
@@ -1713,44 +1740,217 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Enter in the CJK entry toolbar looks the input code up.
+		/// </summary>
 		private void CJKInputCode_KeyDown(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode == Keys.Enter)
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
 		private void CJKInputCombo_Enter(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CJKInputCombo.SelectAll();
 		}
 
+		/// <summary>
+		/// A code typed anew makes the characters found for the last one stale.
+		/// </summary>
 		private void CJKInputCombo_KeyUp(object sender, KeyEventArgs e)
 		{
-			throw new NotImplementedException();
+			if (e.KeyCode != Keys.Enter && (Char.IsLetterOrDigit((char)e.KeyValue) || e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete))
+			{
+				ClearCJKResults();
+			}
 		}
 
+		/// <summary>
+		/// A code picked from the codes looked up before is looked up again.
+		/// </summary>
 		private void CJKInputCombo_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (CJKInputCombo.SelectedIndex >= 0)
+			{
+				CJKEntrySearchButton_Click(sender, e);
+			}
 		}
 
+		/// <summary>
+		/// Looks the input code up with the input method checked, in each script checked: the
+		/// characters found are listed under Results, the first one shown on it.
+		/// </summary>
 		private void CJKEntrySearchButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ClearCJKResults();
+			string sCode = CJKInputCombo.Text.Trim();
+			if (sCode.Length == 0)
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("CJKNoInputCode", m_ci), AppName);
+				return;
+			}
+			string sMethod = "PY";
+			ToolStripMenuItem[] aMethods = { tsangChienTCToolStripMenuItem, wadeGilesWGToolStripMenuItem, pinyinPYToolStripMenuItem,
+				modifiedHepburnHPToolStripMenuItem, mcCuneReischauerMRToolStripMenuItem };
+			string[] asMethods = { "TC", "WG", "PY", "HP", "MR" };
+			for (int i = 0; i < aMethods.Length; i++)
+			{
+				if (aMethods[i].Checked)
+				{
+					sMethod = asMethods[i];
+				}
+			}
+			ToolStripMenuItem[] aScripts = { chineseCCToolStripMenuItem, hirakanaJHToolStripMenuItem, katakanaJKToolStripMenuItem, hangulKHToolStripMenuItem };
+			string[] asScripts = { "CC", "JH", "JK", "KH" };
+			for (int i = 0; i < aScripts.Length; i++)
+			{
+				if (!aScripts[i].Checked)
+				{
+					continue;
+				}
+				foreach (string sCharacters in CJKCharacterLookup.Find(sCode, sMethod, asScripts[i], m_sAppExePath))
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(sCharacters);
+					item.Click += new EventHandler(CJKResultItem_Click);
+					ResultsSplitButton.DropDownItems.Add(item);
+				}
+			}
+			if (ResultsSplitButton.DropDownItems.Count == 0)
+			{
+				MessageBox.Show(this, String.Format(m_MessageResourceMgr.GetString("CJKNoCharacters", m_ci), sCode), AppName);
+				return;
+			}
+			if (m_CJKResultsText == null)
+			{
+				m_CJKResultsText = ResultsSplitButton.Text;
+			}
+			ResultsSplitButton.Text = ResultsSplitButton.DropDownItems[0].Text;
+			if (!CJKInputCombo.Items.Contains(sCode))
+			{
+				CJKInputCombo.Items.Insert(0, sCode);
+			}
 		}
 
+		private void ClearCJKResults()
+		{
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				ResultsSplitButton.DropDownItems.Clear();
+				ResultsSplitButton.Text = m_CJKResultsText;
+			}
+		}
+
+		/// <summary>
+		/// The Results button's own text, shown while it lists no characters.
+		/// </summary>
+		private string m_CJKResultsText = null;
+
+		/// <summary>
+		/// The Results button inserts the characters it shows into the active record.
+		/// </summary>
 		private void CJKInputCodeClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (ResultsSplitButton.DropDownItems.Count > 0)
+			{
+				InsertCJKCharacters(ResultsSplitButton.Text);
+			}
 		}
 
+		private void CJKResultItem_Click(object sender, System.EventArgs e)
+		{
+			ResultsSplitButton.Text = ((ToolStripItem)sender).Text;
+			InsertCJKCharacters(ResultsSplitButton.Text);
+		}
+
+		private void InsertCJKCharacters(string sCharacters)
+		{
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			TemplateEditor.MarcTextBoxBase box = (rec != null) ? rec.GetEditorActiveControl() : null;
+			if (box != null && !box.ReadOnly)
+			{
+				box.SelectedText = sCharacters;
+			}
+		}
+
+		/// <summary>
+		/// One input method is checked at a time.
+		/// </summary>
 		private void CJKEntryInputMethod_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripMenuItem method = sender as ToolStripMenuItem;
+			if (method == null)
+			{
+				return;
+			}
+			foreach (ToolStripItem item in InputMethodDropButton.DropDownItems)
+			{
+				if (item is ToolStripMenuItem)
+				{
+					((ToolStripMenuItem)item).Checked = (item == method);
+				}
+			}
+			ClearCJKResults();
 		}
 
+		/// <summary>
+		/// The ALA button of the quick search and CJK toolbars: a drop-down list of the ALA
+		/// characters inserts the one clicked into the toolbar's box. The quick search button
+		/// keeps the characters inserted in its own drop-down, to insert again.
+		/// </summary>
 		private void tsALAEntryButton_ButtonClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolStripSplitButton button = (ToolStripSplitButton)sender;
+			ToolStripComboBox combo = (button == WCQuickTSALAEntryButton) ? tsWCSearchQueryBox : CJKInputCombo;
+			ToolStripALAEntry entry = new ToolStripALAEntry(m_sAppExePath, combo, combo.SelectionStart, this, m_ProfileSettings);
+			ToolStripDropDown dropDown = new ToolStripDropDown();
+			m_ALADropDown = dropDown;
+			dropDown.Items.Add(entry);
+			dropDown.Closed += delegate
+			{
+				if (button == WCQuickTSALAEntryButton)
+				{
+					AddALAHistory(entry.ListOfInsertedCharacters);
+				}
+			};
+			dropDown.Show(button.Owner, button.Bounds.Left, button.Bounds.Bottom);
+		}
+
+		/// <summary>
+		/// The drop-down of the ALA button last clicked.
+		/// </summary>
+		private ToolStripDropDown m_ALADropDown = null;
+
+		/// <summary>
+		/// Adds the characters not yet in it to the quick search ALA button's history.
+		/// </summary>
+		private void AddALAHistory(string sCharacters)
+		{
+			foreach (char ch in sCharacters)
+			{
+				bool bFound = false;
+				foreach (ToolStripItem item in WCQuickTSALAEntryButton.DropDownItems)
+				{
+					bFound = bFound || ch.Equals(item.Tag);
+				}
+				if (!bFound)
+				{
+					ToolStripMenuItem item = new ToolStripMenuItem(Char.GetUnicodeCategory(ch) == System.Globalization.UnicodeCategory.NonSpacingMark ? "\u25CC" + ch : ch.ToString());
+					item.Tag = ch;
+					item.Click += new EventHandler(ALAHistoryItem_Click);
+					WCQuickTSALAEntryButton.DropDownItems.Add(item);
+				}
+			}
+		}
+
+		private void ALAHistoryItem_Click(object sender, System.EventArgs e)
+		{
+			int nPos = Math.Min(tsWCSearchQueryBox.SelectionStart, tsWCSearchQueryBox.Text.Length);
+			tsWCSearchQueryBox.Text = tsWCSearchQueryBox.Text.Insert(nPos, ((char)((ToolStripItem)sender).Tag).ToString());
+			tsWCSearchQueryBox.SelectionStart = nPos + 1;
 		}
 
 		private void tsWCSearchQueryBox_KeyDown(object sender, KeyEventArgs e)
@@ -1767,17 +1967,89 @@ namespace Connex
 
 		private void tsWCSearchButton_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The quick search searches WorldCat as Cataloging > Search > WorldCat does; the
+			// query typed is kept first in the box's history.
+			string sQuery = tsWCSearchQueryBox.Text.Trim();
+			if (!MenuItemEnabled(CatalogingSearchWorldCatMenu) || m_HostSession == null)
+			{
+				return;
+			}
+			if (sQuery == "")
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("WorldCatSearchNoQueryEntered", m_ci), AppName);
+				return;
+			}
+			tsWCSearchQueryBox.Items.Remove(sQuery);
+			tsWCSearchQueryBox.Items.Insert(0, sQuery);
+			while (tsWCSearchQueryBox.Items.Count > MAX_WCSEARCH_HISTORY)
+			{
+				tsWCSearchQueryBox.Items.RemoveAt(MAX_WCSEARCH_HISTORY);
+			}
+			tsWCSearchQueryBox.Text = sQuery;
+			SaveWCSearchHistory();
+			SearchHost(ConnexionUISchema.databaseId.bibliographic, sQuery, false);
+		}
+
+		/// <summary>
+		/// Searches the host's database for the command line sQuery ("ti:gone with the wind"):
+		/// one hit opens as a record, more as a list. bShowReferences shows the see-also
+		/// references of authority headings.
+		/// </summary>
+		private void SearchHost(ConnexionUISchema.databaseId nDatabaseId, string sQuery, bool bShowReferences)
+		{
+			HostQuery hostQuery = new HostQuery();
+			hostQuery.InitializeCommandLine(sQuery);
+			hostQuery.ShowSeeRef = bShowReferences;
+			hostQuery.ShowSeeAlsoRef = bShowReferences;
+			Cursor = Cursors.WaitCursor;
+			m_HostSession.Search(nDatabaseId, hostQuery, true);
+			Cursor = Cursors.Default;
+		}
+
+		/// <summary>
+		/// Fills the quick search box's history from the dialog settings.
+		/// </summary>
+		private void LoadWCSearchHistory()
+		{
+			tsWCSearchQueryBox.Items.Clear();
+			for (int i = 0; i < MAX_WCSEARCH_HISTORY; i++)
+			{
+				string sQuery = "";
+				if (m_DialogSettings.GetSetting(WCSEARCH_DIALOG, "SavedQuery" + i.ToString(), ref sQuery) && sQuery != "")
+				{
+					tsWCSearchQueryBox.Items.Add(sQuery);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Keeps the quick search box's history in the dialog settings; the slots past it are
+		/// emptied.
+		/// </summary>
+		private void SaveWCSearchHistory()
+		{
+			for (int i = 0; i < MAX_WCSEARCH_HISTORY; i++)
+			{
+				string sQuery = (i < tsWCSearchQueryBox.Items.Count) ? (string)tsWCSearchQueryBox.Items[i] : "";
+				m_ProfileSettings.StoreSettingNoWrite(WCSEARCH_DIALOG, "SavedQuery" + i.ToString(), sQuery);
+			}
+			m_ProfileSettings.Serialize();
 		}
 
 		private void clearWCSearchHistoryToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			tsWCSearchQueryBox.Items.Clear();
+			tsWCSearchQueryBox.Text = "";
+			SaveWCSearchHistory();
 		}
 
 		private void clearWCQuickALAHistoryToolStripMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The history is what follows the clear item and its separator.
+			while (WCQuickTSALAEntryButton.DropDownItems.Count > 2)
+			{
+				WCQuickTSALAEntryButton.DropDownItems.RemoveAt(2);
+			}
 		}
 
 		private void SplitJoinToolbarsButton_Click(object sender, System.EventArgs e)
@@ -1878,7 +2150,19 @@ namespace Connex
 
 		private void CatalogingSearchWorldcatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingSearchWorldCatMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, CatalogingSearchWorldCatMenu.Text.Replace("&", ""), "SearchWorldCatDlg", new string[,]
+				{
+					{"KWIndexKW:", "kw:"}, {"KWIndexTI:", "ti:"}, {"KWIndexAU:", "au:"}, {"KWIndexSU:", "su:"},
+					{"KWIndexPB:", "pb:"}, {"KWIndexNO:", "no:"}, {"KWIndexBN:", "bn:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.bibliographic, dlg.Query, false);
+			}
 		}
 
 		private void CatalogingSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -1903,7 +2187,17 @@ namespace Connex
 
 		private void CatalogingBrowseWorldCatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(CatalogingBrowseWorldCatMenu))
+			{
+				return;
+			}
+			BrowseWorldCatDlg dlg = new BrowseWorldCatDlg(this);
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.Browse(ConnexionUISchema.databaseId.bibliographic, dlg.BrowseQuery, dlg.BrowseIndex, true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void CatalogingCreateSingleRecordBooksMenu_Click(object sender, System.EventArgs e)
@@ -1978,12 +2272,36 @@ namespace Connex
 
 		private void AuthoritiesSearchLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLCNamesAndSubjectsMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesSearchLCNamesAndSubjectsMenu.Text.Replace("&", ""), "SearchAuthorityDlg", new string[,]
+				{
+					{"AuthSearchKeyword", "kw:"}, {"AuthSearchPersonalNames", "pn:"}, {"AuthSearchCorporateNames", "cn:"},
+					{"AuthSearchGeographicNames", "gn:"}, {"AuthSearchTopicals", "su:"}, {"AuthSearchTitles", "ti:"},
+					{"AuthSearchLCCN", "ln:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.authority, dlg.Query, true);
+			}
 		}
 
 		private void AuthoritiesSearchLCNamesAndSubjectsHistoryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesSearchLCNamesAndSubjectsHistoryMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesSearchLCNamesAndSubjectsHistoryMenu.Text.Replace("&", ""), "SearchAuthHistoryDlg", new string[,]
+				{
+					{"AuthHistSearchLNcolon", "ln:"}, {"AuthHistSearchMEcolon", "me:"}, {"AuthHistSearchANcolon", "an:"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				SearchHost(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, dlg.Query, false);
+			}
 		}
 
 		private void AuthoritiesSearchOnlineSaveFileMenu_Click(object sender, System.EventArgs e)
@@ -2008,12 +2326,39 @@ namespace Connex
 
 		private void AuthoritiesBrowseLCNamesAndSubjectsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesBrowseLCNamesAndSubjectsMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesBrowseLCNamesAndSubjectsMenu.Text.Replace("&", ""), "BrowseAuthorityDlg", new string[,]
+				{
+					{"AuthSearchPersonalNames", "pn"}, {"AuthSearchCorporateNames", "cn"}, {"AuthSearchGeographicNames", "gn"},
+					{"AuthSearchTopicals", "su"}, {"AuthSearchTitles", "ti"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.authority, dlg.Term, dlg.IndexLabel.TrimEnd(':', '='), "", "", true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu))
+			{
+				return;
+			}
+			HostSearchDlg dlg = new HostSearchDlg(this, AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu.Text.Replace("&", ""), "BrowseAuthHistoryDlg", new string[,]
+				{
+					{"AuthHistBrowseLNequals", "ln"}, {"AuthHistBrowseMEequals", "me"}, {"AuthHistBrowseANcolon", "an"}
+				});
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				Cursor = Cursors.WaitCursor;
+				m_HostSession.Browse(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, dlg.Term, dlg.IndexLabel.TrimEnd(':', '='), true);
+				Cursor = Cursors.Default;
+			}
 		}
 
 		private void AuthoritiesCreateSingleRecordBlankRecordMenu_Click(object sender, System.EventArgs e)
@@ -2088,12 +2433,40 @@ namespace Connex
 
 		private void AuthoritiesShowLCDistributedVersionMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// The distributed version is the newest of the record's versions in the history
+			// file, the first the host lists.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (!MenuItemEnabled(AuthoritiesShowLCDistributedVersionMenu) || rec == null)
+			{
+				return;
+			}
+			HostQuery hostQuery = new HostQuery();
+			hostQuery.InitializeCommandLine("an=" + rec.GetControlNumber());
+			CatRecord version = null;
+			HitList hitList = null;
+			System.Collections.Specialized.StringCollection scErrList = null;
+			Cursor = Cursors.WaitCursor;
+			m_HostSession.Search(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, hostQuery, false, true, true, false, out version, ref hitList, ref scErrList);
+			if (version != null)
+			{
+				m_RecordManager.AddRecord(version);
+			}
+			else if (hitList != null)
+			{
+				m_HostSession.GetItem(hitList, 1, 1, hitList.Count, true);
+			}
+			Cursor = Cursors.Default;
 		}
 
 		private void AuthoritiesShowLCSupersededVersionsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			// Every version of the record in the history file, newest first.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (!MenuItemEnabled(AuthoritiesShowLCSupersededVersionsMenu) || rec == null)
+			{
+				return;
+			}
+			SearchHost(ConnexionUISchema.databaseId.VIRTUOSOHISTORY, "an=" + rec.GetControlNumber(), false);
 		}
 
 		private void EditMenu_Popup(object sender, System.EventArgs e)
@@ -2106,19 +2479,39 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Shows in red the characters of the active record that MARC-8 can't code, and says
+		/// whether there are any.
+		/// </summary>
 		private void EditMARC8CharactersVerifyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				bool bValid = rec.ValidateVernacularText("Red");
+				MessageBox.Show(this, m_MessageResourceMgr.GetString(bValid ? "Marc8AllValid" : "Marc8InvalidShown", m_ci), AppName);
+			}
 		}
 
 		private void EditMARC8CharactersClearMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ClearValidateText();
+			}
 		}
 
+		/// <summary>
+		/// Replaces the CJK characters MARC-8 lacks by their MARC-8 equivalents, shown in blue.
+		/// </summary>
 		private void EditMARC8CharactersConvertToMARC8CJKMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ConvertToMARC8CJK(Color.Blue);
+			}
 		}
 
 		private void EditControlHeadingsAllMenu_Click(object sender, System.EventArgs e)
@@ -2141,14 +2534,25 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Links the two selected fields (a field and its non-Latin script pair).
+		/// </summary>
 		private void EditLinkingFieldsLinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorLinkFields();
+			}
 		}
 
 		private void EditLinkingFieldsUnlinkFieldsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUnlinkFields();
+			}
 		}
 
 		private void EditCutCopyPasteMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2158,52 +2562,96 @@ namespace Connex
 
 		private void EditCutCopyPasteUndoMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorUndo();
+			}
 		}
 
 		private void EditCutCopyPasteCutMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCut();
+			}
 		}
 
 		private void EditCutCopyPasteCopyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopy();
+			}
 		}
 
 		private void EditCutCopyPasteCopyAsTextMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyAsText();
+			}
 		}
 
 		private void EditCutCopyPastePasteMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPaste();
+			}
 		}
 
 		private void EditCutCopyPastePasteUnformattedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorPasteUnformatted();
+			}
 		}
 
+		/// <summary>
+		/// Shows the record again as it was last read from the editor (opened, saved or reformatted), dropping the changes since.
+		/// </summary>
 		private void EditCutCopyPasteCancelChangesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.ResetEditorFields(false);
+				rec.Modified = false;
+			}
 		}
 
 		private void EditCutCopyPasteDeleteFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorDeleteCurrentField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyActiveField();
+			}
 		}
 
 		private void EditCutCopyPasteCopyControlNumberMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorCopyControlNumber();
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldMenu_Popup(object sender, System.EventArgs e)
@@ -2213,12 +2661,20 @@ namespace Connex
 
 		private void EditCutCopyPasteInsertBlankFieldAboveCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(false);
+			}
 		}
 
 		private void EditCutCopyPasteInsertBlankFieldBelowCurrentFieldMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorInsertNewField(true);
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldMenu_DropDownOpening(object sender, System.EventArgs e)
@@ -2228,12 +2684,20 @@ namespace Connex
 
 		private void EditCutCopyPasteMoveFieldUpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldUp();
+			}
 		}
 
 		private void EditCutCopyPasteMoveFieldDownMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.EditorMoveFieldDown();
+			}
 		}
 
 		private void EditInsertFromCitedRecordMenu_Click(object sender, System.EventArgs e)
@@ -2241,19 +2705,42 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Writes the romanized Arabic of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliterateArabicMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliterateArabicFields();
+			}
 		}
 
+		/// <summary>
+		/// Writes the romanized Persian of the active field in Arabic script.
+		/// </summary>
 		private void EditTransliteratePersianMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.TransliteratePersianFields();
+			}
 		}
 
+		/// <summary>
+		/// Finds and replaces text in the fields of the active record.
+		/// </summary>
 		private void EditFindReplaceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				FindReplaceDlg dlg = new FindReplaceDlg(rec);
+				dlg.ShowDialog(this);
+				dlg.Dispose();
+			}
 		}
 
 		/// <summary>
@@ -2323,34 +2810,108 @@ namespace Connex
 			throw new NotImplementedException();
 		}
 
+		/// <summary>
+		/// Edits the field with the caret in its guided form.
+		/// </summary>
 		private void EditGuidedEntryEditMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			// A 006 is edited in its dialog; the 008 is edited in the fixed fields.
+			string sField = rec.GetEditorFieldText(rec.GetEditorActiveIndex());
+			if (sField != null && sField.Length >= 7 && sField.Substring(1, 3) == "006")
+			{
+				Process006Action(Utility.RecordMediaType.NotSpecified, false);
+			}
+			else if (sField != null && sField.Length >= 4 && sField.Substring(1, 3) == "008"
+				&& m_RecordManager.GetFixedEditorViewType() != TemplateEditor.RecordEditor.FixedEditorViewTypes.VarFieldOnly)
+			{
+				rec.SetEditorNextRecordArea();
+			}
+			else
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("GuidedEntryNoForm", m_ci), AppName);
+			}
 		}
 
 		private void EditGuidedEntryInsert006BooksMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006BooksMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.Book, true);
 		}
 
 		private void EditGuidedEntryInsert006ComputerFilesMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(EditGuidedEntryInsert006ComputerFilesMenu))
+			{
+				return;
+			}
+			this.Refresh();
+			Process006Action(Utility.RecordMediaType.ComputerFile, true);
 		}
 
+		/// <summary>
+		/// Inserts a 541 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert541Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("541");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// Inserts a 583 field below the active field from its dialog.
+		/// </summary>
 		private void EditGuidedEntryInsert583Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			InsertNoteFieldDlg dlg = new InsertNoteFieldDlg("583");
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+			{
+				rec.EditorInsertNewField(true, dlg.FieldText);
+			}
+			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// The ALA character picker; the characters picked are inserted at the caret of the
+		/// active record.
+		/// </summary>
 		private void EditEnterDiacriticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec == null)
+			{
+				return;
+			}
+			TemplateEditor.MarcTextBoxBase box = rec.GetEditorActiveControl();
+			ALACharacterSelection dlg = new ALACharacterSelection(m_sAppExePath, (ComboBox)null, 0, this, m_ProfileSettings);
+			dlg.ShowDialog(this);
+			if (box != null && !box.ReadOnly && dlg.ListOfInsertedCharacters.Length > 0)
+			{
+				box.SelectedText = dlg.ListOfInsertedCharacters;
+			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -2371,12 +2932,20 @@ namespace Connex
 
 		private void EditPreviousRecordArea_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorPreviousRecordArea();
+			}
 		}
 
 		private void EditNextRecordAreaMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SetEditorNextRecordArea();
+			}
 		}
 
 		private void EditClassifyMenu_Click(object sender, System.EventArgs e)
@@ -2565,6 +3134,7 @@ namespace Connex
 			ViewToolbarsCJKEntryMenu.Checked = m_bShowToolbarCJKEntry;
 			CatRecord activeRecord = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
 			ViewPinnedMenu.Checked = (activeRecord != null) && activeRecord.Pinned;
+			ViewAlignRightMenu.Checked = (m_RecordManager != null) && m_RecordManager.RightToLeftEditing;
 		}
 
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
@@ -2701,39 +3271,94 @@ namespace Connex
 			}
 		}
 
+		/// <summary>
+		/// Turns right-to-left reading of Arabic and Hebrew fields on or off in every record.
+		/// </summary>
 		private void ViewAlignRightMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_RecordManager != null)
+			{
+				m_RecordManager.SetRecordReadingOrder(!m_RecordManager.RightToLeftEditing);
+				ViewAlignRightMenu.Checked = m_RecordManager.RightToLeftEditing;
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsBackMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			NavigateRecords(true);
+		}
+
+		/// <summary>
+		/// Opens the record of the previous (bBack) or next row of the active list, or, from a
+		/// record window, of the list the record came from.
+		/// </summary>
+		private void NavigateRecords(bool bBack)
+		{
+			if (!MenuItemEnabled(bBack ? ViewNavigateRecordsAndListsBackMenu : ViewNavigateRecordsAndListsForwardMenu) || m_ListManager == null)
+			{
+				return;
+			}
+			this.Refresh();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (m_ListManager.GetActiveList() == null && rec != null && rec.HitListType >= 0)
+			{
+				HitList.ListType eType = (HitList.ListType)rec.HitListType;
+				if (bBack)
+				{
+					m_ListManager.GetPreviousRecord(eType, HitList.ListType.TYPEUNKNOWN);
+				}
+				else
+				{
+					m_ListManager.GetNextRecord(eType, HitList.ListType.TYPEUNKNOWN);
+				}
+			}
+			else if (bBack)
+			{
+				m_ListManager.GetPrevItem();
+			}
+			else
+			{
+				m_ListManager.GetNextItem();
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsForwardMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			NavigateRecords(false);
 		}
 
 		private void ViewNavigateRecordsAndListsPreviousGroupMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewNavigateRecordsAndListsPreviousGroupMenu) && m_ListManager != null)
+			{
+				this.Refresh();
+				m_ListManager.GetPreviousGroup();
+			}
 		}
 
 		private void ViewNavigateRecordsAndListsNextGroupMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewNavigateRecordsAndListsNextGroupMenu) && m_ListManager != null)
+			{
+				this.Refresh();
+				m_ListManager.GetNextGroup();
+			}
 		}
 
 		private void ViewListTypeBriefMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewListTypeBriefMenu) && m_ListManager != null)
+			{
+				m_ListManager.SwitchToBriefList();
+			}
 		}
 
 		private void ViewListTypeTruncatedMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (MenuItemEnabled(ViewListTypeTruncatedMenu) && m_ListManager != null)
+			{
+				m_ListManager.SwitchToTruncatedList();
+			}
 		}
 
 		private void ToolsMenu_Popup(object sender, System.EventArgs e)
@@ -2964,9 +3589,19 @@ namespace Connex
 			AssignUserTools();
 		}
 
+		/// <summary>
+		/// Checks the spelling of the active record's fields against the word list and the
+		/// profile's user dictionary. Words in capitals, with digits and web or mail addresses
+		/// are not checked.
+		/// </summary>
 		private void ToolsCheckSpellingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = m_RecordManager.GetActiveRecord();
+			if (rec != null)
+			{
+				rec.SpellCheck(new System.Collections.Specialized.StringCollection(), false, true, true, true, false,
+					m_SystemResourceMgr.GetString("SpellUserDictionaryName", m_ci), m_sAppCurrentProfilePath);
+			}
 		}
 
 		private void ToolsRDAToolkitMenu_Click(object sender, System.EventArgs e)

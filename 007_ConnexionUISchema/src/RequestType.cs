@@ -16,6 +16,8 @@ namespace ConnexionUISchema
 		browseRequest,
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
-		contactRequest
+		contactRequest,
+		getItemRequest,
+		searchNextRequest
 	}
 }

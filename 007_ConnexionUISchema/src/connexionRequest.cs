@@ -19,6 +19,8 @@ namespace ConnexionUISchema
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
 		[XmlElement("contactRequest", typeof(contactRequest))]
+		[XmlElement("getItemRequest", typeof(getItemRequest))]
+		[XmlElement("searchNextRequest", typeof(searchNextRequest))]
 		public object Item;
 
 		/// <remarks/>
