@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Windows.Forms;
 using CatRecordLib;
+using DataLib;
 using KeymapsLib;
 using MacroEngineLib;
 using MacroEventLib;
@@ -377,10 +378,10 @@ namespace Connex
 				MessageBox.Show(this, m_MessageResourceMgr.GetString("WorldCatSearchNoQueryEntered", m_ci), AppName);
 				return;
 			}
-			string[] asRecords = null;
+			byte[][] aabRecords = null;
 			try
 			{
-				asRecords = m_Z3950Connection.Search(eIndex, sTerm);
+				aabRecords = m_Z3950Connection.Search(eIndex, sTerm);
 			}
 			catch (Z3950Exception x)
 			{
@@ -388,17 +389,85 @@ namespace Connex
 				return;
 			}
 			PostZ3950SearchMetricAsync();
-			if (asRecords.Length == 0)
+			if (aabRecords.Length == 0)
 			{
 				MessageBox.Show(this, m_MessageResourceMgr.GetString("NOHITS", m_ci), AppName);
 				return;
 			}
-			OpenZ3950Hits(asRecords);
+			// As with the host's searches, a single hit opens as its record at once.
+			if (aabRecords.Length == 1)
+			{
+				OpenZ3950Record(new Z3950HitList(m_Z3950Connection.Target, sTerm, aabRecords, new string[] { "" }), 1);
+				return;
+			}
+			// The hits open in a list described as the other brief lists are: name, title,
+			// publisher and date.
+			string[] asDescriptions = new string[aabRecords.Length];
+			for (int i = 0; i < aabRecords.Length; i++)
+			{
+				MarcRecord rec = ReadZ3950Record(aabRecords[i]) as MarcRecord;
+				StringCollection scParts = new StringCollection();
+				foreach (string sPart in new string[] { Z3950Subfield(rec, "100 110 111", 'a'), Z3950Subfield(rec, "245", 'a'),
+					Z3950Subfield(rec, "260 264", 'b'), Z3950Subfield(rec, "260 264", 'c') })
+				{
+					if (!String.IsNullOrEmpty(sPart))
+					{
+						scParts.Add(sPart.Trim(' ', '/', ':', ',', ';'));
+					}
+				}
+				string[] asParts = new string[scParts.Count];
+				scParts.CopyTo(asParts, 0);
+				asDescriptions[i] = String.Join(". ", asParts);
+			}
+			m_ListManager.OpenList(new Z3950HitList(m_Z3950Connection.Target, sTerm, aabRecords, asDescriptions), m_HostSession, true);
+			SetMenuEnableStates(null);
 		}
 
-		private void OpenZ3950Hits(string[] asRecords)
+		/// <summary>
+		/// The subfield of the first of the fields (tags separated by spaces) the record has.
+		/// </summary>
+		private static string Z3950Subfield(MarcRecord rec, string sTags, char chCode)
 		{
-			throw new NotImplementedException();
+			foreach (string sTag in sTags.Split(' '))
+			{
+				VarField vf = (rec == null) ? null : rec.GetFirstField(sTag) as VarField;
+				if (vf != null && vf.GetSubfield(chCode) != null)
+				{
+					return vf.GetSubfield(chCode).Data;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Reads a record a Z39.50 target sent, as a record of another source is imported into the
+		/// local save file (a new record until it is saved), in the import encoding of the options.
+		/// </summary>
+		private CatRecord ReadZ3950Record(byte[] abRecord)
+		{
+			return m_RecordManager.CreateLocalImportRecord(abRecord, null);
+		}
+
+		/// <summary>
+		/// Opens the hit of a Z39.50 list at a 1-based place in a record window; 1 when it
+		/// opened, 0 when not.
+		/// </summary>
+		internal long OpenZ3950Record(Z3950HitList hitList, int nSearchIndex)
+		{
+			CatRecord rec = ReadZ3950Record(hitList.GetRecord(nSearchIndex));
+			if (rec == null)
+			{
+				return 0;
+			}
+			// Records not saved yet count as one record (RecordManager.Find), so the hit opened
+			// before gives way first, as an unpinned record of its kind does.
+			m_RecordManager.CloseUnpinnedRecords(rec);
+			if (m_RecordManager.CloseWindowsCanceled || !m_RecordManager.AddRecord(rec))
+			{
+				return 0;
+			}
+			SetMenuEnableStates(rec);
+			return 1;
 		}
 
 		private void Z3950Disconnect()

@@ -881,7 +881,11 @@ namespace Connex
 					// The host and the local store both take a 1-based position, so row 0 is sent
 					// as 1.
 					int nIndex = nVisualIndex + 1;
-					if(hitList.IsOnlineList())
+					if(hitList.Type == DataLib.HitList.ListType.Z3950)
+					{
+						lData = m_ParentWnd.OpenZ3950Record((Z3950HitList)hitList, nSearchIndex);
+					}
+					else if(hitList.IsOnlineList())
 					{
 						if(hitList.IsSeeAlsoRef(nVisualIndex))
 						{

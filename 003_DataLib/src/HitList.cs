@@ -79,6 +79,8 @@ namespace DataLib
 			TYPEUNKNOWN,
 			WC_MINI_ONE_LIST_FOR_CD_PROCESS,
 			goToPageSearchHistory,
+			/// <summary>The hits of a Z39.50 search (Z3950HitList).</summary>
+			Z3950,
 
 			// other spellings of the lists above
 			/// <summary>The WorldCat brief (mini-record) list.</summary>

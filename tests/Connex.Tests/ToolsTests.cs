@@ -254,5 +254,74 @@ namespace Connex.Tests
 			Assert.Equal(AppDesktop.m_MessageResourceMgr.GetString("ContactSupportSent", AppDesktop.m_ci), asShown[asShown.Count - 1]);
 			Exit(app);
 		}
+
+		/// <summary>
+		/// Answers the Z39.50 search dialog with the index (its text) and term.
+		/// </summary>
+		private void AnswerZ3950Search(string sIndex, string sTerm)
+		{
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo"]).SelectedItem = sIndex;
+				dlg.Controls["TermText"].Text = sTerm;
+				ClickButton(dlg, "OK");
+			};
+		}
+
+		[Fact]
+		public void Z3950SearchFindsRecordsOfTheTargetFileAndOpensThem()
+		{
+			AppDesktop app = Start();
+			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
+			app.ToolsZ3950ConnectMenu.PerformClick();
+			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
+
+			// Words match in any order and without their marks; two hits open in a list.
+			AnswerZ3950Search("Subject", "STORIES sea");
+			app.ToolsZ3950SearchMenu.PerformClick();
+			ListLib.ListBase list = app.m_ListManager.GetActiveList();
+			Assert.Equal((int)DataLib.HitList.ListType.Z3950, list.ListType);
+			Assert.Equal(2, list.RowCount);
+			string sDescription = AppDesktop.m_MessageResourceMgr.GetString("ListHeadingDescription", AppDesktop.m_ci);
+			Assert.Equal("Melville, Herman. Moby-Dick, or, The whale. Harper & Brothers. 1851.", list.GetCellText(sDescription, 0));
+			Assert.True(app.m_ListManager.GetItem(2));
+			CatRecord rec = app.m_RecordManager.GetActiveRecord();
+			Assert.Equal("Vingt mille lieues sous les mers /", ((VarField)((MarcRecord)rec).GetFirstField("245")).GetSubfield('a').Data);
+
+			// A single hit opens as its record; a name is found without its diacritics.
+			AnswerZ3950Search("Author", "bronte");
+			app.ToolsZ3950SearchMenu.PerformClick();
+			rec = app.m_RecordManager.GetActiveRecord();
+			Assert.Equal("Brontë, Charlotte,", ((VarField)((MarcRecord)rec).GetFirstField("100")).GetSubfield('a').Data);
+
+			// A title word is not searched as a subject.
+			string sMessage = null;
+			AnswerZ3950Search("Subject", "prejudice");
+			Action<Form> answerSearch = m_DialogAction;
+			m_DialogAction = dlg =>
+			{
+				answerSearch(dlg);
+				m_DialogAction = box => { sMessage = MessageText(box); box.Close(); };
+			};
+			app.ToolsZ3950SearchMenu.PerformClick();
+			Assert.Equal(AppDesktop.m_MessageResourceMgr.GetString("NOHITS", AppDesktop.m_ci), sMessage);
+
+			app.ToolsZ3950DisconnectMenu.PerformClick();
+			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950ConnectMenu"));
+			Exit(app);
+		}
+
+		[Fact]
+		public void Z3950TargetWithoutItsDatabaseCannotBeConnected()
+		{
+			AppDesktop app = Start();
+			app.m_Options.Z3950Database = "Nowhere";
+			string sMessage = null;
+			m_DialogAction = dlg => { sMessage = MessageText(dlg); dlg.Close(); };
+			app.ToolsZ3950ConnectMenu.PerformClick();
+			Assert.Contains("localhost:210/Nowhere", sMessage);
+			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
+			Exit(app);
+		}
 	}
 }

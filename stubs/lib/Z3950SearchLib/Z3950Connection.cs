@@ -1,16 +1,18 @@
 // Stand-in for the outside Z39.50 client library (Z3950SearchLib) the program uses for Tools >
 // Z39.50: it connects to the target the options name (host, port, database), searches it and
 // disconnects. No Z39.50 server can be had here, so the stand-in is its own target: a target's
-// database is a file of MARC 21 records (ISO 2709, UTF-8) named after the database, shipped beside
-// this file and copied to the Z3950 folder beside the program (Sample.mrc for the database
-// "Sample"). A search really reads that file and matches the records' fields for the Bib-1 use
-// attribute asked for; the hits come back as ISO 2709 records, as a server sends them.
+// database is a file of MARC 21 records (ISO 2709, MARC-8 or UTF-8 as each leader says) named
+// after the database, shipped beside this file and copied to the Z3950 folder beside the program
+// (Sample.mrc, in MARC-8, for the database "Sample"). A search really reads that file and matches
+// the records' fields for the Bib-1 use attribute asked for; the hits come back as the records'
+// ISO 2709 octets, as a server sends them.
 using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Z3950SearchLib
 {
@@ -36,7 +38,7 @@ namespace Z3950SearchLib
 
 		private const string TARGETS_FOLDER = "Z3950";
 		private const string TARGET_FILE_EXTENSION = ".mrc";
-		private const char RECORD_TERMINATOR = '\x1D';
+		private const byte RECORD_TERMINATOR = 0x1D;
 		private const char FIELD_TERMINATOR = '\x1E';
 		private const char SUBFIELD_DELIMITER = '\x1F';
 
@@ -44,7 +46,7 @@ namespace Z3950SearchLib
 		private int m_nPort;
 		private string m_sDatabase;
 		/// <summary>
-		/// The target's records (ISO 2709 strings) while connected; null otherwise.
+		/// The target's records (ISO 2709 octets) while connected; null otherwise.
 		/// </summary>
 		private ArrayList m_alRecords = null;
 
@@ -80,11 +82,17 @@ namespace Z3950SearchLib
 				throw new Z3950Exception("The Z39.50 target " + Target + " could not be reached.");
 			}
 			ArrayList alRecords = new ArrayList();
-			foreach (string sRecord in File.ReadAllText(sFile, Encoding.UTF8).Split(RECORD_TERMINATOR))
+			byte[] abFile = File.ReadAllBytes(sFile);
+			for (int nStart = 0, nEnd; nStart < abFile.Length; nStart = nEnd + 1)
 			{
-				if (sRecord.Trim().Length > 24)
+				nEnd = Array.IndexOf(abFile, RECORD_TERMINATOR, nStart);
+				nEnd = (nEnd < 0) ? abFile.Length - 1 : nEnd;
+				// A record is its leader and more, up to and with its terminator.
+				if (nEnd - nStart > 24)
 				{
-					alRecords.Add(sRecord + RECORD_TERMINATOR);
+					byte[] abRecord = new byte[nEnd - nStart + 1];
+					Array.Copy(abFile, nStart, abRecord, 0, abRecord.Length);
+					alRecords.Add(abRecord);
 				}
 			}
 			m_alRecords = alRecords;
@@ -100,7 +108,7 @@ namespace Z3950SearchLib
 		/// of the term (an ISBN, ISSN or local number matches at the start, without hyphens).
 		/// Returns the hits as ISO 2709 records.
 		/// </summary>
-		public string[] Search(UseAttribute eUse, string sTerm)
+		public byte[][] Search(UseAttribute eUse, string sTerm)
 		{
 			if (!Connected)
 			{
@@ -110,11 +118,11 @@ namespace Z3950SearchLib
 			ArrayList alHits = new ArrayList();
 			if (asWords.Length == 0)
 			{
-				return new string[0];
+				return new byte[0][];
 			}
-			foreach (string sRecord in m_alRecords)
+			foreach (byte[] abRecord in m_alRecords)
 			{
-				string sIndexed = IndexedText(sRecord, eUse);
+				string sIndexed = IndexedText(abRecord, eUse);
 				bool bMatch = true;
 				if (eUse == UseAttribute.ISBN || eUse == UseAttribute.ISSN || eUse == UseAttribute.LocalNumber)
 				{
@@ -131,23 +139,22 @@ namespace Z3950SearchLib
 				}
 				if (bMatch)
 				{
-					alHits.Add(sRecord);
+					alHits.Add(abRecord);
 				}
 			}
-			return (string[])alHits.ToArray(typeof(string));
+			return (byte[][])alHits.ToArray(typeof(byte[]));
 		}
 
 		/// <summary>
 		/// The text of the record's fields that the use attribute searches, fields separated by
 		/// spaces.
 		/// </summary>
-		private static string IndexedText(string sRecord, UseAttribute eUse)
+		private static string IndexedText(byte[] abRecord, UseAttribute eUse)
 		{
 			StringBuilder sb = new StringBuilder();
+			// The leader and the directory (12 characters an entry, up to the base address) are ASCII.
+			string sRecord = Encoding.ASCII.GetString(abRecord);
 			int nBase = int.Parse(sRecord.Substring(12, 5), CultureInfo.InvariantCulture);
-			// The directory (12 characters an entry) runs from the leader to the base address.
-			// Lengths and starts count bytes of the UTF-8 record, so the data is cut as bytes.
-			byte[] abData = Encoding.UTF8.GetBytes(sRecord);
 			for (int nEntry = 24; nEntry + 12 <= nBase - 1; nEntry += 12)
 			{
 				string sTag = sRecord.Substring(nEntry, 3);
@@ -157,7 +164,11 @@ namespace Z3950SearchLib
 				{
 					continue;
 				}
-				string sField = Encoding.UTF8.GetString(abData, nBase + nStart, nLength).TrimEnd(FIELD_TERMINATOR);
+				// A MARC-8 record's letters are ASCII; its diacritics and special characters are left
+				// out of the words.
+				string sField = (abRecord[9] == 'a') ? Encoding.UTF8.GetString(abRecord, nBase + nStart, nLength)
+					: Regex.Replace(Encoding.GetEncoding(28591).GetString(abRecord, nBase + nStart, nLength), "[\u0080-\u00FF]", "");
+				sField = sField.TrimEnd(FIELD_TERMINATOR);
 				string[] asParts = sField.Split(SUBFIELD_DELIMITER);
 				// A data field: indicators, then subfields (code and value); a control field: its data.
 				for (int i = (asParts.Length > 1) ? 1 : 0; i < asParts.Length; i++)
