@@ -168,6 +168,34 @@ namespace Connex
 					Logoff(true);
 					InitInstHT();
 					return null;
+				case "Search":
+					// The database's short code, then the command line.
+					int nDatabase = Array.IndexOf(MACRO_DATABASE_CODES, (asParameters.Length < 2) ? null : asParameters[0]);
+					if (nDatabase < 0)
+					{
+						break;
+					}
+					ConnexionUISchema.databaseId eDatabase = MACRO_DATABASES[nDatabase];
+					SearchHost(eDatabase, asParameters[1], eDatabase == ConnexionUISchema.databaseId.authority);
+					return null;
+				case "Browse":
+					if (asParameters.Length < 3)
+					{
+						break;
+					}
+					bool bBrowsed = (asParameters[0] == "AF")
+						? m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.authority, asParameters[2], asParameters[1], "", "", true)
+						: m_HostSession.Browse(ConnexionUISchema.databaseId.bibliographic, asParameters[2], asParameters[1], true);
+					return bBrowsed ? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
+				case "BrowseAuthorityExpanded":
+					// The root browse list open, the term at a 1-based offset of it is expanded.
+					HitList rootList = m_ListManager.GetHitList(HitList.ListType.BrowseAuthority);
+					if (asParameters.Length < 4 || !int.TryParse(asParameters[0], out nItem))
+					{
+						break;
+					}
+					return (rootList != null && m_HostSession.BrowseAuthorityExpanded(rootList, nItem - 1, asParameters[3], true))
+						? null : m_MessageResourceMgr.GetString("MacroStepFailed", m_ci);
 				case "GetListItem":
 					if (asParameters.Length < 1 || !int.TryParse(asParameters[0], out nItem))
 					{
@@ -213,6 +241,15 @@ namespace Connex
 			}
 			return String.Format(m_MessageResourceMgr.GetString("MacroMissingParameters", m_ci), sCommand);
 		}
+
+		/// <summary>
+		/// The databases of the Search steps, by the short codes HostSession records them with.
+		/// </summary>
+		private static readonly string[] MACRO_DATABASE_CODES = new string[] { "WC", "BS", "BD", "AF", "AS", "AD", "BR", "AR" };
+		private static readonly ConnexionUISchema.databaseId[] MACRO_DATABASES = new ConnexionUISchema.databaseId[] {
+			ConnexionUISchema.databaseId.bibliographic, ConnexionUISchema.databaseId.savefile, ConnexionUISchema.databaseId.extended,
+			ConnexionUISchema.databaseId.authority, ConnexionUISchema.databaseId.authSavefile, ConnexionUISchema.databaseId.authExtended,
+			ConnexionUISchema.databaseId.tiSpecial, ConnexionUISchema.databaseId.tiCustom };
 
 		/// <summary>
 		/// The command of the text typed in a record window (TemplateEditor.MacroDispatcher).

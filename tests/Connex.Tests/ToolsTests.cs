@@ -172,6 +172,13 @@ namespace Connex.Tests
 			CatRecord rec = app.m_RecordManager.GetActiveRecord();
 			Assert.Equal(Utility.RecordMediaType.Book, rec.GetRecordType());
 			Assert.Equal(s245, rec.editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(rec.editor, "245")).Text);
+
+			// As the favourite macro it runs when the program starts.
+			app.m_Options.FavoriteMacro = "Cataloging!NewBook";
+			Exit(app);
+			app = Start();
+			rec = app.m_RecordManager.GetActiveRecord();
+			Assert.Equal(s245, rec.editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(rec.editor, "245")).Text);
 			Exit(app);
 		}
 
@@ -198,29 +205,37 @@ namespace Connex.Tests
 		}
 
 		[Fact]
-		public void MacroRecordedLogonPlaysBackThroughTheHostSession()
+		public void MacroOfASearchAndAHitPlaysBackThroughTheHostSessionAndTheList()
 		{
 			AppDesktop app = StartOnHost();
-			m_DialogAction = dlg =>
-			{
-				dlg.Controls["BookCombo"].Text = "Session";
-				dlg.Controls["NameText"].Text = "Start";
-				ClickButton(dlg, "Record");
-			};
-			app.ToolsMacrosManageMenu.PerformClick();
 			AnswerLogonAndMessages(new System.Collections.Generic.List<string>());
 			app.FileLogonMenu.PerformClick();
 			Assert.True(app.LoggedOn);
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Session";
+				dlg.Controls["NameText"].Text = "Twain";
+				ClickButton(dlg, "Record");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			app.tsWCSearchQueryBox.Text = "au:twain";
+			app.tsWCSearchSplitButton.PerformButtonClick();
+			Assert.True(app.m_ListManager.GetItem(2));
+			string sControlNumber = app.m_RecordManager.GetActiveRecord().GetControlNumber();
 			app.ToolsMacrosStopRecordingMenu.PerformClick();
-			app.FileLogoffMenu.PerformClick();
-			Assert.False(app.LoggedOn);
+			app.WindowMenu.ShowDropDown();
+			app.WindowCloseAllMenu.PerformClick();
+			Pump(() => app.MdiChildren.Length == 0);
 
-			// As the favourite macro it runs at the next start, on the host the profile names.
-			app.m_Options.FavoriteMacro = "Session!Start";
-			Exit(app);
-			AnswerLogonAndMessages(new System.Collections.Generic.List<string>());
-			app = Start();
-			Assert.True(app.LoggedOn);
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Session";
+				dlg.Controls["NameText"].Text = "Twain";
+				ClickButton(dlg, "Run");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			Assert.Equal("au:twain", app.m_ListManager.GetHitList(DataLib.HitList.ListType.ONLINEMINIREC).OriginalQuery);
+			Assert.Equal(sControlNumber, app.m_RecordManager.GetActiveRecord().GetControlNumber());
 			Exit(app);
 		}
 
