@@ -116,6 +116,32 @@ namespace Connex.Tests
 			AppDesktop second = Start();
 			second.ToolsUserTools1Menu.PerformClick();
 			Assert.True(second.AppStatusBar.Visible);
+
+			// The quick tools' manager lists the tools; the list's Help opens its help page.
+			string sOpened = UseRecordingOpener(second);
+			string sListed = null;
+			m_DialogAction = assign =>
+			{
+				// The list opens over the assign dialog, which the shared answer would find first.
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += delegate
+				{
+					foreach (Form listAll in OpenForms())
+						if (listAll is UserToolListAllDlg && listAll.Visible)
+						{
+							timer.Stop();
+							sListed = ((ListView)listAll.Controls["UserToolsListView"]).Items[0].SubItems[1].Text;
+							((Button)listAll.Controls.Find("IDHELP", true)[0]).PerformClick();
+							listAll.Close();
+						}
+				};
+				timer.Start();
+				ClickButton(assign, "List All");
+				ClickButton(assign, "Cancel");
+			};
+			second.QTUserToolsSplitButton.PerformButtonClick();
+			Assert.Equal("Menu Item ViewStatusBar", sListed);
+			Assert.Equal("http://localhost:8642/help/UserToolListAllDlg.html", WaitForLines(sOpened, 1)[0]);
 			Exit(second);
 		}
 
