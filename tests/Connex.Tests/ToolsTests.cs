@@ -74,10 +74,16 @@ namespace Connex.Tests
 			string sOpened = UseRecordingOpener(app);
 			app.HelpUsefulWebLinksClientDocumentationMenu.PerformClick();
 			app.ToolsFindInALibraryMenu.PerformClick();
-			string[] asLines = WaitForLines(sOpened, 2);
+			// The RDA Toolkit is offered once its address is set in the options.
+			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsRDAToolkitMenu"));
+			app.m_Options.RDAToolkitURL = "https://rda.example/toolkit";
+			app.ToolsMenu.ShowDropDown();
+			app.ToolsRDAToolkitMenu.PerformClick();
+			string[] asLines = WaitForLines(sOpened, 3);
 			Assert.Equal("http://localhost:8642/documentation/", asLines[0]);
 			// Without an active record there is no control number to fill in.
 			Assert.Equal("http://localhost:8642/catalog/record/", asLines[1]);
+			Assert.Equal("https://rda.example/toolkit", asLines[2]);
 			Exit(app);
 		}
 
