@@ -629,6 +629,31 @@ namespace CatRecordLib
         {
         }
 
+        /// <summary>
+        /// The active field as the editor holds it: a change digit, the tag, both indicators and
+        /// the field text.
+        /// </summary>
+        public override string GetEditorActiveFieldData()
+        {
+            return (m_editor == null) ? null : m_editor.GetFieldText(m_editor.CurrentVarField);
+        }
+
+        /// <summary>
+        /// Puts a field (a change digit, tag, indicators and text) in the active line, which
+        /// is marked modified.
+        /// </summary>
+        public override void SetEditorActiveFieldData(string sFieldText)
+        {
+            int nIdx = (m_editor == null) ? -1 : m_editor.CurrentVarField;
+            if (nIdx >= 0 && sFieldText != null && sFieldText.Length >= 6)
+            {
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, nIdx).Text = sFieldText.Substring(1, 3);
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eInd1, nIdx).Text = sFieldText.Substring(4, 1).Trim();
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eInd2, nIdx).Text = sFieldText.Substring(5, 1).Trim();
+                m_editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, nIdx).Text = sFieldText.Substring(6);
+            }
+        }
+
         protected void SetReviewStatusAndInsts()
         {
             if (m_editor != null)
@@ -1890,10 +1915,32 @@ namespace CatRecordLib
             }
         }
 
+        /// <summary>
+        /// The record as the host's WorldCat record form: the record's own XML (leader "a",
+        /// control fields "cNNN", variable fields "vNNN") read as a CDFRecType.
+        /// </summary>
         public override CDFRecType GetSchemaCDFRec()
         {
-            return null;
+            CreateXMLNodes();
+            XmlNode recordNode = GetFirstRecordfield().CloneNode(true);
+            // as in the other record forms, a new record's 001 (the new marker) is left out
+            XmlNode node001 = recordNode.SelectSingleNode("c001");
+            if (node001 != null && (node001.InnerText == m_sNew || node001.InnerText == ""))
+            {
+                recordNode.RemoveChild(node001);
+            }
+            if (m_CDFRecSerializer == null)
+            {
+                m_CDFRecSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CDFRecType));
+            }
+            return (CDFRecType)m_CDFRecSerializer.Deserialize(new System.IO.StringReader(
+                "<CDFRecType>" + recordNode.InnerXml + "</CDFRecType>"));
         }
+
+        /// <summary>
+        /// Built once, because building a serializer of the record form is costly.
+        /// </summary>
+        private static System.Xml.Serialization.XmlSerializer m_CDFRecSerializer = null;
 
         protected override CDFRecType1 GetSchemaCDFRec1()
         {
@@ -3421,7 +3468,7 @@ namespace CatRecordLib
 
             // The classification scheme sets which call-number tags are tried and in what order.
             // The first tag that has a non-empty subfield a or b wins. Any scheme not listed
-            // leaves tags null.
+            // (none before logon) leaves tags null and finds no call number.
             string[] lcTags = { "099", "098", "090", "050", "092" };
             string[] deweyTags = { "099", "098", "092", "090", "050" };
             string[] nlmTags = { "099", "098", "096", "060", "090", "050" };
@@ -3460,7 +3507,7 @@ namespace CatRecordLib
             int n049Index = GetVarFieldIndex(field049);
             Field[] fields = null;
 
-            for (int i = 0; i < tags.GetLength(0) && sCallTag == ""; i++)
+            for (int i = 0; tags != null && i < tags.GetLength(0) && sCallTag == ""; i++)
             {
                 fields = GetFields(tags[i]);
                 if (fields != null)

@@ -17,7 +17,27 @@ namespace ConnexionUISchema
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
 		contactRequest,
+		exportRequest,
+		setExportStatRequest,
+		importRequest,
 		getItemRequest,
-		searchNextRequest
+		searchNextRequest,
+		validateRequest,
+		updateHoldingsRequest,
+		deleteHoldingsRequest,
+		lockRequest,
+		releaseRequest,
+		replaceRequest,
+		controlAllHeadingsRequest,
+		controlHeadingRequest,
+		finalizeControlledHeadingRequest,
+		displayHoldingsRequest,
+		reportErrorRequest,
+		addToAuthorityFileRequest,
+		submitForReviewRequest,
+		recallSubmittedRequest,
+		longTermLockRequest,
+		citedRecordRequest,
+		classifyRequest
 	}
 }

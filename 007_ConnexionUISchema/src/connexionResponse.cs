@@ -19,6 +19,16 @@ namespace ConnexionUISchema
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
 		[XmlElement("contactResponse", typeof(contactResponse))]
+		[XmlElement("exportResponse", typeof(exportResponse))]
+		[XmlElement("setExportStatResponse", typeof(setExportStatResponse))]
+		[XmlElement("importResponse", typeof(importResponse))]
+		[XmlElement("recordActionResponse", typeof(recordActionResponse))]
+		[XmlElement("controlHeadingResponse", typeof(controlHeadingResponse))]
+		[XmlElement("finalizeControlledHeadingResponse", typeof(finalizeControlledHeadingResponse))]
+		[XmlElement("displayHoldingsResponse", typeof(displayHoldingsResponse))]
+		[XmlElement("longTermLockResponse", typeof(longTermLockResponse))]
+		[XmlElement("citedRecordResponse", typeof(citedRecordResponse))]
+		[XmlElement("classifyResponse", typeof(classifyResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

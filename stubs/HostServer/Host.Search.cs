@@ -527,6 +527,16 @@ namespace HostServer
 			{
 				response.findData.editsessionid = NewEditSession(session, nDatabaseId, Convert.ToInt64(Digits(record.First("001", null))));
 			}
+			if (nDatabaseId == databaseId.oluc)
+			{
+				// The institution's holdings (Host.Records.cs).
+				hostRecordType state = MasterState(session, nDatabaseId, Convert.ToInt64(Digits(record.First("001", null))), null);
+				response.findData.holdingsCount = state.holdingsCount.ToString();
+				response.findData.isHeld = state.isHeld;
+				response.findData.isHeldSpecified = true;
+				response.findData.hasLocalHoldings = state.hasLocalHoldings;
+				response.findData.hasLocalHoldingsSpecified = true;
+			}
 			return response;
 		}
 
