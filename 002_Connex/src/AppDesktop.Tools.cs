@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CatRecordLib;
 using DataLib;
@@ -171,6 +172,13 @@ namespace Connex
 				case "Search":
 					// The database's short code, then the command line.
 					int nDatabase = Array.IndexOf(MACRO_DATABASE_CODES, (asParameters.Length < 2) ? null : asParameters[0]);
+					int nLocalFile = Array.IndexOf(MACRO_LOCAL_FILE_CODES, (asParameters.Length < 2) ? null : asParameters[0]);
+					if (nLocalFile >= 0)
+					{
+						SearchLocalFile(new LocalDB[] { m_LocalDbUI.m_LocalDBBib, m_LocalDbUI.m_LocalDBBibCD,
+							m_LocalDbUI.m_LocalDBAuth, m_LocalDbUI.m_LocalDBAuthCD }[nLocalFile], asParameters[1]);
+						return null;
+					}
 					if (nDatabase < 0)
 					{
 						break;
@@ -250,6 +258,39 @@ namespace Connex
 			ConnexionUISchema.databaseId.bibliographic, ConnexionUISchema.databaseId.savefile, ConnexionUISchema.databaseId.extended,
 			ConnexionUISchema.databaseId.authority, ConnexionUISchema.databaseId.authSavefile, ConnexionUISchema.databaseId.authExtended,
 			ConnexionUISchema.databaseId.tiSpecial, ConnexionUISchema.databaseId.tiCustom };
+
+		/// <summary>
+		/// The local files of the Search steps, by the short codes LocalDB records them with.
+		/// </summary>
+		private static readonly string[] MACRO_LOCAL_FILE_CODES = new string[] { "BL", "BC", "AL", "AC" };
+
+		/// <summary>
+		/// Searches a local file for a command line as the local search dialog makes it
+		/// ("Index: term AND Index: term").
+		/// </summary>
+		private void SearchLocalFile(LocalDB localDB, string sCommandLine)
+		{
+			ArrayList alIndexes = new ArrayList();
+			ArrayList alTerms = new ArrayList();
+			ArrayList alOperators = new ArrayList();
+			foreach (Match match in Regex.Matches(sCommandLine, @"(\w+): (.*?)(?: (AND|OR|NOT) (?=\w+: )|$)"))
+			{
+				alIndexes.Add(match.Groups[1].Value);
+				alTerms.Add(match.Groups[2].Value);
+				if (match.Groups[3].Success)
+				{
+					alOperators.Add(match.Groups[3].Value);
+				}
+			}
+			if (alIndexes.Count == 0)
+			{
+				return;
+			}
+			HitList hits;
+			localDB.Search((string[])alIndexes.ToArray(typeof(string)), (string[])alTerms.ToArray(typeof(string)),
+				(string[])alOperators.ToArray(typeof(string)), (string)alIndexes[0], true, out hits);
+			ShowLocalHits(hits);
+		}
 
 		/// <summary>
 		/// The command of the text typed in a record window (TemplateEditor.MacroDispatcher).

@@ -370,5 +370,50 @@ namespace Connex.Tests
 			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
 			Exit(app);
 		}
+
+		[Fact]
+		public void MacroOfALocalSearchPlaysBackItsIndexesAndOperators()
+		{
+			AppDesktop app = Start();
+			foreach (string sTitle in new string[] { "Local rivers of the north", "Rivers of the south" })
+			{
+				app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+				RecordEditor editor = app.m_RecordManager.GetActiveRecord().editor;
+				editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, FindLine(editor, "245")).Text = sTitle;
+				app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			}
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Local";
+				dlg.Controls["NameText"].Text = "North";
+				ClickButton(dlg, "Record");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			m_DialogAction = dlg =>
+			{
+				((ComboBox)dlg.Controls["IndexCombo0"]).SelectedItem = "Title";
+				dlg.Controls["TermText0"].Text = "rivers";
+				((ComboBox)dlg.Controls["OperatorCombo0"]).SelectedItem = "NOT";
+				((ComboBox)dlg.Controls["IndexCombo1"]).SelectedItem = "Title";
+				dlg.Controls["TermText1"].Text = "south";
+				((Button)dlg.Controls["OKButton"]).PerformClick();
+			};
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			app.ToolsMacrosStopRecordingMenu.PerformClick();
+			app.WindowMenu.ShowDropDown();
+			app.WindowCloseAllMenu.PerformClick();
+			Pump(() => app.MdiChildren.Length == 0);
+
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BookCombo"].Text = "Local";
+				dlg.Controls["NameText"].Text = "North";
+				ClickButton(dlg, "Run");
+			};
+			app.ToolsMacrosManageMenu.PerformClick();
+			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecord();
+			Assert.Equal("Local rivers of the north", ((VarField)rec.GetFirstField("245")).GetSubfield('a').Data);
+			Exit(app);
+		}
 	}
 }
