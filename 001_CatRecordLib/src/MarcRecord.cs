@@ -1915,32 +1915,10 @@ namespace CatRecordLib
             }
         }
 
-        /// <summary>
-        /// The record as the host's WorldCat record form: the record's own XML (leader "a",
-        /// control fields "cNNN", variable fields "vNNN") read as a CDFRecType.
-        /// </summary>
         public override CDFRecType GetSchemaCDFRec()
         {
-            CreateXMLNodes();
-            XmlNode recordNode = GetFirstRecordfield().CloneNode(true);
-            // as in the other record forms, a new record's 001 (the new marker) is left out
-            XmlNode node001 = recordNode.SelectSingleNode("c001");
-            if (node001 != null && (node001.InnerText == m_sNew || node001.InnerText == ""))
-            {
-                recordNode.RemoveChild(node001);
-            }
-            if (m_CDFRecSerializer == null)
-            {
-                m_CDFRecSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CDFRecType));
-            }
-            return (CDFRecType)m_CDFRecSerializer.Deserialize(new System.IO.StringReader(
-                "<CDFRecType>" + recordNode.InnerXml + "</CDFRecType>"));
+            return null;
         }
-
-        /// <summary>
-        /// Built once, because building a serializer of the record form is costly.
-        /// </summary>
-        private static System.Xml.Serialization.XmlSerializer m_CDFRecSerializer = null;
 
         protected override CDFRecType1 GetSchemaCDFRec1()
         {
