@@ -74,11 +74,11 @@ namespace Connex
 			for (int i = 0; i < achecks.Length; i++)
 			{
 				achecks[i].Name = achecks[i].Text.Replace(" ", "").Replace("-", "") + "Check";
-				achecks[i].Location = new Point(8 + i * 122, nTop);
-				achecks[i].Size = new Size(118, 20);
+				achecks[i].Location = new Point(8, nTop + i * 22);
+				achecks[i].Size = new Size(364, 20);
 			}
 			m_AnyEmailCheck.Checked = true;
-			nTop += 28;
+			nTop += 3 * 22 + 6;
 
 			m_SendButton.Name = "SendButton";
 			m_SendButton.Text = "Send";
