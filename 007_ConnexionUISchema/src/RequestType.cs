@@ -16,6 +16,7 @@ namespace ConnexionUISchema
 		browseRequest,
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
+		contactRequest,
 		exportRequest,
 		setExportStatRequest,
 		importRequest,

@@ -18,6 +18,7 @@ namespace ConnexionUISchema
 		[XmlElement("browseRequest", typeof(browseRequest))]
 		[XmlElement("resetSessionTimerRequest", typeof(resetSessionTimerRequest))]
 		[XmlElement("cancelEditSessionRequest", typeof(cancelEditSessionRequest))]
+		[XmlElement("contactRequest", typeof(contactRequest))]
 		[XmlElement("exportRequest", typeof(exportRequest))]
 		[XmlElement("setExportStatRequest", typeof(setExportStatRequest))]
 		[XmlElement("importRequest", typeof(importRequest))]
