@@ -8,6 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
+using System.Xml;
 using CatRecordLib;
 using DataLib;
 using KeymapsLib;
@@ -599,6 +600,7 @@ namespace Connex
 			InitializeComponent();
 
 			m_WindowActivationHandler = new WindowActivationEventReceiver(OnWindowActivation);
+			m_MacroEvent = new MacroEventReceiver(OnMacroEvent);
 
 			// The profile is loaded by a one-shot timer that AppDesktop_Load starts, so the
 			// main window is shown before the (long) load runs.
@@ -644,6 +646,7 @@ namespace Connex
 		private void SetupWebLinksFile()
 		{
 			SetupDownloadableFile(WEBLINKS_FILE);
+			Utility.WebLinksFile = Path.Combine(m_sAppDataPath, WEBLINKS_FILE);
 		}
 
 		/// <summary>
@@ -829,6 +832,7 @@ namespace Connex
 			m_RecordManager.Culture = m_ci;
 			m_RecordManager.keymaps = m_Keymaps;
 			m_RecordManager.MacroEvent = m_MacroEvent;
+			m_RecordManager.FieldHelpPath = Utility.GetWebLinksURL("FieldHelpLinks", "MARCFieldHelpPath");
 			m_RecordManager.WindowActivateEvent = m_WindowActivationHandler;
 			m_RecordManager.ForwardKey = m_ForwardKeyHandler;
 			m_RecordManager.ContextMenuEvent = new ContextMenuEventReceiver(OnContextMenuHandler);
@@ -1228,8 +1232,11 @@ namespace Connex
 			if (m_Oml == null)
 			{
 				m_Oml = new MacroEngine();
+				m_Oml.StepHandler = new MacroStepHandler(RunMacroStep);
 			}
-			// The macro books are kept in the Macros folder of the data folder.
+			// The macro books are kept in the Macros folder of the data folder, and so is the
+			// log of the errors raised while macros run.
+			MacroLogger.LogFile = Path.Combine(Path.Combine(m_sAppDataPath, MACROS_FOLDER), MACRO_LOG_FILE);
 			m_macroErrorMessages = m_Oml.CompileMacroBooks(Path.Combine(m_sAppDataPath, MACROS_FOLDER));
 		}
 
@@ -1257,6 +1264,7 @@ namespace Connex
 		{
 			if (m_RecordManager != null && sWorkformFile != null)
 			{
+				RecordMacroStep("CreateWorkform", (int)eMediaType, sWorkformFile);
 				m_RecordManager.AddWorkform(eMediaType, Path.Combine(m_sAppExePath, sWorkformFile), Db.Type.Unknown);
 				SetMenuEnableStates(m_RecordManager.GetActiveRecord());
 			}
@@ -1305,9 +1313,22 @@ namespace Connex
 			dlg.Dispose();
 		}
 
+		/// <summary>
+		/// Prints the alignment label with the label options.
+		/// </summary>
 		private void PrintAlignmentLabel()
 		{
-			throw new NotImplementedException();
+			try
+			{
+				m_RecordManager.PrintAlignmentLabel(m_Options.LabelPrinter, m_Options.LabelUseBold, m_Options.LabelFontName,
+					(short)m_Options.LabelFontSize, LabelPrintFilePath, m_Options.LabelPrintForm, m_Options.LabelPrintFormat,
+					m_Options.LabelPrintTopOffset, m_Options.LabelPrintLeftOffset, m_Options.LabelPrintOutputToFile,
+					m_Options.LabelPrintOffsetUnits);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		internal void Logoff(bool bDisplayMessages)
@@ -1336,9 +1357,18 @@ namespace Connex
 		#endregion
 
 		#region Batch
+		/// <summary>
+		/// Closes the batch report windows.
+		/// </summary>
 		internal void CloseBatchReports()
 		{
-			throw new NotImplementedException();
+			foreach (Form child in MdiChildren)
+			{
+				if (child is BatchReportView)
+				{
+					child.Close();
+				}
+			}
 		}
 
 		/// <summary>
@@ -1346,15 +1376,34 @@ namespace Connex
 		/// </summary>
 		internal void LaunchViewBatchReports(String sFileName, bool bSearches, bool bActions, bool bExports, bool bLabels)
 		{
-			throw new NotImplementedException();
+			foreach (Db.BatchReportType eType in GetBatchReportTypes(bSearches, bActions, bExports, bLabels, false))
+			{
+				LaunchViewBatchReports(eType, sFileName);
+			}
 		}
 
 		/// <summary>
-		/// Shows one kind of batch report of a local file.
+		/// Shows one kind of batch report of a local file, in place of a window that shows it
+		/// already; a message tells when the file has no such report.
 		/// </summary>
 		internal void LaunchViewBatchReports(Db.BatchReportType eReportType, String sFileName)
 		{
-			throw new NotImplementedException();
+			string sText = GetBatchReportText(eReportType, sFileName);
+			if (sText == null)
+			{
+				return;
+			}
+			foreach (Form child in MdiChildren)
+			{
+				BatchReportView shown = child as BatchReportView;
+				if (shown != null && shown.ReportType == eReportType && shown.FileName == sFileName)
+				{
+					shown.Close();
+				}
+			}
+			BatchReportView view = new BatchReportView(eReportType, sFileName, sText);
+			view.MdiParent = this;
+			view.Show();
 		}
 
 		/// <summary>
@@ -1362,7 +1411,26 @@ namespace Connex
 		/// </summary>
 		internal void LaunchPrintBatchReports(String sFileName, bool bSearches, bool bActions, bool bExports, bool bLabels, bool bHoldings)
 		{
-			throw new NotImplementedException();
+			foreach (Db.BatchReportType eType in GetBatchReportTypes(bSearches, bActions, bExports, bLabels, bHoldings))
+			{
+				XmlDocument report = GetBatchReport(eType, sFileName);
+				if (report == null)
+				{
+					continue;
+				}
+				try
+				{
+					using (PrintingDlg printSession = new PrintingDlg())
+					{
+						printSession.PrinterName = m_Options.Printer;
+						printSession.Print(report, GetPrintStyleSheet("batchreport"), false);
+					}
+				}
+				catch (Exception x)
+				{
+					Utility.DisplayExceptionMsg(x, this, AppName);
+				}
+			}
 		}
 
 		/// <summary>
@@ -1370,7 +1438,12 @@ namespace Connex
 		/// </summary>
 		internal void StartLabelBatch()
 		{
-			throw new NotImplementedException();
+			if (m_BatchLabelPrinter == null)
+			{
+				m_BatchLabelPrinter = CreateLabelPrinter();
+				// a batch prints without asking
+				m_BatchLabelPrinter.PromptForOptions = false;
+			}
 		}
 
 		/// <summary>
@@ -1378,7 +1451,11 @@ namespace Connex
 		/// </summary>
 		internal void EndLabelBatch()
 		{
-			throw new NotImplementedException();
+			if (m_BatchLabelPrinter != null)
+			{
+				m_BatchLabelPrinter.Dispose();
+				m_BatchLabelPrinter = null;
+			}
 		}
 		#endregion
 
@@ -1395,6 +1472,10 @@ namespace Connex
 		/// Folder of the macro books, in the data folder.
 		/// </summary>
 		private const String MACROS_FOLDER = "Macros";
+		/// <summary>
+		/// The log of the errors raised while macros run, in the macros folder.
+		/// </summary>
+		private const String MACRO_LOG_FILE = "MacroErrors.log";
 		/// <summary>
 		/// Dialog settings section of the WorldCat quick search.
 		/// </summary>
@@ -2066,7 +2147,7 @@ namespace Connex
 
 		private void QTUserToolsManageClick(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			ToolsUserToolsAssignMenu_Click(sender, e);
 		}
 
 		private void FileMenu_Popup(object sender, System.EventArgs e)
@@ -2103,24 +2184,109 @@ namespace Connex
 			InitInstHT();
 		}
 
+		/// <summary>
+		/// Prints the active record, or the active list.
+		/// </summary>
 		private void OnFilePrint(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null)
+			{
+				FilePrintListMenu_Click(sender, e);
+				return;
+			}
+			try
+			{
+				rec.PrintRecord(PrintStyleSheetPath, m_Options.RecFontName, (int)m_Options.RecFontSize, GetPrintStatus(rec),
+					GetPrintLanguage("record"), m_Options.PrintPromptForPrinter, m_Options.Printer,
+					rec.IsSavedLocally() && rec.LocalFilePath != null ? rec.LocalFilePath : "");
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		private void FilePrintListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (m_ListManager == null || m_ListManager.GetActiveList() == null)
+			{
+				return;
+			}
+			try
+			{
+				m_ListManager.PrintActiveList(GetPrintStyleSheet("list"), (int)m_Options.ListFont.Size, m_Options.Printer,
+					m_Options.PrintPromptForPrinter);
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
+		/// <summary>
+		/// Prints the labels of the active bibliographic record, for the holding code of its 049,
+		/// with the label options and the label parameters last used.
+		/// </summary>
 		private void FilePrintLabelsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null || !rec.IsBibRecord())
+			{
+				return;
+			}
+			using (LabelEditView labelPrinter = CreateLabelPrinter())
+			{
+				if (!rec.PrintLabel(labelPrinter, m_sLabelConst1, m_sLabelConst2, m_sLabelNumbers1, m_sLabelNumbers2,
+					m_nLabelCopies, m_Options.AutoStamps, m_Options.TagOnPocketLabel))
+				{
+					ShowLabelNotPrinted(rec);
+				}
+			}
 		}
 
+		/// <summary>
+		/// Prints the accessions list of the records of the active local file list: for each its
+		/// call number, author, title, edition and imprint (and their vernacular forms), and the
+		/// fields of the tag the options name.
+		/// </summary>
 		private void FilePrintAccessionsListMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			int[] aSelected;
+			HitList hitList;
+			m_ListManager.GetListSelectedIndexs(out aSelected, out hitList);
+			if (!(hitList is LocalHitList))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("AccessionsListLocalOnly", m_ci), AppName);
+				return;
+			}
+			XmlDataDocument doc = new XmlDataDocument();
+			XmlElement root = doc.CreateElement("Accessions_List");
+			root.SetAttribute("recfont", m_Options.RecFontName);
+			root.SetAttribute("recsize", ((int)m_Options.RecFontSize).ToString());
+			doc.AppendChild(root);
+			for (int i = 1; i <= hitList.Count; i++)
+			{
+				string sNote;
+				CatRecord rec;
+				if (m_LocalDbUI.GetItem(hitList, i, out sNote, out rec) > 0)
+				{
+					rec.AppendXMLAccessionNodes(doc, root, m_Options.TagOnAccessionsList, m_Options.LabelPrintForm,
+						m_Options.LabelPrintFormat, m_Options.AutoStamps);
+				}
+			}
+			try
+			{
+				using (PrintingDlg printSession = new PrintingDlg())
+				{
+					printSession.PrinterName = m_Options.Printer;
+					printSession.Print(doc, GetPrintStyleSheet("accessions"), m_Options.PrintPromptForPrinter);
+				}
+			}
+			catch (Exception x)
+			{
+				Utility.DisplayExceptionMsg(x, this, AppName);
+			}
 		}
 
 		private void FileLocalFileManagerMenu_Click(object sender, System.EventArgs e)
@@ -3196,7 +3362,7 @@ namespace Connex
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			StringCollection scErrors;
-			if (rec != null)
+			if (rec != null && !MarkForBatch(rec, Utility.FinalActions.Update))
 			{
 				m_HostSession.UpdateHoldings(ref rec, true, false, out scErrors);
 			}
@@ -3231,7 +3397,7 @@ namespace Connex
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			StringCollection scErrors;
-			if (rec != null)
+			if (rec != null && !MarkForBatch(rec, Utility.FinalActions.DeleteHoldings))
 			{
 				m_HostSession.DeleteHoldings(ref rec, true, out scErrors);
 			}
@@ -3451,62 +3617,88 @@ namespace Connex
 
 		private void BatchEnterBibliographicSearchKeysMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnterBatchSearchKeys(m_LocalDbUI.m_LocalDBBib, m_LocalFileManager.DefaultBibFile, BatchEnterBibliographicSearchKeysMenu.Text);
 		}
 
 		private void BatchEnterAuthoritySearchKeysMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			EnterBatchSearchKeys(m_LocalDbUI.m_LocalDBAuth, m_LocalFileManager.DefaultAuthFile, BatchEnterAuthoritySearchKeysMenu.Text);
 		}
 
+		/// <summary>
+		/// Sets or deletes the holdings of the records whose numbers the user enters, in groups
+		/// sent to the host; the report goes into the default bibliographic local file.
+		/// </summary>
 		private void BatchHoldingsByVELTARIXNumberMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			using (BatchHoldingsDlg dlg = new BatchHoldingsDlg(BatchHoldingsByVELTARIXNumberMenu.Text.Replace("&", "")))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK || dlg.Numbers.Count == 0)
+				{
+					return;
+				}
+				new BatchProcess(this).ProcessHoldingsBatch(dlg.Numbers, dlg.Action, false);
+			}
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
+		/// <summary>
+		/// Runs a batch over the local files the user chooses, with what the user asks for.
+		/// </summary>
 		private void BatchProcessBatchMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			using (BatchProcessDlg dlg = new BatchProcessDlg(BatchProcessBatchMenu.Text.Replace("&", ""),
+				m_LocalFileManager.DefaultBibFile, m_LocalFileManager.DefaultAuthFile))
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK || dlg.LocalFiles.Count == 0)
+				{
+					return;
+				}
+				new BatchProcess(this, dlg.LocalFiles, dlg.ProcessSearches, dlg.ProcessActions, dlg.CheckDateReplaced,
+					dlg.ProcessExports, dlg.ProcessLabels, "", "", dlg.ApplyBibMyStatus, dlg.BibMyStatus,
+					dlg.ApplyAuthMyStatus, dlg.AuthMyStatus, dlg.ApplyBibCD, dlg.ApplyAuthCD).ProcessBatch();
+			}
+			SetMenuEnableStates(m_RecordManager != null ? m_RecordManager.GetActiveRecord() : null);
 		}
 
 		private void BatchViewReportsBibliographicSearchReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.SEARCH, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsBibliographicRecordActionReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Action, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsBibliographicExportReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Export, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsLabelPrintReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Labels, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void BatchViewReportsAuthoritySearchReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.SEARCH, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsAuthorityRecordActionReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Action, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsAuthorityExportReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.Export, m_LocalFileManager.DefaultAuthFile);
 		}
 
 		private void BatchViewReportsHoldingsByVELTARIXNumberReportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			LaunchViewBatchReports(Db.BatchReportType.HOLDINGS, m_LocalFileManager.DefaultBibFile);
 		}
 
 		private void ViewMenu_Popup(object sender, System.EventArgs e)
@@ -3523,9 +3715,25 @@ namespace Connex
 			ViewAlignRightMenu.Checked = (m_RecordManager != null) && m_RecordManager.RightToLeftEditing;
 		}
 
+		/// <summary>
+		/// Shows the labels of the active bibliographic record to edit and print.
+		/// </summary>
 		private void ViewLabelMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			if (rec == null || !rec.IsBibRecord())
+			{
+				return;
+			}
+			if (!rec.ViewLabel(m_Options.LabelPrinter, m_Options.LabelUseBold, m_Options.LabelFontName, (short)m_Options.LabelFontSize,
+				LabelPrintFilePath, m_Options.LabelPrintForm, m_Options.LabelPrintFormat, m_Options.LabelPrintTopOffset,
+				m_Options.LabelPrintLeftOffset, m_Options.LabelPrintOutputToFile, m_Options.LabelPrintOffsetUnits,
+				new LabelSaveSettingsEventReceiver(LabelView_SaveSettings), m_Options.LabelMirrorEdits, m_Options.LabelPromptForOptions,
+				ref m_nLabelCopies, ref m_sLabelConst1, ref m_sLabelNumbers1, ref m_sLabelConst2, ref m_sLabelNumbers2,
+				m_Options.AutoStamps, m_Options.TagOnPocketLabel, null))
+			{
+				MessageBox.Show(this, m_MessageResourceMgr.GetString("strNoCallNumberMsg", m_ci), AppName);
+			}
 		}
 
 		private void ViewHoldingsDefaultMenu_Click(object sender, System.EventArgs e)
@@ -3784,32 +3992,56 @@ namespace Connex
 
 		private void ToolsMacrosManageMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosManageMenu))
+			{
+				return;
+			}
+			ManageMacros();
 		}
 
 		private void ToolsMacrosStopMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosStopMenu))
+			{
+				return;
+			}
+			m_Oml.Stop();
 		}
 
 		private void ToolsMacrosPauseRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosPauseRecordingMenu))
+			{
+				return;
+			}
+			PauseMacroRecording(true);
 		}
 
 		private void ToolsMacrosResumeRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosResumeRecordingMenu))
+			{
+				return;
+			}
+			PauseMacroRecording(false);
 		}
 
 		private void ToolsMacrosStopRecordingMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosStopRecordingMenu))
+			{
+				return;
+			}
+			StopMacroRecording();
 		}
 
 		private void ToolsMacrosConverttoVersion3MacroFormatMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsMacrosConverttoVersion3MacroFormatMenu))
+			{
+				return;
+			}
+			ConvertMacroBooks();
 		}
 
 
@@ -3817,92 +4049,166 @@ namespace Connex
 
 		private void ToolsZ3950ConnectMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950ConnectMenu))
+			{
+				return;
+			}
+			Z3950Connect();
 		}
 
 		private void ToolsZ3950SearchMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950SearchMenu))
+			{
+				return;
+			}
+			Z3950Search();
 		}
 
 		private void ToolsZ3950DisconnectMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsZ3950DisconnectMenu))
+			{
+				return;
+			}
+			Z3950Disconnect();
 		}
 
 		private void ToolsCJKEDictionaryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsCJKEDictionaryMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "CJKEDictionary", null);
 		}
 
 		private void ToolsFindInALibraryMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsFindInALibraryMenu))
+			{
+				return;
+			}
+			// The page of the active record's control number; without one, the page to search from.
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			OpenWebLink("ToolsLinks", "FindInALibrary", (rec != null) ? rec.GetControlNumber() : "");
 		}
 
 		private void ToolsLaunchLocalHoldingsMaintenanceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsLaunchLocalHoldingsMaintenanceMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "LocalHoldingsMaintenance", null);
 		}
 
 		private void ToolsLaunchWebDeweyMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsLaunchWebDeweyMenu))
+			{
+				return;
+			}
+			OpenWebLink("ToolsLinks", "Dewey", null);
 		}
 
 		private void ToolsUserTools1Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools1Menu))
+			{
+				return;
+			}
+			RunUserTool(1);
 		}
 
 		private void ToolsUserTools2Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools2Menu))
+			{
+				return;
+			}
+			RunUserTool(2);
 		}
 
 		private void ToolsUserTools3Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools3Menu))
+			{
+				return;
+			}
+			RunUserTool(3);
 		}
 
 		private void ToolsUserTools4Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools4Menu))
+			{
+				return;
+			}
+			RunUserTool(4);
 		}
 
 		private void ToolsUserTools5Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools5Menu))
+			{
+				return;
+			}
+			RunUserTool(5);
 		}
 
 		private void ToolsUserTools6Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools6Menu))
+			{
+				return;
+			}
+			RunUserTool(6);
 		}
 
 		private void ToolsUserTools7Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools7Menu))
+			{
+				return;
+			}
+			RunUserTool(7);
 		}
 
 		private void ToolsUserTools8Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools8Menu))
+			{
+				return;
+			}
+			RunUserTool(8);
 		}
 
 		private void ToolsUserTools9Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools9Menu))
+			{
+				return;
+			}
+			RunUserTool(9);
 		}
 
 		private void ToolsUserTools10Menu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserTools10Menu))
+			{
+				return;
+			}
+			RunUserTool(10);
 		}
 
 		private void ToolsUserToolsAssignMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsUserToolsAssignMenu))
+			{
+				return;
+			}
+			AssignUserTools();
 		}
 
 		/// <summary>
@@ -3922,7 +4228,11 @@ namespace Connex
 
 		private void ToolsRDAToolkitMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(ToolsRDAToolkitMenu))
+			{
+				return;
+			}
+			ClientHelp.OpenURL(this, m_Options.RDAToolkitURL);
 		}
 
 		private void WindowMenu_Popup(object sender, System.EventArgs e)
@@ -3995,82 +4305,146 @@ namespace Connex
 
 		private void HelpClientHelpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpClientHelpMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "ClientHelp", null);
 		}
 
 		private void HelpMARCFieldHelpMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpMARCFieldHelpMenu))
+			{
+				return;
+			}
+			ShowMARCFieldHelp();
 		}
 
 		private void HelpTutorialMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpTutorialMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "Tutorial", null);
 		}
 
 		private void HelpContactSupportMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpContactSupportMenu))
+			{
+				return;
+			}
+			ContactSupport();
 		}
 
 		private void HelpUsefulWebLinksVELTARIXConnexionMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXConnexionMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ProductHome", null);
 		}
 
 		private void HelpUsefulWebLinksClientDocumentationMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksClientDocumentationMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ClientDocumentation", null);
 		}
 
 		private void HelpUsefulWebLinksBibliographicFormatsAndStandardsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksBibliographicFormatsAndStandardsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "FormatsAndStandards", null);
 		}
 
 		private void HelpUsefulWebLinksOCLCMARCRecordsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksOCLCMARCRecordsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "MARCRecords", null);
 		}
 
 		private void HelpUsefulWebLinksVELTARIXClassifyWebServiceMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXClassifyWebServiceMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "ClassifyService", null);
 		}
 
 		private void HelpUsefulWebLinksClientKnownProblemsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksClientKnownProblemsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "KnownProblems", null);
 		}
 
 		private void HelpUsefulWebLinksWorldCatStatisticsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksWorldCatStatisticsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "CatalogStatistics", null);
 		}
 
 		private void HelpUsefulWebLinksRecordChangeRequestMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksRecordChangeRequestMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "RecordChangeRequest", null);
 		}
 
 		private void HelpUsefulWebLinksVELTARIXSystemAlertsMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksVELTARIXSystemAlertsMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "SystemAlerts", null);
 		}
 
 		private void HelpUsefulWebLinksAccessAndAuthorizationFormMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpUsefulWebLinksAccessAndAuthorizationFormMenu))
+			{
+				return;
+			}
+			OpenWebLink("UsefulWebLinks", "AccessAndAuthorizationForm", null);
 		}
 
 		private void HelpLicenseAgreementMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpLicenseAgreementMenu))
+			{
+				return;
+			}
+			OpenWebLink("HelpLinks", "LicenseAgreement", null);
 		}
 
 		private void HelpAboutVELTARIXConnexionClientMenu_Click(object sender, System.EventArgs e)
 		{
-			throw new NotImplementedException();
+			if (!MenuItemEnabled(HelpAboutVELTARIXConnexionClientMenu))
+			{
+				return;
+			}
+			ShowAbout();
 		}
 
 		private void VELTARIXMenu_Popup(object sender, System.EventArgs e)

@@ -121,8 +121,32 @@ namespace Connex
 				case "ToolsMacrosStopRecordingMenu":
 					return (m_RecordManager != null) && m_RecordManager.MacroRecordingStarted;
 				case "ToolsMacrosStopMenu":
-					// No macro runs with the macro engine stand-in.
-					return false;
+					return (m_App.m_Oml != null) && m_App.m_Oml.Running;
+				case "ToolsUserTools1Menu":
+				case "ToolsUserTools2Menu":
+				case "ToolsUserTools3Menu":
+				case "ToolsUserTools4Menu":
+				case "ToolsUserTools5Menu":
+				case "ToolsUserTools6Menu":
+				case "ToolsUserTools7Menu":
+				case "ToolsUserTools8Menu":
+				case "ToolsUserTools9Menu":
+				case "ToolsUserTools10Menu":
+					// A user tool with nothing assigned has nothing to run.
+					return m_App.GetUserTool(sMenuName) != null;
+				case "ToolsZ3950ConnectMenu":
+					return !m_App.Z3950Connected;
+				case "ToolsZ3950SearchMenu":
+				case "ToolsZ3950DisconnectMenu":
+					return m_App.Z3950Connected;
+				case "ToolsRDAToolkitMenu":
+					return !String.IsNullOrEmpty(m_App.m_Options.RDAToolkitURL);
+
+				// Help
+				case "HelpMARCFieldHelpMenu":
+					return bRec;
+				case "HelpContactSupportMenu":
+					return bLoggedOn;
 				case "ToolsCheckSpellingMenu":
 					return bRec;
 			}
@@ -151,6 +175,13 @@ namespace Connex
 			// are host transactions on the active record.
 			if (sMenuName.StartsWith("Action"))
 			{
+				// offline, updating or deleting the holdings of a record of a local file marks it
+				// for the next batch run
+				if (!bLoggedOn && (sMenuName == "ActionHoldingsMenu" || sMenuName == "ActionHoldingsUpdateHoldingsMenu"
+					|| sMenuName == "ActionHoldingsDeleteHoldingsMenu"))
+				{
+					return bBib && !bCD && rec.IsSavedLocally();
+				}
 				if (sMenuName.StartsWith("ActionHoldings") || sMenuName == "ActionReplaceAndUpdateHoldingsMenu")
 				{
 					return bLoggedOn && bBib && !bCD;

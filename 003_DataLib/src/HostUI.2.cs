@@ -903,7 +903,25 @@ namespace DataLib
 			out batchHoldings[] batchHoldingResults,
 			out StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			batchHoldingResults = null;
+			scErrList = null;
+			batchHoldingsRequest requestBody = new batchHoldingsRequest();
+			requestBody.recordNumbers = saRecordNumbers;
+			requestBody.deleteHoldings = eAction == Utility.FinalActions.DeleteHoldings;
+			requestBody.deleteLBDs = bDeleteLBDs;
+			requestBody.deleteLDRs = bDeleteLDRs;
+			requestBody.deleteUCL = bUCL;
+			requestBody.setHoldingsIfHeld = bSetHoldsIfHeld;
+			statusCode statCode;
+			batchHoldingsResponse response = (batchHoldingsResponse)SendRequest(sSessionID, RequestType.batchHoldingsRequest,
+				requestBody, databaseId.oluc, typeof(batchHoldingsResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+				batchHoldingResults = response.batchHoldingsList;
+			}
+			return statCode;
 		}
 
 		/// <summary>
@@ -1316,7 +1334,25 @@ namespace DataLib
 			string sRecipient,
 			ref StringCollection scErrList)
 		{
-			throw new NotImplementedException();
+			statusCode statCode;
+			contactRequest requestBody = new contactRequest();
+			requestBody.message = sMessage;
+			requestBody.contactEmail = sContactEmail;
+			requestBody.contactName = sContactName;
+			requestBody.contactPhone = sContactPhone;
+			requestBody.copyMe = bCopyMe;
+			requestBody.anyEmail = bAnyEmail;
+			requestBody.phoneMe = bPhoneMe;
+			requestBody.typeOfMessage = sTypeOfMessage;
+			requestBody.recipient = sRecipient;
+			contactResponse response = (contactResponse)SendRequest(sSessionID, RequestType.contactRequest,
+				requestBody, databaseId.oluc, typeof(contactResponse), out statCode, ref scErrList);
+			if (response != null)
+			{
+				statCode = response.statusCode;
+				GetErrorList(ref scErrList, response.ErrorsList, false);
+			}
+			return statCode;
 		}
 
 		/// <summary>

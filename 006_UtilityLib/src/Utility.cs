@@ -100,17 +100,24 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Label print form.
+		/// Label print form: the size of the label stock, which sets the lines and characters a
+		/// label holds.
 		/// </summary>
 		public enum LabelPrintForm
 		{
+			/// <summary>spine 8 lines of 10 characters, pocket 4 lines of 30</summary>
+			Standard = 0,
+			/// <summary>spine 10 lines of 12 characters, pocket 5 lines of 36</summary>
+			Large = 1
 		}
 
 		/// <summary>
-		/// Label print format.
+		/// Label print format: the labels of one label set.
 		/// </summary>
 		public enum LabelPrintFormat
 		{
+			SpineOnly = 0,
+			SpineAndPocket = 1
 		}
 
 		/// <summary>
@@ -118,6 +125,8 @@ namespace UtilityLib
 		/// </summary>
 		public enum LabelPrintOffsetUnits
 		{
+			Inches = 0,
+			Millimeters = 1
 		}
 
 		/// <summary>
@@ -874,12 +883,29 @@ namespace UtilityLib
 			return sAuthoLevel;
 		}
 
+		private static string m_sWebLinksFile = null;
+
 		/// <summary>
-		/// URL of a web link from the web links file.
+		/// The web links file (set when the program loads a profile).
+		/// </summary>
+		public static string WebLinksFile
+		{
+			get { return m_sWebLinksFile; }
+			set { m_sWebLinksFile = value; }
+		}
+
+		/// <summary>
+		/// URL of a web link from the web links file (&lt;Settings&gt;&lt;section&gt;&lt;key&gt;URL...);
+		/// null when the file has none. A URL may hold {0} for the caller to fill in.
 		/// </summary>
 		public static string GetWebLinksURL(string sSection, string sKey)
 		{
-			throw new NotImplementedException();
+			if (String.IsNullOrEmpty(m_sWebLinksFile))
+			{
+				return null;
+			}
+			string sURL = new ProfileSettings(m_sWebLinksFile).GetSetting(sSection, sKey);
+			return String.IsNullOrEmpty(sURL) ? null : sURL.Trim();
 		}
 
 		/// <summary>

@@ -16,6 +16,7 @@ namespace ConnexionUISchema
 		browseRequest,
 		resetSessionTimerRequest,
 		cancelEditSessionRequest,
+		contactRequest,
 		exportRequest,
 		setExportStatRequest,
 		importRequest,
@@ -48,6 +49,7 @@ namespace ConnexionUISchema
 		searchUserInfoRequest,
 		searchActiveLocksRequest,
 		unlockRecordsRequest,
-		usageStatisticsRequest
+		usageStatisticsRequest,
+		batchHoldingsRequest
 	}
 }

@@ -18,6 +18,7 @@ namespace ConnexionUISchema
 		[XmlElement("browseResponse", typeof(browseResponse))]
 		[XmlElement("resetSessionTimerResponse", typeof(resetSessionTimerResponse))]
 		[XmlElement("cancelEditSessionResponse", typeof(cancelEditSessionResponse))]
+		[XmlElement("contactResponse", typeof(contactResponse))]
 		[XmlElement("exportResponse", typeof(exportResponse))]
 		[XmlElement("setExportStatResponse", typeof(setExportStatResponse))]
 		[XmlElement("importResponse", typeof(importResponse))]
@@ -38,6 +39,7 @@ namespace ConnexionUISchema
 		[XmlElement("searchActiveLocksResponse", typeof(searchActiveLocksResponse))]
 		[XmlElement("unlockRecordsResponse", typeof(unlockRecordsResponse))]
 		[XmlElement("usageStatisticsResponse", typeof(usageStatisticsResponse))]
+		[XmlElement("batchHoldingsResponse", typeof(batchHoldingsResponse))]
 		[XmlElement("BadResponse", typeof(BadResponse))]
 		public object Item;
 	}

@@ -49,6 +49,9 @@ namespace OptionsLib
 		private const string DEFAULT_FONT_NAME = "Arial";
 		private const float DEFAULT_FONT_SIZE = 10;
 		private const int DEFAULT_LOCAL_FILE_MAX_RECORD_ID = 9999999;
+		private const string DEFAULT_Z3950_HOST = "localhost";
+		private const int DEFAULT_Z3950_PORT = 210;
+		private const string DEFAULT_Z3950_DATABASE = "Sample";
 		/// <summary>
 		/// The file in the data folder that lists the output formats.
 		/// </summary>
@@ -785,6 +788,148 @@ namespace OptionsLib
 		{
 			get { return GetEnum(nameof(LabelPrintFormat), (Utility.LabelPrintFormat)0); }
 			set { SaveString(nameof(LabelPrintFormat), value.ToString()); }
+		}
+		/// <summary>
+		/// The printer labels go to; empty for the default printer.
+		/// </summary>
+		public string LabelPrinter
+		{
+			get { return GetString(nameof(LabelPrinter), ""); }
+			set { SaveString(nameof(LabelPrinter), value); }
+		}
+		public string LabelFontName
+		{
+			get { return GetString(nameof(LabelFontName), DEFAULT_FONT_NAME); }
+			set { SaveString(nameof(LabelFontName), value); }
+		}
+		public int LabelFontSize
+		{
+			get { return GetInt(nameof(LabelFontSize), (int)DEFAULT_FONT_SIZE); }
+			set { SaveInt(nameof(LabelFontSize), value); }
+		}
+		public bool LabelUseBold
+		{
+			get { return GetBool(nameof(LabelUseBold), false); }
+			set { SaveBool(nameof(LabelUseBold), value); }
+		}
+		/// <summary>
+		/// True to write labels as text to LabelPrintFile instead of printing them.
+		/// </summary>
+		public bool LabelPrintOutputToFile
+		{
+			get { return GetBool(nameof(LabelPrintOutputToFile), false); }
+			set { SaveBool(nameof(LabelPrintOutputToFile), value); }
+		}
+		/// <summary>
+		/// The file labels are written to; a relative path is taken in the data folder.
+		/// </summary>
+		public string LabelPrintFile
+		{
+			get { return GetString(nameof(LabelPrintFile), "Labels.txt"); }
+			set { SaveString(nameof(LabelPrintFile), value); }
+		}
+		public string LabelPrintTopOffset
+		{
+			get { return GetString(nameof(LabelPrintTopOffset), "0"); }
+			set { SaveString(nameof(LabelPrintTopOffset), value); }
+		}
+		public string LabelPrintLeftOffset
+		{
+			get { return GetString(nameof(LabelPrintLeftOffset), "0"); }
+			set { SaveString(nameof(LabelPrintLeftOffset), value); }
+		}
+		public Utility.LabelPrintOffsetUnits LabelPrintOffsetUnits
+		{
+			get { return GetEnum(nameof(LabelPrintOffsetUnits), (Utility.LabelPrintOffsetUnits)0); }
+			set { SaveString(nameof(LabelPrintOffsetUnits), value.ToString()); }
+		}
+		/// <summary>
+		/// True to copy an edit of one pocket label to the other in the label view.
+		/// </summary>
+		public bool LabelMirrorEdits
+		{
+			get { return GetBool(nameof(LabelMirrorEdits), false); }
+			set { SaveBool(nameof(LabelMirrorEdits), value); }
+		}
+		/// <summary>
+		/// True to ask for the printer and its options before a label prints.
+		/// </summary>
+		public bool LabelPromptForOptions
+		{
+			get { return GetBool(nameof(LabelPromptForOptions), false); }
+			set { SaveBool(nameof(LabelPromptForOptions), value); }
+		}
+		#endregion
+
+		#region Printing
+		/// <summary>
+		/// The tag whose fields an accessions list prints with each record (empty for none).
+		/// </summary>
+		public string TagOnAccessionsList
+		{
+			get { return GetString(nameof(TagOnAccessionsList), ""); }
+			set { SaveString(nameof(TagOnAccessionsList), value); }
+		}
+		/// <summary>
+		/// The printer records and lists go to; empty for the default printer.
+		/// </summary>
+		public string Printer
+		{
+			get { return GetString(nameof(Printer), ""); }
+			set { SaveString(nameof(Printer), value); }
+		}
+		/// <summary>
+		/// True to ask for the printer each time a record or list prints.
+		/// </summary>
+		public bool PrintPromptForPrinter
+		{
+			get { return GetBool(nameof(PrintPromptForPrinter), false); }
+			set { SaveBool(nameof(PrintPromptForPrinter), value); }
+		}
+		#endregion
+
+		#region Tools (web links, macros, Z39.50)
+		/// <summary>
+		/// The program that opens web addresses (help, web links); empty: the system's opener.
+		/// </summary>
+		public string BrowserCommand
+		{
+			get { return GetString(nameof(BrowserCommand), ""); }
+			set { SaveString(nameof(BrowserCommand), value); }
+		}
+		/// <summary>
+		/// The RDA Toolkit's address; Tools > RDA Toolkit is offered once it is set.
+		/// </summary>
+		public string RDAToolkitURL
+		{
+			get { return GetString(nameof(RDAToolkitURL), ""); }
+			set { SaveString(nameof(RDAToolkitURL), value); }
+		}
+		/// <summary>
+		/// The macro ("book!macro") run when the program starts; empty: none.
+		/// </summary>
+		public string FavoriteMacro
+		{
+			get { return GetString(nameof(FavoriteMacro), ""); }
+			set { SaveString(nameof(FavoriteMacro), value); }
+		}
+		/// <summary>
+		/// The Z39.50 target Tools > Z39.50 connects to: host, port and database.
+		/// </summary>
+		public string Z3950Host
+		{
+			get { return GetString(nameof(Z3950Host), DEFAULT_Z3950_HOST); }
+			set { SaveString(nameof(Z3950Host), value); }
+		}
+		public int Z3950Port
+		{
+			get { return GetInt(nameof(Z3950Port), DEFAULT_Z3950_PORT); }
+			set { SaveInt(nameof(Z3950Port), value); }
+		}
+		public string Z3950Database
+		{
+			get { return GetString(nameof(Z3950Database), DEFAULT_Z3950_DATABASE); }
+			set { SaveString(nameof(Z3950Database), value); }
 		}
 		#endregion
 
