@@ -207,17 +207,12 @@ namespace CatRecordLib
 			{
 				if (fixedField == null || fixedField.Tag == "005")
 					continue;
-				string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
+				string sData = GetSchemaControlFieldData(fixedField, bNew);
 				if (fixedField.Tag == "000")
 				{
 					schemaRec.a = new leaderFieldType3();
 					schemaRec.a.Value = sData;
 					continue;
-				}
-				if (fixedField.Tag == "008" && bNew && sData.Length >= 6)
-				{
-					string sToday = GetTodayDate();
-					sData = sToday.Substring(sToday.Length - 6) + sData.Substring(6);
 				}
 				controlFieldType3 control = new controlFieldType3();
 				control.Value = sData;

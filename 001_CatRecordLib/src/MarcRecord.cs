@@ -1935,6 +1935,21 @@ namespace CatRecordLib
             return null;
         }
 
+        /// <summary>
+        /// A control field's data as the host reads it: fill characters as vertical bars, and in a
+        /// new record's 008 today's date as the date entered.
+        /// </summary>
+        protected string GetSchemaControlFieldData(FixedField fixedField, bool bNew)
+        {
+            string sData = CatRecordUtil.ReplaceFillCharWithVBar(fixedField.Data ?? "");
+            if (fixedField.Tag == "008" && bNew && sData.Length >= 6)
+            {
+                string sToday = GetTodayDate();
+                sData = sToday.Substring(sToday.Length - 6) + sData.Substring(6);
+            }
+            return sData;
+        }
+
         protected override CDFRecType4 GetSchemaCDFRec4()
         {
             return null;
