@@ -309,23 +309,11 @@ namespace DataLib
 			{
 				scErrList = new StringCollection();
 			}
-			connexionRequest request = new connexionRequest();
-			request.RequestType = eRequestType;
-			request.useGenericResponse = true;
-			request.useGenericResponseSpecified = true;
-			request.Item = requestBody;
-			request.isBatch = m_bBatchMode;
-			request.isBatchSpecified = true;
-
-			LogTransactionRequest(request, sSessionID);
-
 			object response = null;
-			HTTPConnect httpConnect = new HTTPConnect(sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
-			object responseObject = null;
+			object responseObject;
 			Type responseType = expectedType;
-			if (httpConnect.GetResponse(ref responseType, out responseObject))
+			if (PostRequest(sBaseURI, sSessionID, eRequestType, requestBody, nDatabaseId, ref responseType, out responseObject))
 			{
-				LogTransactionResponse(responseObject, responseType);
 				if (responseType == expectedType)
 				{
 					response = responseObject;
@@ -340,8 +328,41 @@ namespace DataLib
 			{
 				statCode = statusCode.SYSTEMUNAVAILABLE;
 			}
-			httpConnect.Close();
 			return response;
+		}
+
+		/// <summary>
+		/// Posts a request in the session to the host at sBaseURI, both logged: true when an
+		/// answer was read, with its type in responseType (the type expected on entry); false
+		/// with the failure's text in responseObject otherwise.
+		/// </summary>
+		private static bool PostRequest(
+			string sBaseURI,
+			string sSessionID,
+			RequestType eRequestType,
+			object requestBody,
+			databaseId nDatabaseId,
+			ref Type responseType,
+			out object responseObject)
+		{
+			connexionRequest request = new connexionRequest();
+			request.RequestType = eRequestType;
+			request.useGenericResponse = true;
+			request.useGenericResponseSpecified = true;
+			request.Item = requestBody;
+			request.isBatch = m_bBatchMode;
+			request.isBatchSpecified = true;
+
+			LogTransactionRequest(request, sSessionID);
+
+			HTTPConnect httpConnect = new HTTPConnect(sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
+			bool bAnswered = httpConnect.GetResponse(ref responseType, out responseObject);
+			if (bAnswered)
+			{
+				LogTransactionResponse(responseObject, responseType);
+			}
+			httpConnect.Close();
+			return bAnswered;
 		}
 
 		/// <summary>

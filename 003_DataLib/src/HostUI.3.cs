@@ -132,22 +132,10 @@ namespace DataLib
 				return statCode;
 			}
 
-			connexionRequest request = new connexionRequest();
-			request.RequestType = eType;
-			request.useGenericResponse = true;
-			request.useGenericResponseSpecified = true;
-			request.Item = requestItem;
-			request.isBatch = m_bBatchMode;
-			request.isBatchSpecified = true;
-
-			LogTransactionRequest(request, sSessionID);
-
-			HTTPConnect httpConnect = new HTTPConnect(m_sBaseURI, m_sConnexionURI + sSessionID, request, nDatabaseId, m_bLogOnlineResponseStats, m_nLogOnlineResponseStatsThreshold);
-			object responseObject = null;
+			object responseObject;
 			Type responseType = typeof(searchResponse);
-			if (httpConnect.GetResponse(ref responseType, out responseObject))
+			if (PostRequest(m_sBaseURI, sSessionID, eType, requestItem, nDatabaseId, ref responseType, out responseObject))
 			{
-				LogTransactionResponse(responseObject, responseType);
 				if (responseType == typeof(searchResponse))
 				{
 					response = (searchResponse)responseObject;
@@ -157,7 +145,6 @@ namespace DataLib
 					statCode = statusCode.SYSTEMERROR;
 					scErrList.Add(((BadResponse)responseObject).diagnosticMessage);
 				}
-				httpConnect.Close();
 			}
 			else if (responseObject != null && responseObject.ToString().Contains("503"))
 			{
