@@ -382,7 +382,7 @@ namespace DataLib
 						"control_number = @control_number, record_date = @record_date, " +
 						"call_number = @call_number, title_words = @title_words, name_words = @name_words, " +
 						"ctrl_num_words = @ctrl_num_words, hold_code_words = @hold_code_words, " +
-						"st_num_words = @st_num_words, date_resaved = @date_resaved WHERE id = @id",
+						"st_num_words = @st_num_words, date_resaved = @date_resaved, action_flags = @flags WHERE id = @id",
 						"@hold_count", bibRec.m_nHoldCount, "@held", bibRec.m_bHeld ? 1 : 0,
 						"@held_locally", bibRec.m_bHeldLocally ? 1 : 0, "@has_irs", bibRec.m_bHasIRs ? 1 : 0,
 						"@lib_ir_count", bibRec.m_nLibIRCount, "@total_ir_count", bibRec.m_nTotalIRCount,
@@ -401,8 +401,6 @@ namespace DataLib
 						"@name_words", bibRec.m_sNameWordList, "@ctrl_num_words", bibRec.m_sCtrlNumWordList,
 						"@hold_code_words", bibRec.m_sHoldCodeWordList, "@st_num_words", bibRec.m_sStNumWordList,
 						"@date_resaved", bibRec.m_DateTimeResaved == DateTime.MinValue ? null : bibRec.m_DateTimeResaved.ToString("s"),
-						"@id", lID);
-					ExecuteNonQuery("UPDATE records SET action_flags = @flags WHERE id = @id",
 						"@flags", GetActionFlags(
 							bibRec.m_sDeleteHoldStatus, Utility.actionStatusEnum.DelHoldReadyToProcess,
 							bibRec.m_sUpdateHoldStatus, Utility.actionStatusEnum.UploadReadyToProcess,
