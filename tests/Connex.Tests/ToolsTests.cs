@@ -79,11 +79,12 @@ namespace Connex.Tests
 			app.m_Options.RDAToolkitURL = "https://rda.example/toolkit";
 			app.ToolsMenu.ShowDropDown();
 			app.ToolsRDAToolkitMenu.PerformClick();
+			// Each address goes to an opener process of its own, so the lines come in any order.
 			string[] asLines = WaitForLines(sOpened, 3);
-			Assert.Equal("http://localhost:8642/documentation/", asLines[0]);
+			Assert.Contains("http://localhost:8642/documentation/", asLines);
 			// Without an active record there is no control number to fill in.
-			Assert.Equal("http://localhost:8642/catalog/record/", asLines[1]);
-			Assert.Equal("https://rda.example/toolkit", asLines[2]);
+			Assert.Contains("http://localhost:8642/catalog/record/", asLines);
+			Assert.Contains("https://rda.example/toolkit", asLines);
 			Exit(app);
 		}
 
