@@ -2984,6 +2984,12 @@ namespace CatRecordLib
                 if (editor != null)
                 {
                     editor.MacroRecorderPause = false;
+                    // The user canceled the close: the loop that closes windows stops too.
+                    if (editor.CancelClose && m_RecordManager != null)
+                    {
+                        editor.CancelClose = false;
+                        m_RecordManager.CloseWindowsCanceled = true;
+                    }
                 }
             }
 

@@ -4578,6 +4578,10 @@ namespace CatRecordLib
 
             if (!IsAuthRecord())
             {
+                // The linking numbers the editor gave, before the pass clears those of Latin fields.
+                Hashtable htEditorLinks = new Hashtable();
+                foreach (VarField vEditor in m_varFieldList)
+                    htEditorLinks[vEditor] = vEditor.LinkingNumber;
                 for (int i = 0; i < m_varFieldList.Count && !done; i++)
                 {
                     vMarc = (VarField)m_varFieldList[i];
@@ -4625,15 +4629,21 @@ namespace CatRecordLib
                                 v880New.IsCreated = vMarc.IsCreated;
 
 								v880 = null;
-                                // The Latin pair is expected on the side where the 880s are
+                                // The Latin pair is the field of the tag the editor linked to
+                                // this one; else it is expected on the side where the 880s are
                                 // placed: the field after when inserting above, the field before
                                 // otherwise.
-                                if (m_bInsertAbove)
+                                foreach (VarField vLinked in m_varFieldList)
+                                {
+                                    if (vLinked != vMarc && vLinked.Tag == tag && vMarc.LinkingNumber != null && vMarc.LinkingNumber != NON_LINKED_FIELD && (string)htEditorLinks[vLinked] == vMarc.LinkingNumber)
+                                        v880 = vLinked;
+                                }
+                                if (v880 == null && m_bInsertAbove)
                                 {
                                     if (i < m_varFieldList.Count - 1)
                                         v880 = (VarField)m_varFieldList[i + 1];
                                 }
-                                else
+                                else if (v880 == null)
                                 {
                                     if (i > 0)
                                         v880 = (VarField)m_varFieldList[i - 1];

@@ -1271,12 +1271,28 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// The user closed a record window: the record closes it, and leaves the open records.
+		/// The user closed a record window: the record closes it, and leaves the open records. A
+		/// changed record whose user chose to save it on closing is saved as Action > Save Record
+		/// to Local File (which then closes it) or to Online File do; the close is canceled when it
+		/// was not saved.
 		/// </summary>
 		private void OnRecordWindowClosing(object sender, EventArgs e)
 		{
-			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord(sender) : null;
-			if (rec != null)
+			SaveOnCloseEventArgs save = e as SaveOnCloseEventArgs;
+			CatRecord rec = (m_RecordManager == null) ? null : (save != null) ? m_RecordManager.GetActiveRecordFromEditor(sender) : m_RecordManager.GetActiveRecord(sender);
+			if (rec != null && save != null)
+			{
+				if (save.Local)
+				{
+					m_FinalActions.SaveToLocalFile(rec, true, true, false, false);
+					save.Cancel = !((Form)sender).IsDisposed;
+				}
+				else
+				{
+					save.Cancel = rec.IsConstantDataRecord() ? !SaveOnlineCD(rec, false) : m_HostSession.SaveOnline(rec, true) == -1;
+				}
+			}
+			else if (rec != null)
 			{
 				rec.Close(false);
 			}

@@ -134,7 +134,11 @@ namespace Connex
 		/// </summary>
 		public void SaveToLocalFile(bool bDisplayMessages, bool bCloseRecord, bool bSetAsDefaultCD, bool bShowSaveNumber)
 		{
-			CatRecord rec = (m_App.m_RecordManager != null) ? m_App.m_RecordManager.GetActiveRecordFromEditor() : null;
+			SaveToLocalFile((m_App.m_RecordManager != null) ? m_App.m_RecordManager.GetActiveRecordFromEditor() : null, bDisplayMessages, bCloseRecord, bSetAsDefaultCD, bShowSaveNumber);
+		}
+
+		public void SaveToLocalFile(CatRecord rec, bool bDisplayMessages, bool bCloseRecord, bool bSetAsDefaultCD, bool bShowSaveNumber)
+		{
 			if (rec == null)
 			{
 				return;

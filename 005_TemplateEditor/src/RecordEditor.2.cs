@@ -539,12 +539,35 @@ namespace TemplateEditor
 
 		/// <summary>
 		/// Ends the editing: the editor stops taking input and is hidden. The window itself goes
-		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt).
+		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt). A changed record
+		/// asks first: Local or Online hands it to the program to save (through the closing event,
+		/// whose handler cancels when it was not saved), Close Record drops the changes and Cancel
+		/// keeps the window (CancelClose, which the record reads and resets).
 		/// </summary>
 		public void Close(bool bForce, bool bDisplayMessages, bool bSessionTimedOut)
 		{
+			if(Modified && bDisplayMessages && !bSessionTimedOut && !IsDisposed && !m_bCancelClose)
+			{
+				Activate();
+				DialogResult eAnswer;
+				using(SaveLocalOrOnlinePromptDlg dlg = new SaveLocalOrOnlinePromptDlg())
+				{
+					dlg.Controls.Find("OnLine", true)[0].Enabled = m_bLoggedOn;
+					eAnswer = dlg.ShowDialog(this);
+				}
+				if(eAnswer == DialogResult.Yes || eAnswer == DialogResult.No)
+				{
+					SaveOnCloseEventArgs args = new SaveOnCloseEventArgs(eAnswer == DialogResult.Yes);
+					if(m_FireClosingEvent != null)
+						m_FireClosingEvent(this, args);
+					m_bCancelClose = args.Cancel;
+				}
+				else
+					m_bCancelClose = (eAnswer != DialogResult.Abort);
+			}
+			if(m_bCancelClose)
+				return;
 			m_bClosing = true;
-			m_bCancelClose = false;
 			if(!IsDisposed)
 				Hide();
 		}
@@ -1386,9 +1409,11 @@ namespace TemplateEditor
 				SetFieldText(nIdx, "", "", "", "");
 			else
 			{
+				// The count drops first: removing the focused box moves the focus, and the
+				// highlight then painted must not reach the line being removed.
+				FieldCount--;
 				foreach(EditorControlArray column in new EditorControlArray[] { m_ModIndicatorArray, m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
 					column.Remove(nIdx);
-				FieldCount--;
 				if(nIdx < m_nNextVarFieldAdded)
 					m_nNextVarFieldAdded--;
 				AdjustCurrentField(nIdx);

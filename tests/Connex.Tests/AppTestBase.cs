@@ -94,6 +94,8 @@ namespace Connex.Tests
 
 		internal static void Exit(AppDesktop app)
 		{
+			// Changed records close without the save question.
+			app.m_RecordManager.DisplayMessages = false;
 			app.FileExitMenu.PerformClick();
 			Pump(() => app.IsDisposed);
 		}

@@ -262,6 +262,8 @@ namespace Connex.Tests
 			Select(editor, nLast, 0, 0);
 			app.EditCutCopyPasteMoveFieldDownMenu.PerformClick();
 			Assert.Equal(sLast, editor.GetFieldText(nLast));
+			app.EditCutCopyPasteDeleteFieldMenu.PerformClick();
+			Assert.Equal(nLast, editor.FieldCount);
 			while (editor.FieldCount > 1)
 				Assert.True(editor.DeleteField(0, true));
 			Text(editor, 0).Text = "x";
@@ -300,7 +302,16 @@ namespace Connex.Tests
 			Assert.True(Active(app).EditorCanLinkFields);
 			app.EditLinkingFieldsLinkFieldsMenu.PerformClick();
 			Assert.True(Active(app).EditorCanUnlinkFields);
-			Assert.StartsWith("245-01", ((VarField)((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor()).GetFirstField("880")).GetSubfield('6').Data);
+			// Saved, the Latin field points at its one 880, again after a reformat.
+			for (int i = 0; i < 2; i++)
+			{
+				MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
+				Assert.StartsWith("245-01", ((VarField)rec.GetFirstField("880")).GetSubfield('6').Data);
+				Assert.Equal("880-01", ((VarField)Assert.Single(rec.GetFields("245"))).GetSubfield('6').Data);
+				Assert.Single(rec.GetFields("880"));
+				Assert.Null(rec.GetFirstField("500"));
+				app.EditReformatMenu.PerformClick();
+			}
 			Select(editor, FindLine(editor, "245"), 0, 0);
 			app.EditLinkingFieldsUnlinkFieldsMenu.PerformClick();
 			Assert.False(Active(app).EditorCanUnlinkFields);

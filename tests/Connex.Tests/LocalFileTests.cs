@@ -265,6 +265,32 @@ namespace Connex.Tests
 			Exit(second);
 		}
 
+		[Fact]
+		public void AChangedRecordAsksOnClosingAndIsKeptSavedLocallyOrDropped()
+		{
+			AppDesktop app = Start();
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			TypeField(app, "245", "Closing rivers");
+			m_DialogAction = ask => ((Button)ask.Controls.Find("IDCANCEL", true)[0]).PerformClick();
+			app.WindowCloseAllMenu.PerformClick();
+			Assert.Equal(1, app.m_RecordManager.RecordCount);
+			m_DialogAction = ask => ((Button)ask.Controls.Find("Local", true)[0]).PerformClick();
+			app.WindowCloseAllMenu.PerformClick();
+			Assert.Equal(0, app.m_RecordManager.RecordCount);
+			AnswerSearch("Title", "closing rivers");
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			Assert.Equal("Closing rivers", SubfieldA(Active(app), "245"));
+			// Close Record drops the changes.
+			TypeField(app, "245", "Dropped rivers");
+			m_DialogAction = ask => ((Button)ask.Controls.Find("CloseRecord", true)[0]).PerformClick();
+			app.WindowCloseAllMenu.PerformClick();
+			Assert.Equal(0, app.m_RecordManager.RecordCount);
+			AnswerSearch("Title", "closing rivers");
+			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
+			Assert.Equal("Closing rivers", SubfieldA(Active(app), "245"));
+			Exit(app);
+		}
+
 		private static string Message(string sKey)
 		{
 			return AppDesktop.m_MessageResourceMgr.GetString(sKey, AppDesktop.m_ci);
