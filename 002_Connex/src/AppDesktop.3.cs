@@ -1963,6 +1963,11 @@ namespace Connex
 		{
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			TemplateEditor.MarcTextBoxBase box = (rec != null) ? rec.GetEditorActiveControl() : null;
+			// The toolbar holds the focus: the characters go where the caret was in the current line.
+			if (box == null && rec != null && rec.editor != null)
+			{
+				box = rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, rec.editor.GetActiveRow());
+			}
 			if (box != null && !box.ReadOnly)
 			{
 				box.SelectedText = sCharacters;

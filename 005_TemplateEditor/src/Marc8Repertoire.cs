@@ -54,13 +54,15 @@ namespace TemplateEditor
 			if (sCharacter == UtilityLib.ALAChars.SubfieldDelimiter.ToString() || sCharacter == "\u220E"
 				|| sCharacter == "\r" || sCharacter == "\n")
 				return true;
-			string sDecomposed = sCharacter.Normalize(NormalizationForm.FormD);
-			for (int i = 0; i < sDecomposed.Length; i += Char.IsSurrogatePair(sDecomposed, i) ? 2 : 1)
+			foreach (string sForm in new string[] { sCharacter, sCharacter.Normalize(NormalizationForm.FormD) })
 			{
-				if (!Contains(Char.ConvertToUtf32(sDecomposed, i)))
-					return false;
+				bool bValid = true;
+				for (int i = 0; i < sForm.Length && bValid; i += Char.IsSurrogatePair(sForm, i) ? 2 : 1)
+					bValid = Contains(Char.ConvertToUtf32(sForm, i));
+				if (bValid)
+					return true;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>

@@ -511,7 +511,8 @@ namespace Connex.Tests
 
 			app.EditMARC8CharactersConvertToMARC8CJKMenu.PerformClick();
 			Assert.Equal("Caf\u00E9 \u4E2D\u30ABA \u0E01", text245.Text);
-			text245.Text = text245.Text.Replace(" \u0E01", "");
+			// An Arabic alif with hamza above is in MARC-8 as it stands (its decomposed form is not).
+			text245.Text = text245.Text.Replace(" \u0E01", " \u0623");
 			m_DialogAction = dlg => sMessage = CloseNewestDialog();
 			app.EditMARC8CharactersVerifyMenu.PerformClick();
 			Assert.Contains("Every character", sMessage);
@@ -540,6 +541,8 @@ namespace Connex.Tests
 			app.CJKInputCombo.Text = "chung";
 			app.CJKEntrySearchButton.PerformClick();
 			Assert.Equal(nPinyin, app.ResultsSplitButton.DropDownItems.Count);
+			// The toolbar holds the focus: the character goes where the caret was.
+			editor.ActiveControl = null;
 			app.ResultsSplitButton.DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "\u4E2D").PerformClick();
 			// Hepburn in katakana, McCune-Reischauer in hangul.
 			app.modifiedHepburnHPToolStripMenuItem.PerformClick();
