@@ -160,7 +160,7 @@ namespace HostServer
 			directory.WriteByte(FIELD_TERMINATOR);
 			int nBase = 24 + (int)directory.Length;
 			int nLength = nBase + (int)data.Length + 1;
-			string sLeader = RecordXml.Leader(form).PadRight(24).Substring(0, 24);
+			string sLeader = RecordXml.FullLeader(RecordXml.Leader(form)).PadRight(24).Substring(0, 24);
 			// record length, UTF-8 (position 9), base address of the data, entry map
 			sLeader = nLength.ToString("00000") + sLeader.Substring(5, 4) + "a22" + nBase.ToString("00000") + sLeader.Substring(17, 3) + "4500";
 			MemoryStream record = new MemoryStream();
@@ -185,7 +185,7 @@ namespace HostServer
 				sb.Append("<Admin><CORCInfo><StatusData><LocalData><CompMyStatus>" + SecurityElement.Escape(sMyStatus)
 					+ "</CompMyStatus></LocalData></StatusData></CORCInfo></Admin>");
 			}
-			sb.Append("<a>" + SecurityElement.Escape(sLeader) + "</a>");
+			sb.Append("<a>" + SecurityElement.Escape(RecordXml.CompactLeader(sLeader)) + "</a>");
 			for (int nEntry = 24; nEntry + 12 <= nBase - 1; nEntry += 12)
 			{
 				string sEntry = Encoding.ASCII.GetString(abRecord, nEntry, 12);

@@ -460,7 +460,7 @@ namespace HostServer
 			Hashtable htGroups = new Hashtable();
 			foreach (FoundRecord record in alHits)
 			{
-				string sLeader = record.root.SelectSingleNode("a").InnerText.PadRight(8);
+				string sLeader = RecordXml.FullLeader(record.root.SelectSingleNode("a").InnerText).PadRight(8);
 				string sFormat = FormatName(sLeader[6], sLeader[7]);
 				if (!htGroups.Contains(sFormat))
 				{

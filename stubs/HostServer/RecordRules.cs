@@ -91,16 +91,11 @@ namespace HostServer
 		}
 
 		/// <summary>
-		/// The leader: the whole MARC leader, or as the program keeps a workform's (leader/05-08,
-		/// a blank, leader/17-18 and a blank).
+		/// The leader, as the program keeps it (leader/05-08, a blank, leader/17-18 and a blank).
 		/// </summary>
 		private static void CheckLeader(XmlElement rec, bool bAuthority, StringCollection scErrors)
 		{
-			string sLeader = RecordXml.Leader(rec) ?? "";
-			if (sLeader.Length == 8)
-			{
-				sLeader = "00000" + sLeader.Substring(0, 4) + " 2200000" + sLeader.Substring(5, 2) + " 4500";
-			}
+			string sLeader = RecordXml.FullLeader(RecordXml.Leader(rec) ?? "");
 			if (sLeader.Length != 24)
 			{
 				scErrors.Add("Leader: the length is " + sLeader.Length + ", not 24.");

@@ -79,6 +79,23 @@ namespace HostServer
 			return (leader == null) ? null : leader.InnerText;
 		}
 
+		/// <summary>
+		/// The 24-character MARC leader of the program's leader (leader/05-08, a blank,
+		/// leader/17-18 and a blank); any other text is returned as it is.
+		/// </summary>
+		internal static string FullLeader(string sLeader)
+		{
+			return (sLeader.Length == 8) ? "00000" + sLeader.Substring(0, 4) + " 2200000" + sLeader.Substring(5, 2) + " 4500" : sLeader;
+		}
+
+		/// <summary>
+		/// The program's leader of a 24-character MARC leader.
+		/// </summary>
+		internal static string CompactLeader(string sLeader)
+		{
+			return sLeader.Substring(5, 4) + " " + sLeader.Substring(17, 2) + " ";
+		}
+
 		internal static string Control(XmlElement rec, string sTag)
 		{
 			XmlNode field = rec.SelectSingleNode("c" + sTag);

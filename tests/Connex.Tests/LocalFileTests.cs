@@ -365,6 +365,7 @@ namespace Connex.Tests
 			ns.AddNamespace("m", "http://www.loc.gov/MARC21/slim");
 			Assert.Equal("Maps of the coast", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='245']/m:subfield[@code='a']", ns).InnerText);
 			Assert.Equal("Ortiz, Lena.", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='100']/m:subfield[@code='a']", ns).InnerText);
+			Assert.Equal("00000nam a22     Ia 4500", marcXml.SelectSingleNode("/m:record/m:leader", ns).InnerText);
 			// Offline, both exports wait in the local file to be reported at the next logon.
 			Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4).GetLength(0));
 			Exit(app);

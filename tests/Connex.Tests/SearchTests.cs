@@ -108,6 +108,8 @@ namespace Connex.Tests
 			// The second hit opens as its record.
 			Assert.True(app.m_ListManager.GetItem(2));
 			Assert.Equal("100004", ActiveRecord(app).GetControlNumber());
+			BibLeaderField leader = (BibLeaderField)((MarcRecord)ActiveRecord(app)).GetFirstField("000");
+			Assert.Equal("cam a", leader.RecStat + leader.Type + leader.BibLvl + leader.EncLvl + leader.Desc);
 
 			// No hit: the host's message and the postings of the term.
 			app.tsWCSearchQueryBox.Text = "ti:nothing like this";

@@ -97,7 +97,10 @@ namespace Remoting
 				}
 				if (field.LocalName == "a")
 				{
-					AddElement(marcRecord, "leader", field.InnerText);
+					// The program keeps leader/05-08 and 17-18; MARCXML gets the whole leader, as
+					// the MARC 21 export writes it (UTF-8).
+					string sLeader = field.InnerText;
+					AddElement(marcRecord, "leader", (sLeader.Length == 8) ? "00000" + sLeader.Substring(0, 4) + "a22     " + sLeader.Substring(5, 2) + " 4500" : sLeader);
 				}
 				else if (Regex.IsMatch(field.LocalName, "^c[0-9]{3}$"))
 				{
