@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers Batch > Holdings by record number.
 using System;
 using System.Collections;
 using System.Data;

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers the online files, merges and staff searches.
 using System;
 using System.Collections;
 using System.Data;

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers heading control, insert from cited record and classify.
 using System;
 using System.Collections;
 using System.Data;

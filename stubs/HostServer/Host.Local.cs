@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers export data, reported exports and imports.
 using System;
 using System.Collections;
 using System.IO;

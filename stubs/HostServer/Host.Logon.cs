@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers logon, logoff and the session clock.
 using System;
 using System.Data;
 using System.Xml;

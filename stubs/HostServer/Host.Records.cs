@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers the master record and holdings actions.
 using System;
 using System.Collections.Specialized;
 using System.Data;

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers search, browse and hit list paging.
 using System;
 using System.Collections;
 using System.Data;

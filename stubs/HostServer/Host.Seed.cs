@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): loads its records and users from HostSeed.xml.
 using System;
 using System.Text;
 using System.Xml;

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): answers Help > Contact Support.
 using System;
 using ConnexionUISchema;
 

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): the record checks behind validate, holdings and replace.
 using System;
 using System.Collections;
 using System.Collections.Specialized;

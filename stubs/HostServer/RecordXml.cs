@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): reads and writes records in the program's record XML.
 using System;
 using System.Collections;
 using System.IO;

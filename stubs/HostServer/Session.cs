@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): a logged-on session and its user.
 namespace HostServer
 {
 	/// <summary>

@@ -1,3 +1,4 @@
+// Part of the host stand-in (see Host.cs): the SQLite file that holds its state.
 using System;
 using System.Data;
 using Mono.Data.Sqlite;
