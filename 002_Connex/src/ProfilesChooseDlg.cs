@@ -133,15 +133,6 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Whether the profile is asked for at start.
-		/// </summary>
-		public bool PromptAtStart
-		{
-			get { return m_PromptCheck.Checked; }
-			set { m_PromptCheck.Checked = value; }
-		}
-
-		/// <summary>
 		/// The profile selected in the list, or null.
 		/// </summary>
 		public string SelectedProfile

@@ -118,30 +118,6 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Adds a string (as a new grid row).
-		/// </summary>
-		public void AddTextString(string sName, string sText)
-		{
-			m_Grid.Rows.Add(sName, sText);
-		}
-
-		/// <summary>
-		/// Removes the string of that name from the grid; false if there is none.
-		/// </summary>
-		public bool DeleteTextString(string sName)
-		{
-			foreach (DataGridViewRow row in m_Grid.Rows)
-			{
-				if (!row.IsNewRow && row.Cells[0].Value != null && row.Cells[0].Value.ToString() == sName)
-				{
-					m_Grid.Rows.Remove(row);
-					return true;
-				}
-			}
-			return false;
-		}
-
-		/// <summary>
 		/// Reads the text strings file: DictionaryEntry(name, text) in file order; empty if the
 		/// file does not exist.
 		/// </summary>

@@ -163,21 +163,6 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Shows or hides the button of a command (the first such item for a separator); false
-		/// if there is no such command.
-		/// </summary>
-		public bool SetShown(string sName, bool bShown)
-		{
-			int i = m_alNames.IndexOf(sName);
-			if (i < 0)
-			{
-				return false;
-			}
-			m_CommandsList.SetItemChecked(i, bShown);
-			return true;
-		}
-
-		/// <summary>
 		/// Moves the command at nIndex by nBy places (negative: up).
 		/// </summary>
 		public void MoveItem(int nIndex, int nBy)

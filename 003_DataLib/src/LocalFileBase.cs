@@ -122,14 +122,6 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// True while a file is open.
-		/// </summary>
-		public bool IsOpen
-		{
-			get { return m_Connection != null; }
-		}
-
-		/// <summary>
 		/// Number of records in the file.
 		/// </summary>
 		public virtual int RecordCount

@@ -9,12 +9,10 @@ namespace MacroEventLib
 	public class ActivationEventArgs : EventArgs
 	{
 		private bool m_bActivated;
-		private bool m_bListWindow;
 
 		public ActivationEventArgs(bool bActivated, bool bListWindow)
 		{
 			m_bActivated = bActivated;
-			m_bListWindow = bListWindow;
 		}
 
 		/// <summary>
@@ -23,14 +21,6 @@ namespace MacroEventLib
 		public bool Activated
 		{
 			get { return m_bActivated; }
-		}
-
-		/// <summary>
-		/// True when the event comes from a list window.
-		/// </summary>
-		public bool ListWindow
-		{
-			get { return m_bListWindow; }
 		}
 	}
 }

@@ -72,7 +72,6 @@ namespace KeymapsLib
 		private string m_sAppName;
 		private string m_sAppKeymapFile;
 		private string m_sUserKeymapFile;
-		private string m_sTextStringsPath;
 		private string[] m_asMenuItemEnglishText;
 		private Hashtable m_htMenus;
 		/// <summary>
@@ -93,7 +92,6 @@ namespace KeymapsLib
 		{
 			m_sAppName = sAppName;
 			m_asMenuItemEnglishText = asMenuItemEnglishText;
-			m_sTextStringsPath = sTextStringsPath;
 			m_htMenus = htMenus;
 
 			string sAppKeymap = (sDefaultKeymap == null || sDefaultKeymap == "") ? DEFAULT_APP_KEYMAP_FILE : sDefaultKeymap;
@@ -114,14 +112,6 @@ namespace KeymapsLib
 		public string UserKeymapFile
 		{
 			get { return m_sUserKeymapFile; }
-		}
-
-		/// <summary>
-		/// The profile's text strings file.
-		/// </summary>
-		public string TextStringsPath
-		{
-			get { return m_sTextStringsPath; }
 		}
 
 		/// <summary>
@@ -201,14 +191,6 @@ namespace KeymapsLib
 			{
 				m_htUserKeys.Remove(key);
 			}
-		}
-
-		/// <summary>
-		/// Drops the user's assignments, so only the defaults are left (kept until Save).
-		/// </summary>
-		public void ResetToDefaults()
-		{
-			m_htUserKeys.Clear();
 		}
 
 		/// <summary>
