@@ -4681,9 +4681,16 @@ namespace Connex
 
 		private void HandleKeyDown(object sender, KeyEventArgs e)
 		{
-			// The main window previews the keys (KeyPreview) but handles none itself: assigned
-			// keys reach the commands as menu shortcuts (set from the keymaps), and every other
-			// key goes on to the active window.
+			// The main window previews the keys (KeyPreview) and runs the macro of a Macro key, as
+			// a user tool runs it; Command keys reach the commands as menu shortcuts (set from the
+			// keymaps), and every other key goes on to the active window.
+			Keymaps.KeyEntry entry = (m_Keymaps != null) ? m_Keymaps.Find(e.KeyData) : null;
+			if (entry != null && entry.Type == Keymaps.Type.Macro)
+			{
+				e.Handled = true;
+				e.SuppressKeyPress = true;
+				RunMacro(entry.Definition);
+			}
 		}
 		#endregion
 	}

@@ -215,6 +215,37 @@ namespace Connex.Tests
 			Exit(app);
 		}
 
+		[Fact]
+		public void KeyAssignedToAMacroRunsItWithAndWithoutARecordOpen()
+		{
+			string sMacros = Path.Combine(m_sDataDir, "Connex", "Macros");
+			Directory.CreateDirectory(sMacros);
+			File.WriteAllText(Path.Combine(sMacros, "Keys.mbk"), "MacroBook 3\nMacro Title\nTypeText \"Cats\", -1, -1, 0\nEndMacro\n");
+			AppDesktop app = Start();
+			m_DialogAction = dlg =>
+			{
+				((KeymapsLib.KeymapsDlg)dlg).AssignKey(Keys.F6, KeymapsLib.Keymaps.Type.Macro, "Keys!Title");
+				ClickButton(dlg, "OK");
+			};
+			app.ToolsKeymapsMenu.PerformClick();
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			Action<Control> pressF6 = c => wndProc.Invoke(c, new object[] { Message.Create(c.Handle, 0x0100, (IntPtr)Keys.F6, IntPtr.Zero) });
+
+			// No record open: the macro runs and finds no record to type into.
+			string sMessage = null;
+			m_DialogAction = dlg => { sMessage = MessageText(dlg); dlg.Close(); };
+			pressF6(app);
+			Assert.Contains("No record is open", sMessage);
+
+			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
+			RecordEditor editor = app.m_RecordManager.GetActiveRecord().editor;
+			int n245 = FindLine(editor, "245");
+			editor.SetActiveItem(RecordEditor.MarcColumn.eFieldContent, n245, 0, false);
+			pressF6(editor.GetActiveControl());
+			Assert.StartsWith("Cats", editor.GetVarControl(RecordEditor.MarcColumn.eFieldContent, n245).Text);
+			Exit(app);
+		}
+
 		/// <summary>
 		/// Answers the logon dialog with the seed's first user, and every message box with OK,
 		/// keeping its text.
