@@ -541,8 +541,6 @@ namespace Connex.Tests
 			app.CJKInputCombo.Text = "chung";
 			app.CJKEntrySearchButton.PerformClick();
 			Assert.Equal(nPinyin, app.ResultsSplitButton.DropDownItems.Count);
-			// The toolbar holds the focus: the character goes where the caret was.
-			editor.ActiveControl = null;
 			app.ResultsSplitButton.DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "\u4E2D").PerformClick();
 			// Hepburn in katakana, McCune-Reischauer in hangul.
 			app.modifiedHepburnHPToolStripMenuItem.PerformClick();
