@@ -316,58 +316,119 @@ namespace Connex.Tests
 			};
 		}
 
+		/// <summary>
+		/// The Z39.50 target the test started (StartZebra), stopped with the test.
+		/// </summary>
+		private Process m_Zebra = null;
+
+		public override void Dispose()
+		{
+			if (m_Zebra != null)
+			{
+				m_Zebra.Kill();
+				m_Zebra.WaitForExit();
+			}
+			base.Dispose();
+		}
+
+		private static int FreePort()
+		{
+			System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			int nPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return nPort;
+		}
+
+		/// <summary>
+		/// Indexes stubs/Z3950Server (zebra.cfg, Sample.mrc) into the test's data folder and starts
+		/// Zebra on a free port as the README does; returns the port.
+		/// </summary>
+		private int StartZebra()
+		{
+			string sServer = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ToolsTests).Assembly.Location), "../../../../../stubs/Z3950Server/"));
+			string sFolder = Path.Combine(m_sDataDir, "zebra");
+			Directory.CreateDirectory(sFolder);
+			string sConfig = "-c \"" + sServer + "zebra.cfg\" ";
+			int nPort = FreePort();
+			foreach (string sArgs in new string[] { "init", "-d Sample update \"" + sServer + "Sample.mrc\"" })
+			{
+				Process p = Process.Start(new ProcessStartInfo("zebraidx", sConfig + sArgs) { WorkingDirectory = sFolder, UseShellExecute = false, RedirectStandardError = true });
+				string sLog = p.StandardError.ReadToEnd();
+				p.WaitForExit();
+				Assert.True(p.ExitCode == 0, sLog);
+			}
+			m_Zebra = Process.Start(new ProcessStartInfo("zebrasrv", "-S -l zebrasrv.log " + sConfig + "tcp:localhost:" + nPort) { WorkingDirectory = sFolder, UseShellExecute = false });
+			Pump(() =>
+			{
+				try { new System.Net.Sockets.TcpClient("localhost", nPort).Close(); return true; }
+				catch (System.Net.Sockets.SocketException) { return false; }
+			});
+			return nPort;
+		}
+
 		[Fact]
-		public void Z3950SearchFindsRecordsOfTheTargetFileAndOpensThem()
+		public void Z3950SearchFindsRecordsOfTheTargetAndOpensThem()
 		{
 			AppDesktop app = Start();
+			app.m_Options.Z3950Port = StartZebra();
 			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
 			app.ToolsZ3950ConnectMenu.PerformClick();
 			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
 
-			// Words match in any order and without their marks; two hits open in a list.
-			AnswerZ3950Search("Subject", "STORIES sea");
+			// A title word in any case; three hits open in a list.
+			AnswerZ3950Search("Title", "ADVENTURES");
 			app.ToolsZ3950SearchMenu.PerformClick();
 			ListLib.ListBase list = app.m_ListManager.GetActiveList();
 			Assert.Equal((int)DataLib.HitList.ListType.Z3950, list.ListType);
-			Assert.Equal(2, list.RowCount);
+			Assert.Equal(3, list.RowCount);
 			string sDescription = AppDesktop.m_MessageResourceMgr.GetString("ListHeadingDescription", AppDesktop.m_ci);
-			Assert.Equal("Melville, Herman. Moby-Dick, or, The whale. Harper & Brothers. 1851.", list.GetCellText(sDescription, 0));
+			Assert.Equal("Carroll, Lewis. Alice's adventures in wonderland. Macmillan. 1865.", list.GetCellText(sDescription, 0));
 			Assert.True(app.m_ListManager.GetItem(2));
 			CatRecord rec = app.m_RecordManager.GetActiveRecord();
-			Assert.Equal("Vingt mille lieues sous les mers /", ((VarField)((MarcRecord)rec).GetFirstField("245")).GetSubfield('a').Data);
+			Assert.Equal("Adventures of Huckleberry Finn /", ((VarField)((MarcRecord)rec).GetFirstField("245")).GetSubfield('a').Data);
 
-			// A single hit opens as its record; a name is found without its diacritics.
-			AnswerZ3950Search("Author", "bronte");
+			// Every word of the term, in any order; a single hit opens as its record.
+			AnswerZ3950Search("Title", "holmes adventures");
 			app.ToolsZ3950SearchMenu.PerformClick();
 			rec = app.m_RecordManager.GetActiveRecord();
-			Assert.Equal("Brontë, Charlotte,", ((VarField)((MarcRecord)rec).GetFirstField("100")).GetSubfield('a').Data);
+			Assert.Equal("Doyle, Arthur Conan,", ((VarField)((MarcRecord)rec).GetFirstField("100")).GetSubfield('a').Data);
 
-			// A title word is not searched as a subject.
+			// A subject word is not searched as a title; a database the target lacks is reported
+			// by the search.
 			string sMessage = null;
-			AnswerZ3950Search("Subject", "prejudice");
-			Action<Form> answerSearch = m_DialogAction;
-			m_DialogAction = dlg =>
+			Action<Form> answerSearch = null;
+			Action<Form> answerMessage = dlg =>
 			{
 				answerSearch(dlg);
 				m_DialogAction = box => { sMessage = MessageText(box); box.Close(); };
 			};
+			AnswerZ3950Search("Title", "whaling");
+			answerSearch = m_DialogAction;
+			m_DialogAction = answerMessage;
 			app.ToolsZ3950SearchMenu.PerformClick();
 			Assert.Equal(AppDesktop.m_MessageResourceMgr.GetString("NOHITS", AppDesktop.m_ci), sMessage);
 
 			app.ToolsZ3950DisconnectMenu.PerformClick();
 			Assert.True(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950ConnectMenu"));
+			app.m_Options.Z3950Database = "Nowhere";
+			app.ToolsZ3950ConnectMenu.PerformClick();
+			m_DialogAction = answerMessage;
+			app.ToolsZ3950SearchMenu.PerformClick();
+			Assert.Contains("/Nowhere failed: ", sMessage);
 			Exit(app);
 		}
 
 		[Fact]
-		public void Z3950TargetWithoutItsDatabaseCannotBeConnected()
+		public void Z3950TargetNotRunningIsReported()
 		{
 			AppDesktop app = Start();
-			app.m_Options.Z3950Database = "Nowhere";
+			int nPort = FreePort();
+			app.m_Options.Z3950Port = nPort;
 			string sMessage = null;
 			m_DialogAction = dlg => { sMessage = MessageText(dlg); dlg.Close(); };
 			app.ToolsZ3950ConnectMenu.PerformClick();
-			Assert.Contains("localhost:210/Nowhere", sMessage);
+			Assert.Contains("localhost:" + nPort + "/Sample could not be reached", sMessage);
 			Assert.False(app.m_menuUpdateHandlers.GetMenuEnableState("ToolsZ3950SearchMenu"));
 			Exit(app);
 		}

@@ -1,18 +1,12 @@
 // Stand-in for the outside Z39.50 client library (Z3950SearchLib) the program uses for Tools >
 // Z39.50: it connects to the target the options name (host, port, database), searches it and
-// disconnects. No Z39.50 server can be had here, so the stand-in is its own target: a target's
-// database is a file of MARC 21 records (ISO 2709, MARC-8 or UTF-8 as each leader says) named
-// after the database, shipped beside this file and copied to the Z3950 folder beside the program
-// (Sample.mrc, in MARC-8, for the database "Sample"). A search really reads that file and matches
-// the records' fields for the Bib-1 use attribute asked for; the hits come back as the records'
-// ISO 2709 octets, as a server sends them.
+// disconnects. The Z39.50 work is handed on to Debian's libyaz (package libyaz5, libyaz.so.5)
+// through its ZOOM C API: a connection to host:port for the database, a PQF search by the Bib-1
+// use attribute, and each hit's raw ISO 2709 octets (record syntax USMARC). The target is a
+// Z39.50 server of its own; the one shipped is Debian's Zebra (idzebra-2.0) serving
+// stubs/Z3950Server/Sample.mrc as the database "Sample" (see the README).
 using System;
-using System.Collections;
-using System.Globalization;
-using System.IO;
-using System.Reflection;
-using System.Text;
-using System.Text.RegularExpressions;
+using System.Runtime.InteropServices;
 
 namespace Z3950SearchLib
 {
@@ -36,19 +30,36 @@ namespace Z3950SearchLib
 			Any = 1016
 		}
 
-		private const string TARGETS_FOLDER = "Z3950";
-		private const string TARGET_FILE_EXTENSION = ".mrc";
-		private const byte RECORD_TERMINATOR = 0x1D;
-		private const char FIELD_TERMINATOR = '\x1E';
-		private const char SUBFIELD_DELIMITER = '\x1F';
+		private const string YAZ = "libyaz.so.5";
+
+		[DllImport(YAZ)]
+		private static extern IntPtr ZOOM_connection_create(IntPtr pOptions);
+		[DllImport(YAZ)]
+		private static extern void ZOOM_connection_option_set(IntPtr pConnection, string sKey, string sValue);
+		[DllImport(YAZ)]
+		private static extern void ZOOM_connection_connect(IntPtr pConnection, string sHost, int nPort);
+		[DllImport(YAZ)]
+		private static extern int ZOOM_connection_error(IntPtr pConnection, out IntPtr pMessage, out IntPtr pAddInfo);
+		[DllImport(YAZ)]
+		private static extern IntPtr ZOOM_connection_search_pqf(IntPtr pConnection, string sQuery);
+		[DllImport(YAZ)]
+		private static extern UIntPtr ZOOM_resultset_size(IntPtr pResultSet);
+		[DllImport(YAZ)]
+		private static extern IntPtr ZOOM_resultset_record(IntPtr pResultSet, UIntPtr nPos);
+		[DllImport(YAZ)]
+		private static extern IntPtr ZOOM_record_get(IntPtr pRecord, string sType, out int nLength);
+		[DllImport(YAZ)]
+		private static extern void ZOOM_resultset_destroy(IntPtr pResultSet);
+		[DllImport(YAZ)]
+		private static extern void ZOOM_connection_destroy(IntPtr pConnection);
 
 		private string m_sHost;
 		private int m_nPort;
 		private string m_sDatabase;
 		/// <summary>
-		/// The target's records (ISO 2709 octets) while connected; null otherwise.
+		/// The ZOOM connection while connected; IntPtr.Zero otherwise.
 		/// </summary>
-		private ArrayList m_alRecords = null;
+		private IntPtr m_pConnection = IntPtr.Zero;
 
 		public Z3950Connection(string sHost, int nPort, string sDatabase)
 		{
@@ -67,7 +78,7 @@ namespace Z3950SearchLib
 
 		public bool Connected
 		{
-			get { return m_alRecords != null; }
+			get { return m_pConnection != IntPtr.Zero; }
 		}
 
 		/// <summary>
@@ -75,38 +86,28 @@ namespace Z3950SearchLib
 		/// </summary>
 		public void Connect()
 		{
-			string sFolder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), TARGETS_FOLDER);
-			string sFile = Path.Combine(sFolder, (m_sDatabase == null ? "" : m_sDatabase) + TARGET_FILE_EXTENSION);
-			if (String.IsNullOrEmpty(m_sHost) || String.IsNullOrEmpty(m_sDatabase) || !File.Exists(sFile))
+			IntPtr pConnection = ZOOM_connection_create(IntPtr.Zero);
+			ZOOM_connection_option_set(pConnection, "databaseName", m_sDatabase);
+			ZOOM_connection_option_set(pConnection, "preferredRecordSyntax", "usmarc");
+			ZOOM_connection_connect(pConnection, m_sHost, m_nPort);
+			string sError = Error(pConnection);
+			if (sError != null)
 			{
-				throw new Z3950Exception("The Z39.50 target " + Target + " could not be reached.");
+				ZOOM_connection_destroy(pConnection);
+				throw new Z3950Exception("The Z39.50 target " + Target + " could not be reached: " + sError);
 			}
-			ArrayList alRecords = new ArrayList();
-			byte[] abFile = File.ReadAllBytes(sFile);
-			for (int nStart = 0, nEnd; nStart < abFile.Length; nStart = nEnd + 1)
-			{
-				nEnd = Array.IndexOf(abFile, RECORD_TERMINATOR, nStart);
-				nEnd = (nEnd < 0) ? abFile.Length - 1 : nEnd;
-				// A record is its leader and more, up to and with its terminator.
-				if (nEnd - nStart > 24)
-				{
-					byte[] abRecord = new byte[nEnd - nStart + 1];
-					Array.Copy(abFile, nStart, abRecord, 0, abRecord.Length);
-					alRecords.Add(abRecord);
-				}
-			}
-			m_alRecords = alRecords;
+			m_pConnection = pConnection;
 		}
 
 		public void Disconnect()
 		{
-			m_alRecords = null;
+			ZOOM_connection_destroy(m_pConnection);
+			m_pConnection = IntPtr.Zero;
 		}
 
 		/// <summary>
 		/// Searches the target for the records whose fields of the use attribute hold every word
-		/// of the term (an ISBN, ISSN or local number matches at the start, without hyphens).
-		/// Returns the hits as ISO 2709 records.
+		/// of the term. Returns the hits as ISO 2709 records.
 		/// </summary>
 		public byte[][] Search(UseAttribute eUse, string sTerm)
 		{
@@ -114,110 +115,51 @@ namespace Z3950SearchLib
 			{
 				throw new Z3950Exception("Not connected to a Z39.50 target.");
 			}
-			string[] asWords = Words(sTerm);
-			ArrayList alHits = new ArrayList();
-			if (asWords.Length == 0)
+			// The words of the term as a word list (structure 6), quoted as PQF quotes a term.
+			string sQuery = "@attr 1=" + ((int)eUse).ToString() + " @attr 4=6 \"" + sTerm.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+			IntPtr pResultSet = ZOOM_connection_search_pqf(m_pConnection, sQuery);
+			try
 			{
-				return new byte[0][];
-			}
-			foreach (byte[] abRecord in m_alRecords)
-			{
-				string sIndexed = IndexedText(abRecord, eUse);
-				bool bMatch = true;
-				if (eUse == UseAttribute.ISBN || eUse == UseAttribute.ISSN || eUse == UseAttribute.LocalNumber)
+				string sError = Error(m_pConnection);
+				int nHits = (sError == null) ? (int)ZOOM_resultset_size(pResultSet) : 0;
+				byte[][] aabRecords = new byte[nHits][];
+				for (int i = 0; i < nHits; i++)
 				{
-					// A number is one word however it is hyphenated.
-					bMatch = (" " + String.Join(" ", Words(sIndexed.Replace("-", "")))).IndexOf(" " + String.Join("", Words(sTerm.Replace("-", "")))) >= 0;
-				}
-				else
-				{
-					string sFieldWords = " " + String.Join(" ", Words(sIndexed)) + " ";
-					foreach (string sWord in asWords)
+					int nLength = 0;
+					IntPtr pRecord = ZOOM_resultset_record(pResultSet, (UIntPtr)i);
+					IntPtr pData = (pRecord == IntPtr.Zero) ? IntPtr.Zero : ZOOM_record_get(pRecord, "raw", out nLength);
+					if (pData == IntPtr.Zero)
 					{
-						bMatch &= sFieldWords.IndexOf(" " + sWord + " ") >= 0;
+						sError = Error(m_pConnection) ?? "record " + (i + 1).ToString() + " was not sent";
+						break;
 					}
+					aabRecords[i] = new byte[nLength];
+					Marshal.Copy(pData, aabRecords[i], 0, nLength);
 				}
-				if (bMatch)
+				if (sError != null)
 				{
-					alHits.Add(abRecord);
+					throw new Z3950Exception("The search of the Z39.50 target " + Target + " failed: " + sError);
 				}
+				return aabRecords;
 			}
-			return (byte[][])alHits.ToArray(typeof(byte[]));
-		}
-
-		/// <summary>
-		/// The text of the record's fields that the use attribute searches, fields separated by
-		/// spaces.
-		/// </summary>
-		private static string IndexedText(byte[] abRecord, UseAttribute eUse)
-		{
-			StringBuilder sb = new StringBuilder();
-			// The leader and the directory (12 characters an entry, up to the base address) are ASCII.
-			string sRecord = Encoding.ASCII.GetString(abRecord);
-			int nBase = int.Parse(sRecord.Substring(12, 5), CultureInfo.InvariantCulture);
-			for (int nEntry = 24; nEntry + 12 <= nBase - 1; nEntry += 12)
+			finally
 			{
-				string sTag = sRecord.Substring(nEntry, 3);
-				int nLength = int.Parse(sRecord.Substring(nEntry + 3, 4), CultureInfo.InvariantCulture);
-				int nStart = int.Parse(sRecord.Substring(nEntry + 7, 5), CultureInfo.InvariantCulture);
-				if (!IsIndexed(sTag, eUse))
-				{
-					continue;
-				}
-				// A MARC-8 record's letters are ASCII; its diacritics and special characters are left
-				// out of the words.
-				string sField = (abRecord[9] == 'a') ? Encoding.UTF8.GetString(abRecord, nBase + nStart, nLength)
-					: Regex.Replace(Encoding.GetEncoding(28591).GetString(abRecord, nBase + nStart, nLength), "[\u0080-\u00FF]", "");
-				sField = sField.TrimEnd(FIELD_TERMINATOR);
-				string[] asParts = sField.Split(SUBFIELD_DELIMITER);
-				// A data field: indicators, then subfields (code and value); a control field: its data.
-				for (int i = (asParts.Length > 1) ? 1 : 0; i < asParts.Length; i++)
-				{
-					sb.Append(' ').Append((asParts.Length > 1 && asParts[i].Length > 0) ? asParts[i].Substring(1) : asParts[i]);
-				}
-			}
-			return sb.ToString();
-		}
-
-		private static bool IsIndexed(string sTag, UseAttribute eUse)
-		{
-			switch (eUse)
-			{
-				case UseAttribute.Title:
-					return sTag == "130" || sTag == "240" || sTag == "245" || sTag == "246" || sTag == "440" || sTag == "490" || sTag == "730" || sTag == "740";
-				case UseAttribute.PersonalName:
-					return sTag == "100" || sTag == "600" || sTag == "700";
-				case UseAttribute.Author:
-					return sTag == "100" || sTag == "110" || sTag == "111" || sTag == "700" || sTag == "710" || sTag == "711";
-				case UseAttribute.Subject:
-					return sTag.StartsWith("6");
-				case UseAttribute.ISBN:
-					return sTag == "020";
-				case UseAttribute.ISSN:
-					return sTag == "022";
-				case UseAttribute.LocalNumber:
-					return sTag == "001";
-				default:
-					return sTag != "008";
+				ZOOM_resultset_destroy(pResultSet);
 			}
 		}
 
 		/// <summary>
-		/// The words of a text: lower case, without marks, split at spaces and punctuation.
+		/// The connection's last error (its message and additional information), null for none.
 		/// </summary>
-		private static string[] Words(string sText)
+		private static string Error(IntPtr pConnection)
 		{
-			StringBuilder sb = new StringBuilder();
-			foreach (char c in (sText == null ? "" : sText).Normalize(NormalizationForm.FormD).ToLowerInvariant())
+			IntPtr pMessage, pAddInfo;
+			if (ZOOM_connection_error(pConnection, out pMessage, out pAddInfo) == 0)
 			{
-				UnicodeCategory eCategory = CharUnicodeInfo.GetUnicodeCategory(c);
-				if (eCategory == UnicodeCategory.NonSpacingMark)
-				{
-					continue;
-				}
-				sb.Append(Char.IsLetterOrDigit(c) ? c : ' ');
+				return null;
 			}
-			return sb.ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			string sAddInfo = Marshal.PtrToStringAnsi(pAddInfo);
+			return Marshal.PtrToStringAnsi(pMessage) + (String.IsNullOrEmpty(sAddInfo) ? "" : " (" + sAddInfo + ")");
 		}
 	}
 
