@@ -16,6 +16,10 @@ namespace Connex.Tests
 		protected readonly string m_sDataDir = Path.Combine(Path.GetTempPath(), "connex-tests-" + Guid.NewGuid().ToString("N"));
 		protected System.Windows.Forms.Timer m_DialogTimer = new System.Windows.Forms.Timer();
 		protected Action<Form> m_DialogAction = null;
+		/// <summary>
+		/// Answers the save question of a changed record that closes; unset, Close Record.
+		/// </summary>
+		protected Action<Form> m_SavePromptAction = null;
 		protected HostStandIn m_Host = null;
 
 		protected AppTestBase()
@@ -28,6 +32,13 @@ namespace Connex.Tests
 				{
 					if (f is PromptForUILanguageDlg)
 						f.DialogResult = DialogResult.OK;
+					else if (f is TemplateEditor.SaveLocalOrOnlinePromptDlg && f.Modal)
+					{
+						Action<Form> action = m_SavePromptAction ?? (ask => ((Button)ask.Controls.Find("CloseRecord", true)[0]).PerformClick());
+						m_SavePromptAction = null;
+						action(f);
+						return;
+					}
 					else if (f.Modal && m_DialogAction != null)
 					{
 						Action<Form> action = m_DialogAction;
@@ -94,8 +105,6 @@ namespace Connex.Tests
 
 		internal static void Exit(AppDesktop app)
 		{
-			// Changed records close without the save question.
-			app.m_RecordManager.DisplayMessages = false;
 			app.FileExitMenu.PerformClick();
 			Pump(() => app.IsDisposed);
 		}

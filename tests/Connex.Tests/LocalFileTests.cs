@@ -271,10 +271,10 @@ namespace Connex.Tests
 			AppDesktop app = Start();
 			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
 			TypeField(app, "245", "Closing rivers");
-			m_DialogAction = ask => ((Button)ask.Controls.Find("IDCANCEL", true)[0]).PerformClick();
+			m_SavePromptAction = ask => ((Button)ask.Controls.Find("IDCANCEL", true)[0]).PerformClick();
 			app.WindowCloseAllMenu.PerformClick();
 			Assert.Equal(1, app.m_RecordManager.RecordCount);
-			m_DialogAction = ask => ((Button)ask.Controls.Find("Local", true)[0]).PerformClick();
+			m_SavePromptAction = ask => ((Button)ask.Controls.Find("Local", true)[0]).PerformClick();
 			app.WindowCloseAllMenu.PerformClick();
 			Assert.Equal(0, app.m_RecordManager.RecordCount);
 			AnswerSearch("Title", "closing rivers");
@@ -282,7 +282,7 @@ namespace Connex.Tests
 			Assert.Equal("Closing rivers", SubfieldA(Active(app), "245"));
 			// Close Record drops the changes.
 			TypeField(app, "245", "Dropped rivers");
-			m_DialogAction = ask => ((Button)ask.Controls.Find("CloseRecord", true)[0]).PerformClick();
+			m_SavePromptAction = ask => ((Button)ask.Controls.Find("CloseRecord", true)[0]).PerformClick();
 			app.WindowCloseAllMenu.PerformClick();
 			Assert.Equal(0, app.m_RecordManager.RecordCount);
 			AnswerSearch("Title", "closing rivers");
