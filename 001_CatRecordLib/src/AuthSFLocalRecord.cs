@@ -332,7 +332,7 @@ namespace CatRecordLib
 
 		public override bool IsOnline()
 		{
-			return false;
+			return m_databaseId == Db.Type.OnlineAuthSavefile;
 		}
 
 		// set up the header on the editor window

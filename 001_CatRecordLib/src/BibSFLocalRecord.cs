@@ -146,8 +146,8 @@ namespace CatRecordLib
 
 		public override bool IsOnline()
 		{
-			// A local saved record is never online.
-			bool bOnline = false;
+			// A local saved record is online only once saved to the online save file.
+			bool bOnline = (m_databaseId == Db.Type.OnlineBibSavefile);
 
 			return bOnline;
 		}

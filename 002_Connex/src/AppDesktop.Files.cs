@@ -333,8 +333,9 @@ namespace Connex
 			{
 				string sNote;
 				CatRecord rec;
-				if (m_LocalDbUI.GetItem(hits, i, out sNote, out rec) > 0 && rec.MyStatus == EcsMyStatus
-					&& m_HostSession.SaveOnline(rec, false) != -1 && localDB.m_LocalFile.Delete(rec.SavefileNumber) == Db.Status.OK)
+				int nSaveFileNum = m_LocalDbUI.GetItem(hits, i, out sNote, out rec);
+				if (nSaveFileNum > 0 && rec.MyStatus == EcsMyStatus
+					&& m_HostSession.SaveOnline(rec, false) != -1 && localDB.m_LocalFile.Delete(nSaveFileNum) == Db.Status.OK)
 				{
 					nReturned++;
 				}

@@ -3250,8 +3250,9 @@ ConnexionUISchema.statusCode rescode =
 
 									// The server may move the record to a different database (for
 									// example, into the save file). The client type is updated to
-									// match.
+									// match, and the record keeps its number in the save file.
 									catRecord.DatabaseID = Db.GetDbType(DatabaseID);
+									catRecord.SavefileNumber = (int)nVELTARIXNumber;
 								}
 
 								break;

@@ -105,10 +105,15 @@ namespace Connex.Tests
 			AppDesktop app = LogOn();
 			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
 			MarcRecord rec = (MarcRecord)ActiveRecord(app);
-			rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling /";
 			Answer();
 			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
 			Assert.Equal(new string[] { "Bibliographic record saved to the online save file. Save file number: 1" }, m_asShown.ToArray());
+			// Saved again, the window's record updates its save file record.
+			for (int i = 0; i < rec.editor.FieldCount; i++)
+				if (rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldTag, i).Text == "245")
+					rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, i).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
 			// A WorldCat record is saved as a copy that keeps the holdings of its master.
 			Answer(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
