@@ -3566,7 +3566,11 @@ namespace Connex
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			if (rec.IsOnline())
 			{
-				m_HostSession.Delete(rec, true);
+				if (MessageBox.Show(this, m_MessageResourceMgr.GetString("OnlineDeleteConfirm", m_ci), AppName,
+					MessageBoxButtons.YesNo) == DialogResult.Yes && m_HostSession.Delete(rec, true))
+				{
+					m_RecordManager.RemoveRecordNoSavedPrompt(rec);
+				}
 			}
 			else if (rec.IsSavedLocally())
 			{

@@ -149,8 +149,11 @@ namespace Connex.Tests
 			Assert.True(copy.Held);
 			Assert.Equal(2, copy.HoldingsCount);
 
-			// Deleted from the save file, the record is found no more.
+			// Deleted from the save file when the user agrees, the record's window closes and it is found no more.
+			int nOpen = app.m_RecordManager.RecordCount;
+			m_DialogAction = confirm => ClickButton(confirm, "Yes");
 			app.ActionDeleteRecordMenu.PerformClick();
+			Assert.Equal(nOpen - 1, app.m_RecordManager.RecordCount);
 			Answer(IndexAndTerm("SaveFileNumber", "2"));
 			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
 			Assert.Contains("No records found for sf:2.", m_asShown[0]);
