@@ -96,13 +96,16 @@ namespace HostServer
 				{
 					bool bAuth = abRecord.Length > 6 && abRecord[6] == 'z';
 					databaseId nDatabaseId = bAuth ? databaseId.CorcAuthDBSave : databaseId.corc3Save;
-					Type recordType = RecordType(nDatabaseId);
-					string sXml = FromMarc(abRecord, recordType.Name, bAuth ? null : request.myStatus);
+					string sMyStatus = bAuth ? null : request.myStatus;
 					// the record must read as its database's record type
-					new XmlSerializer(recordType).Deserialize(new StringReader(sXml));
-					long lNumber = Convert.ToInt64(m_Store.Scalar("SELECT IFNULL(MAX(number), 0) + 1 FROM records WHERE db = @p0", (int)nDatabaseId));
-					m_Store.Execute("INSERT INTO records (db, number, xml, replaced) VALUES (@p0, @p1, @p2, @p3)",
-						(int)nDatabaseId, lNumber, sXml, DateTime.Now.ToString("yyyyMMddHHmmss.f"));
+					object record = RecordSerializer(nDatabaseId).Deserialize(new StringReader(FromMarc(abRecord, RecordType(nDatabaseId).Name, sMyStatus)));
+					long lNumber = Convert.ToInt64(m_Store.Scalar("SELECT COALESCE(MAX(number), 0) + 1 FROM savefile WHERE inst_code = @p0 AND db = @p1",
+						session.InstitutionCode, (int)nDatabaseId));
+					// as a record saved from elsewhere (Host.Files.cs): in-process, imported
+					SetAdmin(record, session, lNumber, null, "in-process", sMyStatus, "imported");
+					m_Store.Execute("INSERT INTO savefile (inst_code, db, number, xml, workflow, my_status, source, saved) "
+						+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)", session.InstitutionCode, (int)nDatabaseId, lNumber,
+						FileXml(record, nDatabaseId), "in-process", sMyStatus, "imported", DateTime.UtcNow.Ticks);
 					if (bAuth)
 					{
 						response.authCount++;

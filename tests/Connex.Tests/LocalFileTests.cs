@@ -533,8 +533,8 @@ namespace Connex.Tests
 				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
 			};
 			app.FileImportRecordsMenu.PerformClick();
-			Assert.Equal(2, HostCount("SELECT COUNT(*) FROM records WHERE db = " + (int)databaseId.corc3Save));
-			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM records WHERE db = " + (int)databaseId.CorcAuthDBSave));
+			Assert.Equal(2, HostCount("SELECT COUNT(*) FROM savefile WHERE db = " + (int)databaseId.corc3Save));
+			Assert.Equal(1, HostCount("SELECT COUNT(*) FROM savefile WHERE db = " + (int)databaseId.CorcAuthDBSave));
 
 			// The host gives the MARC 21 export data of a record it is sent.
 			HostRecordData data = new HostRecordData();
