@@ -415,7 +415,17 @@ namespace Connex
 			Cursor = Cursors.WaitCursor;
 			foreach (byte[] abRecord in SplitMarcRecords(abFile))
 			{
-				CatRecord rec = m_RecordManager.CreateLocalImportRecord(abRecord, dlg.BibMyStatus);
+				CatRecord rec;
+				try
+				{
+					rec = m_RecordManager.CreateLocalImportRecord(abRecord, dlg.BibMyStatus);
+				}
+				catch (Exception e)
+				{
+					// a record that is not MARC 21 is told and left out
+					MessageBox.Show(this, e.Message, AppName);
+					continue;
+				}
 				if (rec == null)
 				{
 					continue;

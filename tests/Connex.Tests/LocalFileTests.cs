@@ -279,12 +279,16 @@ namespace Connex.Tests
 		public void ImportPutsEachRecordOfAMarcFileInTheLocalFileOfItsKind()
 		{
 			AppDesktop app = Start();
+			// a last record that is not MARC 21 is told and left out
+			string sFile = Path.Combine(m_sDataDir, "import.mrc");
+			File.Copy(DataFile("import3.mrc"), sFile);
+			File.AppendAllText(sFile, "not MARC 21\x1D");
 			m_DialogAction = dlg =>
 			{
-				dlg.Controls["FilePathTextBox"].Text = DataFile("import3.mrc");
+				dlg.Controls["FilePathTextBox"].Text = sFile;
 				((RadioButton)dlg.Controls["groupBox2"].Controls["panel2"].Controls["ImportToLocalRadioButton"]).Checked = true;
 				dlg.GetType().GetField("m_sMyStatus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, "imported");
-				m_DialogAction = message => message.Close();
+				m_DialogAction = unread => { m_DialogAction = message => message.Close(); unread.Close(); };
 				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
 			};
 			app.FileImportRecordsMenu.PerformClick();
