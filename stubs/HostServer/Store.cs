@@ -66,7 +66,11 @@ namespace HostServer
 			using (SqliteCommand command = Command(sSql, aoValues))
 			using (SqliteDataReader reader = command.ExecuteReader())
 			{
-				DataTable table = new DataTable();
+				// the provider marks each column of a composite key unique: its constraints are not
+				// enforced on rows that are only read
+				DataSet set = new DataSet();
+				set.EnforceConstraints = false;
+				DataTable table = set.Tables.Add();
 				table.Load(reader);
 				return table;
 			}

@@ -368,6 +368,9 @@ namespace Connex.Tests
 			// the user's own session is open
 			Assert.StartsWith("100-200-300|ABC|1001|full|ABCA|1|", found[0]);
 
+			Answer(Term("huckleberry"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			app.ActionLockWorldCatRecordMenu.PerformClick();
 			Answer(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
 			app.VELTARIXDumpCDFMenu.PerformClick();
@@ -377,7 +380,7 @@ namespace Connex.Tests
 			Assert.Contains("Moby-Dick, or, The whale /", sDump);
 			dump.Close();
 
-			// The lock of the record open is listed with the institution's locks, and unlocked.
+			// The locks of the records open are listed with the institution's locks; the first is unlocked.
 			app.ActionLockWorldCatRecordMenu.PerformClick();
 			Assert.True(ActiveRecord(app).Locked);
 			List<string> unlocked = new List<string>();
@@ -395,9 +398,9 @@ namespace Connex.Tests
 				dlg.DialogResult = DialogResult.Cancel;
 			};
 			app.VELTARIXActiveLockInformationMenu.PerformClick();
-			Assert.Single(found);
+			Assert.Equal(2, found.Count);
 			Assert.StartsWith("100003|100-200-300|ABC|", found[0]);
-			Assert.Empty(unlocked);
+			Assert.StartsWith("100004|", Assert.Single(unlocked));
 
 			// A record other institutions hold stays; one no other holds is deleted.
 			Answer();
