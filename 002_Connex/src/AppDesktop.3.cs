@@ -2230,7 +2230,7 @@ namespace Connex
 		/// </summary>
 		private void FilePrintLabelsMenu_Click(object sender, System.EventArgs e)
 		{
-			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecordFromEditor() : null;
 			if (rec == null || !rec.IsBibRecord())
 			{
 				return;

@@ -170,7 +170,8 @@ namespace Connex.Tests
 			Assert.Contains("Melville, Herman", sText);
 			Assert.Equal(Utility.ActionsStatus.COMPLETE, rec.LabelStatus);
 
-			// File > Print Labels with the output to a file.
+			// File > Print Labels of a record just typed, with the output to a file.
+			Book(app, "The whale atlas", "049  [REF]ABCA", "090  QL737.C4 \u01C2b W43 2001");
 			app.m_Options.LabelPrintOutputToFile = true;
 			app.FilePrintLabelsMenu.PerformClick();
 			string sFile = File.ReadAllText(Path.Combine(app.AppDataPath, app.m_Options.LabelPrintFile));
