@@ -62,7 +62,6 @@ namespace Connex
 					return bLoggedOn && bAuth && !bCD;
 
 				// Edit: commands answered by the host
-				case "EditValidateMenu":
 				case "EditControlHeadingsAllMenu":
 				case "EditControlHeadingsSingleMenu":
 				case "EditControlHeadingsUncontrolSingleMenu":
@@ -81,6 +80,8 @@ namespace Connex
 				case "EditConstantDataLocalApplyFromListMenu":
 				case "EditDeriveNewWorldCatRecordMenu":
 				case "EditDeriveNewConstantDataMenu":
+				// logged off, a record is validated at the validation address
+				case "EditValidateMenu":
 					return bRec && !bCD;
 				case "EditConstantDataLocalSetAsDefaultMenu":
 					return bCD;

@@ -1240,6 +1240,10 @@ namespace TemplateEditor
 		public void RemoveExtraFields(int nFields)
 		{
 			int nKeep = Math.Max(nFields, m_nNextVarFieldAdded);
+			// The caret leaves the lines taken away first: a line's control taken away with the
+			// focus would leave the keyboard nowhere and the highlight on a line that is gone.
+			if(nKeep > 0 && CurrentVarField >= nKeep)
+				SetActiveItem(MarcColumn.eFieldContent, nKeep - 1, 0, false);
 			while(m_MarcTextArray != null && m_MarcTextArray.Count > nKeep)
 			{
 				int nIdx = m_MarcTextArray.Count - 1;

@@ -572,6 +572,12 @@ namespace Connex.Tests
 			data.record = record;
 			data.ValLevel = validationLevel._none;
 			Assert.Equal(statusCode.ok, HostUI.Validate("0", databaseId.oluc, data, out scValidationErrors, out scErrors));
+
+			// Edit > Validate of a record window
+			AnswerDialogs();
+			NewBook(app, "Roughing it");
+			Click(app.EditMenu, app.EditValidateMenu);
+			Assert.Equal(new string[] { Message("ValidateNoErrors") }, m_asShown);
 			Exit(app);
 		}
 	}
