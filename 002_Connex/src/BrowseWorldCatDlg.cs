@@ -129,7 +129,6 @@ internal class BrowseWorldCatDlg : Form
       // 
       resources.ApplyResources(this.IDOK, "IDOK");
       this.IDOK.Cursor = System.Windows.Forms.Cursors.Default;
-      this.IDOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.IDOK.Name = "IDOK";
       this.IDOK.Click += new System.EventHandler(this.IDOK_Click);
       // 
@@ -863,13 +862,9 @@ internal class BrowseWorldCatDlg : Form
          AddQueryToRetainList();
          SerializeListOfQueries();
          SaveSettings();
-      }
-      else
-      {
-         // IDOK carries DialogResult.OK, so the form would close after this handler returns. The
-         // flag makes BrowseWorldCatDlg_Closing cancel that one close and keep the dialog open for
-         // correction.
-         m_bCanClose = false;
+         // set only here: under Mono a modal form closes as soon as its DialogResult is set, so
+         // IDOK carries none and the dialog stays open for correction when the query fails
+         DialogResult = DialogResult.OK;
       }
    }
 

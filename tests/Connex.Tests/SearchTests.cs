@@ -134,13 +134,27 @@ namespace Connex.Tests
 		public void J3BrowseListsTheIndexTermsAroundTheTermAndATermOpensItsRecords()
 		{
 			AppDesktop app = LogOn();
-			AnswerDialogs(dlg =>
+			Action<Form> fill = dlg =>
 			{
 				ComboBox index = (ComboBox)dlg.Controls["IndexComboBox"];
 				index.SelectedIndex = index.FindStringExact(new System.Resources.ResourceManager("Connex.DialogStrings", typeof(AppDesktop).Assembly).GetString("BrowseIndexAUW="));
 				dlg.Controls["BrowseQueryComboBox"].Text = "twain";
-			});
+			};
+			// OK with no term is refused (its message closed, the last form open) and the dialog stays open.
+			DialogResult eEmptyTerm = DialogResult.OK;
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["BrowseQueryComboBox"].Text = "";
+				m_DialogAction = message => OpenForms()[OpenForms().Length - 1].Close();
+				dlg.BeginInvoke((Action)(() =>
+				{
+					((Button)dlg.Controls.Find("IDOK", true)[0]).PerformClick();
+					eEmptyTerm = dlg.DialogResult;
+					AnswerDialogs(fill);
+				}));
+			};
 			app.CatalogingBrowseWorldCatMenu.PerformClick();
+			Assert.Equal(DialogResult.None, eEmptyTerm);
 			ListBase list = app.m_ListManager.GetActiveList();
 			Assert.Equal((int)HitList.ListType.Browse, list.ListType);
 			Assert.Equal(new string[] { "Austen, Jane, 1775-1817", "Melville, Herman, 1819-1891", "Nantucket Whaling Museum",
