@@ -2251,7 +2251,7 @@ namespace Connex
 		/// </summary>
 		private void FilePrintLabelsMenu_Click(object sender, System.EventArgs e)
 		{
-			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecord() : null;
+			CatRecord rec = (m_RecordManager != null) ? m_RecordManager.GetActiveRecordFromEditor() : null;
 			if (rec == null || !rec.IsBibRecord())
 			{
 				return;
@@ -3587,7 +3587,11 @@ namespace Connex
 			CatRecord rec = m_RecordManager.GetActiveRecord();
 			if (rec.IsOnline())
 			{
-				m_HostSession.Delete(rec, true);
+				if (MessageBox.Show(this, m_MessageResourceMgr.GetString("OnlineDeleteConfirm", m_ci), AppName,
+					MessageBoxButtons.YesNo) == DialogResult.Yes && m_HostSession.Delete(rec, true))
+				{
+					m_RecordManager.RemoveRecordNoSavedPrompt(rec);
+				}
 			}
 			else if (rec.IsSavedLocally())
 			{

@@ -105,10 +105,15 @@ namespace Connex.Tests
 			AppDesktop app = LogOn();
 			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
 			MarcRecord rec = (MarcRecord)ActiveRecord(app);
-			rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, 3).Text = "Whaling /";
 			Answer();
 			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
 			Assert.Equal(new string[] { "Bibliographic record saved to the online save file. Save file number: 1" }, m_asShown.ToArray());
+			// Saved again, the window's record updates its save file record.
+			for (int i = 0; i < rec.editor.FieldCount; i++)
+				if (rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldTag, i).Text == "245")
+					rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, i).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
 			// A WorldCat record is saved as a copy that keeps the holdings of its master.
 			Answer(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
@@ -144,8 +149,11 @@ namespace Connex.Tests
 			Assert.True(copy.Held);
 			Assert.Equal(2, copy.HoldingsCount);
 
-			// Deleted from the save file, the record is found no more.
+			// Deleted from the save file when the user agrees, the record's window closes and it is found no more.
+			int nOpen = app.m_RecordManager.RecordCount;
+			m_DialogAction = confirm => ClickButton(confirm, "Yes");
 			app.ActionDeleteRecordMenu.PerformClick();
+			Assert.Equal(nOpen - 1, app.m_RecordManager.RecordCount);
 			Answer(IndexAndTerm("SaveFileNumber", "2"));
 			app.CatalogingSearchOnlineSaveFileMenu.PerformClick();
 			Assert.Contains("No records found for sf:2.", m_asShown[0]);
@@ -360,6 +368,9 @@ namespace Connex.Tests
 			// the user's own session is open
 			Assert.StartsWith("100-200-300|ABC|1001|full|ABCA|1|", found[0]);
 
+			Answer(Term("huckleberry"));
+			app.CatalogingSearchWorldCatMenu.PerformClick();
+			app.ActionLockWorldCatRecordMenu.PerformClick();
 			Answer(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
 			app.VELTARIXDumpCDFMenu.PerformClick();
@@ -369,7 +380,7 @@ namespace Connex.Tests
 			Assert.Contains("Moby-Dick, or, The whale /", sDump);
 			dump.Close();
 
-			// The lock of the record open is listed with the institution's locks, and unlocked.
+			// The locks of the records open are listed with the institution's locks; the first is unlocked.
 			app.ActionLockWorldCatRecordMenu.PerformClick();
 			Assert.True(ActiveRecord(app).Locked);
 			List<string> unlocked = new List<string>();
@@ -387,9 +398,9 @@ namespace Connex.Tests
 				dlg.DialogResult = DialogResult.Cancel;
 			};
 			app.VELTARIXActiveLockInformationMenu.PerformClick();
-			Assert.Single(found);
+			Assert.Equal(2, found.Count);
 			Assert.StartsWith("100003|100-200-300|ABC|", found[0]);
-			Assert.Empty(unlocked);
+			Assert.StartsWith("100004|", Assert.Single(unlocked));
 
 			// A record other institutions hold stays; one no other holds is deleted.
 			Answer();
