@@ -238,44 +238,13 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// The record as the host reads an online save file authority record (a workform or local
-		/// record saved there): the fields as GetSchemaCDFRec3 gives them, and its number in the file.
+		/// record saved there): the host form of GetSchemaCDFRec3 read as that type, and its number in the file.
 		/// </summary>
 		protected override CDFRecType4 GetSchemaCDFRec4()
 		{
-			CDFRecType4 schemaRec = new CDFRecType4();
-			System.Collections.ArrayList alItems = new System.Collections.ArrayList();
-			System.Collections.ArrayList alNames = new System.Collections.ArrayList();
-			bool bNew = GetVELTARIXNumber() <= 0;
-			foreach (FixedField fixedField in (m_fixedFieldList ?? new System.Collections.ArrayList()))
-			{
-				if (fixedField == null || fixedField.Tag == "005")
-					continue;
-				string sData = GetSchemaControlFieldData(fixedField, bNew);
-				if (fixedField.Tag == "000")
-				{
-					schemaRec.a = new leaderFieldType4();
-					schemaRec.a.Value = sData;
-					continue;
-				}
-				controlFieldType4 control = new controlFieldType4();
-				control.Value = sData;
-				alItems.Add(control);
-				alNames.Add(CatRecordScriptUtil.NameToItemsChoiceType12("c" + fixedField.Tag));
-			}
-			schemaRec.Items = (controlFieldType4[])alItems.ToArray(typeof(controlFieldType4));
-			schemaRec.ItemsElementName = (ItemsChoiceType12[])alNames.ToArray(typeof(ItemsChoiceType12));
-			alItems.Clear();
-			alNames.Clear();
-			foreach (VarField varField in (m_varFieldList ?? new System.Collections.ArrayList()))
-			{
-				if (varField != null)
-				{
-					alItems.Add(varField.GetVariableFieldType4());
-					alNames.Add(CatRecordScriptUtil.NameToItems1ChoiceType4("v" + varField.Tag));
-				}
-			}
-			schemaRec.Items1 = (variableFieldType4[])alItems.ToArray(typeof(variableFieldType4));
-			schemaRec.Items1ElementName = (Items1ChoiceType4[])alNames.ToArray(typeof(Items1ChoiceType4));
+			object record = GetSchemaCDFRec3();
+			DataLib.HTTPConnect.ConvertRecordToCDFType(databaseId.CorcAuthDBSave, ref record);
+			CDFRecType4 schemaRec = (CDFRecType4)record;
 			schemaRec.Admin = new AdminType4();
 			schemaRec.Admin.SaveFile = new SaveFileType2();
 			schemaRec.Admin.SaveFile.Slot = SavefileNumber.ToString();

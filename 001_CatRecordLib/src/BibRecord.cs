@@ -497,44 +497,13 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// The record as the host reads an online save file record (a workform or local record
-		/// saved there): the fields as GetSchemaCDFRec gives them, and its number in the file.
+		/// saved there): the host form of GetSchemaCDFRec read as that type, and its number in the file.
 		/// </summary>
 		protected override CDFRecType1 GetSchemaCDFRec1()
 		{
-			CDFRecType1 schemaRec = new CDFRecType1();
-			ArrayList alItems = new ArrayList();
-			ArrayList alNames = new ArrayList();
-			bool bNew = GetVELTARIXNumber() <= 0;
-			foreach (FixedField fixedField in (m_fixedFieldList ?? new ArrayList()))
-			{
-				if (fixedField == null || fixedField.Tag == "005")
-					continue;
-				string sData = GetSchemaControlFieldData(fixedField, bNew);
-				if (fixedField.Tag == "000")
-				{
-					schemaRec.a = new leaderFieldType1();
-					schemaRec.a.Value = sData;
-					continue;
-				}
-				controlFieldType1 control = new controlFieldType1();
-				control.Value = sData;
-				alItems.Add(control);
-				alNames.Add(CatRecordScriptUtil.NameToItemsChoiceType5("c" + fixedField.Tag));
-			}
-			schemaRec.Items = (controlFieldType1[])alItems.ToArray(typeof(controlFieldType1));
-			schemaRec.ItemsElementName = (ItemsChoiceType5[])alNames.ToArray(typeof(ItemsChoiceType5));
-			alItems.Clear();
-			alNames.Clear();
-			foreach (VarField varField in (m_varFieldList ?? new ArrayList()))
-			{
-				if (varField != null)
-				{
-					alItems.Add(varField.GetVariableFieldType1());
-					alNames.Add(CatRecordScriptUtil.NameToItems1ChoiceType1("v" + varField.Tag));
-				}
-			}
-			schemaRec.Items1 = alItems.ToArray();
-			schemaRec.Items1ElementName = (Items1ChoiceType1[])alNames.ToArray(typeof(Items1ChoiceType1));
+			object record = GetSchemaCDFRec();
+			DataLib.HTTPConnect.ConvertRecordToCDFType(databaseId.corc3Save, ref record);
+			CDFRecType1 schemaRec = (CDFRecType1)record;
 			schemaRec.Admin = new AdminType1();
 			schemaRec.Admin.SaveFile = new SaveFileType1();
 			schemaRec.Admin.SaveFile.Slot = SavefileNumber.ToString();
