@@ -286,6 +286,7 @@ namespace Connex
 			using (OpenFileDialog dlg = new OpenFileDialog())
 			{
 				dlg.Title = ECSCatalogingIngestRecordsMenu.Text.Replace("&", "");
+				dlg.InitialDirectory = AppDataPath;
 				if (dlg.ShowDialog(this) != DialogResult.OK)
 				{
 					return;
