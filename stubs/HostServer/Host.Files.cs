@@ -279,9 +279,7 @@ namespace HostServer
 				return FileRefusal(response, statusCode.outdatedRecord, "The record was changed in another session since it was read.");
 			}
 
-			long lNumber = (row != null) ? Convert.ToInt64(row["number"])
-				: Convert.ToInt64(m_Store.Scalar("SELECT COALESCE(MAX(number), 0) + 1 FROM savefile WHERE inst_code = @p0 AND db = @p1",
-					session.InstitutionCode, (int)nFileDb));
+			long lNumber = (row != null) ? Convert.ToInt64(row["number"]) : NextFileNumber(session, nFileDb);
 			// The program's rule: a new record is "new" while a workform, "in-process" once
 			// taken from elsewhere; a status not sent stays as it was.
 			string sWorkflow = bConstantData ? null
@@ -289,12 +287,8 @@ namespace HostServer
 			string sMyStatus = request.myStatus ?? ((row != null) ? row["my_status"] as string : null);
 			string sSource = request.sourceStatus ?? ((row != null) ? row["source"] as string : null);
 			object master = (request.recordNumber > 0) ? (object)request.recordNumber : ((row != null && !(row["master"] is DBNull)) ? row["master"] : null);
-			object record = AsFileRecord(sent, nFileDb);
-			SetAdmin(record, session, lNumber, sKey, sWorkflow, sMyStatus, sSource);
-			string sXml = FileXml(record, nFileDb);
-			m_Store.Execute("INSERT OR REPLACE INTO savefile (inst_code, db, number, xml, master, name, workflow, my_status, source, saved) "
-				+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)", session.InstitutionCode, (int)nFileDb, lNumber, sXml, master,
-				bConstantData ? sKey : null, sWorkflow, sMyStatus, sSource, DateTime.UtcNow.Ticks);
+			string sXml = StoreFileRecord(session, nFileDb, lNumber, AsFileRecord(sent, nFileDb), sKey, master, bConstantData ? sKey : null,
+				sWorkflow, sMyStatus, sSource);
 			if (bConstantData && request.setAsDefault)
 			{
 				SetDefaultCD(session, nFileDb, sKey, request.cdRuleSpecified ? request.cdRule.ToString() : null,
@@ -316,6 +310,30 @@ namespace HostServer
 				response.isLocked = state.isLocked;
 			}
 			return response;
+		}
+
+		/// <summary>
+		/// The number a new record of the institution's file takes.
+		/// </summary>
+		private long NextFileNumber(Session session, databaseId nFileDb)
+		{
+			return Convert.ToInt64(m_Store.Scalar("SELECT COALESCE(MAX(number), 0) + 1 FROM savefile WHERE inst_code = @p0 AND db = @p1",
+				session.InstitutionCode, (int)nFileDb));
+		}
+
+		/// <summary>
+		/// Stores a record (its admin data set) as number lNumber of the institution's file and
+		/// returns its XML.
+		/// </summary>
+		private string StoreFileRecord(Session session, databaseId nFileDb, long lNumber, object record, string sKey, object master,
+			string sName, string sWorkflow, string sMyStatus, string sSource)
+		{
+			SetAdmin(record, session, lNumber, sKey, sWorkflow, sMyStatus, sSource);
+			string sXml = FileXml(record, nFileDb);
+			m_Store.Execute("INSERT OR REPLACE INTO savefile (inst_code, db, number, xml, master, name, workflow, my_status, source, saved) "
+				+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)", session.InstitutionCode, (int)nFileDb, lNumber, sXml, master,
+				sName, sWorkflow, sMyStatus, sSource, DateTime.UtcNow.Ticks);
+			return sXml;
 		}
 
 		private static saveRecordResponse FileRefusal(saveRecordResponse response, statusCode eStatus, string sMessage)

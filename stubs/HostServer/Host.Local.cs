@@ -100,13 +100,8 @@ namespace HostServer
 					string sMyStatus = bAuth ? null : request.myStatus;
 					// the record must read as its database's record type
 					object record = RecordSerializer(nDatabaseId).Deserialize(new StringReader(FromMarc(abRecord, RecordType(nDatabaseId).Name, sMyStatus)));
-					long lNumber = Convert.ToInt64(m_Store.Scalar("SELECT COALESCE(MAX(number), 0) + 1 FROM savefile WHERE inst_code = @p0 AND db = @p1",
-						session.InstitutionCode, (int)nDatabaseId));
 					// as a record saved from elsewhere (Host.Files.cs): in-process, imported
-					SetAdmin(record, session, lNumber, null, "in-process", sMyStatus, "imported");
-					m_Store.Execute("INSERT INTO savefile (inst_code, db, number, xml, workflow, my_status, source, saved) "
-						+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)", session.InstitutionCode, (int)nDatabaseId, lNumber,
-						FileXml(record, nDatabaseId), "in-process", sMyStatus, "imported", DateTime.UtcNow.Ticks);
+					StoreFileRecord(session, nDatabaseId, NextFileNumber(session, nDatabaseId), record, null, null, null, "in-process", sMyStatus, "imported");
 					if (bAuth)
 					{
 						response.authCount++;
