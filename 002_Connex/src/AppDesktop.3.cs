@@ -1289,7 +1289,7 @@ namespace Connex
 				}
 				else
 				{
-					save.Cancel = rec.IsConstantDataRecord() ? !SaveOnlineCD(rec, false) : m_HostSession.SaveOnline(rec, true) == -1;
+					save.Cancel = !SaveRecordOnline(rec);
 				}
 			}
 			else if (rec != null)
@@ -3555,15 +3555,16 @@ namespace Connex
 			{
 				return;
 			}
-			CatRecord rec = m_RecordManager.GetActiveRecordFromEditor();
-			if (rec.IsConstantDataRecord())
-			{
-				SaveOnlineCD(rec, false);
-			}
-			else
-			{
-				m_HostSession.SaveOnline(rec, true);
-			}
+			SaveRecordOnline(m_RecordManager.GetActiveRecordFromEditor());
+		}
+
+		/// <summary>
+		/// Saves a record to the online save file, a constant data record to the online constant
+		/// data; false when it was not saved.
+		/// </summary>
+		private bool SaveRecordOnline(CatRecord rec)
+		{
+			return rec.IsConstantDataRecord() ? SaveOnlineCD(rec, false) : m_HostSession.SaveOnline(rec, true) != -1;
 		}
 
 		private void ActionSaveRecordToLocalFileMenu_Click(object sender, System.EventArgs e)

@@ -1268,14 +1268,7 @@ namespace TemplateEditor
 			if(nKeep > 0 && CurrentVarField >= nKeep)
 				SetActiveItem(MarcColumn.eFieldContent, nKeep - 1, 0, false);
 			while(m_MarcTextArray != null && m_MarcTextArray.Count > nKeep)
-			{
-				int nIdx = m_MarcTextArray.Count - 1;
-				m_ModIndicatorArray.Remove(nIdx);
-				m_MarcTagArray.Remove(nIdx);
-				m_Indicator1Array.Remove(nIdx);
-				m_Indicator2Array.Remove(nIdx);
-				m_MarcTextArray.Remove(nIdx);
-			}
+				RemoveLine(m_MarcTextArray.Count - 1);
 			FieldCount = (m_MarcTextArray == null) ? 0 : m_MarcTextArray.Count;
 			if(CurrentVarField >= FieldCount)
 				CurrentVarField = FieldCount - 1;
@@ -1413,11 +1406,7 @@ namespace TemplateEditor
 				SetFieldText(nIdx, "", "", "", "");
 			else
 			{
-				// The count drops first: removing the focused box moves the focus, and the
-				// highlight then painted must not reach the line being removed.
-				FieldCount--;
-				foreach(EditorControlArray column in new EditorControlArray[] { m_ModIndicatorArray, m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
-					column.Remove(nIdx);
+				RemoveLine(nIdx);
 				if(nIdx < m_nNextVarFieldAdded)
 					m_nNextVarFieldAdded--;
 				AdjustCurrentField(nIdx);
@@ -1430,6 +1419,17 @@ namespace TemplateEditor
 			if(bAdjustFocus)
 				SetActiveItem(MarcColumn.eFieldContent, Math.Min(nIdx, FieldCount - 1), 0, false);
 			return true;
+		}
+
+		/// <summary>
+		/// Removes the boxes of line nIdx. The count drops first: removing the focused box moves
+		/// the focus, and the highlight then painted must not reach the line being removed.
+		/// </summary>
+		private void RemoveLine(int nIdx)
+		{
+			FieldCount--;
+			foreach(EditorControlArray column in new EditorControlArray[] { m_ModIndicatorArray, m_MarcTagArray, m_Indicator1Array, m_Indicator2Array, m_MarcTextArray })
+				column.Remove(nIdx);
 		}
 
 		public void DeleteCurrentField()
