@@ -147,7 +147,9 @@ namespace CatRecordLib
 				{
 					if (cdfrec.Items[i] != null)
 					{
-						string sTag = cdfrec.ItemsElementName[i].ToString();
+						// The choice names of this schema are cbf2ChoiceN, N counting c001-c005,
+						// c008 and c009 (as NameToItemsChoiceType12 maps them)
+						string sTag = new string[] { "c001", "c002", "c003", "c004", "c005", "c008", "c009" }[(int)cdfrec.ItemsElementName[i]];
 						curField = CreateNewFixedField(cdfrec.Items[i], sTag);
 						if (curField != null) m_fixedFieldList.Add(curField);
 					}

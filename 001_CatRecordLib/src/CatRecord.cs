@@ -2919,6 +2919,9 @@ namespace CatRecordLib
             // The type-change receiver is dropped first so that no type-change event reaches a
             // record that is closing.
             m_RecordTypeChangeEvent = null;
+            // A close without a prompt can't be canceled, whatever an earlier close answered.
+            if (m_RecordManager != null)
+                m_RecordManager.CloseWindowsCanceled = false;
             if (editor != null)
             {
                 // Window state, size and position are saved before the editor closes, so the next
@@ -2969,6 +2972,8 @@ namespace CatRecordLib
             if (m_RecordManager != null)
             {
                 bDisplayMessages = m_RecordManager.DisplayMessages;
+                // Each close starts uncanceled; only its own Cancel stops the loop that runs it.
+                m_RecordManager.CloseWindowsCanceled = false;
             }
 
             if (editor != null)

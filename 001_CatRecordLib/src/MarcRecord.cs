@@ -2293,6 +2293,9 @@ namespace CatRecordLib
                             && m_RecordManager.IsDeriveField(fixedField.Tag, rec.IsBibRecord(), rec.DatabaseID))
                         {
                             FixedField copy = (FixedField)fixedField.Clone();
+                            // The source's field takes the place of the one the new record kept
+                            // (RemoveFixedFields keeps the leader, 005 and 008).
+                            marcRec.m_fixedFieldList.Remove(marcRec.GetFirstField(copy.Tag));
                             marcRec.m_fixedFieldList.Add(copy);
                         }
                     }

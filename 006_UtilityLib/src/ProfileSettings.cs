@@ -103,12 +103,15 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Stores the value and writes the file.
+		/// Stores the value and writes this one key to the file as it is now (another copy may
+		/// have written it since this one read it).
 		/// </summary>
 		public void SaveSetting(string sSection, string sKey, string sValue)
 		{
 			StoreSettingNoWrite(sSection, sKey, sValue);
-			Serialize();
+			ProfileSettings file = new ProfileSettings(m_sFileName);
+			file.StoreSettingNoWrite(sSection, sKey, sValue);
+			file.Serialize();
 		}
 
 		/// <summary>

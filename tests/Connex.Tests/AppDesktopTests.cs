@@ -80,5 +80,28 @@ namespace Connex.Tests
 			Assert.Equal(14f, second.m_Options.RecFontSize);
 			Exit(second);
 		}
+
+		[Fact]
+		public void TheProfileQuestionAtStartIsAskedUntilItIsUnticked()
+		{
+			int nAsked = 0;
+			Action<bool> answer = bPrompt => m_DialogAction = dlg =>
+			{
+				nAsked++;
+				((CheckBox)dlg.Controls["PromptCheck"]).Checked = bPrompt;
+				ClickButton(dlg, "OK");
+			};
+			AppDesktop app = Start();
+			answer(true);
+			app.ToolsProfilesMenu.PerformClick();
+			Exit(app);
+			answer(false);
+			Exit(Start());
+			Assert.Equal(2, nAsked);
+			answer(true);
+			Exit(Start());
+			Assert.Equal(2, nAsked);
+			m_DialogAction = null;
+		}
 	}
 }

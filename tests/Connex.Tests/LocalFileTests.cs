@@ -274,9 +274,10 @@ namespace Connex.Tests
 			m_SavePromptAction = ask => ((Button)ask.Controls.Find("IDCANCEL", true)[0]).PerformClick();
 			app.WindowCloseAllMenu.PerformClick();
 			Assert.Equal(1, app.m_RecordManager.RecordCount);
+			// After the canceled Close All, its window closes alone.
 			m_SavePromptAction = ask => ((Button)ask.Controls.Find("Local", true)[0]).PerformClick();
-			app.WindowCloseAllMenu.PerformClick();
-			Assert.Equal(0, app.m_RecordManager.RecordCount);
+			app.WindowCloseWindowMenu.PerformClick();
+			Pump(() => app.m_RecordManager.RecordCount == 0);
 			AnswerSearch("Title", "closing rivers");
 			app.CatalogingSearchLocalSaveFileMenu.PerformClick();
 			Assert.Equal("Closing rivers", SubfieldA(Active(app), "245"));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -177,6 +178,7 @@ namespace Connex.Tests
 			// The 040 is not derived; the new record starts with the workform's own.
 			Assert.NotEqual("XYZ", SubfieldA(derived, "040"));
 			Assert.Equal("fre", derived.editor.GetFixedField("Lang"));
+			Assert.Equal(new[] { "000", "001", "008" }, derived.FixedFieldList.Cast<Field>().Select(f => f.Tag).OrderBy(t => t));
 			Assert.Equal(-1L, derived.GetOCLCNumber());
 			Assert.True(derived.Modified);
 
@@ -277,6 +279,7 @@ namespace Connex.Tests
 			serializer.Serialize(writer, (CDFRecType4)sfRec.GetSchemaObject(false));
 			CDFRecType4 cdf = (CDFRecType4)serializer.Deserialize(new StringReader(writer.ToString()));
 			MarcRecord back = (MarcRecord)app.m_RecordManager.CreateRecord(cdf);
+			Assert.Contains("azannaabn", back.GetFirstField("008").Data);
 			VarField vf100 = (VarField)back.GetFirstField("100");
 			Assert.Equal("1841-1904.", vf100.GetSubfield('d').Data);
 			Assert.Equal("(Dvo\u0159\u00E1k)", ((VarField)back.GetFirstField("670")).GetSubfield('b').Data);
