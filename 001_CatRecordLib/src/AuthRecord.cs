@@ -281,11 +281,11 @@ namespace CatRecordLib
 		}
 
 		/// <summary>
-		/// Creates an empty 001 of the authority kind.
+		/// Creates a 001 of the authority kind marked new (a record without a number).
 		/// </summary>
 		protected override Field001 CreateNewField001()
 		{
-			return new Field001Auth("");
+			return new Field001Auth(m_sNew);
 		}
 
 		/// <summary>
