@@ -307,7 +307,11 @@ namespace Connex
 			int nIngested = 0;
 			foreach (byte[] abRecord in SplitMarcRecords(abFile))
 			{
-				CatRecord rec = m_RecordManager.CreateLocalIngestECSRecord(abRecord, EcsMyStatus);
+				CatRecord rec = ReadFileRecord(abRecord, EcsMyStatus, true);
+				if (rec == null)
+				{
+					continue;
+				}
 				CatRecord savedRec;
 				int nSaveFileNum;
 				rec.WorkflowStatus = EcsWorkflowStatus;

@@ -415,17 +415,7 @@ namespace Connex
 			Cursor = Cursors.WaitCursor;
 			foreach (byte[] abRecord in SplitMarcRecords(abFile))
 			{
-				CatRecord rec;
-				try
-				{
-					rec = m_RecordManager.CreateLocalImportRecord(abRecord, dlg.BibMyStatus);
-				}
-				catch (Exception e)
-				{
-					// a record that is not MARC 21 is told and left out
-					MessageBox.Show(this, e.Message, AppName);
-					continue;
-				}
+				CatRecord rec = ReadFileRecord(abRecord, dlg.BibMyStatus, false);
 				if (rec == null)
 				{
 					continue;
@@ -457,6 +447,24 @@ namespace Connex
 			Cursor = Cursors.Default;
 			MessageBox.Show(this, m_MessageResourceMgr.GetString("AuthImported", m_ci) + " " + nAuth.ToString() + "\r\n" +
 				m_MessageResourceMgr.GetString("BibImported", m_ci) + " " + nBib.ToString(), AppName);
+		}
+
+		/// <summary>
+		/// The record of a piece of a MARC 21 file, for the import (or with bIngest the ECS
+		/// ingest); a piece that is not MARC 21 is told and gives null.
+		/// </summary>
+		private CatRecord ReadFileRecord(byte[] abRecord, string sMyStatus, bool bIngest)
+		{
+			try
+			{
+				return bIngest ? m_RecordManager.CreateLocalIngestECSRecord(abRecord, sMyStatus)
+					: m_RecordManager.CreateLocalImportRecord(abRecord, sMyStatus);
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(this, e.Message, AppName);
+				return null;
+			}
 		}
 
 		/// <summary>

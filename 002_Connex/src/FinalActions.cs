@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using CatRecordLib;
 using DataLib;
 using UtilityLib;
@@ -66,7 +67,8 @@ namespace Connex
 			}
 
 			/// <summary>
-			/// Exports the record data (added at the end of the export file); true on success.
+			/// Exports the record data (added at the end of the export file; an XML record of
+			/// the crosswalk to the collection of the records already in it); true on success.
 			/// </summary>
 			public bool Export(byte[] exportData)
 			{
@@ -78,6 +80,22 @@ namespace Connex
 				{
 					string sFile = ExportFile;
 					Directory.CreateDirectory(Path.GetDirectoryName(sFile));
+					if (m_bCrosswalkExport && File.Exists(sFile))
+					{
+						XmlDocument file = new XmlDocument();
+						file.Load(sFile);
+						XmlDocument added = new XmlDocument();
+						added.Load(new MemoryStream(exportData));
+						XmlElement collection = file.DocumentElement;
+						if (collection.LocalName != "collection")
+						{
+							collection = file.CreateElement("collection", file.DocumentElement.NamespaceURI);
+							collection.AppendChild(file.ReplaceChild(collection, file.DocumentElement));
+						}
+						collection.AppendChild(file.ImportNode(added.DocumentElement, true));
+						ProfileSettings.WriteXmlFile(file, sFile);
+						return true;
+					}
 					using (FileStream stream = new FileStream(sFile, FileMode.Append, FileAccess.Write))
 					{
 						stream.Write(exportData, 0, exportData.Length);
@@ -89,6 +107,10 @@ namespace Connex
 					return false;
 				}
 				catch (UnauthorizedAccessException)
+				{
+					return false;
+				}
+				catch (XmlException)
 				{
 					return false;
 				}

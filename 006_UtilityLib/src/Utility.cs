@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -361,21 +363,6 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// MARC-8 escape character. ESC ( F, ESC , F, ESC ) F and ESC - F name the graphic set of
-		/// a code table; ESC s names basic Latin.
-		/// </summary>
-		private const char MARC8_ESCAPE = '\u001B';
-
-		/// <summary>
-		/// The right half (G1) of the extended Latin (ANSEL) set, 0xA1 to 0xC8: the Unicode
-		/// character of each code, '\0' where the code is unused.
-		/// </summary>
-		private const string m_sAnselSpacing =
-			"\u0141\u00D8\u0110\u00DE\u00C6\u0152\u02B9\u00B7\u266D\u00AE\u00B1\u01A0\u01AF\u02BC\0" +
-			"\u02BB\u0142\u00F8\u0111\u00FE\u00E6\u0153\u02BA\u0131\u00A3\u00F0\0\u01A1\u01B0\0\0" +
-			"\u00B0\u2113\u2117\u00A9\u266F\u00BF\u00A1\u00DF\u20AC";
-
-		/// <summary>
 		/// The ALA diacritics, 0xE0 to 0xFE: the Unicode combining character of each code. In
 		/// MARC-8 a diacritic comes before the letter it marks, in Unicode after it.
 		/// </summary>
@@ -392,157 +379,103 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Basic Cyrillic (ESC ( N), 0x40 to 0x7E.
+		/// Debian's libyaz (libyaz5) converts between UTF-8 and MARC-8, with all its sets.
 		/// </summary>
-		private const string m_sBasicCyrillic =
-			"\u044E\u0430\u0431\u0446\u0434\u0435\u0444\u0433\u0445\u0438\u0439\u043A\u043B\u043C\u043D\u043E" +
-			"\u043F\u044F\u0440\u0441\u0442\u0443\u0436\u0432\u044C\u044B\u0437\u0448\u044D\u0449\u0447\u044A" +
-			"\u042E\u0410\u0411\u0426\u0414\u0415\u0424\u0413\u0425\u0418\u0419\u041A\u041B\u041C\u041D\u041E" +
-			"\u041F\u042F\u0420\u0421\u0422\u0423\u0416\u0412\u042C\u042B\u0417\u0428\u042D\u0429\u0427";
+		private const string YAZ = "libyaz.so.5";
+
+		[DllImport(YAZ)]
+		private static extern IntPtr yaz_iconv_open(string sToCode, string sFromCode);
+		[DllImport(YAZ)]
+		private static extern UIntPtr yaz_iconv(IntPtr pConverter, ref IntPtr pIn, ref UIntPtr nInLeft, ref IntPtr pOut, ref UIntPtr nOutLeft);
+		[DllImport(YAZ, EntryPoint = "yaz_iconv")]
+		private static extern UIntPtr yaz_iconv_end(IntPtr pConverter, IntPtr pNoIn, IntPtr pNoInLeft, ref IntPtr pOut, ref UIntPtr nOutLeft);
+		[DllImport(YAZ)]
+		private static extern int yaz_iconv_close(IntPtr pConverter);
 
 		/// <summary>
-		/// The code tables the conversions know: the final character of the escape sequence,
-		/// the first code and the characters from it. Basic Hebrew (ESC ( 2) has its letters at
-		/// 0x60 to 0x7A, in Unicode order.
+		/// Converts abIn from one character set to another through libyaz, the output ending in
+		/// the default set (MARC-8: basic Latin); a byte it can't convert is left out.
 		/// </summary>
-		private static string GetMarc8Table(char chSet, out int nFirst)
+		private static byte[] YazConvert(string sToCode, string sFromCode, byte[] abIn)
 		{
-			nFirst = 0x40;
-			if (chSet == 'N')
-				return m_sBasicCyrillic;
-			if (chSet == '2')
+			IntPtr pConverter = yaz_iconv_open(sToCode, sFromCode);
+			if (pConverter == IntPtr.Zero)
+				throw new InvalidOperationException("libyaz can't convert " + sFromCode + " to " + sToCode + ".");
+			byte[] abOut = new byte[abIn.Length * 8 + 16];
+			GCHandle hIn = GCHandle.Alloc(abIn, GCHandleType.Pinned);
+			GCHandle hOut = GCHandle.Alloc(abOut, GCHandleType.Pinned);
+			try
 			{
-				nFirst = 0x60;
-				StringBuilder sbHebrew = new StringBuilder();
-				for (char ch = '\u05D0'; ch <= '\u05EA'; ch++)
-					sbHebrew.Append(ch);
-				return sbHebrew.ToString();
+				IntPtr pOut = hOut.AddrOfPinnedObject();
+				UIntPtr nOutLeft = (UIntPtr)abOut.Length;
+				for (int nStart = 0; nStart < abIn.Length; nStart++)
+				{
+					IntPtr pIn = hIn.AddrOfPinnedObject() + nStart;
+					UIntPtr nInLeft = (UIntPtr)(abIn.Length - nStart);
+					yaz_iconv(pConverter, ref pIn, ref nInLeft, ref pOut, ref nOutLeft);
+					nStart = abIn.Length - (int)nInLeft;
+				}
+				yaz_iconv_end(pConverter, IntPtr.Zero, IntPtr.Zero, ref pOut, ref nOutLeft);
+				byte[] abResult = new byte[abOut.Length - (int)nOutLeft];
+				Array.Copy(abOut, abResult, abResult.Length);
+				return abResult;
 			}
-			return null;
+			finally
+			{
+				hIn.Free();
+				hOut.Free();
+				yaz_iconv_close(pConverter);
+			}
 		}
 
 		/// <summary>
 		/// Converts imported MARC-8 field data to Unicode. Each character of sData holds one
-		/// byte of the record; 0x1F becomes the subfield delimiter that the editor shows.
+		/// byte of the record; a byte that does not read is left out; 0x1F becomes the subfield
+		/// delimiter that the editor shows.
 		/// </summary>
 		public static string ImportMARCToUnicode(string sData)
 		{
 			if (sData == null)
 				return null;
-			StringBuilder sb = new StringBuilder();
-			StringBuilder sbMarks = new StringBuilder();
-			char chSet = 'B';
-			for (int i = 0; i < sData.Length; i++)
-			{
-				char ch = sData[i];
-				if (ch == MARC8_ESCAPE && i + 1 < sData.Length)
-				{
-					// ESC s, or ESC followed by an intermediate and the final character.
-					char chNext = sData[++i];
-					if (chNext == 's')
-						chSet = 'B';
-					else if ("(,$".IndexOf(chNext) >= 0 && i + 1 < sData.Length)
-					{
-						if (chNext == '$' && i + 2 < sData.Length && "(,".IndexOf(sData[i + 1]) >= 0)
-							i++;
-						chSet = sData[++i];
-					}
-					else if (")-".IndexOf(chNext) >= 0 && i + 1 < sData.Length)
-						i++;
-					continue;
-				}
-				string sChar = null;
-				if (ch == '\u001F')
-					sChar = ALAChars.SubfieldDelimiter.ToString();
-				else if (ch >= 0xE0 && ch <= 0xFE && m_sAnselDiacritics[ch - 0xE0] != '\0')
-				{
-					sbMarks.Append(m_sAnselDiacritics[ch - 0xE0]);
-					continue;
-				}
-				else if (ch >= 0xA1 && ch <= 0xC8 && m_sAnselSpacing[ch - 0xA1] != '\0')
-					sChar = m_sAnselSpacing[ch - 0xA1].ToString();
-				else
-				{
-					int nFirst;
-					string sTable = GetMarc8Table(chSet, out nFirst);
-					if (sTable != null && ch >= nFirst && ch - nFirst < sTable.Length)
-						sChar = sTable[ch - nFirst].ToString();
-					else
-						sChar = ch.ToString();
-				}
-				sb.Append(sChar);
-				sb.Append(sbMarks.ToString());
-				sbMarks.Length = 0;
-			}
-			sb.Append(sbMarks.ToString());
-			return sb.ToString().Normalize(NormalizationForm.FormC);
+			byte[] abUnicode = YazConvert("utf8", "marc8", Encoding.GetEncoding(28591).GetBytes(sData));
+			return Encoding.UTF8.GetString(abUnicode).Replace('\u001F', ALAChars.SubfieldDelimiter).Normalize(NormalizationForm.FormC);
+		}
+
+		/// <summary>
+		/// True if MARC-8 has a code for the text.
+		/// </summary>
+		private static bool IsMarc8(string sText)
+		{
+			return sText[0] < 0x80 || YazConvert("marc8", "utf8", Encoding.UTF8.GetBytes(sText)).Length > 0;
 		}
 
 		/// <summary>
 		/// Converts Unicode field data to the ALA (MARC-8) character set for export: one
-		/// character for each byte. Characters MARC-8 has no code for are left out.
+		/// character for each byte, the data ending in basic Latin. A character MARC-8 has no
+		/// code for goes in its decomposed form (NFD: ά as α and an acute); a part of that it
+		/// has no code for is left out.
 		/// </summary>
 		public static string ExportUnicodeToALA(string sData)
 		{
 			if (sData == null)
 				return null;
 			StringBuilder sb = new StringBuilder();
-			char chSet = 'B';
-			string sDecomposed = sData.Normalize(NormalizationForm.FormD);
-			for (int i = 0; i < sDecomposed.Length; i++)
+			for (int i = 0; i < sData.Length; i++)
 			{
-				char ch = sDecomposed[i];
-				if (ch == ALAChars.SubfieldDelimiter)
-					ch = '\u001F';
-				// The diacritics that follow a letter go in front of it.
-				StringBuilder sbMarks = new StringBuilder();
-				while (i + 1 < sDecomposed.Length && IsALADiacritic(sDecomposed[i + 1]))
-					sbMarks.Append((char)(0xE0 + m_sAnselDiacritics.IndexOf(sDecomposed[++i])));
-				if (IsALADiacritic(ch))
+				string sChar = (sData[i] == ALAChars.SubfieldDelimiter) ? "\u001F" : sData.Substring(i, Char.IsSurrogatePair(sData, i) ? 2 : 1);
+				i += sChar.Length - 1;
+				if (IsMarc8(sChar))
 				{
-					sb.Append((char)(0xE0 + m_sAnselDiacritics.IndexOf(ch))).Append(sbMarks.ToString());
+					sb.Append(sChar);
 					continue;
 				}
-				string sBytes = null;
-				char chNeeded = 'B';
-				int nSpacing = m_sAnselSpacing.IndexOf(ch);
-				if (ch < 0x80)
-					sBytes = ch.ToString();
-				else if (nSpacing >= 0 && ch != '\0')
-					sBytes = ((char)(0xA1 + nSpacing)).ToString();
-				else
+				foreach (char chPart in sChar.Normalize(NormalizationForm.FormD))
 				{
-					foreach (char chTable in "N2")
-					{
-						int nFirst;
-						int nIndex = GetMarc8Table(chTable, out nFirst).IndexOf(ch);
-						if (nIndex >= 0)
-						{
-							chNeeded = chTable;
-							sBytes = ((char)(nFirst + nIndex)).ToString();
-						}
-					}
+					if (IsMarc8(chPart.ToString()))
+						sb.Append(chPart);
 				}
-				if (sBytes == null)
-					continue;
-				// Spaces, digits and punctuation are the same in every basic set.
-				bool bShared = ch < 0x40;
-				if (chNeeded != chSet && !bShared)
-				{
-					sb.Append(MARC8_ESCAPE).Append('(').Append(chNeeded);
-					chSet = chNeeded;
-				}
-				sb.Append(sbMarks.ToString()).Append(sBytes);
 			}
-			// Every field ends in basic Latin.
-			if (chSet != 'B')
-			{
-				int nEnd = sb.Length;
-				while (nEnd > 0 && sb[nEnd - 1] < 0x20)
-					nEnd--;
-				sb.Insert(nEnd, MARC8_ESCAPE + "(B");
-			}
-			return sb.ToString();
+			return Encoding.GetEncoding(28591).GetString(YazConvert("marc8", "utf8", Encoding.UTF8.GetBytes(sb.ToString())));
 		}
 
 		/// <summary>

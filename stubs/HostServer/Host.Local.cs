@@ -195,6 +195,11 @@ namespace HostServer
 				string sField = Encoding.UTF8.GetString(abRecord, nStart, nLength - 1);
 				if (string.CompareOrdinal(sTag, "010") < 0)
 				{
+					// a bibliographic record's 001 is its number here; one of another system is not kept
+					if (sTag == "001" && abRecord[6] != 'z' && !Regex.IsMatch(sField, "^[0-9]+$"))
+					{
+						continue;
+					}
 					sb.Append("<c" + sTag + ">" + SecurityElement.Escape(sField) + "</c" + sTag + ">");
 					continue;
 				}

@@ -381,17 +381,26 @@ namespace HostServer
 
 			if (alHits.Count == 0)
 			{
-				searchResponse none = new searchResponse();
-				none.statusCode = statusCode.NOHITS;
-				none.ErrorsList = new string[] { "No records found for " + sQuery + "." };
-				none.findData = new searchResponseFindData();
-				none.findData.databaseId = request.databaseId;
-				none.findData.postingsCount = "0";
-				none.findData.originalQuery = sQuery;
+				searchResponse none = NoHits(request.databaseId, sQuery);
 				none.findData.componentPostings = aPostings;
 				return none;
 			}
 			return HitsResponse(session, request.databaseId, sQuery, alHits, true);
+		}
+
+		/// <summary>
+		/// The answer of a search that found nothing.
+		/// </summary>
+		private static searchResponse NoHits(databaseId nDatabaseId, string sQuery)
+		{
+			searchResponse none = new searchResponse();
+			none.statusCode = statusCode.NOHITS;
+			none.ErrorsList = new string[] { "No records found for " + sQuery + "." };
+			none.findData = new searchResponseFindData();
+			none.findData.databaseId = nDatabaseId;
+			none.findData.postingsCount = "0";
+			none.findData.originalQuery = sQuery;
+			return none;
 		}
 
 		/// <summary>
@@ -665,6 +674,11 @@ namespace HostServer
 			if (nOffset < 1 || nOffset > alHits.Count)
 			{
 				throw new ApplicationException("The hit list has no item " + nOffset + ".");
+			}
+			if (alHits[nOffset - 1] == null)
+			{
+				// deleted since the list was made: answered as a number that has no record
+				return NoHits(request.databaseId, "record " + asItems[0].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[nOffset - 1]);
 			}
 			return RecordResponse(session, request.databaseId, (FoundRecord)alHits[nOffset - 1]);
 		}

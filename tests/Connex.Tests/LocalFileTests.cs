@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -356,23 +357,28 @@ namespace Connex.Tests
 
 			// Other standards go through the crosswalk, which asks for a logon when there is none.
 			app.m_Options.BibExportStandard = "MARCXML";
-			m_DialogAction = logon =>
+			for (int i = 0; i < 2; i++)
 			{
-				logon.Controls["AuthorizationTextBox"].Text = "100-200-300";
-				logon.Controls["PasswordTextBox"].Text = "cat1";
-				m_DialogAction = message => message.Close();
-				ClickButton(logon, "OK");
-			};
-			app.ActionExportMenu.PerformClick();
+				m_DialogAction = logon =>
+				{
+					logon.Controls["AuthorizationTextBox"].Text = "100-200-300";
+					logon.Controls["PasswordTextBox"].Text = "cat1";
+					m_DialogAction = message => message.Close();
+					ClickButton(logon, "OK");
+				};
+				app.ActionExportMenu.PerformClick();
+			}
 			XmlDocument marcXml = new XmlDocument();
 			marcXml.Load(Path.Combine(app.AppDataPath, "export.xml"));
 			XmlNamespaceManager ns = new XmlNamespaceManager(marcXml.NameTable);
 			ns.AddNamespace("m", "http://www.loc.gov/MARC21/slim");
-			Assert.Equal("Maps of the coast", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='245']/m:subfield[@code='a']", ns).InnerText);
-			Assert.Equal("Ortiz, Lena.", marcXml.SelectSingleNode("/m:record/m:datafield[@tag='100']/m:subfield[@code='a']", ns).InnerText);
-			Assert.Equal("00000nam a22     Ia 4500", marcXml.SelectSingleNode("/m:record/m:leader", ns).InnerText);
-			// Offline, both exports wait in the local file to be reported at the next logon.
-			Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4).GetLength(0));
+			// a later export adds its record to the collection in the file
+			Assert.Equal(2, marcXml.SelectNodes("/m:collection/m:record", ns).Count);
+			Assert.Equal("Maps of the coast", marcXml.SelectSingleNode("//m:record[2]/m:datafield[@tag='245']/m:subfield[@code='a']", ns).InnerText);
+			Assert.Equal("Ortiz, Lena.", marcXml.SelectSingleNode("//m:record[2]/m:datafield[@tag='100']/m:subfield[@code='a']", ns).InnerText);
+			Assert.Equal("00000nam a22     Ia 4500", marcXml.SelectSingleNode("//m:record[2]/m:leader", ns).InnerText);
+			// Offline, the exports wait in the local file to be reported at the next logon.
+			Assert.Equal(3, app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.GetExportData(4).GetLength(0));
 			Exit(app);
 		}
 
@@ -575,6 +581,23 @@ namespace Connex.Tests
 			StringCollection scValidation, scErrors;
 			Assert.Equal(statusCode.ok, HostUI.Export(app.m_UserInfo.SessionID, databaseId.oluc, data, out abMarc, out scValidation, out scErrors));
 			Assert.Equal("Exported offline", SubfieldA((MarcRecord)app.m_RecordManager.CreateImportRecord(abMarc, ""), "245"));
+			// Each opens from the status list (a 001 of letters and digits, none); one deleted meanwhile is not there.
+			m_DialogAction = dlg =>
+			{
+				((ListView)dlg.Controls["StatusList"]).Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == "in-process").Selected = true;
+				ClickButton(dlg, "OK");
+			};
+			app.CatalogingShowByOnlineSaveFileStatusMenu.PerformClick();
+			ListLib.ListBase list = app.m_ListManager.GetActiveList();
+			Assert.True(app.m_ListManager.GetItem(2));
+			Assert.True(app.m_ListManager.GetItem(1));
+			Assert.Equal("The history of Rome /", SubfieldA(Active(app), "245"));
+			m_DialogAction = confirm => ClickButton(confirm, "Yes");
+			app.ActionDeleteRecordMenu.PerformClick();
+			string sShown = null;
+			m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+			typeof(ListLib.ListBase).GetMethod("OpenCurrentRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
+			Assert.Contains("No records found", sShown);
 			Exit(app);
 		}
 

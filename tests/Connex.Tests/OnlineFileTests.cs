@@ -469,7 +469,7 @@ namespace Connex.Tests
 			string sFile = Path.Combine(m_sDataDir, "ecs.mrc");
 			System.Collections.ArrayList alRecords = AppDesktop.SplitMarcRecords(File.ReadAllBytes(
 				Path.Combine(Path.GetDirectoryName(typeof(OnlineFileTests).Assembly.Location), "data", "import3.mrc")));
-			File.WriteAllBytes(sFile, ((byte[])alRecords[0]).Concat((byte[])alRecords[1]).ToArray());
+			File.WriteAllBytes(sFile, System.Text.Encoding.ASCII.GetBytes("not MARC 21\x1D").Concat((byte[])alRecords[0]).Concat((byte[])alRecords[1]).ToArray());
 			m_DialogAction = dlg =>
 			{
 				dlg.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
@@ -477,7 +477,10 @@ namespace Connex.Tests
 				Answer();
 			};
 			app.ECSCatalogingIngestRecordsMenu.PerformClick();
-			Assert.Equal(new string[] { "2 record(s) ingested into the local bibliographic save file." }, m_asShown.ToArray());
+			// the text "record" is told and left out; the logon stays
+			Assert.Equal(2, m_asShown.Count);
+			Assert.Equal("2 record(s) ingested into the local bibliographic save file.", m_asShown[1]);
+			Assert.True(app.LoggedOn);
 
 			m_asShown.Clear();
 			Answer();

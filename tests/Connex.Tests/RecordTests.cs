@@ -232,18 +232,29 @@ namespace Connex.Tests
 				"007", "cr",
 				"245", "10\u001FaCaf\u00E2e society /\u001FcAnn Lee.",
 				"500", "  \u001Fa\u001B(NlEW\u001B(B Tolstoy.",
-				"650", " 0\u001FaCoffee\u001FzVienna.");
+				"650", " 0\u001FaCoffee\u001FzVienna.",
+				"880", "  \u001F6500-00/$1\u001Fa\u001B$1!04K7o!5=\u001B(B",
+				"880", "  \u001F6500-00/(3/r\u001Fa\u001B(3cJGH\u001B(B",
+				"880", "  \u001F6500-00/(S\u001Fa\u001B(SLvxru\u001B(B\u00E2\u001B(Sla\u001B(B");
 			MarcRecord rec = (MarcRecord)app.m_RecordManager.CreateImportRecord(abMarc, "");
 			Assert.Equal("12345678", rec.GetControlNumber());
 			Assert.Equal("Caf\u00E9 society /", SubfieldA(rec, "245"));
 			Assert.Equal("Vienna.", ((VarField)rec.GetFirstField("650")).GetSubfield('z').Data);
 			Assert.Equal("eng", ((Field008Bks)rec.GetFirstField("008")).Language);
 			Assert.Equal("\u041B\u0435\u0432 Tolstoy.", SubfieldA(rec, "500"));
+			Assert.Equal(new[] { "\u4E2D\u56FD\u53F2", "\u0643\u062A\u0627\u0628", "\u0399\u03C3\u03C4\u03BF\u03C1\u03AF\u03B1" },
+				rec.GetFields("880").Select(f => ((VarField)f).GetSubfield('a').Data));
+			// a character MARC-8 has no code for is left out
+			((VarField)rec.GetFirstField("650")).GetSubfield('z').Data = "Vienna\u0E01.";
 
 			byte[] abOut = app.m_RecordManager.GetExportData(rec);
 			string sOut = Encoding.GetEncoding(28591).GetString(abOut);
 			Assert.Contains("\u001FaCaf\u00E2e society /\u001FcAnn Lee.\u001E", sOut);
-			Assert.Contains("\u001Fa\u001B(NlEW \u001B(BTolstoy.\u001E", sOut);
+			Assert.Contains("\u001Fa\u001B(NlEW\u001B(B Tolstoy.\u001E", sOut);
+			Assert.Contains("\u001FzVienna.\u001E", sOut);
+			Assert.Contains("\u001Fa\u001B$1!04K7o!5=\u001B(B\u001E", sOut);
+			Assert.Contains("\u001Fa\u001B(3cJGH\u001B(B\u001E", sOut);
+			Assert.Contains("\u001Fa\u001B(SLvxru\u001B(B\u00E2\u001B(Sla\u001B(B\u001E", sOut);
 			Assert.Equal(abOut.Length, Int32.Parse(sOut.Substring(0, 5)));
 			MarcRecord again = (MarcRecord)app.m_RecordManager.CreateImportRecord(abOut, "");
 			Assert.Equal("Caf\u00E9 society /", SubfieldA(again, "245"));
