@@ -201,6 +201,7 @@ namespace Connex
 				destRec.ControlNumber = sourceRec.m_sLFControlNum;
 				destRec.m_sHoldLibCode = sourceRec.m_sLFHoldLibCode;
 				destRec.m_sRecordDate = sourceRec.m_sRecordDate;
+				destRec.m_DateTimeResaved = sourceRec.DateTimeResaved;
 				// Stored call number is cut to at most 100 characters by GetCallNumber.
 				destRec.m_sCallNumber = GetCallNumber(sourceRec);
 				destRec.m_sTitleWordList = sourceRec.m_sTitleWordList;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -11,7 +10,7 @@ namespace UtilityLib
 	/// <summary>
 	/// Shared helpers and enumerations used by every part of the program.
 	/// </summary>
-	public class Utility
+	public partial class Utility
 	{
 		/// <summary>
 		/// State of one record action (validate, produce, export, label ...).
@@ -376,56 +375,6 @@ namespace UtilityLib
 		internal static bool IsALADiacritic(char ch)
 		{
 			return ch != '\0' && m_sAnselDiacritics.IndexOf(ch) >= 0;
-		}
-
-		/// <summary>
-		/// Debian's libyaz (libyaz5) converts between UTF-8 and MARC-8, with all its sets.
-		/// </summary>
-		private const string YAZ = "libyaz.so.5";
-
-		[DllImport(YAZ)]
-		private static extern IntPtr yaz_iconv_open(string sToCode, string sFromCode);
-		[DllImport(YAZ)]
-		private static extern UIntPtr yaz_iconv(IntPtr pConverter, ref IntPtr pIn, ref UIntPtr nInLeft, ref IntPtr pOut, ref UIntPtr nOutLeft);
-		[DllImport(YAZ, EntryPoint = "yaz_iconv")]
-		private static extern UIntPtr yaz_iconv_end(IntPtr pConverter, IntPtr pNoIn, IntPtr pNoInLeft, ref IntPtr pOut, ref UIntPtr nOutLeft);
-		[DllImport(YAZ)]
-		private static extern int yaz_iconv_close(IntPtr pConverter);
-
-		/// <summary>
-		/// Converts abIn from one character set to another through libyaz, the output ending in
-		/// the default set (MARC-8: basic Latin); a byte it can't convert is left out.
-		/// </summary>
-		private static byte[] YazConvert(string sToCode, string sFromCode, byte[] abIn)
-		{
-			IntPtr pConverter = yaz_iconv_open(sToCode, sFromCode);
-			if (pConverter == IntPtr.Zero)
-				throw new InvalidOperationException("libyaz can't convert " + sFromCode + " to " + sToCode + ".");
-			byte[] abOut = new byte[abIn.Length * 8 + 16];
-			GCHandle hIn = GCHandle.Alloc(abIn, GCHandleType.Pinned);
-			GCHandle hOut = GCHandle.Alloc(abOut, GCHandleType.Pinned);
-			try
-			{
-				IntPtr pOut = hOut.AddrOfPinnedObject();
-				UIntPtr nOutLeft = (UIntPtr)abOut.Length;
-				for (int nStart = 0; nStart < abIn.Length; nStart++)
-				{
-					IntPtr pIn = hIn.AddrOfPinnedObject() + nStart;
-					UIntPtr nInLeft = (UIntPtr)(abIn.Length - nStart);
-					yaz_iconv(pConverter, ref pIn, ref nInLeft, ref pOut, ref nOutLeft);
-					nStart = abIn.Length - (int)nInLeft;
-				}
-				yaz_iconv_end(pConverter, IntPtr.Zero, IntPtr.Zero, ref pOut, ref nOutLeft);
-				byte[] abResult = new byte[abOut.Length - (int)nOutLeft];
-				Array.Copy(abOut, abResult, abResult.Length);
-				return abResult;
-			}
-			finally
-			{
-				hIn.Free();
-				hOut.Free();
-				yaz_iconv_close(pConverter);
-			}
 		}
 
 		/// <summary>

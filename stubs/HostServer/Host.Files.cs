@@ -200,6 +200,7 @@ namespace HostServer
 				admin.SaveFile = new SaveFileType1();
 				admin.SaveFile.SaveKey = sSaveKey;
 				admin.SaveFile.Slot = lNumber.ToString();
+				admin.UsedDate = DateTime.Now.ToString("yyyyMMdd");
 				admin.CORCInfo = new CORCInfoType1();
 				admin.CORCInfo.StatusData = new StatusDataType1();
 				admin.CORCInfo.StatusData.LocalData = new LocalDataType1();
@@ -214,6 +215,7 @@ namespace HostServer
 				admin.SaveFile = new SaveFileType2();
 				admin.SaveFile.SaveKey = sSaveKey;
 				admin.SaveFile.Slot = lNumber.ToString();
+				admin.UsedDate = DateTime.Now.ToString("yyyyMMdd");
 				admin.CORCInfo = new CORCInfoType3();
 				admin.CORCInfo.StatusData = new StatusDataType3();
 				admin.CORCInfo.StatusData.LocalData = new LocalDataType3();

@@ -191,12 +191,15 @@ namespace HostServer
 				string sTag = sEntry.Substring(0, 3);
 				int nLength = int.Parse(sEntry.Substring(3, 4));
 				int nStart = nBase + int.Parse(sEntry.Substring(7, 5));
-				// the field without its terminator
-				string sField = Encoding.UTF8.GetString(abRecord, nStart, nLength - 1);
+				// the field without its terminator, in MARC-8 where leader/09 is not 'a' (UTF-8)
+				byte[] abField = new byte[nLength - 1];
+				Array.Copy(abRecord, nStart, abField, 0, abField.Length);
+				string sField = (sLeader[9] == 'a') ? Encoding.UTF8.GetString(abField)
+					: Encoding.UTF8.GetString(UtilityLib.Utility.YazConvert("utf8", "marc8", abField)).Normalize(NormalizationForm.FormC);
 				if (string.CompareOrdinal(sTag, "010") < 0)
 				{
-					// a bibliographic record's 001 is its number here; one of another system is not kept
-					if (sTag == "001" && abRecord[6] != 'z' && !Regex.IsMatch(sField, "^[0-9]+$"))
+					// a record's 001 is its number here (an authority record's after "oca"); one of another system is not kept
+					if (sTag == "001" && !Regex.IsMatch(sField, (abRecord[6] == 'z') ? "^oca[0-9]+$" : "^[0-9]+$"))
 					{
 						continue;
 					}

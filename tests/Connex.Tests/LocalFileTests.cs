@@ -253,14 +253,18 @@ namespace Connex.Tests
 			Assert.Equal(1, found.SavefileNumber);
 			Assert.Equal("Local rivers of the north", SubfieldA(found, "245"));
 			Assert.Equal("Ferrand, Ada.", SubfieldA(found, "100"));
+			TypeField(second, "100", "Ferrand, Ada Lee.");
+			second.ActionSaveRecordToLocalFileMenu.PerformClick();
 
-			// several records found open a list, whose rows open their records
+			// several records found open a list, whose rows open their records; a record saved again shows its resave date
 			SaveNewRecord(second, "Rivers of the south");
 			AnswerSearch("Title", "rivers");
 			second.CatalogingSearchLocalSaveFileMenu.PerformClick();
 			ListLib.ListBase list = second.m_ListManager.GetActiveList();
 			Assert.Equal(2, list.RowCount);
 			Assert.Equal("Local rivers of the north", list.GetCellText(Message("ListHeadingTitle"), 0));
+			Assert.NotEqual("", list.GetCellText(Message("ListHeadingModified"), 0));
+			Assert.Equal("", list.GetCellText(Message("ListHeadingModified"), 1));
 			Assert.True(second.m_ListManager.GetItem(2));
 			Assert.Equal("Rivers of the south", SubfieldA(Active(second), "245"));
 			Exit(second);
@@ -598,6 +602,20 @@ namespace Connex.Tests
 			m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
 			typeof(ListLib.ListBase).GetMethod("OpenCurrentRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
 			Assert.Contains("No records found", sShown);
+			// The MARC-8 authority record reads as at a local import; without its foreign 001 it is saved again and deleted.
+			m_DialogAction = dlg =>
+			{
+				((ListView)dlg.Controls["StatusList"]).Items.Cast<ListViewItem>().First(item => item.SubItems[1].Text == "in-process").Selected = true;
+				ClickButton(dlg, "OK");
+			};
+			app.AuthoritiesShowByOnlineSaveFileStatusMenu.PerformClick();
+			Assert.Equal("t.p. (\u00C9douard Gibbon)", ((VarField)Active(app).GetFirstField("670")).GetSubfield('b').Data);
+			Assert.Equal("90 Days", Active(app).ExpireDays);
+			m_DialogAction = message => message.Close();
+			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			m_DialogAction = confirm => ClickButton(confirm, "Yes");
+			app.ActionDeleteRecordMenu.PerformClick();
+			Assert.Equal(0, HostCount("SELECT COUNT(*) FROM savefile WHERE db = " + (int)databaseId.CorcAuthDBSave));
 			Exit(app);
 		}
 

@@ -130,6 +130,7 @@ namespace Connex.Tests
 			MarcRecord saved = (MarcRecord)ActiveRecord(app);
 			Assert.True(saved.IsSavefileRecord());
 			Assert.Equal(1, saved.SavefileNumber);
+			Assert.Equal("28 Days", saved.ExpireDays);
 			Assert.Equal("Whaling voyages /", ((VarField)saved.GetFirstField("245")).GetSubfield('a').Data.Trim());
 
 			// The counts by status; the status chosen lists its records.
@@ -146,6 +147,7 @@ namespace Connex.Tests
 			Assert.Contains("Workflow Status|in-process|1", rows);
 			MarcRecord copy = (MarcRecord)ActiveRecord(app);
 			Assert.Equal(2, copy.SavefileNumber);
+			Assert.Equal("14 Days", copy.ExpireDays);
 			Assert.True(copy.Held);
 			Assert.Equal(2, copy.HoldingsCount);
 
