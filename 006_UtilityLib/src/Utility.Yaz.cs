@@ -58,6 +58,5 @@ namespace UtilityLib
 				yaz_iconv_close(pConverter);
 			}
 		}
-
 	}
 }
