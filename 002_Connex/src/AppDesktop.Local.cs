@@ -393,7 +393,7 @@ namespace Connex
 			{
 				abFile = File.ReadAllBytes(dlg.ImportFile);
 			}
-			catch (IOException e)
+			catch (Exception e)
 			{
 				MessageBox.Show(this, e.Message, AppName);
 				return;

@@ -93,12 +93,6 @@ namespace Connex
 			nSaveFileNum = 0;
 			if (record != null && m_LocalFile != null)
 			{
-				// a record saved before is stamped with the time of this save
-				if (record.SavefileNumber > 0)
-				{
-					record.DateTimeResaved = DateTime.Now;
-				}
-
 				AuthSFLocalRecord savedRecord = new AuthSFLocalRecord(m_App, record);
 				savedRecord.RemoveEmptySubfields();
 				record.TransferSchemaNodes(savedRecord);
@@ -123,7 +117,11 @@ namespace Connex
 				saveRecord.m_sValidateStatus = savedRecord.ValidateStatus.ToString();
 				saveRecord.SubmitInstCodes = savedRecord.SubmittedInsts;
 				saveRecord.ReserveXML = savedRecord.ReserveXML;
-				saveRecord.m_DateTimeResaved = record.DateTimeResaved;
+				// a record saved before is stamped with the time of this save
+				if (record.SavefileNumber > 0)
+				{
+					saveRecord.m_DateTimeResaved = DateTime.Now;
+				}
 				if (savedRecord.editor != null)
 				{
 					saveRecord.Displayed = true;
@@ -158,7 +156,6 @@ namespace Connex
 					record.InstSymbol = localAuthRec.m_sInstSymbol;
 					record.SubmittedInsts = localAuthRec.SubmitInstCodes;
 					record.ReserveXML = localAuthRec.ReserveXML;
-					record.DateTimeResaved = localAuthRec.m_DateTimeResaved;
 					// the statuses are kept by name; an empty one leaves the record's own
 					record.WorkflowStatus = (Utility.WorkflowStatus)ParseEnum(typeof(Utility.WorkflowStatus), localAuthRec.m_sWorkflowStatus, record.WorkflowStatus);
 					record.SourceStatus = (Utility.SourceStatus)ParseEnum(typeof(Utility.SourceStatus), localAuthRec.m_sSourceStatus, record.SourceStatus);

@@ -1315,7 +1315,7 @@ namespace DataLib
 			{
 				requestBody.fileData = File.ReadAllBytes(sFileName);
 			}
-			catch (IOException e)
+			catch (Exception e)
 			{
 				if (scErrList == null)
 				{

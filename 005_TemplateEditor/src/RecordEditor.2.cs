@@ -539,14 +539,14 @@ namespace TemplateEditor
 
 		/// <summary>
 		/// Ends the editing: the editor stops taking input and is hidden. The window itself goes
-		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt). A changed record
-		/// asks first: Local or Online hands it to the program to save (through the closing event,
+		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt). A record changed
+		/// since its last final action (a save, an update) asks first: Local or Online hands it to the program to save (through the closing event,
 		/// whose handler cancels when it was not saved), Close Record drops the changes and Cancel
 		/// keeps the window (CancelClose, which the record reads and resets).
 		/// </summary>
 		public void Close(bool bForce, bool bDisplayMessages, bool bSessionTimedOut)
 		{
-			if(Modified && bDisplayMessages && !bSessionTimedOut && !IsDisposed && !m_bCancelClose)
+			if(Modified && !m_bFinalActionPerformed && bDisplayMessages && !bSessionTimedOut && !IsDisposed && !m_bCancelClose)
 			{
 				Activate();
 				DialogResult eAnswer;

@@ -315,6 +315,17 @@ namespace Connex.Tests
 			string sFile = Path.Combine(m_sDataDir, "import.mrc");
 			File.Copy(DataFile("import3.mrc"), sFile);
 			File.AppendAllText(sFile, "not MARC 21\x1D");
+			// a folder's name is told and nothing is imported
+			string sShown = null;
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FilePathTextBox"].Text = m_sDataDir;
+				((RadioButton)dlg.Controls["groupBox2"].Controls["panel2"].Controls["ImportToLocalRadioButton"]).Checked = true;
+				m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
+			};
+			app.FileImportRecordsMenu.PerformClick();
+			Assert.Contains(m_sDataDir, sShown);
 			m_DialogAction = dlg =>
 			{
 				dlg.Controls["FilePathTextBox"].Text = sFile;
@@ -341,6 +352,21 @@ namespace Connex.Tests
 			Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, out sNote, out rec));
 			Assert.True(rec.IsAuthRecord());
 			Assert.Equal("Gibbon, Edward,", SubfieldA((MarcRecord)rec, "100"));
+
+			// an authority record saved again lists the date of that save, one saved once none
+			app.AuthoritiesCreateSingleRecordPersonalNameMenu.PerformClick();
+			TypeField(app, "100", "Lee, Ann.");
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			AnswerSearch("Heading", "gibbon");
+			app.AuthoritiesSearchLocalSaveFileMenu.PerformClick();
+			TypeField(app, "100", "Gibbon, Edward, 1737-1794.");
+			app.ActionSaveRecordToLocalFileMenu.PerformClick();
+			AnswerSearch("Heading", "");
+			app.AuthoritiesSearchLocalSaveFileMenu.PerformClick();
+			ListLib.ListBase list = app.m_ListManager.GetActiveList();
+			Assert.Equal(2, list.RowCount);
+			for (int i = 0; i < 2; i++)
+				Assert.Equal(list.GetCellText(Message("ListHeadingMainEntry"), i).StartsWith("Gibbon"), list.GetCellText(Message("ListHeadingModified"), i) != "");
 			Exit(app);
 		}
 
@@ -568,6 +594,17 @@ namespace Connex.Tests
 			app.ActionExportMenu.PerformClick();
 			Assert.Equal(2, HostCount("SELECT COUNT(*) FROM exports"));
 
+			// A name of blanks is told, and nothing is imported.
+			string sShown = null;
+			m_DialogAction = dlg =>
+			{
+				dlg.Controls["FilePathTextBox"].Text = "   ";
+				m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
+			};
+			app.FileImportRecordsMenu.PerformClick();
+			Assert.NotNull(sShown);
+			Assert.Equal(0, HostCount("SELECT COUNT(*) FROM savefile"));
 			m_DialogAction = dlg =>
 			{
 				dlg.Controls["FilePathTextBox"].Text = DataFile("import3.mrc");
@@ -598,7 +635,7 @@ namespace Connex.Tests
 			Assert.Equal("The history of Rome /", SubfieldA(Active(app), "245"));
 			m_DialogAction = confirm => ClickButton(confirm, "Yes");
 			app.ActionDeleteRecordMenu.PerformClick();
-			string sShown = null;
+			sShown = null;
 			m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
 			typeof(ListLib.ListBase).GetMethod("OpenCurrentRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
 			Assert.Contains("No records found", sShown);

@@ -113,7 +113,17 @@ namespace Connex.Tests
 			for (int i = 0; i < rec.editor.FieldCount; i++)
 				if (rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldTag, i).Text == "245")
 					rec.editor.GetVarControl(TemplateEditor.RecordEditor.MarcColumn.eFieldContent, i).Text = "Whaling voyages / \u01C2c by Ann Lee.";
+			// Changed after its save, the record asks on closing (here canceled); saved, it closes without asking.
+			int nAsked = 0;
+			m_SavePromptAction = ask => { nAsked++; ((Button)ask.Controls.Find("IDCANCEL", true)[0]).PerformClick(); };
+			app.WindowCloseWindowMenu.PerformClick();
+			Pump(() => nAsked == 1);
 			app.ActionSaveRecordToOnlineFileMenu.PerformClick();
+			m_SavePromptAction = ask => { nAsked++; ((Button)ask.Controls.Find("CloseRecord", true)[0]).PerformClick(); };
+			app.WindowCloseWindowMenu.PerformClick();
+			Pump(() => app.m_RecordManager.RecordCount == 0);
+			Assert.Equal(1, nAsked);
+			m_SavePromptAction = null;
 			// A WorldCat record is saved as a copy that keeps the holdings of its master.
 			Answer(Term("Moby-Dick"));
 			app.CatalogingSearchWorldCatMenu.PerformClick();
