@@ -540,9 +540,10 @@ namespace TemplateEditor
 		/// <summary>
 		/// Ends the editing: the editor stops taking input and is hidden. The window itself goes
 		/// when the record disposes the editor (CatRecord.Close, CloseNoPrompt). A record changed
-		/// since its last final action (a save, an update) asks first: Local or Online hands it to the program to save (through the closing event,
-		/// whose handler cancels when it was not saved), Close Record drops the changes and Cancel
-		/// keeps the window (CancelClose, which the record reads and resets).
+		/// since its last final action (a save, an update) asks first: Local or Online hands it to
+		/// the program to save (through the closing event, whose handler cancels when it was not
+		/// saved), Close Record drops the changes and Cancel keeps the window (CancelClose, which
+		/// the record reads and resets).
 		/// </summary>
 		public void Close(bool bForce, bool bDisplayMessages, bool bSessionTimedOut)
 		{

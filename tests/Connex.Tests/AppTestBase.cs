@@ -109,6 +109,14 @@ namespace Connex.Tests
 			Pump(() => app.IsDisposed);
 		}
 
+		/// <summary>
+		/// The text of a message box.
+		/// </summary>
+		protected static string MessageText(Form dlg)
+		{
+			return (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+		}
+
 		protected static void ClickButton(Form dlg, string sText)
 		{
 			foreach (Control c in dlg.Controls)

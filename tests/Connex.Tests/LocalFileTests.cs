@@ -321,7 +321,7 @@ namespace Connex.Tests
 			{
 				dlg.Controls["FilePathTextBox"].Text = m_sDataDir;
 				((RadioButton)dlg.Controls["groupBox2"].Controls["panel2"].Controls["ImportToLocalRadioButton"]).Checked = true;
-				m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+				m_DialogAction = message => { sShown = MessageText(message); message.Close(); };
 				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
 			};
 			app.FileImportRecordsMenu.PerformClick();
@@ -599,7 +599,7 @@ namespace Connex.Tests
 			m_DialogAction = dlg =>
 			{
 				dlg.Controls["FilePathTextBox"].Text = "   ";
-				m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+				m_DialogAction = message => { sShown = MessageText(message); message.Close(); };
 				((Button)dlg.Controls["panel1"].Controls["IDOK"]).PerformClick();
 			};
 			app.FileImportRecordsMenu.PerformClick();
@@ -636,7 +636,7 @@ namespace Connex.Tests
 			m_DialogAction = confirm => ClickButton(confirm, "Yes");
 			app.ActionDeleteRecordMenu.PerformClick();
 			sShown = null;
-			m_DialogAction = message => { sShown = (string)message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message); message.Close(); };
+			m_DialogAction = message => { sShown = MessageText(message); message.Close(); };
 			typeof(ListLib.ListBase).GetMethod("OpenCurrentRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
 			Assert.Contains("No records found", sShown);
 			// The MARC-8 authority record reads as at a local import; without its foreign 001 it is saved again and deleted.

@@ -31,14 +31,6 @@ namespace Connex.Tests
 		}
 
 		/// <summary>
-		/// The text of a message box.
-		/// </summary>
-		private static string MessageText(Form dlg)
-		{
-			return (string)dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-		}
-
-		/// <summary>
 		/// The editor line of the first field with the tag, -1 for none.
 		/// </summary>
 		private static int FindLine(RecordEditor editor, string sTag)
