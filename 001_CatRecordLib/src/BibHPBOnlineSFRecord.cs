@@ -227,8 +227,8 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                     m_fixedFieldList.Add(fixedField);
             }
 
-            // Items is read without a null check, so an import with no control fields throws here.
-            for (int i = 0; i < cdfrec.Items.Length; i++)
+            // Items may be null when the import has no control fields, and then none are added.
+            for (int i = 0; cdfrec.Items != null && i < cdfrec.Items.Length; i++)
             {
                 if (cdfrec.Items[i] != null)
                 {
