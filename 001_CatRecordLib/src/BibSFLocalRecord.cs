@@ -572,7 +572,8 @@ namespace CatRecordLib
 			}
 			
 			// Trim title of whitespace (Atlas Bug 3249)
-			sTitle = sTitle.Trim();
+			if (sTitle != null)
+				sTitle = sTitle.Trim();
 
 			return sTitle;
 		}
@@ -802,13 +803,10 @@ namespace CatRecordLib
                             // the buffer is bigger than the actual data
                             // so see how many bytes are actually in there
                             long ReserveDataSize = stream.Length;
-                            // Serialize writes UTF-8 bytes, and each byte is cast to one char
-                            // here, so multi-byte characters come out as separate chars; Length
+                            // Serialize writes UTF-8 bytes, which are decoded as UTF-8 here; Length
                             // rather than the buffer size is used because GetBuffer returns the
                             // whole backing array, which can be longer than the data written.
-                            char[] cArray = new char[ReserveDataSize];
-                            Array.Copy(stream.GetBuffer(), 0, cArray, 0, ReserveDataSize);
-                            m_sReserveXML = new String(cArray);
+                            m_sReserveXML = Encoding.UTF8.GetString(stream.GetBuffer(), 0, (int)ReserveDataSize);
                             stream.Close();
                         }
                     }
