@@ -224,9 +224,8 @@ namespace CatRecordLib
                 {
                     if (bIsBib)
                     {
-                        // Unlike the other overloads, this one does not check leader.Value for
-                        // null, so a leader with no text throws here.
-                        if (leader.Value.Length >= 3)
+                        // Like the other overloads, a leader with no text leaves the default type.
+                        if ((leader.Value != null) && (leader.Value.Length >= 3))
                         {
                             char cType = leader.Value[1];
                             char cBiblvl = leader.Value[2];
