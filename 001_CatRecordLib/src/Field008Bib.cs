@@ -312,11 +312,11 @@ namespace CatRecordLib
             {
                 return m_sFieldData;
             }
-            // This setter does not pad or truncate. A string of any length is accepted as it is,
+            // This setter pads a shorter string with spaces to 40 characters but does not truncate,
             // and initMiscData runs on it.
             set
             {
-                m_sFieldData = value;
+                m_sFieldData = (value != null && value.Length < TOTAL_LENGTH) ? value.PadRight(TOTAL_LENGTH) : value;
                 this.initMiscData();
             }
         }
