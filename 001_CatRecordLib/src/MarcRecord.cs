@@ -3395,15 +3395,15 @@ namespace CatRecordLib
                             int nOver = sTOPL.Length + sLastLine.Length + 1 - 27;
                             if (nOver > 0)
                             {
-                                int nCut = sLastLine.Length - nOver;
+                                int nCut = Math.Max(0, sLastLine.Length - nOver);
                                 bool bAtBreak = false;
-                                if (Char.IsPunctuation(sLastLine[nCut]) || sLastLine[nCut] == ' ')
+                                if (nCut < sLastLine.Length && (Char.IsPunctuation(sLastLine[nCut]) || sLastLine[nCut] == ' '))
                                     bAtBreak = true;
 
                                 sLastLine = sLastLine.Substring(0, nCut);
                                 nCut = sLastLine.Length - 1;
 
-                                while (!Char.IsPunctuation(sLastLine[nCut]) && sLastLine[nCut] != ' ' && nCut > 0 && !bAtBreak)
+                                while (nCut > 0 && !Char.IsPunctuation(sLastLine[nCut]) && sLastLine[nCut] != ' ' && !bAtBreak)
                                 {
                                     sLastLine = sLastLine.Remove(nCut, 1);
                                     sLastLine = sLastLine.Insert(nCut, " ");
@@ -4991,9 +4991,9 @@ namespace CatRecordLib
             bool f005nvFlag = false;
             string bkupFd005 = "";
             DateTime todaytime = DateTime.Now;
-            // The 005 value takes the form yyyyMMddhhmmss followed by ".0". "hh" is the 12-hour
+            // The 005 value takes the form yyyyMMddHHmmss followed by ".0". "HH" is the 24-hour
             // clock.
-            string currtime = todaytime.ToString("yyyyMMddhhmmss") + ".0";
+            string currtime = todaytime.ToString("yyyyMMddHHmmss") + ".0";
             if (fd005 == null)
             {
                 fd005 = new Field005(currtime);
@@ -5022,14 +5022,25 @@ namespace CatRecordLib
                 vf994flag = true;
 
                 v035flag = this.AddField035(v035Field);
+                if (v035flag)
+                    v035Field = (VarField)GetFirstField("035");
             }
 
 
             // Export works on a separate list, so excluding, flipping and stripping fields does
             // not reorder or shrink m_fixedFieldList or m_varFieldList. The field objects
-            // themselves are shared, though, so edits to their data are shared too.
-            m_exportFieldList = (ArrayList)this.m_fixedFieldList.Clone();
-            m_exportFieldList.AddRange(this.m_varFieldList);
+            // are cloned as well, so edits to their data stay out of the record.
+            m_exportFieldList = new ArrayList();
+            foreach (FixedField exportFixed in this.m_fixedFieldList)
+            {
+                if (exportFixed != null)
+                    m_exportFieldList.Add(exportFixed.Clone());
+            }
+            foreach (VarField exportVar in this.m_varFieldList)
+            {
+                if (exportVar != null)
+                    m_exportFieldList.Add(exportVar.Clone());
+            }
 
             this.RemoveExportExcludeFields(this.IsBibRecord());
 
@@ -5118,7 +5129,7 @@ namespace CatRecordLib
             Field005 fd005 = (Field005)GetFirstField("005");
 
             DateTime logontime = this.m_RecordManager.OCLCLogonTime;
-            string currtime = logontime.ToString("yyyyMMddhhmmss") + ".0";
+            string currtime = logontime.ToString("yyyyMMddHHmmss") + ".0";
 
             if (fd005 == null)
             {
@@ -5173,7 +5184,7 @@ namespace CatRecordLib
                             if (sc.Contains(fld.Tag))
                                 m_exportFieldList.RemoveAt(i);
 
-                            if (fld.Is880() && sc.Contains(fld.LinkingTag))
+                            else if (fld.Is880() && sc.Contains(fld.LinkingTag))
                                 m_exportFieldList.RemoveAt(i);
                         }
                     }
