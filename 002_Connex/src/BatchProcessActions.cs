@@ -125,7 +125,7 @@ namespace Connex
             // A missing or non-numeric BatchErrorThreshold leaves nErrorMax at 0, so the first
             // connection-loss message pushes the count to 1, which is over the threshold, and the
             // batch aborts.
-            Int32.TryParse( System.Configuration.ConfigurationManager.AppSettings["BatchErrorThreshold"].ToString(), out nErrorMax );
+            Int32.TryParse( System.Configuration.ConfigurationManager.AppSettings["BatchErrorThreshold"], out nErrorMax );
 
             /// Clear Operation Status
             string strStatusReady = AppDesktop.m_MessageResourceMgr.GetString(
