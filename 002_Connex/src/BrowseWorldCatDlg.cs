@@ -1031,7 +1031,13 @@ internal class BrowseWorldCatDlg : Form
          }
          if (sDisplayNames != null)
          {
-            IndexComboBox.Items.AddRange(sDisplayNames);
+            foreach (string sName in sDisplayNames)
+            {
+               if (sName != null)
+               {
+                  IndexComboBox.Items.Add(sName);
+               }
+            }
          }
       }
       catch
