@@ -173,10 +173,10 @@ namespace Connex
 				{
 					// Record Logon
 					MacroCookie cookie = new MacroCookie( "Logon", null);
-					// The macro recorder receives the password as plain text along with the
-					// authorization.
+					// The macro recorder receives the authorization. The password slot is kept
+					// but left empty, so the password is never stored in the macro.
 					cookie.AddParameter(sAutho, MacroCookie.Type._string);
-					cookie.AddParameter(sPassword, MacroCookie.Type._string);
+					cookie.AddParameter("", MacroCookie.Type._string);
 					cookie.AddParameter(sAuthoLevel, MacroCookie.Type._string);
 
 					MacroEventArgs args = new MacroEventArgs(cookie);
