@@ -2795,13 +2795,16 @@ namespace Connex
 			// moves that item. Doing it afterwards would write this panel's text over the
 			// neighbouring 006.
 			int iIndex = cr.GetEditorActiveIndex();
-			cr.EditorEditField(iIndex, sbData.ToString());
+			if (sDialogData.Length > 0) {
+				cr.EditorEditField(iIndex, sbData.ToString());
+			}
 
 			// Now get the previous 006 in the record to display on the dialog
 			string sFieldText = FindPrev006InRecord(cr);
 
 			// Display the previous 006 field in the 006 data dialog
 			Populate006EditDlg( sFieldText );
+			Clear006PanelIfUnknown( sFieldText );
 			// The field found may be of another material type, so focus goes to the type box of
 			// whichever panel is now visible.
 			SetActiveControl();
@@ -2820,14 +2823,27 @@ namespace Connex
 			CatRecord cr = m_appDesktop.m_RecordManager.GetActiveRecord();
 			// Same order as in btnBack_Click: save to the active item first, then move it.
 			int iIndex = cr.GetEditorActiveIndex();
-			cr.EditorEditField(iIndex, sbData.ToString());
+			if (sDialogData.Length > 0) {
+				cr.EditorEditField(iIndex, sbData.ToString());
+			}
 
 			// Now get the next 006 in the record to display on the dialog
 			string sFieldText = FindNext006InRecord(true, cr);
 
 			// Display the next 006 field in the 006 data dialog
 			Populate006EditDlg( sFieldText );
+			Clear006PanelIfUnknown( sFieldText );
 			SetActiveControl();
+		}
+
+		private void Clear006PanelIfUnknown(string sFieldText)
+		{
+			// A field whose type code maps to no panel leaves no panel shown and no data to save.
+			if (GetMediaType(sFieldText) == Utility.RecordMediaType.NotSpecified) {
+				Set006MaterialType(Utility.RecordMediaType.NotSpecified);
+				m_fieldType = Utility.RecordMediaType.NotSpecified;
+			}
+			IDOK.Enabled = (m_fieldType != Utility.RecordMediaType.NotSpecified);
 		}
 
 		private int Count006InRecord()
