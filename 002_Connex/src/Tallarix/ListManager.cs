@@ -33,7 +33,7 @@ namespace Connex
                 case HitList.ListType.ONLINEOTHER:
                     // An online list is left open when the new search was started from a list,
                     // unless the new ID equals the force-close marker, which still closes it.
-                    if (list.ListType == (int)HitList.ListType.ONLINE && !m_bOlucSrcFromList && sNewID != m_sFORCECLOSE)
+                    if (list.ListType == (int)HitList.ListType.ONLINE && (!m_bOlucSrcFromList || sNewID == m_sFORCECLOSE))
                     {
                         list.Close();
                     }
@@ -45,7 +45,7 @@ namespace Connex
                     break;
 
                 case HitList.ListType.ONLINEMINIREC:
-                    if (list.ListType == (int)HitList.ListType.ONLINE && !m_bOlucSrcFromList && sNewID != m_sFORCECLOSE)
+                    if (list.ListType == (int)HitList.ListType.ONLINE && (!m_bOlucSrcFromList || sNewID == m_sFORCECLOSE))
                     {
                         list.Close();
                     }
@@ -104,7 +104,7 @@ namespace Connex
 				}
 				// Scope and group lists that lead to this reference list stay open when the search
 				// came from a list, unless the ID is the force-close marker.
-				if ( bClose && !m_bAuthSrcFromList && sNewID != m_sFORCECLOSE)
+				if ( bClose && (!m_bAuthSrcFromList || sNewID == m_sFORCECLOSE))
 				{
 					list.Close();
 				}
@@ -133,7 +133,7 @@ namespace Connex
 				}
 				// The root list stays open while the user drills into a history list started from
 				// it; the force-close ID overrides that.
-				if ( bClose && !m_bAuthSrcFromList && sNewID != m_sFORCECLOSE)
+				if ( bClose && (!m_bAuthSrcFromList || sNewID == m_sFORCECLOSE))
 				{
 					list.Close();
 				}
@@ -182,6 +182,10 @@ namespace Connex
 									( type == HitList.ListType.AUTHORITY))
 								{
 									retList = list;
+								}
+								else
+								{
+									retList = null;
 								}
 								nClosestZOrder = list.ActivationZOrder;
 								// Clearing the candidate editor here has no effect on the result;
