@@ -412,19 +412,16 @@ namespace CatRecordLib
 						}
 					}
 
-					// The stream's raw bytes become chars one by one, which is correct only for
-					// single-byte text.
+					// The stream's UTF-8 bytes are decoded as UTF-8.
 					MemoryStream ms = new MemoryStream();
 					if( (m_serializer != null) && (ms != null))
 					{
 						m_serializer.Serialize(ms, ar);
 
 						long nLen = ms.Length;
-						char[] chars = new char[nLen];
 						// GetBuffer may be longer than the stream, so only the first ms.Length
-						// bytes are copied.
-						Array.Copy(ms.GetBuffer(), 0, chars, 0, nLen);
-						m_sReserveXML = new String(chars);
+						// bytes are decoded.
+						m_sReserveXML = Encoding.UTF8.GetString(ms.GetBuffer(), 0, (int)nLen);
 						ms.Close();
 					}
 				}
