@@ -141,9 +141,9 @@ namespace CatRecordLib
 					if (curField != null) m_fixedFieldList.Add(curField);
 				}
 
-				// Items and Items1 are read without null checks, so the incoming record must have
-				// both arrays.
-				for (int i=0; i < cdfrec.Items.Length; i++)
+				// Items is null when the record has no control fields, and then none are added;
+				// Items1 is read without a null check, so the incoming record must have it.
+				for (int i=0; cdfrec.Items != null && i < cdfrec.Items.Length; i++)
 				{
 					if (cdfrec.Items[i] != null)
 					{

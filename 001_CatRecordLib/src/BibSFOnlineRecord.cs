@@ -245,9 +245,9 @@ namespace CatRecordLib
                     }
                 }
 
-                // Items is indexed without a null check, so it is expected to be present.
+                // Items is null when the record has no control fields, and then none are added.
                 // ItemsElementName runs in parallel and supplies the tag of each item.
-                for (int i = 0; i < cdfrec.Items.Length; ++i)
+                for (int i = 0; cdfrec.Items != null && i < cdfrec.Items.Length; ++i)
                 {
                     if (cdfrec.Items[i] != null)
                     {
