@@ -363,6 +363,25 @@ namespace Connex.Tests
 			Assert.Equal("fa      a     1   ", Text(editor, FindLine(editor, "006")).Text);
 			MarcRecord rec = (MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor();
 			Assert.Equal("fa      a     1   ", ((FixedField)rec.GetFirstField("006")).Data);
+
+			// Next to a 006 of an unknown type shows no panel and leaves OK off, so its data stays.
+			m_DialogAction = dlg => ClickButton(dlg, "OK");
+			app.EditGuidedEntryInsert006BooksMenu.PerformClick();
+			MarcTextBox unknown = Enumerable.Range(0, editor.FieldCount).Where(i => editor.GetVarControl(RecordEditor.MarcColumn.eFieldTag, i).Text == "006")
+				.Select(i => Text(editor, i)).First(text => text.Text.StartsWith("a"));
+			unknown.Text = "x";
+			Select(editor, FindLine(editor, "006"), 0, 0);
+			bool bOKOnUnknown = true;
+			m_DialogAction = dlg =>
+			{
+				((Button)Find(dlg, "btnNext")).PerformClick();
+				bOKOnUnknown = Find(dlg, "IDOK").Enabled;
+				ClickButton(dlg, "OK");
+				dlg.Close();
+			};
+			app.EditGuidedEntryEditMenu.PerformClick();
+			Assert.False(bOKOnUnknown);
+			Assert.Equal("x", unknown.Text);
 			Exit(app);
 		}
 

@@ -347,6 +347,12 @@ namespace Connex.Tests
 			Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 2, out sNote, out rec));
 			Assert.Equal("The history of Rome /", SubfieldA((MarcRecord)rec, "245"));
 			Assert.Equal("Gibbon, Edward.", SubfieldA((MarcRecord)rec, "100"));
+			// its export data gets a 035 of its 001 and a 005 of the hour, which the record itself doesn't keep
+			string sHour = DateTime.Now.ToString("yyyyMMddHH");
+			string sExported = ((MarcRecord)rec).GetExportData();
+			Assert.Contains("(OCoLC)NEW", sExported);
+			Assert.Contains(sHour, sExported);
+			Assert.Null(((MarcRecord)rec).GetFirstField("035"));
 
 			app.m_LocalDbUI.m_LocalDBAuth.Search(new[] { "Heading" }, new[] { "gibbon" }, null, null, false, out hits);
 			Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, out sNote, out rec));
