@@ -6,7 +6,7 @@ using ConnexionUISchema;
 namespace DataLib
 {
 	/// <summary>
-	/// Third part of HostUI: the transactions of the hit lists the host keeps, get item and the
+	/// Part of HostUI: the transactions of the hit lists the host keeps, get item and the
 	/// next page of a search.
 	/// </summary>
 	public partial class HostUI

@@ -10,7 +10,7 @@ using ConnexionUISchema;
 namespace DataLib
 {
 	/// <summary>
-	/// Second part of HostUI: the transport settings, the state shared by the transactions, and
+	/// Part of HostUI: the transport settings, the state shared by the transactions, and
 	/// the host transactions besides logon, logoff, search and browse.
 	/// </summary>
 	public partial class HostUI
