@@ -5,7 +5,7 @@
 //     mono HostServer.exe <port> <data folder>
 //
 // How to add a transaction (each area in a file of its own: Host.Search.cs, Host.Records.cs, ...):
-// - Declare the request and response classes in 007_ConnexionUISchema (and their XmlElement lines
+// - Declare the request and response classes in ConnexionUISchema (and their XmlElement lines
 //   on connexionRequest.Item / connexionResponse.Item, and the RequestType member).
 // - In your `partial class Host` file write `object Answer(xxxRequest request, Session session)`.
 //   The dispatcher below finds it by the type of connexionRequest.Item and wraps what it returns
