@@ -1558,12 +1558,12 @@ namespace CatRecordLib
         /// <returns></returns>
         public bool HasControlledField()
         {
-            bool bHaS = false;
+            bool bHasControlled = false;
             if (editor != null)
             {
-                bHaS = editor.HasControlledField();
+                bHasControlled = editor.HasControlledField();
             }
-            return bHaS;
+            return bHasControlled;
         }
 
 

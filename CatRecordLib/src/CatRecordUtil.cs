@@ -1412,14 +1412,14 @@ namespace CatRecordLib
             int controlIndex = -1;
 
             // Determinee if 001 exists and flag it if it does
-            for (int doesField001Exist = 0; doesField001Exist < itemsElementArray.GetLength(0); doesField001Exist++)
+            for (int nItem = 0; nItem < itemsElementArray.GetLength(0); nItem++)
             {
                 // The element-name enum is matched by its ToString text, so renaming the enum
                 // member c001 silently stops the prefixing. If there are several c001 entries, the
                 // last one wins.
-                if (itemsElementArray[doesField001Exist].ToString() == "c001")
+                if (itemsElementArray[nItem].ToString() == "c001")
                 {
-                    controlIndex = doesField001Exist;
+                    controlIndex = nItem;
                 }
             }
 
@@ -1446,14 +1446,14 @@ namespace CatRecordLib
             int controlIndex = -1;
 
             // Determinee if 001 exists and flag it if it does
-            for (int doesField001Exist = 0; doesField001Exist < itemsElementArray.GetLength(0); doesField001Exist++)
+            for (int nItem = 0; nItem < itemsElementArray.GetLength(0); nItem++)
             {
                 // The element-name enum is matched by its ToString text, so renaming the enum
                 // member c001 silently stops the prefixing. If there are several c001 entries, the
                 // last one wins.
-                if (itemsElementArray[doesField001Exist].ToString() == "c001")
+                if (itemsElementArray[nItem].ToString() == "c001")
                 {
-                    controlIndex = doesField001Exist;
+                    controlIndex = nItem;
                 }
             }
 

@@ -135,9 +135,9 @@ namespace CatRecordLib
 		}
 
 		/// <summary>
-		/// Pads with blanks up to nSpaces but never shortens; null yields an empty string.
+		/// Pads with blanks up to nLength but never shortens; null yields an empty string.
 		/// </summary>
-		protected static string FillSpace(string sOriginalData, int nSpaces)
+		protected static string FillSpace(string sOriginalData, int nLength)
 		{
 			string sNewString = sOriginalData;
 
@@ -146,7 +146,7 @@ namespace CatRecordLib
 				StringBuilder sbData = new StringBuilder(sNewString);
 
 				// Fill the rest with spaces.
-				for(int nIndex = sOriginalData.Length; nIndex < nSpaces; nIndex++)
+				for(int nIndex = sOriginalData.Length; nIndex < nLength; nIndex++)
 					sbData.Append(" ");
 
 				sNewString = sbData.ToString();

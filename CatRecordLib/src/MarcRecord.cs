@@ -5144,7 +5144,7 @@ namespace CatRecordLib
             }
 
 
-            VarField v035flag = null;
+            VarField v035Field = null;
             VarField fd994 = null;
             if (IsBibRecord())
             {
@@ -5155,7 +5155,7 @@ namespace CatRecordLib
                 fd994.AddSubfield(b);
                 m_varFieldList.Add(fd994);
 
-                this.AddField035(v035flag);
+                this.AddField035(v035Field);
             }
 
 
@@ -5639,11 +5639,11 @@ namespace CatRecordLib
 
             // The directory starts right after the 24-byte leader and runs until the 0x1E field
             // terminator. Each pass reads one entry and moves the pointer to the next.
-            int namepos = 24;
+            int nDirPos = 24;
 
-            while ((namepos < abMarcRec.Length && abMarcRec[namepos] != 0x1E) && bRead)
+            while ((nDirPos < abMarcRec.Length && abMarcRec[nDirPos] != 0x1E) && bRead)
             {
-                bRead = m_MarcDirectory.FillInDirectory(abMarcRec, namepos);
+                bRead = m_MarcDirectory.FillInDirectory(abMarcRec, nDirPos);
 
                 if (bRead)
                 {
@@ -5730,7 +5730,7 @@ namespace CatRecordLib
                         }
                     }
                 }
-                namepos = m_MarcDirectory.MovePointer(namepos);
+                nDirPos = m_MarcDirectory.MovePointer(nDirPos);
             }
         }
 

@@ -50,7 +50,7 @@ namespace CatRecordLib
         {
             m_bDeweyLink    = bDeweyLink;
 
-            char [] indicatorArray      = { SUBFIELD_DELIMITER };
+            char [] delimiterArray      = { SUBFIELD_DELIMITER };
             char [] trimChars           = { ' ' };
 
             m_chIndicator1 = (char) ch1;
@@ -79,7 +79,7 @@ namespace CatRecordLib
 
                 // Because the text now always starts with the delimiter, element 0 of the split is
                 // empty. The length check below skips it, along with any code that has no data.
-                string [] fieldSplitArray = sTemp.Split(indicatorArray);
+                string [] fieldSplitArray = sTemp.Split(delimiterArray);
 
                 if (fieldSplitArray != null)
                 {

@@ -173,8 +173,8 @@ namespace TemplateEditor
 		// The caret place kept by RememeberCurrentPosition: the line's whole text, the box (0 tag,
 		// 1 and 2 indicators, 3 text) and the caret position in it.
 		private string m_sRememberedFieldText = "";
-		private int m_sRememberedField = -1;
-		private int m_sRememberedPosition = -1;
+		private int m_nRememberedBox = -1;
+		private int m_nRememberedPosition = -1;
 		#endregion
 
 		#region Properties

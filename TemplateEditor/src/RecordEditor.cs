@@ -577,13 +577,13 @@ namespace TemplateEditor
 				omm = (ModMarcBox)m_ModIndicatorArray[nI];
 				if(omt4 != null && omt != null && omm != null && FieldCount > 1)
 				{
-					string saux = omt4.Text;
-					if(saux != null)
+					string sText = omt4.Text;
+					if(sText != null)
 					{
-						saux.Trim();
+						sText.Trim();
 						// Trim's result is discarded, so only truly empty text counts as empty
 						// here.
-						if(saux.Length == 0 || (!omm.Modified && bDeleteUnmodifiedToo != false))
+						if(sText.Length == 0 || (!omm.Modified && bDeleteUnmodifiedToo != false))
 						{
 							// The last remaining field is never removed; its editors are cleared
 							// instead, so the record keeps at least one field.
@@ -826,8 +826,8 @@ namespace TemplateEditor
 		public void ResetRememeberedPosition()
 		{
 			m_sRememberedFieldText = "";
-			m_sRememberedField = -1;
-			m_sRememberedPosition = -1;
+			m_nRememberedBox = -1;
+			m_nRememberedPosition = -1;
 		}
 		//pub
 		//Used to remember which textbox has the caret, so that when the fields are sent to the 
@@ -848,29 +848,29 @@ namespace TemplateEditor
 					if(omt1.Focused)
 					{
 						m_sRememberedFieldText = omt1.Text+omt2.Text+omt3.Text+omt4.Text;
-						m_sRememberedField = 0;
-						m_sRememberedPosition = omt1.SelectionStart;
+						m_nRememberedBox = 0;
+						m_nRememberedPosition = omt1.SelectionStart;
 						bSet = true;
 					}
 					if(omt2.Focused)
 					{
 						m_sRememberedFieldText = omt1.Text+omt2.Text+omt3.Text+omt4.Text;
-						m_sRememberedField = 1;
-						m_sRememberedPosition = omt2.SelectionStart;
+						m_nRememberedBox = 1;
+						m_nRememberedPosition = omt2.SelectionStart;
 						bSet = true;
 					}
 					if(omt3.Focused)
 					{					
 						m_sRememberedFieldText = omt1.Text+omt2.Text+omt3.Text+omt4.Text;
-						m_sRememberedField = 2;
-						m_sRememberedPosition = omt3.SelectionStart;
+						m_nRememberedBox = 2;
+						m_nRememberedPosition = omt3.SelectionStart;
 						bSet = true;
 					}
 					if(omt4.Focused)
 					{
 						m_sRememberedFieldText = omt1.Text+omt2.Text+omt3.Text+omt4.Text;
-						m_sRememberedField = 3;
-						m_sRememberedPosition = omt4.SelectionStart;
+						m_nRememberedBox = 3;
+						m_nRememberedPosition = omt4.SelectionStart;
 						bSet = true;
 					}
 				}
@@ -902,25 +902,25 @@ namespace TemplateEditor
 						if(m_sRememberedFieldText == sCurrentFieldText)
 						{
 							bSet = true;
-							if(m_sRememberedField == 0)
+							if(m_nRememberedBox == 0)
 							{
 								omt1.Focus();
-								omt1.SelectionStart = m_sRememberedPosition;
+								omt1.SelectionStart = m_nRememberedPosition;
 							}
-							if(m_sRememberedField == 1)
+							if(m_nRememberedBox == 1)
 							{
 								omt2.Focus();
-								omt2.SelectionStart = m_sRememberedPosition;
+								omt2.SelectionStart = m_nRememberedPosition;
 							}
-							if(m_sRememberedField == 2)
+							if(m_nRememberedBox == 2)
 							{					
 								omt3.Focus();
-								omt3.SelectionStart = m_sRememberedPosition;
+								omt3.SelectionStart = m_nRememberedPosition;
 							}
-							if(m_sRememberedField == 3)
+							if(m_nRememberedBox == 3)
 							{
 								omt4.Focus();
-								omt4.SelectionStart = m_sRememberedPosition;
+								omt4.SelectionStart = m_nRememberedPosition;
 							}
 						}
 					}
