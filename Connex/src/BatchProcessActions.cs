@@ -1064,8 +1064,8 @@ namespace Connex
             /// ***********************
             /// If labels, find all label requests
             bool bRet = false;
-            String m1 = AppDesktop.m_MessageResourceMgr.GetString("BatchProcessingLabels", AppDesktop.m_ci);
-            m_BatchStatus.AddStatus(m1);
+            String sMessage = AppDesktop.m_MessageResourceMgr.GetString("BatchProcessingLabels", AppDesktop.m_ci);
+            m_BatchStatus.AddStatus(sMessage);
 
             if (m_App.m_HostSession != null && m_App.m_LocalDbUI != null && m_batchMain.AbortBatch == false)
             {
@@ -1585,14 +1585,14 @@ namespace Connex
         /// the error box. 
         private string CollapseToSingleString( StringCollection scValErrors )
         {            
-            System.Text.StringBuilder strColl = new System.Text.StringBuilder();
+            System.Text.StringBuilder sbErrors = new System.Text.StringBuilder();
             foreach (string errMsg in scValErrors)
             {
-                strColl.Append(errMsg);
-                strColl.Append(".  ");
+                sbErrors.Append(errMsg);
+                sbErrors.Append(".  ");
             }
 
-            return strColl.ToString();
+            return sbErrors.ToString();
         }
 	}
 }

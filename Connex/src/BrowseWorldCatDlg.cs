@@ -744,13 +744,13 @@ internal class BrowseWorldCatDlg : Form
                {
                   bShortList = true;
                }
-               UtilityLib.IndexDetails abi = new UtilityLib.IndexDetails(m_IndexLabels[i, 0], sIndexLabel, 
+               UtilityLib.IndexDetails indexDetails = new UtilityLib.IndexDetails(m_IndexLabels[i, 0], sIndexLabel, 
                   sDisplayName, sIndexName, bShortList, bQualifierConversionRequired);
                // The table is keyed by display name, and Hashtable.Add throws on a duplicate key.
                // Two indexes whose resource strings give the same display name would therefore
                // break loading. Every later lookup (GetIndexLabel, the list loaders) goes from the
                // visible text back to these details.
-               m_htIndexDetails.Add(sDisplayName, abi);
+               m_htIndexDetails.Add(sDisplayName, indexDetails);
             }
          }
       }
@@ -1012,11 +1012,11 @@ internal class BrowseWorldCatDlg : Form
          // example, the list "tiw=,auw=" puts the title words name first.
          string[] sDisplayNames = new string[m_scShortIndexList.Count];
          int nIndex = 0;
-         IDictionaryEnumerator EnumSavedSearch = m_htIndexDetails.GetEnumerator();
+         IDictionaryEnumerator enumIndexDetails = m_htIndexDetails.GetEnumerator();
          UtilityLib.IndexDetails ind = null;
-         while (EnumSavedSearch.MoveNext())
+         while (enumIndexDetails.MoveNext())
          {
-            ind = (UtilityLib.IndexDetails)EnumSavedSearch.Value;
+            ind = (UtilityLib.IndexDetails)enumIndexDetails.Value;
             if (ind != null)
             {
                if (ind.IncludeInShortList)
@@ -1057,10 +1057,10 @@ internal class BrowseWorldCatDlg : Form
       IndexComboBox.Sorted = true;
       try
       {
-         IDictionaryEnumerator EnumSavedSearch = m_htIndexDetails.GetEnumerator();
-         while (EnumSavedSearch.MoveNext())
+         IDictionaryEnumerator enumIndexDetails = m_htIndexDetails.GetEnumerator();
+         while (enumIndexDetails.MoveNext())
          {
-            UtilityLib.IndexDetails ind = (UtilityLib.IndexDetails)EnumSavedSearch.Value;
+            UtilityLib.IndexDetails ind = (UtilityLib.IndexDetails)enumIndexDetails.Value;
             IndexComboBox.Items.Add(ind.DisplayName);
          }
       }

@@ -1792,9 +1792,9 @@ ConnexionUISchema.statusCode rescode =
 									if(scValidationErrList == null)
 										scValidationErrList = new StringCollection();
 
-									foreach(string scMsg in scMsgList)
+									foreach(string sMsg in scMsgList)
 									{
-										scValidationErrList.Add(scMsg);
+										scValidationErrList.Add(sMsg);
 									}
 								}
 
@@ -2592,7 +2592,7 @@ ConnexionUISchema.statusCode rescode =
 			string sEditSessionID				= null;
 			string sReplaceDate					= null;
 			string sCheckSum					= null;
-			long nfacProxyID					= 0;
+			long lProxyID					= 0;
 			int nHoldings						= 0;
 			bool bHeld							= false;
 			bool bLocalHoldings					= false;
@@ -2681,7 +2681,7 @@ ConnexionUISchema.statusCode rescode =
 								sReplaceDate,
 								ref sCheckSum,
 								ref sEditSessionID,
-								out nfacProxyID,
+								out lProxyID,
 								ref nHoldings,
 								ref bHeld,
 								ref bLocalHoldings,
@@ -3879,11 +3879,11 @@ ConnexionUISchema.statusCode rescode =
 		}
 
 		/// <returns>true if request succeeded; otherwise, false</returns>
-		public bool Export(bool bDisplayMessages, out byte[] MarcRecord)
+		public bool Export(bool bDisplayMessages, out byte[] abMarcRecord)
 		{
 			bool bResult						= false;
 			HostRecordData hostRecordData				= new HostRecordData();
-			MarcRecord							= null;
+			abMarcRecord							= null;
 			StringCollection scValidationErrList		= null;
 			StringCollection scMsgList				= null;
 
@@ -3913,7 +3913,7 @@ ConnexionUISchema.statusCode rescode =
 							m_parentForm.m_UserInfo.SessionID,
 							Db.GetHostDbType(record.DatabaseID),
 							hostRecordData,
-							out MarcRecord,
+							out abMarcRecord,
 							out scValidationErrList,
 							out scMsgList);
 
@@ -3932,7 +3932,7 @@ ConnexionUISchema.statusCode rescode =
 								record.Locked							= hostRecordData.bLocked;
 								record.FinalActionPerformed				= true;
 
-								if(MarcRecord != null)
+								if(abMarcRecord != null)
 									bResult = true;
 								break;
 

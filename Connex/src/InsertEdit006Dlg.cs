@@ -2849,8 +2849,8 @@ namespace Connex
 		private int Count006InRecord()
 		{
 			// Needs an active record; only the number of 006 entries is used.
-			StringCollection arr = m_appDesktop.m_RecordManager.GetActiveRecord().EditorGet006Fields();
-			return arr.Count;
+			StringCollection arr006 = m_appDesktop.m_RecordManager.GetActiveRecord().EditorGet006Fields();
+			return arr006.Count;
 		}
 		
 		/// <summary>

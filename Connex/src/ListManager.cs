@@ -417,9 +417,9 @@ namespace Connex
 		// change display of WorkflowStatus from bits to words
 		public void UpdateWorkflowstatus(UtilityLib.Utility.WorkflowStatus eStatus, int nSearchIndex, bool bRefresh)
 		{
-			string nWFStatus = UtilityLib.Utility.GetStatusName(eStatus);
+			string sWFStatus = UtilityLib.Utility.GetStatusName(eStatus);
 
-			if(nWFStatus != null)
+			if(sWFStatus != null)
 			{
 				// The status is turned to text first. If no name exists for it, no list is
 				// touched.
@@ -431,7 +431,7 @@ namespace Connex
 					string sKey = GetMsg("ListHeadingWorkflow");
 					if (sKey != null)
 					{
-						list.UpdateCellText(sKey, nVisualIndex, nWFStatus, bRefresh);
+						list.UpdateCellText(sKey, nVisualIndex, sWFStatus, bRefresh);
 					}
 				}
 			}

@@ -79,17 +79,17 @@ namespace Connex
 			if	(nPos > 0)
 			{
 				string sType = sUTD.Substring( 0, nPos);
-				Keymaps.Type el = Keymaps.Type.None;
+				Keymaps.Type eType = Keymaps.Type.None;
 				switch(sType)
 				{
-					case "Character":       el = Keymaps.Type.Character;	break;
-					case "Macro":			el = Keymaps.Type.Macro;		break;
-					case "Command":			el = Keymaps.Type.Command;		break;
-					case "Text":			el = Keymaps.Type.Text;			break;
-					default:				el = Keymaps.Type.None;			break;
+					case "Character":       eType = Keymaps.Type.Character;	break;
+					case "Macro":			eType = Keymaps.Type.Macro;		break;
+					case "Command":			eType = Keymaps.Type.Command;		break;
+					case "Text":			eType = Keymaps.Type.Text;			break;
+					default:				eType = Keymaps.Type.None;			break;
 				}
 				string sDefinition = sUTD.Substring( nPos + 1);
-				utd = new UserToolDefinition(el, sDefinition, null, null);
+				utd = new UserToolDefinition(eType, sDefinition, null, null);
 			}
 			return utd;
 		}

@@ -240,8 +240,8 @@ namespace Connex
 			{
 				float fLinesPerPage = 0;
 				float yPos = 0;
-				float fTopMargin = ev.MarginBounds.Left;
-				float fLeftMargin = ev.MarginBounds.Top;
+				float fLeftMargin = ev.MarginBounds.Left;
+				float fTopMargin = ev.MarginBounds.Top;
 				string sLine = null;
 				StringFormat StringFormat = new StringFormat();
 				StringFormat.SetTabStops(0.0f, m_fTabStops);
@@ -251,11 +251,11 @@ namespace Connex
 					// The header goes only on the first page and pushes the rows down by two line
 					// heights.
 					sLine = UserToolsListView.Columns[0].Text + m_Tab + m_Tab + UserToolsListView.Columns[1].Text;
-					ev.Graphics.DrawString(sLine, m_Font, Brushes.Black, fTopMargin, fLeftMargin );
-					fLeftMargin+= (m_Font.GetHeight(ev.Graphics) * 2);
+					ev.Graphics.DrawString(sLine, m_Font, Brushes.Black, fLeftMargin, fTopMargin );
+					fTopMargin+= (m_Font.GetHeight(ev.Graphics) * 2);
 				}
 				// calc lines per page
-				fLinesPerPage = (ev.MarginBounds.Height - fLeftMargin) / m_Font.GetHeight(ev.Graphics);
+				fLinesPerPage = (ev.MarginBounds.Height - fTopMargin) / m_Font.GetHeight(ev.Graphics);
 				// print each line of the list for a page
 				for ( int i=0; m_nPrintCount < nListCount && i < fLinesPerPage; i++ ) 
 				{
@@ -263,8 +263,8 @@ namespace Connex
 					sLine = UserToolsListView.Items[m_nPrintCount].SubItems[0].Text + m_Tab + 
 						UserToolsListView.Items[m_nPrintCount].SubItems[1].Text;
 
-					yPos = fLeftMargin + (i + 1) * m_Font.GetHeight(ev.Graphics);
-					ev.Graphics.DrawString(sLine, m_Font, Brushes.Black, fTopMargin, yPos, StringFormat );
+					yPos = fTopMargin + (i + 1) * m_Font.GetHeight(ev.Graphics);
+					ev.Graphics.DrawString(sLine, m_Font, Brushes.Black, fLeftMargin, yPos, StringFormat );
 					m_nPrintCount++;
 				}
 				// page break
