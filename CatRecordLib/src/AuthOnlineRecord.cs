@@ -97,7 +97,7 @@ namespace CatRecordLib
 				}
 				if (cdfrec.a != null)
 				{
-					cntrl = (LeaderField)CreateNewLeaderField(cdfrec.a);
+					cntrl = CreateNewLeaderField(cdfrec.a);
 					if (cntrl != null)
 					{
 						if (cntrl.GetType().Name == "AuthLeaderField"

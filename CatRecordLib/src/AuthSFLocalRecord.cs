@@ -216,7 +216,7 @@ namespace CatRecordLib
 						{
 							for(int i=0; i < curField.SubfieldCount; i++)
 							{
-								Subfield sf = (Subfield) curField.GetSubfieldByIndex(i);
+								Subfield sf = curField.GetSubfieldByIndex(i);
 								if(sf != null && sf.Data != null)
 								{
 									title += sf.Data + " ";
@@ -230,13 +230,13 @@ namespace CatRecordLib
 				m_sCatTitle = title;		
 				// Only the file name after the last backslash is shown; with no backslash the
 				// whole path is used.
-				string sFileName = (string)m_sLocalFilePath;
+				string sFileName = m_sLocalFilePath;
 				try
 				{
 					int slash = m_sLocalFilePath.LastIndexOf('\\');
 					if(slash != -1)
 					{
-						sFileName = (string)m_sLocalFilePath.Substring(slash + 1);
+						sFileName = m_sLocalFilePath.Substring(slash + 1);
 					}
 				}
 				catch {}
@@ -325,7 +325,7 @@ namespace CatRecordLib
 			if(v != null)
 			{
 				// Stays as it was when the record has no 040 field or 040 has no subfield a.
-				m_sMARCCode = (string)GetSubfieldData(v, "a");
+				m_sMARCCode = GetSubfieldData(v, "a");
 				if(m_sMARCCode != null) m_sMARCCode = m_sMARCCode.Trim();
 			}
 		}

@@ -188,7 +188,7 @@ namespace CatRecordLib
 
                                     if (iControlField < schemaRec.ItemsElementName.GetLength(0))
                                     {
-                                        schemaRec.ItemsElementName[iControlField] = (ItemsChoiceType2)CatRecordScriptUtil.NameToItemsChoiceType2("c" + fixedField.Tag);
+                                        schemaRec.ItemsElementName[iControlField] = CatRecordScriptUtil.NameToItemsChoiceType2("c" + fixedField.Tag);
                                     }
 
                                     iControlField++;
@@ -250,7 +250,7 @@ namespace CatRecordLib
                             {
                                 variableFieldType xmlVarFld = varFld.GetVariableFieldType();
                                 schemaRec.Items1[iArray] = xmlVarFld;
-                                schemaRec.Items1ElementName[iArray] = (Items1ChoiceType)CatRecordScriptUtil.NameToItems1ChoiceType("v" + varFld.Tag);
+                                schemaRec.Items1ElementName[iArray] = CatRecordScriptUtil.NameToItems1ChoiceType("v" + varFld.Tag);
                                 iArray++;
                             }
                             catch (Exception e)

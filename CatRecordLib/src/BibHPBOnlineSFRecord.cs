@@ -243,36 +243,36 @@ public class BibHPBOnlineSFRecord : BibSFRecord
             varField = null;
             // v1100, v2001 and v4000 are not turned into VarFields. They are parked in the reserve
             // list untouched and written back after the normal variable fields.
-            if ((object[])cdfrec.Items1 != null)
+            if (cdfrec.Items1 != null)
             {
 
-                for (int i = 0; i < ((object[])cdfrec.Items1).Length; i++)
+                for (int i = 0; i < cdfrec.Items1.Length; i++)
                 {
-                    if (((object[])cdfrec.Items1)[i] != null)
+                    if (cdfrec.Items1[i] != null)
                     {
                         string sFieldTag = cdfrec.Items1ElementName[i].ToString();
                         if (sFieldTag == "v1100")
                         {
-                            m_reserveList.Add(((object[])cdfrec.Items1)[i]);
+                            m_reserveList.Add(cdfrec.Items1[i]);
                             m_reserveNameList.Add(sFieldTag);
                         }
                         else if (sFieldTag == "v2001")
                         {
-                            m_reserveList.Add(((object[])cdfrec.Items1)[i]);
+                            m_reserveList.Add(cdfrec.Items1[i]);
                             m_reserveNameList.Add(sFieldTag);
                         }
                         else if (sFieldTag == "v4000")
                         {
                             // We wait to process 4000 fields until all other fields are in
                             // for the save file status's "Any Fields Changed for th 003 and 005" comparison.
-                            m_reserveList.Add(((object[])cdfrec.Items1)[i]);
+                            m_reserveList.Add(cdfrec.Items1[i]);
                             m_reserveNameList.Add(sFieldTag);
                         }
                         else
                         {
                             // The cast assumes every other Items1 entry is a variableFieldType1.
                             // Any other schema type throws InvalidCastException here.
-                            varField = CreateNewVarField((variableFieldType1)((object[])cdfrec.Items1)[i], sFieldTag);
+                            varField = CreateNewVarField((variableFieldType1)cdfrec.Items1[i], sFieldTag);
                             if (varField != null)
                                 m_varFieldList.Add(varField);
                         }
@@ -628,7 +628,7 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                             cdfrec.Items[nCurrField] = new controlFieldType1();
 							cdfrec.Items[nCurrField].Value = CatRecordUtil.ReplaceFillCharWithVBar(field.Data);
 							cdfrec.ItemsElementName[nCurrField] =
-                                (ItemsChoiceType5)CatRecordScriptUtil.NameToItemsChoiceType5("c" + field.Tag);
+                                CatRecordScriptUtil.NameToItemsChoiceType5("c" + field.Tag);
                             nCurrField++;
 						}
                     }
@@ -684,7 +684,7 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                         variableFieldType1 varSchemaField = varField.GetVariableFieldType1();
                         ((object[])(cdfrec.Items1))[count] = varSchemaField;
                         cdfrec.Items1ElementName[count] =
-                            (Items1ChoiceType1) CatRecordScriptUtil.NameToItems1ChoiceType1("v" + varField.Tag);
+                            CatRecordScriptUtil.NameToItems1ChoiceType1("v" + varField.Tag);
                         count++;
                     }
                     catch (Exception e)
@@ -710,7 +710,7 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                             // This node is required.  See Pg. 53 of CORC Web 2.00 Guidlines so we stick it in the array
                             // near the end
                             v1100FieldType1 v1100 = (v1100FieldType1)varSchema;
-                            ((object[])cdfrec.Items1)[count] = v1100;
+                            cdfrec.Items1[count] = v1100;
                             cdfrec.Items1ElementName[count] = Items1ChoiceType1.v1100;
                             count++;
                         }
@@ -721,7 +721,7 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                             // The stored name, such as "v4000", chooses the schema element, so the
                             // reserve name list must stay in step with the reserve list.
                             cdfrec.Items1ElementName[count] = CatRecordScriptUtil.NameToItems1ChoiceType1(tagName);
-                            ((object[])cdfrec.Items1)[count] = (variableFieldType1)varSchema;
+                            cdfrec.Items1[count] = (variableFieldType1)varSchema;
                             count++;
                         }
                         else if (varType == (new AdminType1()).GetType())

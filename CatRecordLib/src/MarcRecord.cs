@@ -4541,7 +4541,7 @@ namespace CatRecordLib
                     if (this.m_reserveList != null && this.m_reserveList.Count > 0 && this.m_reserveList[0] != null)
                     {
                         vf066.GetTextForEditor();
-                        object obj = (object)m_reserveList[0];
+                        object obj = m_reserveList[0];
 
                         if (obj.GetType() == typeof(AdminType3))
                         {
@@ -5587,15 +5587,15 @@ namespace CatRecordLib
                             {
                                 string tag = fld.LinkingTag;
                                 string linkingcharset = fld.LinkingCharSet;
-                                ((VarField)fld).RemoveSubfield(sub);
+                                fld.RemoveSubfield(sub);
                                 if (tag != FIELD_880)
                                     if (tag != "245")
-                                        ((VarField)fld).AddSubfield6(otherctr++, tag, linkingcharset);
+                                        fld.AddSubfield6(otherctr++, tag, linkingcharset);
                                     else
-                                        ((VarField)fld).AddSubfield6(0, tag, linkingcharset);
+                                        fld.AddSubfield6(0, tag, linkingcharset);
 
                                 else
-                                    ((VarField)fld).AddSubfield6(f880ctr++, tag, linkingcharset);
+                                    fld.AddSubfield6(f880ctr++, tag, linkingcharset);
 
                             }
                         }

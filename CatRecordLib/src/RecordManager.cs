@@ -568,8 +568,8 @@ namespace CatRecordLib
 				if( dupRec != null )
 				{	
 					//record already displayed
-					dupRec.HitListIndex = (int)rec.HitListIndex;
-					dupRec.ListIndex = (int)rec.ListIndex;
+					dupRec.HitListIndex = rec.HitListIndex;
+					dupRec.ListIndex = rec.ListIndex;
 					dupRec.ActivateRecord();								
 				}
 				else

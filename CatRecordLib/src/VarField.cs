@@ -53,8 +53,8 @@ namespace CatRecordLib
             char [] delimiterArray      = { SUBFIELD_DELIMITER };
             char [] trimChars           = { ' ' };
 
-            m_chIndicator1 = (char) ch1;
-            m_chIndicator2 = (char) ch2;
+            m_chIndicator1 = ch1;
+            m_chIndicator2 = ch2;
 
             m_subfieldList = new ArrayList();
 
@@ -74,7 +74,7 @@ namespace CatRecordLib
                     // Text that does not start with a delimiter is treated as subfield a. "Smith"
                     // becomes delimiter + "a Smith", so the split below gives a first subfield
                     // with code 'a'.
-                    sTemp   = String.Concat(SUBFIELD_DELIMITER, (char) DEFAULT_SUBFIELD_CODE, " ",sTemp);
+                    sTemp   = String.Concat(SUBFIELD_DELIMITER, DEFAULT_SUBFIELD_CODE, " ",sTemp);
                 }
 
                 // Because the text now always starts with the delimiter, element 0 of the split is
@@ -1093,7 +1093,7 @@ namespace CatRecordLib
                         }
                         else
                         {
-                            throw new System.Exception((string) Resources.LoadString(Resources.Type.eMessage,"strBadSubfieldCode"));
+                            throw new System.Exception(Resources.LoadString(Resources.Type.eMessage,"strBadSubfieldCode"));
                         }
                     }
                 }

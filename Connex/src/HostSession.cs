@@ -1987,7 +1987,7 @@ ConnexionUISchema.statusCode rescode =
 									// We have a duplicate record error and returned record.
 									// This record may be displayed in a Search Form.  If so, it	
 									// needs to be replaced.
-									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord((object)hostRecordData.masterRecord);
+									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord(hostRecordData.masterRecord);
 									masterRecordReturned.HoldingsCount = hostRecordData.nHoldings;
 									masterRecordReturned.Held = hostRecordData.bHeld;
 									masterRecordReturned.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
@@ -2230,7 +2230,7 @@ ConnexionUISchema.statusCode rescode =
 									// We have a duplicate record error and returned record.
 									// This record may be displayed in a Search Form.  If so, it	
 									// needs to be replaced.
-									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord((object)hostRecordData.masterRecord);
+									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord(hostRecordData.masterRecord);
 									masterRecordReturned.HoldingsCount = hostRecordData.nHoldings;
 									masterRecordReturned.Held = hostRecordData.bHeld;
 									masterRecordReturned.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
@@ -2482,7 +2482,7 @@ ConnexionUISchema.statusCode rescode =
 								// We have a duplicate record error and returned record.
 								// This record may be displayed in a Search Form.  If so, it	
 								// needs to be replaced.
-								masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord((object)hostRecordData.masterRecord);
+								masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord(hostRecordData.masterRecord);
 								masterRecordReturned.HoldingsCount = hostRecordData.nHoldings;
 								masterRecordReturned.Held = hostRecordData.bHeld;
 								masterRecordReturned.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
@@ -2694,7 +2694,7 @@ ConnexionUISchema.statusCode rescode =
 							switch(retCode)
 							{
 								case ConnexionUISchema.statusCode.ok:
-									if ((object)record != null)
+									if (record != null)
 									{
 										catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(record, catRecord, (int)catRecord.DatabaseID);
 									}
@@ -3035,7 +3035,7 @@ ConnexionUISchema.statusCode rescode =
 									// We have a duplicate record error and returned record.
 									// This record may be displayed in a Search Form.  If so, it
 									// needs to be replaced.
-									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord((object)hostRecordData.masterRecord);
+									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord(hostRecordData.masterRecord);
 									masterRecordReturned.HoldingsCount = hostRecordData.nHoldings;
 									masterRecordReturned.Held = hostRecordData.bHeld;
 									masterRecordReturned.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
@@ -5007,9 +5007,9 @@ ConnexionUISchema.statusCode rescode =
 							case ConnexionUISchema.statusCode.ok:
 								nErrorMessages								= 0;
 
-								if ((object)hostRecordData.record != null)
+								if (hostRecordData.record != null)
 								{
-									record = m_parentForm.m_RecordManager.ReplaceActiveRecord((object)hostRecordData.record, (int)record.DatabaseID);
+									record = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData.record, (int)record.DatabaseID);
 								}
 
 								record.ReportErrorStatus					= Utility.ActionsStatus.IsAvailable;
@@ -5050,9 +5050,9 @@ ConnexionUISchema.statusCode rescode =
 										// parser.  In our case, we will see errors from 
 										// the record parser, so we need to get the record
 										// back - even if it changed.
-										if ((object)hostRecordData.record != null)
+										if (hostRecordData.record != null)
 										{
-											record = m_parentForm.m_RecordManager.ReplaceActiveRecord((object)hostRecordData.record, (int)record.DatabaseID);
+											record = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData.record, (int)record.DatabaseID);
 											record.HoldingsCount = hostRecordData.nHoldings;
 											record.Held = hostRecordData.bHeld;
 											record.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
@@ -5155,7 +5155,7 @@ ConnexionUISchema.statusCode rescode =
 						switch(retCode)
 						{
 							case ConnexionUISchema.statusCode.ok:
-								if ((object)hostRecordData.record != null)
+								if (hostRecordData.record != null)
 								{
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData, catRecord, (int)catRecord.DatabaseID);
 								}
@@ -5183,7 +5183,7 @@ ConnexionUISchema.statusCode rescode =
 								break;
 
 							default:
-								if ((object)hostRecordData.record != null)
+								if (hostRecordData.record != null)
 								{
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData, catRecord, (int)catRecord.DatabaseID);
 									catRecord.EditSessionId						= hostRecordData.sEditSessionID;
@@ -5439,16 +5439,16 @@ ConnexionUISchema.statusCode rescode =
 									// We have a duplicate record error and returned record.
 									// This record may be displayed in a Search Form.  If so, it
 									// needs to be replaced.
-									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord((object)hostRecordData.masterRecord);
+									masterRecordReturned	= m_parentForm.m_RecordManager.CreateRecord(hostRecordData.masterRecord);
 									masterRecordReturned.HoldingsCount = hostRecordData.nHoldings;
 									masterRecordReturned.Held = hostRecordData.bHeld;
 									masterRecordReturned.LocalHoldingsIndicator = hostRecordData.bHasLocalHoldings;
 									bMasterRecReturned		= true;
 								}
 
-								if ((object)hostRecordData.record != null)
+								if (hostRecordData.record != null)
 								{
-									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord((object)hostRecordData.record, (int)catRecord.DatabaseID);
+									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData.record, (int)catRecord.DatabaseID);
 									catRecord.EditSessionId					= hostRecordData.sEditSessionID;
 									catRecord.Locked						= hostRecordData.bLocked;
 									catRecord.CheckSum						= hostRecordData.sCheckSum;
@@ -5556,9 +5556,9 @@ ConnexionUISchema.statusCode rescode =
 								}
 							}
 
-							if ((object)hostRecordData.record != null)
+							if (hostRecordData.record != null)
 							{
-								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord((object)hostRecordData.record, (int)catRecord.DatabaseID);
+								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData.record, (int)catRecord.DatabaseID);
 							}
 							catRecord.EditSessionId						= hostRecordData.sEditSessionID;
 							catRecord.HoldingsCount						= hostRecordData.nHoldings;
@@ -5582,9 +5582,9 @@ ConnexionUISchema.statusCode rescode =
 							if(hostRecordData.sEditSessionID != null)
 								catRecord.EditSessionId = hostRecordData.sEditSessionID;
 
-							if ((object)hostRecordData.record != null)
+							if (hostRecordData.record != null)
 							{
-								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord((object)hostRecordData.record, (int)catRecord.DatabaseID);
+								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord(hostRecordData.record, (int)catRecord.DatabaseID);
 								catRecord.EditSessionId					= hostRecordData.sEditSessionID;
 								catRecord.Locked						= hostRecordData.bLocked;
 								catRecord.CheckSum						= hostRecordData.sCheckSum;
@@ -6138,7 +6138,7 @@ ConnexionUISchema.statusCode rescode =
 									// A leading delimiter plus "a" and one more character are
 									// removed before the field is rebuilt. For example, "‡a xyz"
 									// becomes "xyz".
-									if(fieldText[0] == (char)	ALAChars.SubfieldDelimiter && fieldText[1] == 'a')
+									if(fieldText[0] == ALAChars.SubfieldDelimiter && fieldText[1] == 'a')
 										fieldText = fieldText.Substring(3);
 								}
                                 catRecord.SetEditorActiveFieldData(fieldPrefix + tag + indicators + fieldText);

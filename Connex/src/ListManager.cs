@@ -899,7 +899,7 @@ namespace Connex
 				if (eType != DataLib.HitList.ListType.UNDEFINED)
 				{
 					// The hit list for the active list's type is closed with the FORCE marker.
-					HitList hitList = (HitList) m_HitLists.Get(eType);
+					HitList hitList = m_HitLists.Get(eType);
 					if (hitList != null)
 					{
 						CloseOldLists(hitList, m_sFORCECLOSE);
