@@ -398,11 +398,11 @@ public class BibHPBOnlineSFRecord : BibSFRecord
             // "new" marker means a new record with 28 days. sRecordNumber must not be null.
             if (! sRecordNumber.Trim().Equals("") && ! sRecordNumber.Trim().Equals(MarcRecord.m_sNew))
             {
-                expireDate = usedDate.AddDays(14);  
+                expireDate = usedDate.AddDays(BIB_SAVEFILE_EXPIRE_DAYS_EXISTING);  
             }
             else
             {
-                expireDate = usedDate.AddDays(28);
+                expireDate = usedDate.AddDays(BIB_SAVEFILE_EXPIRE_DAYS_NEW);
             }
             // TimeSpan.Days truncates toward zero, so a date that has expired gives zero or a
             // negative number, which is clamped to 0 below.

@@ -5073,7 +5073,7 @@ namespace CatRecordLib
                     // Leader positions 12-16 hold the base address of data, which is the leader
                     // length plus the directory length. For example, a 24-character leader plus a
                     // 37-character directory gives 61.
-                    sLeader = CatRecordUtil.ReplaceSegment(sLeader, 12, 5, sDirectory.Length + sLeader.Length); //Base address of data (base of data area)
+                    sLeader = CatRecordUtil.ReplaceSegment(sLeader, LeaderField.START_BASE_ADDRESS, LeaderField.BASE_ADDRESS_LENGTH, sDirectory.Length + sLeader.Length); //Base address of data (base of data area)
                     // The +1 counts the 0x1D record terminator appended below. When exporting in
                     // Unicode, the length is the UTF-8 byte count rather than the character count,
                     // because multi-byte characters widen the record.
@@ -5087,7 +5087,7 @@ namespace CatRecordLib
 
                     // Leader positions 0-4 hold the total record length. With a leader of 24, a
                     // directory of 37 and 100 data bytes, the value is 24 + 37 + 101 = 162.
-                    sLeader = CatRecordUtil.ReplaceSegment(sLeader, 0, 5, sDirectory.Length + sLeader.Length + len); //Record length
+                    sLeader = CatRecordUtil.ReplaceSegment(sLeader, LeaderField.START_RECORD_LENGTH, LeaderField.RECORD_LENGTH_LENGTH, sDirectory.Length + sLeader.Length + len); //Record length
                 }
 
                 // The record is leader, then directory (ending in 0x1E), then field data, then the
@@ -5138,7 +5138,6 @@ namespace CatRecordLib
             }
             else
             {
-                string sTime = fd005.ReplacedDate;
                 fd005.ReplacedDate = currtime;
 
             }
@@ -5676,8 +5675,7 @@ namespace CatRecordLib
                                 for (int i = 0; i < sFieldData.Length; i++)
                                     if (sFieldData[i] == '\u001F')
                                     {
-                                        string status = sFieldData.Substring(0, i) + VarField.SUBFIELD_DELIMITER.ToString() + sFieldData.Substring(i + 1);
-                                        sFieldData = status;
+                                        sFieldData = sFieldData.Substring(0, i) + VarField.SUBFIELD_DELIMITER.ToString() + sFieldData.Substring(i + 1);
                                     }
 
                                 sFieldData = sFieldData.TrimEnd(new char[] { '\u001E' });

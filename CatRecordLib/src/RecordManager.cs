@@ -2319,8 +2319,7 @@ namespace CatRecordLib
 				{
 					if( rec.ExportInUnicode )
 					{
-						System.Text.Encoding eu = System.Text.Encoding.UTF8;
-						pRes = eu.GetBytes( sRet );
+						pRes = System.Text.Encoding.UTF8.GetBytes( sRet );
 					}
 					else
 					{

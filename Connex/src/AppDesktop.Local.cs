@@ -477,7 +477,7 @@ namespace Connex
 			int nStart = 0;
 			for (int i = 0; i < abFile.Length; i++)
 			{
-				if (abFile[i] == 0x1D)
+				if (abFile[i] == CatRecordUtil.RECORD_TERMINATOR)
 				{
 					while (nStart < i && (abFile[nStart] == '\r' || abFile[nStart] == '\n'))
 					{

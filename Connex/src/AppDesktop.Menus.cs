@@ -486,7 +486,7 @@ namespace Connex
 		private bool m_bShowToolbarCJKEntry = false;
 
 		// View states
-		private int m_nViewVELTARIXFixedFieldState = 0;
+		private int m_nViewVELTARIXFixedFieldState = FIXED_FIELD_TOP;
 		private ViewLinkedFields m_eViewLinkedFieldsState = ViewLinkedFields.BothLatinAndOther;
 
 		// WorldCat quick search settings

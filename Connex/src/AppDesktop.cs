@@ -431,7 +431,7 @@ namespace Connex
 			#region MenuItemEnabled
 			InitializeRemotingManager();
 			// Zero is used when the profile has no stored value for this view state.
-			m_nViewVELTARIXFixedFieldState = 0;
+			m_nViewVELTARIXFixedFieldState = FIXED_FIELD_TOP;
 			string sViewVELTARIXFixedFieldState = m_SystemResourceMgr.GetString("ViewVELTARIXFixedFieldState", m_ci);
 			if (m_ProfileSettings.DoesElementExist(sMainSection, sViewVELTARIXFixedFieldState))
 			{

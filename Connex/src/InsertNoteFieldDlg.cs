@@ -64,7 +64,7 @@ namespace Connex
 			for (int i = 0; i < nRows; i++)
 			{
 				Label label = new Label();
-				label.Text = "\u01C2" + m_saSubfields[i, 0] + " " + m_saSubfields[i, 1] + ":";
+				label.Text = ALAChars.SubfieldDelimiter + m_saSubfields[i, 0] + " " + m_saSubfields[i, 1] + ":";
 				label.SetBounds(8, 39 + i * 26, 150, 16);
 				m_aBoxes[i] = new TextBox();
 				m_aBoxes[i].Name = "Subfield" + m_saSubfields[i, 0];
