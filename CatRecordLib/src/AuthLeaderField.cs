@@ -69,7 +69,7 @@ namespace CatRecordLib
 			{
 				// The short form stores status at 0, type at 1, and encoding level at 5; positions
 				// 2 to 4 and 6 to 7 are spaces.
-				char[] achFieldData = new char[8];
+				char[] achFieldData = new char[CONNEX_LEADER_LENGTH];
 				achFieldData[0] = achImportRec[RECORD_STATUS_POS];
 				achFieldData[1] = achImportRec[TYPE_POS];
 
@@ -84,11 +84,11 @@ namespace CatRecordLib
 
 				m_sFieldData = new string(achFieldData);
 
-				string sRecLength = new string(achImportRec, RECORD_LEN_POS, 5);
+				string sRecLength = new string(achImportRec, RECORD_LEN_POS, RECORD_LENGTH_LENGTH);
 				// Convert.ToInt32 throws on non-numeric length text, so a bad leader fails here.
 				m_nRecordLength = System.Convert.ToInt32(sRecLength);
 
-				string sBaseDataAddr = new string(achImportRec, BASE_DATA_ADDR_POS, 5);
+				string sBaseDataAddr = new string(achImportRec, BASE_DATA_ADDR_POS, BASE_ADDRESS_LENGTH);
 				m_nDataFieldsAddr = System.Convert.ToInt32(sBaseDataAddr);
 			}
 		}

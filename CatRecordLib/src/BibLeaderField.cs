@@ -51,29 +51,29 @@ namespace CatRecordLib
 		public BibLeaderField(char[] achImportRec)
 			: base("","")
 		{
-			if(achImportRec.Length >= 24)
+			if(achImportRec.Length >= LEADER_LENGTH)
 			{
-				char[] achData = new char[8];
+				char[] achData = new char[CONNEX_LEADER_LENGTH];
 
 				// Positions 5 to 8 and 17 to 18 of the full leader map onto compact positions 0 to
 				// 3 and 5 to 6.
-				achData[0] = achImportRec[5];
-				achData[1] = achImportRec[6];
-				achData[2] = achImportRec[7];
-				achData[3] = achImportRec[8];
+				achData[0] = achImportRec[MARC21_RECSTAT_OFFSET];
+				achData[1] = achImportRec[MARC21_TYPE_OFFSET];
+				achData[2] = achImportRec[MARC21_BIBLVL_OFFSET];
+				achData[3] = achImportRec[MARC21_CONTROL_OFFSET];
 				achData[4] = ' ';//NOTE: not achImportRec[9]; this position is supposed to be a space
-				achData[5] = achImportRec[17];
-				achData[6] = achImportRec[18];
+				achData[5] = achImportRec[MARC21_ENCLVL_OFFSET];
+				achData[6] = achImportRec[MARC21_DESC_OFFSET];
 				achData[7] = ' ';
 
 				m_sFieldData = new string(achData);
 
-				string sRecordLen = new string(achImportRec, 0, 5);
+				string sRecordLen = new string(achImportRec, RECORD_LEN_POS, RECORD_LENGTH_LENGTH);
 				// Convert.ToInt32 throws FormatException if the first five characters are not
 				// digits.
 				this.m_nRecordLength = Convert.ToInt32(sRecordLen);
 
-				string sDataFieldsAddr = new string(achImportRec, 12, 5);
+				string sDataFieldsAddr = new string(achImportRec, BASE_DATA_ADDR_POS, BASE_ADDRESS_LENGTH);
 				// Base address of the data comes from positions 12 to 16, with the same digit rule
 				// as above.
 				this.m_nDataFieldsAddr = Convert.ToInt32(sDataFieldsAddr);
