@@ -262,7 +262,7 @@ namespace CatRecordLib
 				// handle V30P tag
 				if (sFieldTag.Length == 5 && sFieldTag.StartsWith("v3"))
 				{
-					string sTag = sFieldTag.Substring(2).Replace('0', '∎');
+					string sTag = sFieldTag.Substring(2).Replace('0', CatRecordUtil.FILL_CHARACTER);
 					vf = new VarField(field, sTag);				
 				}
 				else

@@ -545,7 +545,7 @@ public class BibHPBOnlineSFRecord : BibSFRecord
             // replaced by '∎'.
             if (sFieldTag.Length == 5 && sFieldTag.StartsWith("v3")) // Local Fields
             {
-                string occNo = sFieldTag.Substring(2).Replace('0', '∎');
+                string occNo = sFieldTag.Substring(2).Replace('0', CatRecordUtil.FILL_CHARACTER);
                 varField = new VarField(field, occNo);
             }
             else

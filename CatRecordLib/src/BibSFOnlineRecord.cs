@@ -568,7 +568,7 @@ namespace CatRecordLib
                     if (sFieldTag.Length == 5 && sFieldTag.StartsWith("v3"))
                     {
                         //Info tag.  Substitute the display character for 0
-                        string sSubTag = sFieldTag.Substring(2).Replace('0'.ToString(), '\u220E'.ToString());
+                        string sSubTag = sFieldTag.Substring(2).Replace('0'.ToString(), CatRecordUtil.FILL_CHARACTER.ToString());
                         newFld = new VarField(field, sSubTag);
                     }
                     else

@@ -850,8 +850,8 @@ namespace CatRecordLib
             }
 
             // The fill character '∎' in a tag counts as '0', so "0∎0" sorts as 000.
-            if (sTag.IndexOf('∎') != -1)
-                sTag = sTag.Replace('∎', '0');
+            if (sTag.IndexOf(CatRecordUtil.FILL_CHARACTER) != -1)
+                sTag = sTag.Replace(CatRecordUtil.FILL_CHARACTER, '0');
 
             try
             {
@@ -2121,7 +2121,7 @@ namespace CatRecordLib
                 // The 008 Date1 is filled only while it still holds fill characters. It is then
                 // set from the 260 $c digits, and only when exactly four digits are found, as in
                 // "c1998." giving 1998.
-                if (field008 != null && field008.Date1.IndexOf('∎') != -1 && field260 != null)
+                if (field008 != null && field008.Date1.IndexOf(CatRecordUtil.FILL_CHARACTER) != -1 && field260 != null)
                 {
                     Subfield subC = field260.GetSubfield('c');
                     if (subC != null)
