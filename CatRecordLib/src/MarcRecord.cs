@@ -5021,9 +5021,7 @@ namespace CatRecordLib
                 m_varFieldList.Add(fd994);
                 vf994flag = true;
 
-                v035flag = this.AddField035(v035Field);
-                if (v035flag)
-                    v035Field = (VarField)GetFirstField("035");
+                v035flag = this.AddField035(ref v035Field);
             }
 
 
@@ -5154,7 +5152,7 @@ namespace CatRecordLib
                 fd994.AddSubfield(b);
                 m_varFieldList.Add(fd994);
 
-                this.AddField035(v035Field);
+                this.AddField035(ref v035Field);
             }
 
 
@@ -5314,12 +5312,12 @@ namespace CatRecordLib
         /// <summary>
         /// This method add a 035 field copied from the tag 019 field (OlinIDs)
         /// </summary>
-        internal bool AddField035(VarField vf035)
+        internal bool AddField035(ref VarField vf035)
         {
             // Builds a 035 holding the control number with "(OCoLC)" in $a, plus each 019 $a in
             // $z. It is added if there is no 035, or placed before the existing one if that one
-            // differs. Returns true if a field was added. The new field is not passed back through
-            // vf035.
+            // differs. Returns true if a field was added; vf035 is given the field built, so the
+            // caller can take an added one out again.
             bool bNeededEmptyField = false;
 
             if (m_varFieldList == null)
