@@ -428,12 +428,10 @@ namespace CatRecordLib
 
 				// we have to take care of any XML from schema for the fields we explicitly test
 				String sReserveXML = m_sReserveXML;
-				// Runs on every get, and the result is written back into the cache that later gets
-				// start from.
+				// Added to what is returned, not to the cache, so each get adds them once.
 				Utility.AppendSchemaNodesToString(m_NewSchemaNodes, ref sReserveXML);
-				m_sReserveXML = sReserveXML;
 
-				return m_sReserveXML;
+				return sReserveXML;
 			}
 			set
 			{

@@ -494,13 +494,11 @@ public class BibHPBOnlineSFRecord : BibSFRecord
                         case Utility.RecordMediaType.MIXEDMATERIALS:
                             fixedFieldType = new Field008MixedMaterials(field);
                             break;
-                        // The mapping is kept exactly as written: SCORE builds a sound recordings
-                        // 008 and SCRIPT builds a scores 008.
                         case Utility.RecordMediaType.SCORE:
-                            fixedFieldType = new Field008SoundRecordings(field);
+                            fixedFieldType = new Field008Scores(field);
                             break;
                         case Utility.RecordMediaType.SCRIPT:
-                            fixedFieldType = new Field008Scores(field);
+                            fixedFieldType = new Field008SoundRecordings(field);
                             break;
                         case Utility.RecordMediaType.SERIAL:
                             fixedFieldType = new Field008Serials(field);

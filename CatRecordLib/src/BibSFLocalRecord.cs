@@ -814,11 +814,10 @@ namespace CatRecordLib
 
                 // fixup the new schema elements
                 string xmlSchemaNodes = m_sReserveXML;
-                // Schema nodes kept aside by the setter are added back on every read, and the
-                // result becomes the new cached value.
+                // Schema nodes kept aside by the setter are added back on every read, to what is
+                // returned and not to the cache, so each read adds them once.
                 Utility.AppendSchemaNodesToString(m_NewSchemaNodes, ref xmlSchemaNodes);
-                m_sReserveXML = xmlSchemaNodes;
-                return m_sReserveXML;
+                return xmlSchemaNodes;
             }
 
             set

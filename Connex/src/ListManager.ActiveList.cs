@@ -188,10 +188,7 @@ namespace Connex
 									retList = null;
 								}
 								nClosestZOrder = list.ActivationZOrder;
-								// Clearing the candidate editor here has no effect on the result;
-								// recWnd keeps any editor found earlier, so GetActiveRecord can
-								// still fill retRec for an editor that sits below a nearer list.
-								tempRecWnd = null;					// this list is closer to top than any rec window we've found so far
+								recWnd = null;					// this list is closer to top than any rec window we've found so far
 							}
 						}
 						else if ( sType == "RecordEditor" )

@@ -691,8 +691,9 @@ namespace Connex
 		}
 
 		/// <summary>
-		/// Applies the constant data record of row 'nIndex' of 'list' to the topmost record
-		/// window's record; false when there is no such record or the record kinds differ.
+		/// Applies the constant data record of row 'nIndex' of 'list' to the record of the topmost
+		/// record window; false when a list is nearer the top, there is no such record or the
+		/// record kinds differ.
 		/// </summary>
 		private bool OnApplyCDEvent(CatListCD list, HitList hitList, int nIndex, Utility.ApplyConstantDataFields eFieldsToApply, bool bDisplayMessages)
 		{

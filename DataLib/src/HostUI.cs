@@ -584,10 +584,10 @@ namespace DataLib
 								}
 							}
 						}
-
-						// destroy the connexion
-						httpConnect.Close();
 					}
+
+					// destroy the connexion
+					httpConnect.Close();
 				}
 			}
 			return statCode;

@@ -467,6 +467,10 @@ namespace Connex.Tests
 			AnswerSearch("Name", "");
 			app.CatalogingSearchLocalConstantDataMenu.PerformClick();
 			app.m_ListManager.GetActiveList().SetCurrentRow(0);
+			// The constant data list, opened last, hides the record window opened before it.
+			ListLib.ListBase targetList = null;
+			CatRecord target = null;
+			Assert.False(app.m_ListManager.GetTopMostCDTarget(ref targetList, ref target));
 			app.CatalogingCreateSingleRecordBooksMenu.PerformClick();
 			app.EditConstantDataLocalApplyFromListMenu.PerformClick();
 			Assert.Equal("Local note", SubfieldA((MarcRecord)app.m_RecordManager.GetActiveRecordFromEditor(), "500"));

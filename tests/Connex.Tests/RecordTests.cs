@@ -294,6 +294,17 @@ namespace Connex.Tests
 			VarField vf100 = (VarField)back.GetFirstField("100");
 			Assert.Equal("1841-1904.", vf100.GetSubfield('d').Data);
 			Assert.Equal("(Dvo\u0159\u00E1k)", ((VarField)back.GetFirstField("670")).GetSubfield('b').Data);
+
+			// The schema nodes a local save file record keeps aside are in its reserve XML once,
+			// however often it is read.
+			foreach (CatRecord local in new CatRecord[] { new AuthSFLocalRecord(app, app.m_RecordManager, Utility.RecordMediaType.Authorities), new BibSFLocalRecord(app, app.m_RecordManager, Utility.RecordMediaType.Book) })
+			{
+				string sRoot = local is AuthRecord ? "AuthReserve" : "BibReserve";
+				local.ReserveXML = "<" + sRoot + "><SchemaNodes><x /></SchemaNodes></" + sRoot + ">";
+				string sXml = local.ReserveXML;
+				Assert.Contains("<SchemaNodes><x /></SchemaNodes>", sXml);
+				Assert.Equal(sXml, local.ReserveXML);
+			}
 			Exit(app);
 		}
 
@@ -311,6 +322,10 @@ namespace Connex.Tests
 			Assert.Equal("for voice", ((VarField)back.GetFirstField("245")).GetSubfield('b').Data);
 			Assert.Equal(rec.GetFirstField("008").Data, back.GetFirstField("008").Data);
 			Assert.IsType<Field008SoundRecordings>(back.GetFirstField("008"));
+			// A score's 008 in the save file's schema form is read with the scores layout.
+			controlFieldType1 c008 = new controlFieldType1();
+			c008.Value = rec.GetFirstField("008").Data;
+			Assert.IsType<Field008Scores>(new BibHPBOnlineSFRecord(app, app.m_RecordManager, Utility.RecordMediaType.SCORE).CreateNewFixedField(c008, "c008"));
 
 			app.AuthoritiesCreateSingleRecordPersonalNameMenu.PerformClick();
 			rec = Active(app);
